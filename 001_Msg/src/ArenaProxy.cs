@@ -1,0 +1,51 @@
+using UnityEngine;
+using Msg;
+/// <summary>
+/// Arena screen; ranking, arena and hall record data are requested when the cached ranking is
+/// stale.
+/// </summary>
+public class ArenaProxy : BaseuiProxy
+{
+     public override string GetUiName()
+     {
+         return typeof(UI_Arena).Name;
+     }
+     protected override void OnCheck(params object[] _objects)
+     {
+         // Reached when the arena notification arrives, and opens the loaded screen.
+         base.OnCheck();
+         uiproxy.TryOpen(GetUiName(), _objects);
+     }
+     public override void Reister(UIProxy proxy)
+     {
+         base.Reister(proxy);
+         HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_FightArenaInfo, this);
+     }
+     public override void TryOpen(params object[] objects)
+     {
+         base.TryOpen();
+         bool needRequestFromSever = ClientDateBase.Instance()._totalRankData.CanRequestRankDataFromSever(1);
+         if (needRequestFromSever)
+         {
+             int type = (int)SharedGameMessage.CS_RankInfo;
+             CS_RankInfo gameMessage = new CS_RankInfo();
+             gameMessage.rankId = 1;
+             Session.Send((short)type, gameMessage);
+
+             Session.Send((short)SharedGameMessage.CS_FightArenaInfo);
+             Session.Send( (short)(SharedGameMessage.CS_PlayerHallRecordInfo));
+             // Only loads the screen; it opens once NTF_FightArenaInfo arrives.
+             uiproxy.TryJustLoadUi(GetUiName());
+         }
+         else
+         {   
+             uiproxy.TryOpen(GetUiName(), objects);
+         }
+         // The small loading indicator is shown only inside the UI scene.
+         if (needRequestFromSever && ClientDateBase.Instance().ScenceTransferStateScenceEnum == ScenceTransferState.UiSceneEnum)
+         {
+             Session.ShowSmallLoading__WhenSendRequestToSever();
+         }
+        
+     }
+}

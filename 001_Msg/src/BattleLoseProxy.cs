@@ -1,0 +1,21 @@
+using UnityEngine;
+using Msg;
+/// <summary>
+/// Opens the battle defeat settlement screen directly, without waiting for a server message.
+/// </summary>
+public class BattleLoseProxy : BaseuiProxy
+{
+     public override string GetUiName()
+     {
+         return typeof(UI_Battlefield_Settle_Lose).Name;
+     }
+     protected override bool DoNeedCheckMsg()
+     {
+         return false;
+     }
+     public override void TryOpen(params object[] objects)
+     {
+         base.TryOpen();
+         uiproxy.TryOpen(GetUiName(), objects);
+     }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using ProtoBuf;
+using Msg;
+
+public class DungeonMsg : IMsgProcesser
+{
+    public DungeonMsg()
+    {
+
+    }
+
+    public MsgRegistInfo[] GetMsgCodes()
+    {
+        return new MsgRegistInfo[]
+		{
+			new MsgRegistInfo((short)NetMsgCode.SC_CopyMapInfo,DungeonList),
+			new MsgRegistInfo((short)NetMsgCode.SC_DailyCopyInfo,LivenessInfo)
+		};
+    }
+
+    /// <summary>
+    /// The dungeon list reply is accepted but ignored.
+    /// </summary>
+    void DungeonList(Packet pack)
+    {
+    }
+
+    /// <summary>
+    /// Registered under the daily copy code but decodes a liveness message and feeds it to the main
+    /// task data.
+    /// </summary>
+    void LivenessInfo(Packet pack)
+    {
+        var message = pack.ReadProtobuf<Msg.SC_LivenessInfo>();
+        ClientDateBase.Instance().MainTaskData.UpdateActivenessInfo(message);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Adds nothing beyond BaseTable.
+/// </summary>
+public class EventCTable : BaseTable<EventCVO> {
+	public EventCTable () {}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using Msg;
+
+/// <summary>
+/// Recruit screen; recruit info is requested on every open and the screen opens on NTF_RecruitInfo.
+/// </summary>
+public class HeroRecruitProxy : BaseuiProxy
+{
+
+    protected override void OnCheck(params object[] _objects)
+    {
+        base.OnCheck();
+        uiproxy.TryOpen(GetUiName(), _objects);
+    }
+    public override string GetUiName()
+    {
+        return typeof(UI_HeroRecruit).Name;
+    }
+    public override void Reister(UIProxy proxy)
+    {
+        base.Reister(proxy);
+        HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_RecruitInfo, this);
+    }
+    public override void TryOpen(params object[] objects)
+    {
+        base.TryOpen(objects);
+        Session.Send((short)(SharedGameMessage.CS_RecruitInfo));
+        uiproxy.TryJustLoadUi(GetUiName());
+    }
+}

@@ -1,0 +1,41 @@
+/// <summary>
+/// Mail opens at once if its table is initialised. Otherwise it asks the server with code 593 and
+/// preloads the screen.
+/// </summary>
+public class MailProxy : BaseuiProxy
+{
+	protected override void OnCheck(params object[] _objects)
+	{
+		base.OnCheck();
+		uiproxy.TryOpen(GetUiName(), _objects);
+	}
+
+	public override string GetUiName()
+	{
+		return typeof(UI_Mail).Name;
+	}
+
+	public override void Reister(UIProxy proxy)
+	{
+		base.Reister(proxy);
+		// Listens on -593 for the reply to the 593 request sent in TryOpen.
+		HMSingleton<MsgManager>.Instance.AddMsgCallBack(-593, this);
+	}
+
+	public override void TryOpen(params object[] objects)
+	{
+		base.TryOpen();
+		if (!HMSingleton<DataManager>.Instance.getObject<MailSTable>().IsInit)
+		{
+			// Sends an empty body. The reply arrives through MsgCallBack, and the screen opens in
+			// OnCheck.
+			Session.Send((short)593, (ProtoBuf.IExtensible)null);
+			// Only loads the screen. It opens after both the load and the reply have arrived.
+			uiproxy.TryJustLoadUi(GetUiName());
+		}
+		else
+		{
+			uiproxy.TryOpen(GetUiName(), objects);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using FastBuf;
+using Msg;
+
+public class RuneInfo 
+{
+    public RuneInfo()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing beyond BaseTable.
+/// </summary>
+public class RuneOpenCTable : BaseTable<RuneOpenCVO> {
+
+    public RuneOpenCTable()
+    {
+    }
+}

@@ -1,0 +1,169 @@
+using System.Collections.Generic;
+using Msg;
+using ProtoBuf;
+using UnityEngine;
+using System.Text;
+using System;
+using Object = System.Object;
+
+/// <summary>
+/// 消息回调
+/// </summary>
+public class ShoppingMsg : IMsgProcesser
+{
+    public ShoppingMsg()
+    {
+     
+    }
+
+    public MsgRegistInfo[] GetMsgCodes()
+    {
+        return new MsgRegistInfo[]
+        {
+            new MsgRegistInfo((int) MessageID.CS_SHOP_SHOPID, ShopList),
+            new MsgRegistInfo((int) MessageID.CS_SHOP_BUY, ShopBuy),
+            new MsgRegistInfo((int) MessageID.SC_RESET_DUPLICATE, ShopDuplicateTimes),
+            new MsgRegistInfo((int) MessageID.SC_RESURGENCE, ShopEnergy),
+            new MsgRegistInfo((int) MessageID.sc_pay_buy, ShopRMB_Item),
+            new MsgRegistInfo((int) MessageID.cs_pay_award, ShopRMB_GetLifeMonthCard_Reward),
+            new MsgRegistInfo((int) MessageID.SC_CLIENT_PAY_BUY, ShopRMB_password),
+        };
+    }
+
+    void ShopList(Packet pack)
+    {
+        SC_ShopItems msg = pack.ReadProtobuf<SC_ShopItems>();
+        // The per-shop store is picked using the shopId sent by the server.
+        ClientDateBase.Instance().TotalShopData.GetShopData(msg.shopId).Update(msg);
+        // Only shop 4 raises the RMB item refresh event.
+        if(msg.shopId == 4)
+            UIEventManager.DispatchEvent((int)UI_EVENT_ID.UPDATE_SHOP_DATA_RMB_ITEM,null);
+    }
+
+    void ShopBuy(Packet pack)
+    {
+        SC_ShopBuy msg = pack.ReadProtobuf<SC_ShopBuy>();
+        int itemCount = -1;
+        int itemDataId = -1;
+        // Only the first item sets the display count and ID. If the list is empty, both stay at
+        // -1.
+        if (msg.item.Count > 0 && msg.item[0] != null)
+        {
+            // The gain is the new total minus what the bag holds now, so this must run before
+            // UpdateBagData. For example, a total of 12 with 10 held shows 2.
+            itemCount = msg.item[0].itemNum - ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(msg.item[0].itemDataId);
+            itemDataId = msg.item[0].itemDataId;
+
+            //获得物品UI显示  
+            List<ItemInfo> itemInfos = new List<ItemInfo>();
+            for (int i = 0; i < msg.item.Count; i++)
+            {
+                ItemInfo it = new ItemInfo()
+                {
+                    itemDataId = msg.item[i].itemDataId,
+                    itemId = msg.item[i].itemId,
+                    itemNum = itemCount
+                };
+                itemInfos.Add(it);
+            }
+            UIManager.Instance.OpenUi<UI_GetItems>(UI_GetItems.Convert(itemInfos));
+        }
+
+        //数据更新
+        ClientDateBase.Instance().BagData.UpdateBagData(msg.item);
+        // Counter purchases skip the per-item bought update. For the others, itemDataId may still
+        // be -1 if no item was sent.
+        if (msg.shopId != (int)ShopType.COUNTER)
+            ClientDateBase.Instance().TotalShopData.UpdateShopDataAfterBought(msg.shopId, itemDataId);
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
+
+
+        // The refresh runs after the bag, shop and currency stores have all been updated.
+        ClientSystem.Instance.GetSystem<System_Shop>().RefeshAfterShopping(msg.shopId);
+    }
+
+    
+
+    void ShopDuplicateTimes(Packet pack)
+    {
+        SC_AreaPayCount msg = pack.ReadProtobuf<SC_AreaPayCount>();
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
+    }
+
+    void ShopEnergy(Packet pack)
+    {
+        SC_RoleResurgence msg = pack.ReadProtobuf<SC_RoleResurgence>();
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
+        ClientDateBase.Instance().PlayerInfoData.UpdateBuyStrengthTime(msg);
+
+        // Looks up the energy purchase price row. Its Key is passed to the coin popup.
+        UI_struct.Map d = SingletonGeneric<ResMan>.Instance.LoadCSV_PurchasePrice((int)CurrencyEunm.ENERGY);
+        UIManager.Instance.OpenUi<UI_GetCoin>((int)CurrencyEunm.ENERGY, d.Key);
+
+    }
+
+    void ShopRMB_Item(Packet pack)
+    {
+        SC_ShopPayBuy msg = pack.ReadProtobuf<SC_ShopPayBuy>();
+        ClientDateBase.Instance().RechargeData.MonthDate = msg.monthDate;
+
+        ClientDateBase.Instance()._VipData.Update_PlayerVipInfo(msg);
+
+        // The paid amount is added to both the daily and weekly totals.
+        ClientDateBase.Instance().ActivityData.WelfareRechargeData.DayPayNum += msg.payNum;
+        ClientDateBase.Instance().ActivityData.WelfareRechargeData.WeekPayNum += msg.payNum;
+
+        if (msg.type == (int) ShopRMBType.LIFE_CARD)
+        {
+            ClientDateBase.Instance().RechargeData.Lifelong = true;
+        }
+
+        if (msg.currency.Count > 0)
+        {
+            // The gain is the new value minus the current balance, so this must come before
+            // UpdateCurrency. Only the first currency entry is shown.
+            int getValue = msg.currency[0].value - ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue(msg.currency[0].key);
+
+            UIManager.Instance.OpenUi<UI_GetCoin>(msg.currency[0].key, getValue);
+        }
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
+    }
+
+    void ShopRMB_GetLifeMonthCard_Reward(Packet pack)
+    {
+        SC_ShopPayAward msg = pack.ReadProtobuf<SC_ShopPayAward>();
+
+        // Any award ID other than these two only updates currency.
+        switch (msg.itemId)
+        {
+            case (int)ShopPayAwardType.DayGift:
+                ClientDateBase.Instance().RechargeData.MonthAward = true;
+                break;
+            case (int)ShopPayAwardType.LifeGift:
+                ClientDateBase.Instance().RechargeData.LifelongAward = true;
+                break;
+        }
+
+
+        if (msg.currency.Count > 0)
+        {
+            int getValue = msg.currency[0].value - ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue(msg.currency[0].key);
+
+            UIManager.Instance.OpenUi<UI_GetCoin>(msg.currency[0].key, getValue);
+        }
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
+
+
+    }
+
+    void ShopRMB_password(Packet pack)
+    {
+        SC_ClientShopPayBuy msg = pack.ReadProtobuf<SC_ClientShopPayBuy>();
+        // A queued purchase is only started when this reply arrives. With an empty queue, the
+        // reply is ignored.
+        if (ClientDateBase.Instance().TotalShopData.BuyDiamondQueue.Count > 0)
+        {
+            PluginMan.Instance.BuyItem(ClientDateBase.Instance().TotalShopData.BuyDiamondQueue.Dequeue(), msg.item);
+        }
+    }
+}

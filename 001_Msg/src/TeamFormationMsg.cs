@@ -1,0 +1,41 @@
+using Msg;
+using ProtoBuf;
+using UnityEngine;
+using System;
+using Object = System.Object;
+
+/// <summary>
+/// 消息回调
+/// </summary>
+public class TeamFormationMsg : IMsgProcesser
+{
+    public TeamFormationMsg()
+    {
+     
+    }
+
+    public MsgRegistInfo[] GetMsgCodes()
+    {
+        return new MsgRegistInfo[]
+        {
+            new MsgRegistInfo((int) MessageID.SC_FORMATION_INFO, FormationList),
+            new MsgRegistInfo((int) MessageID.SC_SET_FORMATION, SetFormation),
+        };
+    }
+
+    void FormationList( Packet pack )
+    {
+        SC_FormationList msg = pack.ReadProtobuf<SC_FormationList>();
+
+        // The full formation list from the server.
+        ClientDateBase.Instance().TeamData.InitFormationInfoBySever(msg.info);
+    }
+
+    void SetFormation( Packet pack )
+    {
+        SC_SetFormation msg = pack.ReadProtobuf<SC_SetFormation>();
+        // The server confirms a formation that was set.
+        ClientDateBase.Instance().TeamData.ConfiromFormationInfoBySever(msg);
+
+    }
+}
