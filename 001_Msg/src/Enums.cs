@@ -62,23 +62,6 @@ public enum ContinuousGesturePhase
 	Ended = 3,
 }
 
-public enum DebugType
-{
-	Btn = 0,
-	Guide = 1,
-	GuideCheck = 2,
-	GuideProgress = 3,
-	GuideAcess = 4,
-	GuideUI = 5,
-	Tips = 6,
-	HookHelp = 7,
-	Task = 8,
-	Story = 9,
-	FunctionOpen = 10,
-	HeroController = 11,
-	Formation = 12,
-}
-
 public enum DirectionType
 {
 	LEFT_UP = 0,

@@ -1,12 +1,6 @@
 using System;
 using UnityEngine;
 
-public interface ICalculateTime
-{
-	void CallBack_SyncTime(TimeSpan span);
-	void CallBack_TimeOut();
-}
-
 public interface IGuideIsUiReady
 {
 	bool IsGuideSystemReady(string name);
