@@ -1,4 +1,5 @@
 using DataBaseSpace;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -67,9 +67,7 @@ namespace UnityEngine
 
     public enum ThreadPriority
     {
-        Low = 0,
         BelowNormal = 1,
-        Normal = 2,
         High = 4,
     }
 

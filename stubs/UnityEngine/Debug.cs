@@ -8,15 +8,11 @@ namespace UnityEngine
     {
         public static void Log(object message) { Write(LogType.Log, message); }
 
-        public static void Log(object message, Object context) { Write(LogType.Log, message); }
-
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
 
         public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
 
         public static void LogError(object message) { Write(LogType.Error, message); }
-
-        public static void LogError(object message, Object context) { Write(LogType.Error, message); }
 
         public static void LogException(Exception exception)
         {
@@ -36,7 +32,6 @@ namespace UnityEngine
     public enum LogType
     {
         Error = 0,
-        Assert = 1,
         Warning = 2,
         Log = 3,
         Exception = 4,

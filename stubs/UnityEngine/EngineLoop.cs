@@ -1,7 +1,8 @@
 // Stand-in for the game engine (UnityEngine): the player loop. EngineLoop is the stand-in's own
 // entry (the engine has no such class): the host example and the tests call it to run frames.
-// A frame: Start for new behaviours, Update, due Invokes, coroutines, LateUpdate, end-of-frame
-// coroutines, then the Destroy calls of the frame take effect.
+// A frame: Start for new behaviours, Update, the engine's own components (nav agents), due
+// Invokes, coroutines, LateUpdate, camera renders (OnRenderImage), OnGUI, end-of-frame coroutines,
+// then the Destroy calls of the frame take effect.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,6 +17,7 @@ namespace UnityEngine
         static readonly List<GameObject> gameObjects = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly HashSet<MonoBehaviour> knownBehaviours = new HashSet<MonoBehaviour>();
+        static readonly List<Behaviour> engineBehaviours = new List<Behaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<InvokeCall> invokes = new List<InvokeCall>();
         static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
@@ -46,13 +48,20 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour mb in snapshot)
                 if (mb.started && mb.isActiveAndEnabled) Message(mb, "Update");
+            foreach (Behaviour b in engineBehaviours.ToArray())
+                if (b.isActiveAndEnabled) b.EngineUpdate();
             RunInvokes();
             StepCoroutines(false);
             foreach (MonoBehaviour mb in snapshot)
                 if (mb.started && mb.isActiveAndEnabled) Message(mb, "LateUpdate");
+            foreach (Behaviour b in engineBehaviours.ToArray())
+                if (b.isActiveAndEnabled) b.EngineRender();
+            foreach (MonoBehaviour mb in snapshot)
+                if (mb.started && mb.isActiveAndEnabled) Message(mb, "OnGUI");
             StepCoroutines(true);
             RunDestroys();
             behaviours.RemoveAll(mb => mb.destroyed && knownBehaviours.Remove(mb));
+            engineBehaviours.RemoveAll(b => b.destroyed);
         }
 
         public static void RunFrames(int count)
@@ -99,6 +108,7 @@ namespace UnityEngine
             gameObjects.Clear();
             behaviours.Clear();
             knownBehaviours.Clear();
+            engineBehaviours.Clear();
             coroutines.Clear();
             invokes.Clear();
             pendingDestroys.Clear();
@@ -135,13 +145,8 @@ namespace UnityEngine
 
         internal static void Enabled(Behaviour behaviour)
         {
-            if (behaviour is MonoBehaviour mb && knownBehaviours.Add(mb)) behaviours.Add(mb);
-        }
-
-        internal static void SendToAll(string message, object value)
-        {
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-                if (mb.isActiveAndEnabled) SendMessage(mb, message, value);
+            if (behaviour is MonoBehaviour mb) { if (knownBehaviours.Add(mb)) behaviours.Add(mb); }
+            else if (!engineBehaviours.Contains(behaviour)) engineBehaviours.Add(behaviour);
         }
 
         static MethodInfo FindMethod(Type type, string name, int maxParameters)
@@ -165,6 +170,22 @@ namespace UnityEngine
             MethodInfo method = FindMethod(component.GetType(), message, 0);
             if (method == null) return;
             Invoke(method, component, null);
+        }
+
+        /// <summary>An engine message with arguments, such as OnRenderImage(source, destination).</summary>
+        internal static void Message(Component component, string message, params object[] args)
+        {
+            if (!(component is MonoBehaviour)) return;
+            MethodInfo method = FindMethod(component.GetType(), message, args.Length);
+            if (method == null || method.GetParameters().Length != args.Length) return;
+            try
+            {
+                method.Invoke(component, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+            }
         }
 
         static object Invoke(MethodInfo method, object target, object value)
@@ -217,11 +238,6 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.owner == (object)owner && (methodName == null || i.methodName == methodName));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-        {
-            return invokes.Any(i => i.owner == (object)owner && (methodName == null || i.methodName == methodName));
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeCall call in invokes.ToArray())
@@ -234,9 +250,9 @@ namespace UnityEngine
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var coroutine = new Coroutine(owner, routine, methodName);
+            var coroutine = new Coroutine(owner, routine);
             coroutines.Add(coroutine);
             Advance(coroutine);
             return coroutine;
@@ -322,16 +338,14 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly string methodName;
         internal object waitingFor;
         internal int waitFrame;
         internal float resumeTime;
         internal bool done;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.methodName = methodName;
             stack.Push(routine);
         }
 

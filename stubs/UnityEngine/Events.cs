@@ -17,8 +17,6 @@ namespace UnityEngine.Events
 
         protected void Remove(Delegate listener) { listeners.Remove(listener); }
 
-        public void RemoveAllListeners() { listeners.Clear(); }
-
         protected Delegate[] Listeners { get { return listeners.ToArray(); } }
     }
 

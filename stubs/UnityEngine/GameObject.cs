@@ -13,6 +13,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool keepOnLoad;
         bool isActiveSelf = true;
+        bool isAsset;
 
         public GameObject() : this("New Game Object") { }
 
@@ -23,12 +24,19 @@ namespace UnityEngine
             foreach (Type type in components) AddComponent(type);
         }
 
-        GameObject(string name, bool withTransform)
+        GameObject(string name, bool withTransform, bool asset = false)
         {
             this.name = name;
             if (withTransform) Attach(new Transform());
-            EngineLoop.Register(this);
+            isAsset = asset;
+            if (!asset) EngineLoop.Register(this);
         }
+
+        /// <summary>
+        /// A loaded prefab: outside the scene (never active, never found), only to be instantiated.
+        /// Its art is not written, so it is a blank placeholder with the name it was loaded by.
+        /// </summary>
+        internal static GameObject CreateAsset(string name) { return new GameObject(name, true, true); }
 
         public Transform transform { get { return components.Count > 0 ? components[0] as Transform : null; } }
 
@@ -44,13 +52,11 @@ namespace UnityEngine
         {
             get
             {
-                if (destroyed || !isActiveSelf) return false;
+                if (destroyed || !isActiveSelf || isAsset) return false;
                 Transform parent = transform.parent;
                 return (object)parent == null || parent.gameObject.activeInHierarchy;
             }
         }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public void SetActive(bool value)
         {
@@ -137,13 +143,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-                if (!c.destroyed && c.GetType().Name == type) return c;
-            return null;
-        }
-
         public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
 
         public Component[] GetComponents(Type type)
@@ -157,8 +156,6 @@ namespace UnityEngine
         {
             return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -199,36 +196,16 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
-            for (Transform t = transform; (object)t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) found.AddRange(t.gameObject.GetComponents<T>());
-            return found.ToArray();
-        }
+        public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
-        /// <summary>Calls the named method on every MonoBehaviour of this object.</summary>
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        /// <summary>Calls the named method on every MonoBehaviour of this object; no receiver is an error.</summary>
+        public void SendMessage(string methodName, object value)
         {
             bool received = false;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour mb && !c.destroyed)
                     received |= EngineLoop.SendMessage(mb, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in transform.children.ToArray())
-                if (child.gameObject.activeInHierarchy) child.gameObject.BroadcastMessage(methodName, parameter, options);
+            if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
         /// <summary>Finds an active object by name, or by a path of names from a root object.</summary>
@@ -254,11 +231,7 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
+        internal static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return EngineLoop.AllGameObjects().Where(go => go.activeInHierarchy && go.tag == tag).ToArray();
         }
@@ -322,7 +295,7 @@ namespace UnityEngine
 
         static bool IsSerialized(FieldInfo field)
         {
-            if (field.IsInitOnly || field.IsLiteral || field.IsNotSerialized) return false;
+            if (field.IsInitOnly || field.IsLiteral || field.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             if (typeof(Events.UnityEventBase).IsAssignableFrom(field.FieldType)) return false;
             if (typeof(Delegate).IsAssignableFrom(field.FieldType)) return false;
             return field.IsPublic || field.IsDefined(typeof(SerializeField), true) || field.DeclaringType.Assembly == typeof(Object).Assembly;
@@ -357,11 +330,5 @@ namespace UnityEngine
             }
             return value;
         }
-    }
-
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1,
     }
 }

@@ -80,7 +80,10 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 
-        /// <summary>Active objects and enabled-or-not components of active objects, as the engine finds them.</summary>
+        /// <summary>
+        /// Active objects and enabled-or-not components of active objects, as the engine finds them,
+        /// in an array of the type asked for (so that "as Camera[]" works).
+        /// </summary>
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
@@ -91,38 +94,16 @@ namespace UnityEngine
                 foreach (Component c in go.components)
                     if (type.IsInstanceOfType(c)) found.Add(c);
             }
-            return found.ToArray();
+            Array typed = Array.CreateInstance(type, found.Count);
+            for (int i = 0; i < found.Count; i++) typed.SetValue(found[i], i);
+            return (Object[])typed;
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false, null); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original); }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false, null); }
+        public static Object Instantiate(Object original) { return Clone(original); }
 
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Clone(original, parent, worldPositionStays, null);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Clone(original, null, true, Tuple.Create(position, rotation));
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Clone(original, parent, true, Tuple.Create(position, rotation));
-        }
-
-        public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
-
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Clone(original, null, true, Tuple.Create(position, rotation));
-        }
-
-        static Object Clone(Object original, Transform parent, bool worldPositionStays, Tuple<Vector3, Quaternion> pose)
+        static Object Clone(Object original)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject sourceGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -137,12 +118,6 @@ namespace UnityEngine
             GameObject clone = GameObject.CloneTree(sourceGo, map);
             clone.name = sourceGo.name + "(Clone)";
             foreach (var pair in map) GameObject.CopySerializedFields(pair.Key, pair.Value, map);
-            if (pose != null)
-            {
-                clone.transform.position = pose.Item1;
-                clone.transform.rotation = pose.Item2;
-            }
-            if (!IsNull(parent)) clone.transform.SetParent(parent, worldPositionStays, false);
             clone.Activate();
             return original is GameObject ? clone : map[original];
         }
@@ -151,14 +126,7 @@ namespace UnityEngine
     [Flags]
     public enum HideFlags
     {
-        None = 0,
-        HideInHierarchy = 1,
         HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
         HideAndDontSave = 61,
     }
 }

@@ -47,20 +47,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector3 anchoredPosition3D
-        {
-            get
-            {
-                Vector2 p = anchoredPosition;
-                return new Vector3(p.x, p.y, localPosition.z);
-            }
-            set
-            {
-                anchoredPosition = value;
-                localPosition = new Vector3(localPosition.x, localPosition.y, value.z);
-            }
-        }
-
         public Vector2 anchorMin { get { return anchorMinValue; } set { anchorMinValue = value; } }
 
         public Vector2 anchorMax { get { return anchorMaxValue; } set { anchorMaxValue = value; } }
@@ -92,22 +78,25 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 offsetMax
+        /// <summary>
+        /// Pins the rectangle to one edge of the parent on that edge's axis: both anchors at the
+        /// edge, the given size, and its near side inset from the edge.
+        /// </summary>
+        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
         {
-            get { return anchoredPosition + Vector2.Scale(sizeDeltaValue, Vector2.one - pivotValue); }
-            set
-            {
-                Vector2 offset = value - offsetMax;
-                sizeDeltaValue += offset;
-                anchoredPosition += Vector2.Scale(offset, pivotValue);
-            }
-        }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Rect p = ParentRect;
-            if (axis == Axis.Horizontal) sizeDeltaValue.x = size - p.width * (anchorMaxValue.x - anchorMinValue.x);
-            else sizeDeltaValue.y = size - p.height * (anchorMaxValue.y - anchorMinValue.y);
+            int axis = edge == Edge.Left || edge == Edge.Right ? 0 : 1;
+            bool far = edge == Edge.Right || edge == Edge.Top;
+            float anchor = far ? 1f : 0f;
+            if (axis == 0) anchorMinValue.x = anchorMaxValue.x = anchor;
+            else anchorMinValue.y = anchorMaxValue.y = anchor;
+            if (axis == 0) sizeDeltaValue.x = size;
+            else sizeDeltaValue.y = size;
+            float pivotOnAxis = axis == 0 ? pivotValue.x : pivotValue.y;
+            float offset = far ? -inset - size * (1f - pivotOnAxis) : inset + size * pivotOnAxis;
+            Vector2 position = anchoredPosition;
+            if (axis == 0) position.x = offset;
+            else position.y = offset;
+            anchoredPosition = position;
         }
 
         /// <summary>The four corners in world space: bottom-left, top-left, top-right, bottom-right.</summary>
@@ -120,10 +109,11 @@ namespace UnityEngine
             fourCornersArray[3] = TransformPoint(new Vector3(r.xMax, r.yMin, 0f));
         }
 
-        public enum Axis
+        public enum Edge
         {
-            Horizontal = 0,
-            Vertical = 1,
+            Left = 0,
+            Right = 1,
+            Top = 2,
         }
     }
 }

@@ -22,14 +22,10 @@ namespace UnityEngine
 
         public float progress { get { return finished ? 1f : 0.9f; } }
 
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
-
         /// <summary>Called once a frame by EngineLoop until the operation is done.</summary>
         internal bool Step()
         {
-            if (finished || !allowSceneActivation) return finished;
+            if (finished) return finished;
             finished = true;
             complete?.Invoke();
             return true;

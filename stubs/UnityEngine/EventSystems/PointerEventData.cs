@@ -1,0 +1,16 @@
+// Stand-in for the game engine (UnityEngine.EventSystems): the data that a pointer event carries.
+// Nothing is touched, so the stand-in raises no pointer events itself.
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        /// <summary>Where the pointer is, in screen pixels.</summary>
+        public Vector2 position { get; set; }
+
+        /// <summary>How far the pointer moved since the last event.</summary>
+        public Vector2 delta { get; set; }
+
+        /// <summary>Where the pointer went down.</summary>
+        public Vector2 pressPosition { get; set; }
+    }
+}
