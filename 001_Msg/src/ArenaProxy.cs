@@ -19,7 +19,7 @@ public class ArenaProxy : BaseuiProxy
      public override void Reister(UIProxy proxy)
      {
          base.Reister(proxy);
-         HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_FightArenaInfo, this);
+         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ARENA_LOCAL_INFO, this);
      }
      public override void TryOpen(params object[] objects)
      {
@@ -27,13 +27,13 @@ public class ArenaProxy : BaseuiProxy
          bool needRequestFromSever = ClientDateBase.Instance()._totalRankData.CanRequestRankDataFromSever(1);
          if (needRequestFromSever)
          {
-             int type = (int)SharedGameMessage.CS_RankInfo;
+             int type = (int)MsgCode.CS_RANK_INFO;
              CS_RankInfo gameMessage = new CS_RankInfo();
              gameMessage.rankId = 1;
              Session.Send((short)type, gameMessage);
 
-             Session.Send((short)SharedGameMessage.CS_FightArenaInfo);
-             Session.Send( (short)(SharedGameMessage.CS_PlayerHallRecordInfo));
+             Session.Send((short)MsgCode.CS_ARENA_LOCAL_INFO);
+             Session.Send( (short)(MsgCode.CS_ARENA_LOCAL_BATTLE_LOG));
              // Only loads the screen; it opens once NTF_FightArenaInfo arrives.
              uiproxy.TryJustLoadUi(GetUiName());
          }
@@ -42,7 +42,7 @@ public class ArenaProxy : BaseuiProxy
              uiproxy.TryOpen(GetUiName(), objects);
          }
          // The small loading indicator is shown only inside the UI scene.
-         if (needRequestFromSever && ClientDateBase.Instance().ScenceTransferStateScenceEnum == ScenceTransferState.UiSceneEnum)
+         if (needRequestFromSever && ClientDateBase.Instance().ScenceTransferStateScenceEnum == UI_Enum.ScenceTransferStateEnum.Main)
          {
              Session.ShowSmallLoading__WhenSendRequestToSever();
          }

@@ -22,15 +22,15 @@ public class ArmyProxy : BaseuiProxy
     public override void Reister(UIProxy proxy)
     {
         base.Reister(proxy);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_ArmyInfo, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_ArmyList, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_LEGION_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_LEGION_NOT_ADD, this);
     }
     public override void TryOpen(params object[] objects)
     {
         base.TryOpen();
         // Always requests guild info; the screen opens in OnCheck when an army notification
         // arrives.
-        Session.Send( (short)(SharedGameMessage.CS_GuildInfo));
+        Session.Send( (short)(MsgCode.CS_LEGION_INFO));
         Session.ShowSmallLoading__WhenSendRequestToSever();
     }
 }

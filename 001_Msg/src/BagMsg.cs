@@ -19,11 +19,11 @@ public class BagMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)NetMsgCode.SC_ItemPack,GetBagData),
-            new MsgRegistInfo((short)NetMsgCode.SC_ItemUse,ItemUse),
-            new MsgRegistInfo((short)NetMsgCode.SC_ItemCompound,ItemCompound),
-            new MsgRegistInfo((short)NetMsgCode.SC_GemResolve,Gemresolve),
-            new MsgRegistInfo((short)NetMsgCode.SC_GemUpgrade,GemUpgrade),
+            new MsgRegistInfo((short)MsgCode.SC_ITEM_PACK,GetBagData),
+            new MsgRegistInfo((short)MsgCode.SC_ITEM_USE,ItemUse),
+            new MsgRegistInfo((short)MsgCode.SC_ITEM_COMPOUND,ItemCompound),
+            new MsgRegistInfo((short)MsgCode.SC_GEM_RESOLVE,Gemresolve),
+            new MsgRegistInfo((short)MsgCode.SC_GEM_UPGRADE,GemUpgrade),
         };
     }
 

@@ -158,7 +158,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 		AudioManager.Instance.PlayBG(music);
 		InvokeRepeating("UpdateMainLoop", 0f, 0.05f);
 		transform.FindChild("CameraContainer").gameObject.AddComponent<Tool_FightCameraCtrl>();
-        HMSingleton<MsgManager>.Instance.RegisterMessage(this);
+        SingletonGeneric<MsgManager>.Instance.RegisterMessage(this);
 		isTeam = data.mode == FightMode.TEAM ? true : false;
 		// strikeRoleId 0 means this client is red, so the red name list is used.
 		memberNameList = data.strikeRoleId ==0 ? data.redNameList:data.blueNameList;
@@ -541,7 +541,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 			// Processing is set to true here, so packets that arrive during the intro stay queued.
 			// CO_StartBattleEffect clears the flag at its end and starts draining the queue.
 			processing = true;
-			UIEventManager.DispatchEvent(EUIEvent.OnFightLoadComplete, null);
+			UIEventManager.DispatchEvent(UIDefine.Event_SceneProgressSmoonthClose, null);
 			MainGame.Instance.SetHighFrame();
 			Logger.Log("播放战斗开始特效");
 			StartCoroutine(CO_StartBattleEffect());
@@ -565,7 +565,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
             return;
         }
         Packet pack = chanPacket.Read<Packet>();
-		int code = pack.GetArrt<int>("code");
+		int code = pack.Code;
 		switch (code)
         {
             case -801:
@@ -716,7 +716,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 			AudioManager.Instance.Play__Sound(MusicEnum.FightLose, false);
         }
 
-		if(mFightMapCvo.BehindDialog > 0 && HMSingleton<FightContextVO>.Instance.storyStarNum <= 0)
+		if(mFightMapCvo.BehindDialog > 0 && SingletonGeneric<FightContextVO>.Instance.storyStarNum <= 0)
 		{
 			UI_PlotTalking.ShowMessage(mFightMapCvo.BehindDialog, 1, false, () =>
 			                           {
@@ -1356,7 +1356,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
         yield return new WaitForSeconds(0.5f);
 		// The boss intro plays only when the map sets a boss slot and this is not a replayed story
 		// star run.
-		if (mFightMapCvo._BossCameraPos != -1 && HMSingleton<FightContextVO>.Instance.storyStarNum <= 0)
+		if (mFightMapCvo._BossCameraPos != -1 && SingletonGeneric<FightContextVO>.Instance.storyStarNum <= 0)
 		{
 			Logger.Log("加载Boss镜头:" + mFightMapCvo._BossCameraPos);
 			
@@ -1442,7 +1442,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
         }
         ui_battle.SetSpeedState();
         //播放对话
-		if(mFightMapCvo.ForwardDialog > 0 && HMSingleton<FightContextVO>.Instance.storyStarNum <= 0)
+		if(mFightMapCvo.ForwardDialog > 0 && SingletonGeneric<FightContextVO>.Instance.storyStarNum <= 0)
 		{
 			yield return new WaitForSeconds(0.5f);
 			bool dialogOver = false;

@@ -52,7 +52,7 @@ public class BlurEffect : MonoBehaviour
 		{
 			return;
 		}
-		BlurEffect orAddComponent = UnityMore.GetOrAddComponent<BlurEffect>(_camera.gameObject);
+		BlurEffect orAddComponent = TweenHelper.GetOrAddComponent<BlurEffect>(_camera.gameObject);
 		orAddComponent.doEffect(_camera, totalTime, _onComplete);
 	}
 	public void doEffect(Camera camera, float totalTime, Action _onComplete)

@@ -14,7 +14,7 @@ public class C_Army_BulidInfo
 
     public void SetInfo(int id)
     {
-        armyBulidCvo = HMSingleton<LoaderManager>.Instance.GetTable<Army_BulidCTable>().Get(id);
+        armyBulidCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<Army_BulidCTable>().Get(id);
     }
 
     public int Id {

@@ -14,7 +14,7 @@ public class C_Army_DonateInfo
 
     public void SetInfo(int id)
     {
-        armyDonateCvo = HMSingleton<LoaderManager>.Instance.GetTable<Army_DonateCTable>().Get(id);
+        armyDonateCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<Army_DonateCTable>().Get(id);
     }
 
     public int Id {

@@ -36,7 +36,7 @@ public class C_Army_HelpInfo
     /// </summary>
     public void SetInfo(int id)
     {
-        armyHelpCvo = HMSingleton<LoaderManager>.Instance.GetTable<Army_HelpCTable>().Get(id);
+        armyHelpCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<Army_HelpCTable>().Get(id);
         iteminfo = SingletonGeneric<ResMan>.Instance.LoadCSV_ItemInfo(armyHelpCvo.ItemId);
     }
 }

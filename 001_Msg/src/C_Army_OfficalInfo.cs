@@ -14,7 +14,7 @@ public class C_Army_OfficalInfo
 
     public void SetInfo(int id)
     {
-        armyOfficalCvo = HMSingleton<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().Get(id);
+        armyOfficalCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().Get(id);
     }
 
     public int Id {

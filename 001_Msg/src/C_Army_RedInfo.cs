@@ -13,7 +13,7 @@ public class C_Army_RedInfo
 
     public void SetInfo(int id)
     {
-        armyRedCvo = HMSingleton<LoaderManager>.Instance.GetTable<Army_RedCTable>().Get(id);
+        armyRedCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<Army_RedCTable>().Get(id);
     }
 
     public int Id {

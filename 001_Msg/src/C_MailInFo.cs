@@ -38,7 +38,7 @@ public class C_MailInFo  {
 
 		// The mail table row is chosen by mailType and supplies the sender, title and description
 		// templates.
-		mMailCvo = HMSingleton<LoaderManager>.Instance.GetTable<MailCTable>().Get(mailType);
+		mMailCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<MailCTable>().Get(mailType);
 	}
 
 	/// <summary>
@@ -101,7 +101,7 @@ public class C_MailInFo  {
 	{
 		get
 		{
-			mMailCvo = HMSingleton<LoaderManager>.Instance.GetTable<MailCTable>().Get(mailType);
+			mMailCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<MailCTable>().Get(mailType);
 			string vaule = infoArrary[0];
 			// Type 4 parses info[0] as a ladder reward id. int.Parse throws if the segment is not
 			// numeric.

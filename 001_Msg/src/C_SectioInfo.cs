@@ -23,7 +23,7 @@ public class C_SectioInfo
     /// </summary>
     public void SetInfo(int id)
     {
-        _sectioInfoCvo = HMSingleton<LoaderManager>.Instance.GetTable<SectioInfoCTable>().Get(id);
+        _sectioInfoCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<SectioInfoCTable>().Get(id);
 
         // The id list is rebuilt on every call.
         _battleEventList.Clear();

@@ -10,7 +10,7 @@ public class C_StoryBoxInfo
 
     public void SetInfo(int id)
     {
-        storyBoxCvo = HMSingleton<LoaderManager>.Instance.GetTable<StoryBoxCTable>().Get(id);
+        storyBoxCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<StoryBoxCTable>().Get(id);
     }
 
     public int Id

@@ -11,7 +11,7 @@ public class C_StoryEventInfo
 
     public void SetInfo(int id)
     {
-        storyEventCvo = HMSingleton<LoaderManager>.Instance.GetTable<StoryEventCTable>().Get(id);
+        storyEventCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<StoryEventCTable>().Get(id);
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ public class ClientDateBase
         // GuideTaskData is taken from MainTaskData, which must already be initialized by its field
         // initializer at this point.
         _system_promote.Add (MainTaskData.GuideTaskData);
-        _system_promote.Add (HMSingleton<DataManager>.Instance.getObject<MailSTable>());
+        _system_promote.Add (SingletonGeneric<DataManager>.Instance.getObject<MailSTable>());
         _system_promote.Add (_VipData);
         _system_promote.Add (_FriendData);
     }

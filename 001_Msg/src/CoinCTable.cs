@@ -89,12 +89,12 @@ public class C_Common__Reward
     /// </summary>
     public void SetArenainfo(int id)
     {
-        danRewardCvo = HMSingleton<LoaderManager>.Instance.GetTable<DanRewardCTable>().Get(id);
+        danRewardCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<DanRewardCTable>().Get(id);
     }
 
     public void SetladderInfo(int id)
     {
-        danRewardCvo = HMSingleton<LoaderManager>.Instance.GetTable<LadderRewardCTable>().Get(id);
+        danRewardCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<LadderRewardCTable>().Get(id);
     }
 
     public int Id {

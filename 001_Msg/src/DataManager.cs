@@ -6,7 +6,7 @@ using DataBaseSpace;
 /// Per-type instance cache keyed by the short type name, so two types with the same Name in
 /// different namespaces share one entry.
 /// </summary>
-public class DataManager : HMSingleton<DataManager>
+public class DataManager : SingletonGeneric<DataManager>
 {
     private Dictionary<string, object> classDefineDict = new Dictionary<string, object>();
 
@@ -27,7 +27,7 @@ public class DataManager : HMSingleton<DataManager>
 
     public static T GetTable<T>()
     {
-        return HMSingleton<DataManager>.Instance.getObject<T>();
+        return SingletonGeneric<DataManager>.Instance.getObject<T>();
     }
 
     //////重置数据操作

@@ -13,8 +13,8 @@ public class DungeonMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
 		{
-			new MsgRegistInfo((short)NetMsgCode.SC_CopyMapInfo,DungeonList),
-			new MsgRegistInfo((short)NetMsgCode.SC_DailyCopyInfo,LivenessInfo)
+			new MsgRegistInfo((short)MsgCode.SC_DUNGEON_LIST,DungeonList),
+			new MsgRegistInfo((short)MsgCode.SC_LIVENESS_INFO,LivenessInfo)
 		};
     }
 
@@ -26,7 +26,7 @@ public class DungeonMsg : IMsgProcesser
     }
 
     /// <summary>
-    /// Registered under the daily copy code but decodes a liveness message and feeds it to the main
+    /// Registered under the liveness code; decodes the liveness message and feeds it to the main
     /// task data.
     /// </summary>
     void LivenessInfo(Packet pack)

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Tracks whether a battle is running and its story star count.
 /// </summary>
-public class FightContextVO : HMSingleton<FightContextVO>
+public class FightContextVO : SingletonGeneric<FightContextVO>
 {
 	public int storyStarNum
 	{

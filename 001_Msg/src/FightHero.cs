@@ -901,7 +901,7 @@ public class FightHero : TweenActor<FightObject>
                     {
                         GameObject effectFly = SingletonGeneric<ResMan>.Instance.LoadEffect_FightHero(effectInfo_Add.EffectName);
                         Battlefield.Instance.PlayBishaEffect(Battlefield.Instance.specialCamera, effectFly);
-                        Tool_Effect tool_Effect = UnityMore.GetOrAddComponent<Tool_Effect>(effectFly);
+                        Tool_Effect tool_Effect = TweenHelper.GetOrAddComponent<Tool_Effect>(effectFly);
                         // The bouncing projectile is kept alive indefinitely; playPingPang
                         // destroys it once the channel runs out.
                         tool_Effect.delaySeconds = Int32.MaxValue;
@@ -1317,7 +1317,7 @@ public class FightHero : TweenActor<FightObject>
             //.添加大招的持续时间
             if (is_danqu)
             {
-                Tool_Effect toolEffect = UnityMore.GetOrAddComponent<Tool_Effect>(main_effect);
+                Tool_Effect toolEffect = TweenHelper.GetOrAddComponent<Tool_Effect>(main_effect);
                 toolEffect.delaySeconds = Int32.MaxValue;
             }
             GameObjectExtension.AddChild(GetDummy(ssi.MainEffect.DummyName), main_effect, false);

@@ -231,7 +231,7 @@ public class FunctionOpenUtil
 
     public static bool CanRunePosOpen(int pos, C_HeroInFo info)
     {
-        RuneOpenCVO runeOpen = HMSingleton<LoaderManager>.Instance.GetTable<RuneOpenCTable>().Get(pos);
+        RuneOpenCVO runeOpen = SingletonGeneric<LoaderManager>.Instance.GetTable<RuneOpenCTable>().Get(pos);
         if (runeOpen == null)
         {
             return true;
@@ -246,7 +246,7 @@ public class FunctionOpenUtil
 
     public static void ShowRunePosOpenTips(int pos)
     {
-        RuneOpenCVO runeOpen = HMSingleton<LoaderManager>.Instance.GetTable<RuneOpenCTable>().Get(pos);
+        RuneOpenCVO runeOpen = SingletonGeneric<LoaderManager>.Instance.GetTable<RuneOpenCTable>().Get(pos);
         // Unlike CanRunePosOpen, a missing row is not checked here.
         int openValue = runeOpen._open.Value;
         string tips = string.Empty;

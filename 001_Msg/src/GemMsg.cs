@@ -11,8 +11,8 @@ public class GemMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)NetMsgCode.SC_GemThomasInfo,Info),
-            new MsgRegistInfo((short)NetMsgCode.SC_GemThomas,GetGem),
+            new MsgRegistInfo((short)MsgCode.SC_GEM_THOMAS_INFO,Info),
+            new MsgRegistInfo((short)MsgCode.SC_GEM_THOMAS,GetGem),
         };
     }
 

@@ -17,7 +17,7 @@ public class GemThomasProxy : BaseuiProxy
      public override void Reister(UIProxy proxy)
      {
          base.Reister(proxy);
-         HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_MysticalShopInfo, this);
+         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_GEM_THOMAS_INFO, this);
      }
      public override void TryOpen(params object[] objects)
      {
@@ -25,7 +25,7 @@ public class GemThomasProxy : BaseuiProxy
          // After the first load, cached shop data is used and no request is sent.
          if (!ClientDateBase.Instance().GemThomasData.IsInit)
          {
-             Session.Send((short)SharedGameMessage.CS_MysticalShopInfo);
+             Session.Send((short)MsgCode.CS_GEM_THOMAS_INFO);
              uiproxy.TryJustLoadUi(GetUiName());
          }
          else

@@ -14,13 +14,13 @@ public class GroupMsg :IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)NetMsgCode.S_TeamREQ,RequestJoin),
-            new MsgRegistInfo((short)NetMsgCode.S_TeamInfo,TeamInfo),
-            new MsgRegistInfo((short)NetMsgCode.S_TeamJoin,NewTeamMemberJoin),
-            new MsgRegistInfo((short)NetMsgCode.S_TeamInfoNotify,TeamNotify),
-            new MsgRegistInfo((short)NetMsgCode.SC_TeamLeave,ExitTeam),
-            new MsgRegistInfo((short)NetMsgCode.SC_TeamList,GetTeamListCallback),
-            new MsgRegistInfo((short)NetMsgCode.S_ChangeTeamType,ChangeTeamType)
+            new MsgRegistInfo((short)MsgCode.S_TEAM_REQ,RequestJoin),
+            new MsgRegistInfo((short)MsgCode.S_TEAM_INFO,TeamInfo),
+            new MsgRegistInfo((short)MsgCode.S_TEAM_ADD_INFO,NewTeamMemberJoin),
+            new MsgRegistInfo((short)MsgCode.S_TEAM_NOTIFY,TeamNotify),
+            new MsgRegistInfo((short)MsgCode.SC_TEAM_EXIT,ExitTeam),
+            new MsgRegistInfo((short)MsgCode.SC_TEAM_LIST,GetTeamListCallback),
+            new MsgRegistInfo((short)MsgCode.SC_TEAM_CHANGE_TYPE,ChangeTeamType)
         };
     }
 

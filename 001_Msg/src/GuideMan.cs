@@ -296,7 +296,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
 				{//该进度不允许继续操作，重置进度并确认自动完成
 					// For other steps, every row of the guide is scanned to find its highest step.
 					// Reward rows (GD_GuideProgress) on the way may queue a reward request.
-					var all_guides = HMSingleton<LoaderManager>.Instance.GetTable<GuideCTable>().GetDataListByGuideId(guide_id);
+					var all_guides = SingletonGeneric<LoaderManager>.Instance.GetTable<GuideCTable>().GetDataListByGuideId(guide_id);
 					
 					// Starts at 1, so a guide whose rows all have lower steps still looks up step
 					// 1.
@@ -361,7 +361,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
 	/// </summary>
 	GuideInfo GetInfoByStep(long value)
 	{
-		int num = HMSingleton<LoaderManager>.Instance.GetTable<GuideCTable>().GetInfoByStep(guide_id, value);
+		int num = SingletonGeneric<LoaderManager>.Instance.GetTable<GuideCTable>().GetInfoByStep(guide_id, value);
 		if (num != -1)
 		{
 			GuideInfo info = new GuideInfo();
@@ -407,7 +407,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
     {
         // Only the first guide listed for this level is started. If none is listed, the scene
         // check runs instead.
-        var list=HMSingleton<LoaderManager>.Instance.GetTable<GuideOpenCTable>().GetDataListByCamp_Lv(current_lv);
+        var list=SingletonGeneric<LoaderManager>.Instance.GetTable<GuideOpenCTable>().GetDataListByCamp_Lv(current_lv);
         if (list == null || list.Count == 0)
         {
             CheckGuide_NewScene();
@@ -594,7 +594,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
         if (info.Sound!=string.Empty&&info.Sound != "-1")
         {
             // The sound plays again each time the checks pass, not once per step.
-            HMSingleton<LoaderManager>.Instance.LoadAudioClip(info.Sound, (o) =>
+            SingletonGeneric<LoaderManager>.Instance.LoadAudioClip(info.Sound, (o) =>
             {
                 AudioClip clip = o as AudioClip;
                 if (clip != null)
@@ -614,7 +614,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
             StoryData storyData = ClientDateBase.Instance().StoryData;
             storyData.FingerGuideController.UpdateStoryFingerState(DataBaseSpace.StoryFingerStateEnum.Guide);
 
-            UIEventManager.DispatchEvent(EUIEventTypes.UpdateStoryState,null);
+            UIEventManager.DispatchEvent(UIDefine.Event_HidestoryFingerguide,null);
         }
         return true;
 	}
@@ -1092,7 +1092,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
 
     void todo_13(GuideInfo info)
     {
-        HMSingleton<LoaderManager>.Instance.LoadAudioClip(info.MountValue, (asset) =>
+        SingletonGeneric<LoaderManager>.Instance.LoadAudioClip(info.MountValue, (asset) =>
         {
             AudioClip clip = asset as AudioClip;
             AudioSource.PlayClipAtPoint(clip, Camera.main.transform.position);

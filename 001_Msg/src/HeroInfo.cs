@@ -404,9 +404,9 @@ public class EquipInFo
         // strengthen config is always reloaded, because it is keyed by level.
         if (_equipCvo == null || (_equipCvo != null && equipId != Id))
         {
-            _equipCvo = HMSingleton<LoaderManager>.Instance.GetTable<EquipCTable>().Get(equipId);
+            _equipCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<EquipCTable>().Get(equipId);
         }
-        _equipStrengthenCvo = HMSingleton<LoaderManager>.Instance.GetTable<EquipStrengthenCTable>().Get(this.strengthenLv);
+        _equipStrengthenCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<EquipStrengthenCTable>().Get(this.strengthenLv);
 
     }
 
@@ -713,7 +713,7 @@ public class SuccinctLibraryInfo
     SuccinctLibraryCVO succinctLibraryCvo;
     public void SetInfo(int id)
     {
-        succinctLibraryCvo = HMSingleton<LoaderManager>.Instance.GetTable<SuccinctLibraryCTable>().Get(id);
+        succinctLibraryCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<SuccinctLibraryCTable>().Get(id);
     }
 
     public int Id
@@ -900,7 +900,7 @@ public class FunctionOpenInfo
     FunctionOpenCVO functionOpenCvo;
     public void SetInfo(int id)
     {
-        functionOpenCvo = HMSingleton<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().Get(id);
+        functionOpenCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().Get(id);
     }
 
 
@@ -1043,7 +1043,7 @@ public class GuideInfo
     public string Sound { get { return guideCvo.Sound; } }
     public void SetInfo(int Id)
     {
-        guideCvo = HMSingleton<LoaderManager>.Instance.GetTable<GuideCTable>().Get(Id);
+        guideCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<GuideCTable>().Get(Id);
     }
 }
 
@@ -1082,7 +1082,7 @@ public class GuideOpenInfo
     GuideOpenCVO guideOpenCvo;
     public void SetInfo(int id)
     {
-        guideOpenCvo = HMSingleton<LoaderManager>.Instance.GetTable<GuideOpenCTable>().Get(id);
+        guideOpenCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<GuideOpenCTable>().Get(id);
     }
 
     public int Id { get { return guideOpenCvo.Id; } }

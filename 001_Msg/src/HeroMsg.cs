@@ -17,19 +17,19 @@ public class HeroMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)NetMsgCode.SC_HeroList,HeroList),
-            new MsgRegistInfo((short)NetMsgCode.SC_HeroQuality,HeroRising),
-            new MsgRegistInfo((short)NetMsgCode.SC_HeroRuneInlay,HeroRuneInlay),
-            new MsgRegistInfo((short)NetMsgCode.SC_OpenEquip,HeroEquipOpen),
-            new MsgRegistInfo((short)NetMsgCode.SC_HeroExp,HeroAddExp),
-            new MsgRegistInfo((short)NetMsgCode.SC_EquipUpgrade,HeroEquipStrength),
-            new MsgRegistInfo((short)NetMsgCode.SC_EquipUpgradeQuality,HeroEquipForge),
-            new MsgRegistInfo((short)NetMsgCode.SC_GemHeroUpgrade,HeroGemUpgrade),
-            new MsgRegistInfo((short)NetMsgCode.SC_EquipWash, HeroEquipWash),
-            new MsgRegistInfo((short)NetMsgCode.SC_GemInlay, HeroGemInlay),
-            new MsgRegistInfo((short)NetMsgCode.SC_SkillUpgrade,HeroSkillUp),
-            new MsgRegistInfo((short)NetMsgCode.SC_DecomposeHero,HeroDecomposeHandler),
-            new MsgRegistInfo((short)NetMsgCode.SC_EquipAllUpgrade,HeroEquipAllUpgrade),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_LIST,HeroList),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_UPGRADE_QUALITY,HeroRising),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_RUNE_INLAY,HeroRuneInlay),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_EQUIP_OPEN,HeroEquipOpen),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_ADD_EXP,HeroAddExp),
+            new MsgRegistInfo((short)MsgCode.SC_EQUIP_STRENGTHEN,HeroEquipStrength),
+            new MsgRegistInfo((short)MsgCode.SC_EQUIP_FORGE,HeroEquipForge),
+            new MsgRegistInfo((short)MsgCode.SC_GEM_HERO_UPGRADE,HeroGemUpgrade),
+            new MsgRegistInfo((short)MsgCode.SC_EQUIP_WASH, HeroEquipWash),
+            new MsgRegistInfo((short)MsgCode.SC_GEM_INLAY, HeroGemInlay),
+            new MsgRegistInfo((short)MsgCode.SC_SKILL_UP,HeroSkillUp),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_DECOMPOSE,HeroDecomposeHandler),
+            new MsgRegistInfo((short)MsgCode.SC_EQUIP_ALL_UPGRADE,HeroEquipAllUpgrade),
         };
     }
     //英雄列表请求返回

@@ -19,12 +19,12 @@ public class HeroRecruitProxy : BaseuiProxy
     public override void Reister(UIProxy proxy)
     {
         base.Reister(proxy);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)SharedGameMessage.NTF_RecruitInfo, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_HERO_TAVERN_INFO, this);
     }
     public override void TryOpen(params object[] objects)
     {
         base.TryOpen(objects);
-        Session.Send((short)(SharedGameMessage.CS_RecruitInfo));
+        Session.Send((short)(MsgCode.CS_HERO_TAVERN_INFO));
         uiproxy.TryJustLoadUi(GetUiName());
     }
 }

@@ -17,8 +17,8 @@ public class HeroTavernMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)NetMsgCode.SC_TavernInfo,HeroTvaernInfo),
-            new MsgRegistInfo((short)NetMsgCode.SC_TavernExtract,HeroTavernExtract),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_TAVERN_INFO,HeroTvaernInfo),
+            new MsgRegistInfo((short)MsgCode.SC_HERO_TAVERN_EXTRACT,HeroTavernExtract),
         };
     }
 

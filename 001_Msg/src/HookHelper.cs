@@ -28,7 +28,7 @@ public sealed class HookHelper : MonoBehaviour
     {
         if (go != null && callback != null)
         {
-            var component = UnityMore.GetOrAddComponent<HookHelper>(go);
+            var component = TweenHelper.GetOrAddComponent<HookHelper>(go);
             component.AddHook(hookType, callback);
         }
     }
@@ -37,7 +37,7 @@ public sealed class HookHelper : MonoBehaviour
     {
         if (go != null && callback != null)
         {
-            var component = UnityMore.GetOrAddComponent<HookHelper>(go);
+            var component = TweenHelper.GetOrAddComponent<HookHelper>(go);
             return component.AddCollisionHook(hookType, id, callback, isNeedClean);
         }
         // -1 means nothing was registered because the object or callback was null.
@@ -48,19 +48,19 @@ public sealed class HookHelper : MonoBehaviour
     {
         // Removal also goes through GetOrAddComponent, so removing from an object without hooks
         // attaches an empty HookHelper.
-        HookHelper component = UnityMore.GetOrAddComponent<HookHelper>(go);
+        HookHelper component = TweenHelper.GetOrAddComponent<HookHelper>(go);
         component.RemoveCollisionHook(hookType, hookId);
     }
 
     public static void RemoveAllCollisionHook(GameObject go, HookCollisionType hookType)
     {
-        HookHelper component = UnityMore.GetOrAddComponent<HookHelper>(go);
+        HookHelper component = TweenHelper.GetOrAddComponent<HookHelper>(go);
         component.RemoveAllCollisionHook(hookType);
     }
 
     public static void RemoveNeedCleanCollisionHook(GameObject go, HookCollisionType hookType)
     {
-        HookHelper component = UnityMore.GetOrAddComponent<HookHelper>(go);
+        HookHelper component = TweenHelper.GetOrAddComponent<HookHelper>(go);
         component.RemoveNeedCleanCollisionHook(hookType);
     }
 

@@ -20,7 +20,7 @@ public sealed class IdleHelper : MonoBehaviour
                                string animation_name_idle,
                                string animation_name_pose)
     {
-        IdleHelper ih = UnityMore.GetOrAddComponent<IdleHelper>(go);
+        IdleHelper ih = TweenHelper.GetOrAddComponent<IdleHelper>(go);
         ih.SetPose(interval_min, interval_max, animation_name_idle, animation_name_pose);
     }
 

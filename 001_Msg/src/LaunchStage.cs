@@ -64,8 +64,8 @@ public class LaunchStage : BaseStage
         }
 
         // 游戏设置初始化
-        GameSetting.UpdateGameSetting<bool>(GameSettingEnum.MusicBG, GameSetting.IsPlay__MusicBg);
-        GameSetting.UpdateGameSetting<bool>(GameSettingEnum.GameSound, GameSetting.IsPlay__GameSound);
+        GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, GameSetting.IsPlay__MusicBg);
+        GameSetting.UpdateGameSetting(GameSettingEnum.GameSound, GameSetting.IsPlay__GameSound);
         GameSetting.UpdateGameSetting(GameSettingEnum.ShowOtherPlayers, GameSetting.IsshowOtherPlayers);
 
         // 协议编解码消息初始化

@@ -19,33 +19,33 @@ public class LegionMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-                new MsgRegistInfo((Int16)Code.SC_LEGION_NOT_INLEGION, NotInLegion),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_INFO_ACK, LegionInfo),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_CREATE_ACK, Creat),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_MEMBERINFO_ACK, MemberInfo),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_LEAVE_ACK, LegionLeave),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_KICKMEMBER_ACK, KickMember),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_APPLYLIST, ApplyInfo),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_LIST, LegionList),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_APPLY_ACK, LegionApply),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_APPLY_ALLOW_ACK, LegionApplyAllow),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_APPLY_REFUSE_ACK, ApplyRefuse),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_TRANSFER_CAPTAIN_ACK, TransferCaptain),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_DIPLOMACY_LIST_ACK, DiplomacyList),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_DIPLOMACY_APPLY_ACK, DiplomacyApply),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_DIPLOMACY_ALLOW_ACK, DiplomacyAllow),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_DIPLOMACY_REFUSE_ACK, DiplomacyRefuse),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_DONATE_ACK, Donate),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_NOTICE_EDITE_ACK, EditeNotice),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_HELP_ACK, Help),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_SEND_REDPAK_ACK, RedPack),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_EVENT_ACK, Event),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_BUILDING_INFO_ACK, BulidingInfo),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_BUILDING_HOLD_POS_ACK, BulidingPos),
-                new MsgRegistInfo((Int16)Code.SC_LEGION_BUILDING_UPGRADE_ACK, BulidingUp),
-                new MsgRegistInfo((Int16)Code.SC_S_LEGION_KICK_MEMBER_NOTICE, S_BeKicked),
-                new MsgRegistInfo((Int16)Code.SC_S_LEGION_ADD_MEMBER_NOTICE, S_Added),
-                new MsgRegistInfo((Int16)Code.SC_S_LEGION_REQ_MEMBER_NOTICE, S_LegionReqNotice),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_NOT_ADD, NotInLegion),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_INFO, LegionInfo),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_CREATE, Creat),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_MEMBER_INFO, MemberInfo),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_LEAVE, LegionLeave),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_KICK_MEMBER, KickMember),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_APPLY_INFO, ApplyInfo),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_LIST, LegionList),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_APPLY, LegionApply),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_APPLY_ALLOW, LegionApplyAllow),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_APPLY_REFUSE, ApplyRefuse),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_TRANSFER_CAPTAIN, TransferCaptain),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_DIPLOMACY_LIST, DiplomacyList),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_DIPLOMACY_APPLY, DiplomacyApply),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_DIPLOMACY_ALLOW, DiplomacyAllow),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_DIPLOMACY_REFUSE, DiplomacyRefuse),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_DONATE, Donate),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_EDIT_NOTICE, EditeNotice),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_HELP, Help),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_RED_PACK, RedPack),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_HANDLE_EVENT, Event),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_BUILDING_INFO, BulidingInfo),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_BUILDING_POS, BulidingPos),
+                new MsgRegistInfo((Int16)MsgCode.SC_LEGION_BUILDING_UP, BulidingUp),
+                new MsgRegistInfo((Int16)MsgCode.S_LEGION_KICK_NOTICE, S_BeKicked),
+                new MsgRegistInfo((Int16)MsgCode.S_LEGION_ADD_NOTICE, S_Added),
+                new MsgRegistInfo((Int16)MsgCode.S_LEGION_REQ_NOTICE, S_LegionReqNotice),
         };
     }
     #endregion
@@ -83,7 +83,7 @@ public class LegionMsg : IMsgProcesser
         ClientDateBase.Instance().CurrencyData.UpdateCurrency(create.currency);
         // The create reply carries no guild details, so the client asks for them; LegionInfo then
         // fills ArmyData when the answer arrives.
-        Session.Send((short)Code.CS_CLIENT_LEGION_INFO_REQ);
+        Session.Send((short)MsgCode.CS_LEGION_INFO);
     }
 
     /// <summary>
@@ -314,7 +314,7 @@ public class LegionMsg : IMsgProcesser
         // to the new guild; otherwise only the name is stored.
         if (UIManager.Instance.IsUiActivity<UI_JoinArmy>())
         {
-            Session.Send((short)Code.CS_CLIENT_LEGION_INFO_REQ);
+            Session.Send((short)MsgCode.CS_LEGION_INFO);
         }
         // %1 in the language text is replaced by the guild name.
         ErrorDialog.ShowTips(ResMan.Instance.LoadCSV_Language("Army1062").Replace("%1", ret.legionName));

@@ -29,7 +29,7 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
         Instance = this;
 
         if (UINewManager.OverLayCanvas != null)
-            UnityMore.GetOrAddComponent<Tool_CanvasScaler>(UINewManager.OverLayCanvas);
+            TweenHelper.GetOrAddComponent<Tool_CanvasScaler>(UINewManager.OverLayCanvas);
 
         ClientDateBase.Instance().RemoteStorageData.GetSpeedState();
         
@@ -66,12 +66,12 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
     private void OnDestroy()
     {
         ClientSystem.Instance.Clear();
-        HMSingleton<MsgManager>.Instance.Clear();
+        SingletonGeneric<MsgManager>.Instance.Clear();
     }
 
     private void InitSuDuKu()
     {
-        var table = HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>();
+        var table = SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>();
         var vo = table.Get(SceneSTable.Instance.currentSceneId);
         Rect rect = vo.CoordinateRect;
         Session.sudoku = new Sudoku(rect,vo.GridWidth,vo.GridHeight);
@@ -157,7 +157,7 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
     /// </summary>
     void CreateSelf()
     {
-       Tool_CameraFlow ctrl = UnityMore.GetOrAddComponent<Tool_CameraFlow>(Camera.main.gameObject);
+       Tool_CameraFlow ctrl = TweenHelper.GetOrAddComponent<Tool_CameraFlow>(Camera.main.gameObject);
        ctrl.target = null;
        Session.Self = null;
 
@@ -287,7 +287,7 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
 
         if (BackTownFromBattle)
         {
-            UIEventManager.DispatchEvent(FrameWork.UIEventType.BackTown,null);
+            UIEventManager.DispatchEvent(UIDefine.Event_SceneProgressSmoonthClose,null);
             BackTownFromBattle = false;
         }
         
@@ -310,12 +310,12 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
 
     void Register()
     {
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Msg.SCC.SGCScene_Load, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Msg.SCC.SGCFight_Enter, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_SCENE_LOADED, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_FIGHT_ENTER, this);
 
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Msg.SCC.SGCLegionInvite, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Msg.SCC.SGCFightCompareReq, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Msg.SCC.SCC_GuildAward, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_LEGION_INVITE, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_FIGHT_COMPARE_REQ, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_GUILD_AWARD, this);
     }
 
     static System.Action _transferScenceCallback;
@@ -330,24 +330,24 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
         var data = pack.ReadProtobuf<S_Fight_Enter>();
         Battlefield.PushInfo(data);
         
-        HMSingleton<FightContextVO>.Instance.EnterFight();
+        SingletonGeneric<FightContextVO>.Instance.EnterFight();
 
         var fightCVO = SingletonGeneric<ResMan>.Instance.LoadCSV_FightMapById(data.mapId);
 
         // Non-ladder fights start the transfer at once. Ladder matches first open the ladder UI
         // and then transfer after a delay.
         if (data.mode != FightMode.PVP_MATCH)
-            UIEventManager.DispatchEvent(FrameWork.UIEventType.BattleTransfer, fightCVO);
+            UIEventManager.DispatchEvent(UIDefine.Event_OpenBattleFieldScene, fightCVO);
         else
         {
-            if (ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankMainPageTogEnum.Ladder) != null)
+            if (ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.Ladder) != null)
             {
-                ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankMainPageTogEnum.Ladder)
+                ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.Ladder)
                               .RefreshRankInfoRequestTime__AfterFight();
             }
 
             UIManager.Instance.OpenUi<UI_Ladder>(data);
-            DelayHelper.DelayDo(1, () => { UIEventManager.DispatchEvent(FrameWork.UIEventType.BattleTransfer, fightCVO); });
+            DelayHelper.DelayDo(1, () => { UIEventManager.DispatchEvent(UIDefine.Event_OpenBattleFieldScene, fightCVO); });
         }
     }
 
@@ -392,26 +392,26 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
         var msgName = (short)pack.Code;
         switch (msgName)
         {
-            case Msg.SCC.SGCScene_Load:
+            case MsgCode.SC_SCENE_LOADED:
                   ScenceLoad(pack);
                   break;
-            case Msg.SCC.SGCFight_Enter:
+            case MsgCode.S_FIGHT_ENTER:
                   FightEnter(pack);
                   break;
         }
 
-        if (HMSingleton<FightContextVO>.Instance.IsFighting)
+        if (SingletonGeneric<FightContextVO>.Instance.IsFighting)
             return;
         
         switch (msgName)
         {
-            case Msg.SCC.SGCLegionInvite:
+            case MsgCode.S_LEGION_INVITE:
                 S_LegionInvite(pack);
                 break;
-            case Msg.SCC.SGCFightCompareReq:
+            case MsgCode.S_FIGHT_COMPARE_REQ:
                    S_FightCompareReq(pack);
                 break;
-            case Msg.SCC.SCC_GuildAward:
+            case MsgCode.SC_GUILD_AWARD:
                 SC_GuideAward(pack);
                 break;
         }

@@ -14,9 +14,9 @@ public class LoginMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-                new MsgRegistInfo((Int16)Code.SC_LOGIN, Login),
-                new MsgRegistInfo((Int16)Code.SC_CREATE_CHARACTER, CreatRole),
-                new MsgRegistInfo((Int16)Code.CONNECTED, Connect),
+                new MsgRegistInfo((Int16)MsgCode.SC_LOGIN, Login),
+                new MsgRegistInfo((Int16)MsgCode.S_CREATE_ROLE, CreatRole),
+                new MsgRegistInfo(-9, Connect),
         };
     }
     #endregion
@@ -96,7 +96,7 @@ public class LoginMsg : IMsgProcesser
             SceneSTable.Instance.currentSceneId = sceneId;
             // Get is expected to find cityId in the scene table; a missing row leaves config null
             // and the next line throws.
-            var config = HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>().Get(sceneId);
+            var config = SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>().Get(sceneId);
             var sceName = config.SceneResource;
             ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName = sceName;
             //初始化剧情

@@ -14,11 +14,11 @@ public class MailMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-                new MsgRegistInfo((Int16)Code.SC_ACK_MAIL_INBOX, MailInfo),
-                new MsgRegistInfo((Int16)Code.SC_ACK_MAIL_OPEN, MailOpen),
-                new MsgRegistInfo((Int16)Code.SC_ACK_MAIL_GET, MailGet),
-                new MsgRegistInfo((Int16)Code.SC_ACK_MAIL_DEL, MailDel),
-                new MsgRegistInfo((Int16)Code.SC_ACK_MAIL_NEW, MailNew),
+                new MsgRegistInfo((Int16)MsgCode.SC_MAIL_INFO, MailInfo),
+                new MsgRegistInfo((Int16)MsgCode.SC_MAIL_OPEN, MailOpen),
+                new MsgRegistInfo((Int16)MsgCode.SC_MAIL_GET, MailGet),
+                new MsgRegistInfo((Int16)MsgCode.SC_MAIL_DEL, MailDel),
+                new MsgRegistInfo((Int16)MsgCode.S_MAIL_NEW, MailNew),
         };
     }
     #endregion
@@ -31,7 +31,7 @@ public class MailMsg : IMsgProcesser
     void MailInfo(Packet pack)
     {
         SC_MailInfo mailInfo = pack.ReadProtobuf<SC_MailInfo>();
-        HMSingleton<DataManager>.Instance.getObject<MailSTable>().Init(mailInfo);
+        SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().Init(mailInfo);
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ public class MailMsg : IMsgProcesser
     void MailOpen(Packet pack)
     {
         SC_MailState mailInfo = pack.ReadProtobuf<SC_MailState>();
-        HMSingleton<DataManager>.Instance.getObject<MailSTable>().UpdateOpenCondition(mailInfo);
+        SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().UpdateOpenCondition(mailInfo);
     }
 
     /// <summary>
@@ -57,7 +57,7 @@ public class MailMsg : IMsgProcesser
         ClientDateBase.Instance().BagData.UpdateBagData(mailInfo.item);
        
         List<C_ItemInfo> AllItem = null;
-        AllItem = HMSingleton<DataManager>.Instance.getObject<MailSTable>().GetMailReward(mailInfo);
+        AllItem = SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().GetMailReward(mailInfo);
         UIManager.Instance.OpenUi<UI_GetItems>(AllItem);
     }
 
@@ -68,7 +68,7 @@ public class MailMsg : IMsgProcesser
     void MailDel(Packet pack)
     {
         SC_MailState mailInfo = pack.ReadProtobuf<SC_MailState>();
-        HMSingleton<DataManager>.Instance.getObject<MailSTable>().DeleteMail(mailInfo);
+        SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().DeleteMail(mailInfo);
     }
 
     /// <summary>
@@ -78,7 +78,7 @@ public class MailMsg : IMsgProcesser
     void MailNew(Packet pack)
     {
         S_MailInfo mailInfo = pack.ReadProtobuf<S_MailInfo>();
-        HMSingleton<DataManager>.Instance.getObject<MailSTable>().Update(mailInfo);
+        SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().Update(mailInfo);
     }
     #endregion
 }

@@ -19,13 +19,13 @@ public class MailProxy : BaseuiProxy
 	{
 		base.Reister(proxy);
 		// Listens on -593 for the reply to the 593 request sent in TryOpen.
-		HMSingleton<MsgManager>.Instance.AddMsgCallBack(-593, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-593, this);
 	}
 
 	public override void TryOpen(params object[] objects)
 	{
 		base.TryOpen();
-		if (!HMSingleton<DataManager>.Instance.getObject<MailSTable>().IsInit)
+		if (!SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().IsInit)
 		{
 			// Sends an empty body. The reply arrives through MsgCallBack, and the screen opens in
 			// OnCheck.

@@ -132,7 +132,7 @@ public class Monster : NaveMeshActor<MonsterVO>
         }    
 
         Name = Info.monsterName;
-        UnityMore.GetOrAddComponent<Label_MonsterName>(this.NameLabel).SetPlayer(this);
+        TweenHelper.GetOrAddComponent<Label_MonsterName>(this.NameLabel).SetPlayer(this);
         // The spawn point is recorded before Walk starts, since every wander target is measured
         // from it.
         raw_pos = position;

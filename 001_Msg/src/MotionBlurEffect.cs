@@ -42,7 +42,7 @@ public class MotionBlurEffect : MonoBehaviour
 		{
 			return;
 		}
-		MotionBlurEffect orAddComponent = UnityMore.GetOrAddComponent<MotionBlurEffect>(_camera.gameObject);
+		MotionBlurEffect orAddComponent = TweenHelper.GetOrAddComponent<MotionBlurEffect>(_camera.gameObject);
 		orAddComponent.doEffect(_camera, totalTime, _onComplete);
 	}
 

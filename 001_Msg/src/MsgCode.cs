@@ -42,6 +42,11 @@ public class MsgCode
     public const short SC_SCENE_LOADED = -513;
     public const short CS_SCENE_TRANSFER = 519;
     public const short SC_SCENE_TRANSFER = -519;
+    /// <summary>
+    /// Leaving an NPC through the server (Tool_Npc.ShowNUI with ui type 0). It has no reply code,
+    /// and GetInfo does not label it.
+    /// </summary>
+    public const short CS_OUT_NPC = 520;
     public const short S_SCENE_PLAYER_ENTER = -529;
     public const short S_SCENE_PLAYER_LEAVE = -530;
     public const short CS_GET_PLAYERINFO = 533;

@@ -17,19 +17,19 @@ public sealed class NavMeshHelper : MonoBehaviour
 
     public static void MoveTo(GameObject go, Vector3 pos, Action callback = null)
     {
-        NavMeshHelper nmh = UnityMore.GetOrAddComponent<NavMeshHelper>(go);
+        NavMeshHelper nmh = TweenHelper.GetOrAddComponent<NavMeshHelper>(go);
         nmh.MoveTo(pos, callback);
     }
 
     public static void MoveTo<T>(GameObject go, Vector3 pos, Action<T> callback = null, T arg = default (T))
     {
-        var nmh = UnityMore.GetOrAddComponent<NavMeshHelper>(go);
+        var nmh = TweenHelper.GetOrAddComponent<NavMeshHelper>(go);
         nmh.MoveTo<T>(pos, callback, arg);
     }
 
     public static void Stop(GameObject go)
     {
-        NavMeshHelper nmh = UnityMore.GetOrAddComponent<NavMeshHelper>(go);
+        NavMeshHelper nmh = TweenHelper.GetOrAddComponent<NavMeshHelper>(go);
         nmh.Stop();
     }
 

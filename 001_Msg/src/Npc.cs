@@ -45,7 +45,7 @@ public class Npc : NaveMeshActor<NpcInfo>
     {
         DelayHelper.DelayDo(UnityEngine.Random.Range(3f, 5f), () =>
         {
-            if(HMSingleton<FightContextVO>.Instance.IsFighting)
+            if(SingletonGeneric<FightContextVO>.Instance.IsFighting)
                 return;
             Derbe();
         });

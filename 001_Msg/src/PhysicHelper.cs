@@ -8,13 +8,13 @@ public class PhysicHelper : MonoBehaviour
 {
     public static void SetCollider(GameObject go, bool enable)
     {
-        PhysicHelper ph = UnityMore.GetOrAddComponent<PhysicHelper>(go);
+        PhysicHelper ph = TweenHelper.GetOrAddComponent<PhysicHelper>(go);
         ph.SetCollider(enable);
     }
 
     public static void SetTrigger(GameObject go, bool enable)
     {
-        PhysicHelper ph = UnityMore.GetOrAddComponent<PhysicHelper>(go);
+        PhysicHelper ph = TweenHelper.GetOrAddComponent<PhysicHelper>(go);
         ph.SetTrigger(enable);
     }
 

@@ -35,7 +35,7 @@ public class PluginMan : MonoBehaviour
         get
         {
             // Attached to the "EventSystem" object on first access, so that object must exist.
-            return UnityMore.GetOrAddComponent<PluginMan>(GameObject.Find("EventSystem"));
+            return TweenHelper.GetOrAddComponent<PluginMan>(GameObject.Find("EventSystem"));
         }
     }
 
@@ -105,12 +105,12 @@ public class PluginMan : MonoBehaviour
         string token = splits[2];
         Debug.LogWarning("[store-sdk] onLogin: uid" + uid + ", timeStamp:" + splits[1] + "(" + timeStamp + ")");
 
-        Packet pac = new Packet(InfoCode.CS_R2_LOGIN);
+        Packet pac = new Packet(MsgCode.CS_SYTALIA_LOGIN);
         Msg.CS_QuasaRiaLogin r2Login = new Msg.CS_QuasaRiaLogin();
         r2Login.uid = uid;
         r2Login.time = timeStamp;
         r2Login.sign = token;
-        r2Login.version = HMSingleton<VersionManager>.Instance.LocalVersion;
+        r2Login.version = SingletonGeneric<VersionManager>.Instance.LocalVersion;
         pac.WriteProtobuf(r2Login);
         UI_Login.Instance.SetUID(pac);
 

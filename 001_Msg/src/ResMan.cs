@@ -66,13 +66,13 @@ public partial class ResMan : SingletonGeneric<ResMan>
 	private GameObject load_prefab(string pathName,AssetBundle ab = null)
 	{
         // Assets loaded here are cached with the Scene cache type.
-        GameObject prefab = HMSingleton<LoaderManager>.Instance.LoadAsset<GameObject>(pathName, ab, CacheType.Scene);
+        GameObject prefab = SingletonGeneric<LoaderManager>.Instance.LoadAsset<GameObject>(pathName, ab, CacheType.Scene);
 		return prefab;
 	}
 
     private void load_prefab_async(string pathName, Action<GameObject> callback, AssetBundle ab = null)
 	{
-        HMSingleton<LoaderManager>.Instance.LoadAssetAsync(ab, pathName, typeof(GameObject), (asset, _extramObject) =>
+        SingletonGeneric<LoaderManager>.Instance.LoadAssetAsync(ab, pathName, typeof(GameObject), (asset, _extramObject) =>
         {
             callback((GameObject)asset);
         }, null, CacheType.Scene, null);
@@ -94,7 +94,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 
 	public GameObject LoadFigure_Player(int heroId)
 	{
-		HeroCVO heroInfo = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>().Get(heroId);
+		HeroCVO heroInfo = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>().Get(heroId);
 		string modelName = heroInfo.HeroFightPrefab;
 		return LoadFigure_Player(modelName);
 	}
@@ -145,7 +145,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 			Debug.LogError("info is null!");
 			return null;
 		}
-		HeroCVO heroInfo = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>().Get(info.heroId);
+		HeroCVO heroInfo = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>().Get(info.heroId);
 		string modelName = heroInfo.HeroFightPrefab;
 		var go = new GameObject();
 		var player = go.GetOrAddComponent<Player>();
@@ -214,7 +214,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <param name="goFigure">英雄比载体</param>
     public void setHeroSelfEffect(int heroID, GameObject goFigure, float scaleRatio, int layer = -1)
     {
-        HeroCVO heroConfigItem = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>().Get(heroID);
+        HeroCVO heroConfigItem = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>().Get(heroID);
         Dictionary<string, string> weaponEffect = heroConfigItem._HeroWeaponEffect;//统一管理武器特效 type$prefab|type2$prefab2
         TrackPoint trackPoint = goFigure.GetComponent<TrackPoint>();
         // A model without a TrackPoint gets no weapon effects.
@@ -350,7 +350,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 	{
 		C_HeroInFo heroConfigItem = LoadCSV_HeroInfo (heroid);
 
-        HMSingleton<LoaderManager>.Instance.LoadAssetAsync(Session.GetHeroBundle(heroConfigItem.HeroFightPrefab), heroConfigItem.HeroFightPrefab, typeof(GameObject), (asset, index) =>
+        SingletonGeneric<LoaderManager>.Instance.LoadAssetAsync(Session.GetHeroBundle(heroConfigItem.HeroFightPrefab), heroConfigItem.HeroFightPrefab, typeof(GameObject), (asset, index) =>
         {
             GameObject go = Set3DPrefab(heroConfigItem, (GameObject)asset, parentTrans, scale, effectLayer, showWeaponEffect);
             if (callback != null)
@@ -445,7 +445,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
                 return;
             }
 
-            effect.transform.SetParent(point, false);
+            effect.transform.SetParent(point.transform, false);
             // A layer of -1 keeps the prefab's own layers. Any other value is applied to every
             // child, including inactive ones.
             if (layer != -1)
@@ -483,7 +483,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
         {
             image.enabled = false;
         }
-		HMSingleton<LoaderManager>.Instance.LoadSprite_Async(name, (index, sprite) =>
+		SingletonGeneric<LoaderManager>.Instance.LoadSprite_Async(name, (index, sprite) =>
         {
 			// The image may have been destroyed before the sprite loaded. In that case neither the
 			// sprite nor the callback is applied.
@@ -636,7 +636,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 	/// </summary>
 	public GameObject LoadUIScence(string name)
 	{
-        GameObject prefabScence = HMSingleton<LoaderManager>.Instance.Load_MountScene(name);
+        GameObject prefabScence = SingletonGeneric<LoaderManager>.Instance.Load_MountScene(name);
 		// The prefab is made inactive before cloning, so the copy starts inactive and its scripts
 		// do not run Awake until it is activated.
 		prefabScence.SetActive(false);
@@ -712,7 +712,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     public GameObject Load_NameLabel(string name, bool isBattle = false,bool worldPosStays=false)
     {
         GameObject tempUI = null;
-		UINameLableManager.NameLableType type = isBattle ? UINameLableManager.NameLableType.battle : UINameLableManager.NameLableType.normal;
+		UINameLableManager.NameLableType type = isBattle ? UINameLableManager.NameLableType.Battle : UINameLableManager.NameLableType.Town;
 
         GameObject nameLabel = UIManager.Instance.GetNameLable(type);
         if(nameLabel == null)
@@ -937,7 +937,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 		string key = "$$csv$file$" + csvName;
 		if (!csvMap.ContainsKey(key))
 		{
-			CSVSheet sheet = HMSingleton<LoaderManager>.Instance.LoadCSV(csvName);
+			CSVSheet sheet = SingletonGeneric<LoaderManager>.Instance.LoadCSV(csvName);
 			csvMap.Add(key, sheet);
 			Logger.Log("Cache CSV:" + csvName);
 		}
@@ -1017,7 +1017,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     #region 英雄相关
     public int LoadCSV_HeroExp(int level)
     {
-		HeroExpCVO row = HMSingleton<LoaderManager>.Instance.GetTable<HeroExpCTable>().Get(level);
+		HeroExpCVO row = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroExpCTable>().Get(level);
         return row.UpgradeExp;
     }
     public C_HeroInFo LoadCSV_HeroInfo(int heroId)
@@ -1037,7 +1037,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     }
 
     public int GetSuccinctMaxValueByProperyId(int succinctLibrary, int propertyId) {
-		return HMSingleton<LoaderManager>.Instance.GetTable<SuccinctLibraryCTable>().GetDataBySuccinctType_PropertyId(succinctLibrary, propertyId).MaxValue;
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<SuccinctLibraryCTable>().GetDataBySuccinctType_PropertyId(succinctLibrary, propertyId).MaxValue;
     }
     #endregion
 
@@ -1049,7 +1049,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public ShopItemCVO LoadCSV_ShopItemInfo(int id)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<ShopItemCTable>().Get(id);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<ShopItemCTable>().Get(id);
     }
 
     /// <summary>
@@ -1060,12 +1060,12 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public ShopItemCVO LoadCSV_ShopItemInfo__ByItemId(int shopid, int itemid)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetMultipleKey__ShopID_ItemId(shopid, itemid);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetMultipleKey__ShopID_ItemId(shopid, itemid);
     }
 
     public int LoadCSV_ChapterShop__TotalCount()
     {
-        var shoplist = HMSingleton<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetShopType__TotalShopList(1);
+        var shoplist = SingletonGeneric<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetShopType__TotalShopList(1);
         List<int> orderList = new List<int>();
         for (int i = 0; i < shoplist.Count; i++)
         {
@@ -1083,7 +1083,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<ShopItemCVO> LoadCSV_TotalShopListByShopType(int shopId)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetShopType__TotalShopList(shopId);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetShopType__TotalShopList(shopId);
     }
 
     /// <summary>
@@ -1093,7 +1093,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public ShopCVO LoadCSV_ShopInfo(int id)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<ShopCTable>().Get(id);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<ShopCTable>().Get(id);
     }
     #endregion
 
@@ -1104,7 +1104,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_Welfare_SignInfo> LoadCSV_WelfareHallInfo()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<SignCTable>().GetAllData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<SignCTable>().GetAllData();
     }
     int JudgeCurrentMonthTotalDays(int month)
     {
@@ -1165,7 +1165,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_Welfare_CarnivalInfo> LoadCSV_Activity_CarnivalInfo(int day)
     {
-        List<C_Welfare_CarnivalInfo> list = HMSingleton<LoaderManager>.Instance.GetTable<CarnivalCTable>().GetDataByDay(day);
+        List<C_Welfare_CarnivalInfo> list = SingletonGeneric<LoaderManager>.Instance.GetTable<CarnivalCTable>().GetDataByDay(day);
         for (int i = 0; i < list.Count; i++)
         {
             for (int j = 0; j < ClientDateBase.Instance().ActivityData.WelfareCarnivalData.CurrentyCondition.Count; j++)
@@ -1185,7 +1185,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_Welfare_ReChargeInfo> LoadCSV_Activity_TotalChargeInfo(int type)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<Welfare_RechargeCTable>().GetAllDataByTotalType(type);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<Welfare_RechargeCTable>().GetAllDataByTotalType(type);
     }
     #endregion
 
@@ -1209,7 +1209,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public C_ItemInfo LoadCSv_ItemInfoByType(int type, int smallType)
     {
-        int itemid = HMSingleton<LoaderManager>.Instance.GetTable<ItemCTable>().GetItemCvoByType(type, smallType);
+        int itemid = SingletonGeneric<LoaderManager>.Instance.GetTable<ItemCTable>().GetItemCvoByType(type, smallType);
         if (itemid == -1)
         {
             return null;
@@ -1229,7 +1229,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV_MaxVipLevel()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<VipLevelCTable>().GetMaxLevel();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<VipLevelCTable>().GetMaxLevel();
     }
     /// <summary>
     /// 读取钻石兑换的最大次数
@@ -1237,7 +1237,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV_VipDiamondMaxTimes()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<VipDiamondCTable>().GetMaxTimes();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<VipDiamondCTable>().GetMaxTimes();
     }
     /// <summary>
     /// 发财树的vip领取最大次数
@@ -1245,7 +1245,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV_MoneyTree_NoFreeMaxTimes()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<VipMoneyTreeCTable>().GetMaxTimes();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<VipMoneyTreeCTable>().GetMaxTimes();
     }
 
     public VipLevelInfo LoadCSV_VipLevelInfo(int lv)
@@ -1267,7 +1267,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public VipMoneyTreeInfo LoadCSV_VipMoneyTreeInfo(int type, int times)
     {
-        VipMoneyTreeInfo info = HMSingleton<LoaderManager>.Instance.GetTable<VipMoneyTreeCTable>().GetDataByType_Times(type, times);
+        VipMoneyTreeInfo info = SingletonGeneric<LoaderManager>.Instance.GetTable<VipMoneyTreeCTable>().GetDataByType_Times(type, times);
         if (info == null)
         {
             Logger.LogError(string.Format("Load CSV MoneyTree Key{0} Is Not Exist", times));
@@ -1283,7 +1283,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public GemThomasCVO LoadCSV_GemThomasInfo(int lv)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<GemThomasTable>().Get(lv);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<GemThomasTable>().Get(lv);
     }
 	#endregion
 
@@ -1291,7 +1291,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 
     public RuneCVO LoadCSV_HeroRuneInfo(int itemId)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<RuneCTable>().Get(itemId);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<RuneCTable>().Get(itemId);
     }
 
     #endregion
@@ -1317,7 +1317,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<DailyTaskInfo> LoadCSV_TaskGetAllPerDayData()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<DailyTaskCVOCTable>().GetAllData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<DailyTaskCVOCTable>().GetAllData();
     }
     /// <summary>
     /// 读取每日任务中每个活跃度
@@ -1358,12 +1358,12 @@ public partial class ResMan : SingletonGeneric<ResMan>
 
     public List<C_Common__Reward> LoadCSV_AllArenaRewardInfo()
     {
-        return  HMSingleton<LoaderManager>.Instance.GetTable<DanRewardCTable>().GetAllData();
+        return  SingletonGeneric<LoaderManager>.Instance.GetTable<DanRewardCTable>().GetAllData();
     }
 
     public List<C_Common__Reward> LoadCSV_LadderMatchRewardInfo()
     {
-       return  HMSingleton<LoaderManager>.Instance.GetTable<LadderRewardCTable>().GetAllData();
+       return  SingletonGeneric<LoaderManager>.Instance.GetTable<LadderRewardCTable>().GetAllData();
     }
 
     /// <summary>
@@ -1439,7 +1439,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_RankRewardInfo> LoadCSV_RankReward(int rankType, out int maxCount)
     {
-		List<C_RankRewardInfo> list = HMSingleton<LoaderManager>.Instance.GetTable<RankRewardCTable>().GetAllDataByRankType(rankType);
+		List<C_RankRewardInfo> list = SingletonGeneric<LoaderManager>.Instance.GetTable<RankRewardCTable>().GetAllDataByRankType(rankType);
         int maxRank = 0;
         // The last entry's RankMap.Value is taken as the maximum rank. This relies on the list
         // being in rank order and containing at least one entry.
@@ -1452,7 +1452,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     #region 货币相关
     public CoinCVO LoadCSV_coinInFo(int id)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<CoinCTable>().Get(id);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<CoinCTable>().Get(id);
     }
     #endregion
 
@@ -1489,7 +1489,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
 		if(cacheDictionary.ContainsKey(gameMapType))
 			return cacheDictionary[gameMapType];
 
-		List<C_ScenceNpcInfo> list = HMSingleton<LoaderManager>.Instance.GetTable<ScenceNpcCTable>().GetScenceNpcDataByScenceId(gameMapType);
+		List<C_ScenceNpcInfo> list = SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceNpcCTable>().GetScenceNpcDataByScenceId(gameMapType);
         string str1 = string.Empty;
         Dictionary<int, string> result = new Dictionary<int, string>();
         string languageId = string.Empty;
@@ -1523,7 +1523,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
       {
           return null;
       }
-      return HMSingleton<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().GetDataByCamp__UiId(uiid);
+      return SingletonGeneric<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().GetDataByCamp__UiId(uiid);
     }
 
     public FunctionOpenInfo GetFunctionOpenInfoByIconName(string functionIcon)
@@ -1533,7 +1533,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
             return null;
         }
 
-		return HMSingleton<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().GetInfoByFunctionIcon(functionIcon);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().GetInfoByFunctionIcon(functionIcon);
     }
 
     #endregion
@@ -1558,7 +1558,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV__ArmyLevelUpExp(int ArmyLv)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<Army_LevelCTable>().Get(ArmyLv).levelUp;
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_LevelCTable>().Get(ArmyLv).levelUp;
     }
     /// <summary>
     /// 军团规定的等级能够容纳的最大军团成员数
@@ -1567,7 +1567,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV__ArmyMaxMember(int ArmyLv)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<Army_LevelCTable>().Get(ArmyLv).membersMax;
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_LevelCTable>().Get(ArmyLv).membersMax;
     }
     /// <summary>
     /// 军团成员职位名称
@@ -1576,7 +1576,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public string LoadCSV__ArmyOffcial__Name(int ArmyLv)
     {
-        string languageId = HMSingleton<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().Get(ArmyLv).OfficialName;
+        string languageId = SingletonGeneric<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().Get(ArmyLv).OfficialName;
         return LoadCSV_Language(languageId);
     }
     /// <summary>
@@ -1585,7 +1585,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_Army_OfficalInfo> LoadCSV__ArmyOffcial()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().GetTotalData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().GetTotalData();
     }
     /// <summary>
     /// 读取军团移除一个成员需要消耗的贡献值
@@ -1594,7 +1594,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV__ArmyOffcial__KickCost(int ArmyLv)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().Get(ArmyLv).kickcost;    
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_OfficalCTable>().Get(ArmyLv).kickcost;    
     }
     /// <summary>
     /// 读取捐献数据的条目数
@@ -1602,7 +1602,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public int LoadCSV__ArmyDonateInfoCount(int donateType)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<Army_DonateCTable>().GetTotalNumByType(donateType);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_DonateCTable>().GetTotalNumByType(donateType);
 
     }
     /// <summary>
@@ -1613,7 +1613,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public C_Army_DonateInfo LoadCSV__ArmyDonateInfo(int times, int donateType)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<Army_DonateCTable>().GetDataByTimes_Type(times, donateType);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_DonateCTable>().GetDataByTimes_Type(times, donateType);
     }
 
     /// <summary>
@@ -1623,7 +1623,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_Army_HelpInfo> LoadCSV__ArmyHelpInfoList(int itemType)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<Army_HelpCTable>().GetDataByItemType(itemType);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_HelpCTable>().GetDataByItemType(itemType);
     }
     /// <summary>
     /// 根据具体的itemid来获取加资讯
@@ -1655,7 +1655,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public C_Army_BulidInfo LoadCSV__ArmyBuildInfo(int id, int level)
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<Army_BulidCTable>().GetDataById_Lv(id, level);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<Army_BulidCTable>().GetDataById_Lv(id, level);
     }
     #endregion
 	
@@ -1672,7 +1672,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
     public List<C_ShineTowerInfo> LoadCSV__ShineTower__totalrewadrInfo()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<ShineTowerCTable>().GetTotalRewardData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<ShineTowerCTable>().GetTotalRewardData();
     }
     #endregion
 
@@ -1803,14 +1803,14 @@ public partial class ResMan : SingletonGeneric<ResMan>
     #region 大厅相关
 	public List<C_BattleHallInfo> LosdCSV__ActiveScore()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<BattleHallCTable>().GetAllData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<BattleHallCTable>().GetAllData();
     }
 	#endregion
 
     #region 场景头部
     public Dictionary<int, string> LoadCSV_SceneDictionary()
     {
-		List<ScenceCVO> sceneList = HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>().GetAllData();
+		List<ScenceCVO> sceneList = SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>().GetAllData();
         Dictionary<int, string> sceneDic = new Dictionary<int, string>();
         for (int i = 0; i < sceneList.Count; i++)
         {
@@ -1826,25 +1826,25 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
 	public string LoadCsv_ScenceName(string scenceName)
 	{
-		return HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>().GetMapNameFromScenceName(scenceName);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>().GetMapNameFromScenceName(scenceName);
 	}
 	public int LoadCsv_ScenceID(string scenceName)
 	{
-		return HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>().GetMapNameFromScenceID(scenceName);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>().GetMapNameFromScenceID(scenceName);
 	}
 	#endregion
 
     #region UI——RANK相关
 	public List<C_RankConfigInFo> LoadCsv__RankInfoList_ForUiRank()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<RankConfigCTable>().GetAllData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<RankConfigCTable>().GetAllData();
     }
 	#endregion
 
     #region UiLevelAwardHeroInfo相关
 	public List<int> LoadCsv__HeroTavernWeek(int camp)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<HeroTavernCTable>().GetHeroIdListByCamp(camp);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<HeroTavernCTable>().GetHeroIdListByCamp(camp);
     }
 	#endregion
 
@@ -1877,7 +1877,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     #region 跑马灯数据
     public C_Csv_NoticeInfo LoadCsv_RunNotice_CsvInfo(int type,int sort)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<NoticeCTable>().GetDataByType_Sort(type, sort);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<NoticeCTable>().GetDataByType_Sort(type, sort);
     }
     #endregion
     #region 战斗地图场景信息
@@ -1888,14 +1888,14 @@ public partial class ResMan : SingletonGeneric<ResMan>
     /// <returns></returns>
 	public FightMapCVO LoadCSV_FightMapById(int id)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<FightMapCTable>().Get(id);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<FightMapCTable>().Get(id);
     }
     #endregion
 
     #region 剧情 StroyBox
     public List<C_StoryBoxInfo> LoadCsv_StoryBoxInfoList(int StoryId)
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<StoryBoxCTable>().GetCurrentCampDataByStoryId(StoryId);
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<StoryBoxCTable>().GetCurrentCampDataByStoryId(StoryId);
     }
 
     public C_StoryBoxInfo LoadCsv_StoryBoxInfo(int boxid)
@@ -1910,7 +1910,7 @@ public partial class ResMan : SingletonGeneric<ResMan>
     #region StroyInfo
     public List<C_SectioInfo> LoadCsv_StoryInfo()
     {
-        return HMSingleton<LoaderManager>.Instance.GetTable<SectioInfoCTable>().GetCurrentCampData();
+        return SingletonGeneric<LoaderManager>.Instance.GetTable<SectioInfoCTable>().GetCurrentCampData();
     }
     #endregion
 
@@ -1983,12 +1983,12 @@ public partial class ResMan : SingletonGeneric<ResMan>
     public string  GetMusicNameBy__FortBattle()
     {
 		// The music is looked up by the name of the currently loaded Unity scene.
-		return HMSingleton<LoaderManager>.Instance.GetTable<FightMapCTable>().GetMusicNameByScenceId(Application.loadedLevelName);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<FightMapCTable>().GetMusicNameByScenceId(Application.loadedLevelName);
     }
 
     public string GetMusicNameBy__Scence()
     {
-		return HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>().GetMusicFromScenceName(Application.loadedLevelName);
+		return SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>().GetMusicFromScenceName(Application.loadedLevelName);
     }
 
     public string[] GetSoundNameBy__Enum(MusicEnum _enum)

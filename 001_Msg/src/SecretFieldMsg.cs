@@ -22,12 +22,12 @@ public class SecretFieldMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MessageID.S_SECRET_ENTER, OnEnterSecretField),
-            new MsgRegistInfo((int) MessageID.SC_SECRET_EVENT_INFO, OnGetEventInfo),
-            new MsgRegistInfo((int) MessageID.S_SECRET_REMOVE_EVENT, OnGetHandleInfo),
-            new MsgRegistInfo((int) MessageID.S_SECRET_LEAVE, OnGetLeaveInfo),
-            new MsgRegistInfo((int) MessageID.S_SECRET_FORMATION_INFO, OnGetSecretFormationInfo),
-            new MsgRegistInfo((int) MessageID.S_SECRET_FORMATION_CHANGE, OnGetSecretFormationChange),
+            new MsgRegistInfo((int) MsgCode.S_SECRET_ENTER, OnEnterSecretField),
+            new MsgRegistInfo((int) MsgCode.SC_SECRET_EVENT_INFO, OnGetEventInfo),
+            new MsgRegistInfo((int) MsgCode.SC_SECRET_HANDLE_EVENT, OnGetHandleInfo),
+            new MsgRegistInfo((int) MsgCode.S_SECRET_LAVER, OnGetLeaveInfo),
+            new MsgRegistInfo((int) MsgCode.S_SECRET_FORMATION_INFO, OnGetSecretFormationInfo),
+            new MsgRegistInfo((int) MsgCode.S_SECRET_FORMATION_CHANGE, OnGetSecretFormationChange),
         };
     }
 
@@ -46,11 +46,11 @@ public class SecretFieldMsg : IMsgProcesser
         SceneSTable.Instance.currentSceneId = sSecretEnter.sceneId;
         SceneSTable.Instance.eventList = sSecretEnter.@event;
         SceneSTable.Instance.currentFieldCVO =
-            HMSingleton<LoaderManager>.Instance.GetTable<SecretFieldCTable>().Get(sSecretEnter.secretId);
+            SingletonGeneric<LoaderManager>.Instance.GetTable<SecretFieldCTable>().Get(sSecretEnter.secretId);
         // Get(sceneId) is dereferenced directly, so a scene ID missing from ScenceCTable would
         // throw here before the stage changes.
         string sceneName =
-            HMSingleton<LoaderManager>.Instance.GetTable<ScenceCTable>().Get(sSecretEnter.sceneId).SceneResource;
+            SingletonGeneric<LoaderManager>.Instance.GetTable<ScenceCTable>().Get(sSecretEnter.sceneId).SceneResource;
         ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName = sceneName;
 
         // TownStage loads the resource name that was stored just above.

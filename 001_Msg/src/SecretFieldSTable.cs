@@ -43,7 +43,7 @@ public class SecretFieldSTable: SVO
         // Assumes the VIP table has a row for every VIP level; a missing row throws on the next
         // line.
         int vipLv = ClientDateBase.Instance()._VipData.VipLv;//当前vip等级
-        VipLevelCTable vipLevelCTable = HMSingleton<LoaderManager>.Instance.GetTable<VipLevelCTable>();
+        VipLevelCTable vipLevelCTable = SingletonGeneric<LoaderManager>.Instance.GetTable<VipLevelCTable>();
         VipLevelCVO vipLevelCVO = vipLevelCTable.Get(vipLv);
         return vipLevelCVO.SecretArea;
     }
@@ -124,9 +124,9 @@ public class SecretFieldSTable: SVO
 
         SecretPointInfo pointInfo = new SecretPointInfo();
         pointInfo.eventId = eventInfo.eventId;
-        EventCTable eventCTable = HMSingleton<LoaderManager>.Instance.GetTable<EventCTable>();
-        FightMapCTable fightMapCTable = HMSingleton<LoaderManager>.Instance.GetTable<FightMapCTable>();
-        MonsterCTable monsterCTable = HMSingleton<LoaderManager>.Instance.GetTable<MonsterCTable>();
+        EventCTable eventCTable = SingletonGeneric<LoaderManager>.Instance.GetTable<EventCTable>();
+        FightMapCTable fightMapCTable = SingletonGeneric<LoaderManager>.Instance.GetTable<FightMapCTable>();
+        MonsterCTable monsterCTable = SingletonGeneric<LoaderManager>.Instance.GetTable<MonsterCTable>();
         EventCVO eventCVO = eventCTable.Get(pointInfo.eventId);
         int fightMapId = eventCVO.incidentID;
 

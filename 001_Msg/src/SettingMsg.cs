@@ -13,9 +13,9 @@ public class SettingMsg : IMsgProcesser
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[]{
-           new MsgRegistInfo((int)MessageID.SC_RANDOM_NAME, RandomName),
-           new MsgRegistInfo((int)MessageID.sc_rename, Rename),
-           new MsgRegistInfo((int)MessageID.sc_loner_gm, GM)};
+           new MsgRegistInfo((int)MsgCode.SC_RANDOM_NAME, RandomName),
+           new MsgRegistInfo((int)MsgCode.SC_RENAME, Rename),
+           new MsgRegistInfo((int)MsgCode.SC_GMCMD, GM)};
     }
 
     void RandomName(Packet pack)

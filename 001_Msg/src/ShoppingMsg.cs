@@ -20,13 +20,13 @@ public class ShoppingMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MessageID.CS_SHOP_SHOPID, ShopList),
-            new MsgRegistInfo((int) MessageID.CS_SHOP_BUY, ShopBuy),
-            new MsgRegistInfo((int) MessageID.SC_RESET_DUPLICATE, ShopDuplicateTimes),
-            new MsgRegistInfo((int) MessageID.SC_RESURGENCE, ShopEnergy),
-            new MsgRegistInfo((int) MessageID.sc_pay_buy, ShopRMB_Item),
-            new MsgRegistInfo((int) MessageID.cs_pay_award, ShopRMB_GetLifeMonthCard_Reward),
-            new MsgRegistInfo((int) MessageID.SC_CLIENT_PAY_BUY, ShopRMB_password),
+            new MsgRegistInfo((int) MsgCode.SC_SHOP_LIST, ShopList),
+            new MsgRegistInfo((int) MsgCode.SC_SHOP_BUY, ShopBuy),
+            new MsgRegistInfo((int) MsgCode.SC_DUPLICATE_PAY_COUNT, ShopDuplicateTimes),
+            new MsgRegistInfo((int) MsgCode.SC_ROLE_BUY_ENERGY, ShopEnergy),
+            new MsgRegistInfo((int) MsgCode.SC_PAY_BUY_SHOP, ShopRMB_Item),
+            new MsgRegistInfo((int) MsgCode.SC_GetMonth_Lif_AWARD, ShopRMB_GetLifeMonthCard_Reward),
+            new MsgRegistInfo((int) MsgCode.SC_PAY_CLIENT_BUY_SHOP, ShopRMB_password),
         };
     }
 
@@ -37,7 +37,7 @@ public class ShoppingMsg : IMsgProcesser
         ClientDateBase.Instance().TotalShopData.GetShopData(msg.shopId).Update(msg);
         // Only shop 4 raises the RMB item refresh event.
         if(msg.shopId == 4)
-            UIEventManager.DispatchEvent((int)UI_EVENT_ID.UPDATE_SHOP_DATA_RMB_ITEM,null);
+            UIEventManager.DispatchEvent(UIDefine.Event_OpenArmyShop,null);
     }
 
     void ShopBuy(Packet pack)

@@ -102,6 +102,6 @@ public class SkillElementInfo
     /// </summary>
     public void SetInfo(int id)
     {
-        skillElementCvo = HMSingleton<LoaderManager>.Instance.GetTable<SkillElementCTable>().Get(id);
+        skillElementCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<SkillElementCTable>().Get(id);
     }
 }

@@ -17,7 +17,7 @@ public class SkillInfo
     //技能表csv读出id并初始skillInfo 有些建筑有技能但是没有英雄 所以不能用英雄信息来初始技能信息
     public void InitSkillCVOData(int skillId)
     {
-        skillInfoCvo = HMSingleton<LoaderManager>.Instance.GetTable<SkillInfoCTable>().Get(skillId);
+        skillInfoCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<SkillInfoCTable>().Get(skillId);
     }
 
     /// <summary>
@@ -83,7 +83,7 @@ public class SkillInfo
     {
         this.skillLv = skillLv;
         this.skillIndex = skillIndex;
-        skillUpCvo = HMSingleton<LoaderManager>.Instance.GetTable<SkillUpCTable>().GetData(skillIndex, skillLv);
+        skillUpCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<SkillUpCTable>().GetData(skillIndex, skillLv);
     }
     #region 技能CSV读取
 

@@ -31,7 +31,7 @@ public class SkillShowInfo
 
     public void SetInfo(int id)
     {
-        skillShowCvo = HMSingleton<LoaderManager>.Instance.GetTable<SkillShowCTable>().Get(id);
+        skillShowCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<SkillShowCTable>().Get(id);
     }
 
     public int ID

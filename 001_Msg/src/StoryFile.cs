@@ -202,7 +202,7 @@ public class StoryFile {
                 if (who.prefab == "MainPlayer") {
                     who.prefab = Session.Self.HeroModelName;
                 }
-                GameObject sceneObj = HMSingleton<LoaderManager>.Instance.LoadAsset<GameObject>("Player/" + who.prefab, null, CacheType.Scene);
+                GameObject sceneObj = SingletonGeneric<LoaderManager>.Instance.LoadAsset<GameObject>("Player/" + who.prefab, null, CacheType.Scene);
                 player = UnityEngine.Object.Instantiate(sceneObj) as GameObject;
                 player.name = who.name;
             }

@@ -18,12 +18,12 @@ public class StoryMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MessageID.SC_DUPLICATE_INFO, StoryInfo),
-            new MsgRegistInfo((int) MessageID.SC_DUPLICATE_NODE_BOX, StoryNodeBox),
-            new MsgRegistInfo((int) MessageID.SC_DUPLICATE_BOX_AWARD, StoryBoxAward),
-            new MsgRegistInfo((int) MessageID.SC_BATCH_NODE, StorySweep),
-            new MsgRegistInfo((int) MessageID.SC_DUPLICATE_EXTRACT_AWARD, BattleCard),
-            new MsgRegistInfo((int) MessageID.S_DUPLICATE_NODE_COMPLETE, StoryNodeComplete),
+            new MsgRegistInfo((int) MsgCode.SC_STORY_INFO, StoryInfo),
+            new MsgRegistInfo((int) MsgCode.SC_STORY_NODE_BOX, StoryNodeBox),
+            new MsgRegistInfo((int) MsgCode.SC_STORY_BOX_AWARD, StoryBoxAward),
+            new MsgRegistInfo((int) MsgCode.SC_STORY_SWEEP, StorySweep),
+            new MsgRegistInfo((int) MsgCode.SC_DUPLICATE_EXTRACT, BattleCard),
+            new MsgRegistInfo((int) MsgCode.S_STORYNODE_COMPLETE, StoryNodeComplete),
         };
     }
 

@@ -19,7 +19,7 @@ public class StoryProxy : BaseuiProxy
 	{
 		base.Reister(proxy);
 		// Listens on -1617 for the reply to the 1617 request sent in TryOpen.
-		HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1617, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1617, this);
 	}
 
 	public override void TryOpen(params object[] objects)

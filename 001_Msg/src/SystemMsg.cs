@@ -14,13 +14,13 @@ public class SystemMsg : IMsgProcesser
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[]{
-        new MsgRegistInfo ((int)MessageID.SC_GUIDE_HERO, GuideAward),
-        new MsgRegistInfo ((int)MessageID.SC_SYSTEM_STATE, SystemPlayerInfo),
-       new MsgRegistInfo ((int)MessageID.SC_REMIND_ACTIVITY_COMPLETE, Remind),
-       new MsgRegistInfo ((int)MessageID.SC_NOTICE_MSG, SendNotice),
-       new MsgRegistInfo((int) MessageID.SC_LEGION_INVITE, LegionInvite),
-       new MsgRegistInfo((int) MessageID.SC_REQUEST_PK, FightRequest),
-       new MsgRegistInfo((int) MessageID.SC_LV_UP, LevelUp),
+        new MsgRegistInfo ((int)MsgCode.SC_GUILD_AWARD, GuideAward),
+        new MsgRegistInfo ((int)MsgCode.SC_SYSTEM_STATE, SystemPlayerInfo),
+       new MsgRegistInfo ((int)MsgCode.S_REMIND, Remind),
+       new MsgRegistInfo ((int)MsgCode.S_SEND_NOTICE, SendNotice),
+       new MsgRegistInfo((int) MsgCode.S_LEGION_INVITE, LegionInvite),
+       new MsgRegistInfo((int) MsgCode.S_FIGHT_COMPARE_REQ, FightRequest),
+       new MsgRegistInfo((int) MsgCode.S_ROLE_LEVEL_UP, LevelUp),
         };
     }
 

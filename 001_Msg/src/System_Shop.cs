@@ -110,8 +110,8 @@ public class System_Shop : ISystem
         }
         else
         {
-            if (UIManager.Instance.GetUi<UI_Bag>().GetUiState() == UIState.Show)
-            { UIEventManager.DispatchEvent(ShopEvent.RefreshBagFlag); }
+            if (UIManager.Instance.GetUi<UI_Bag>().GetUiState() == UIState.Opening)
+            { UIEventManager.DispatchEvent(UIDefine.Event_UIBag_RefreshBag); }
         }
 
     }

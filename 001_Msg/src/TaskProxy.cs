@@ -13,7 +13,7 @@ public class TaskProxy : BaseuiProxy
 	{
 		base.Reister(_uiproxy);
 		// Listens on -2072 for the reply to the 2072 request.
-		HMSingleton<MsgManager>.Instance.AddMsgCallBack(-2072, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-2072, this);
 	}
 
 	public override string GetUiName()

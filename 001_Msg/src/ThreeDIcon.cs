@@ -30,7 +30,7 @@ public class ThreeDIcon : HMComponent
         // An id of zero or less leaves the icon empty.
         if (mHeroId > 0)
         {
-            HeroCTable table = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>();
+            HeroCTable table = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>();
             // An id missing from the hero table is looked up as a monster.
             if (table.Contains(mHeroId))
             {
@@ -51,7 +51,7 @@ public class ThreeDIcon : HMComponent
             }
             else
             {
-                MonsterCTable tableMonster = HMSingleton<LoaderManager>.Instance.GetTable<MonsterCTable>();
+                MonsterCTable tableMonster = SingletonGeneric<LoaderManager>.Instance.GetTable<MonsterCTable>();
                 MonsterCVO voMonster = tableMonster.Get(mHeroId);
                 if (showType == ThreeDType.Fight)
                 {

@@ -140,7 +140,7 @@ public class Tool_Npc : MonoBehaviour
         // is a UI id.
         if (ui_type == 0)
         {
-            Packet pac = new Packet(InfoCode.CS_OUT_NPC);
+            Packet pac = new Packet(MsgCode.CS_OUT_NPC);
             Session.Send(pac);
         }
         else if (ui_type > 2000)

@@ -18,7 +18,7 @@ public class TrialProxy : BaseuiProxy
 	{
 		base.Reister(proxy);
 		// Listens on -355 for the reply to the 355 request.
-		HMSingleton<MsgManager>.Instance.AddMsgCallBack(-355, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-355, this);
 	}
 
 	public override void TryOpen(params object[] objects)

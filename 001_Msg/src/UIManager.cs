@@ -88,11 +88,11 @@ public class UIManager : MonoBehaviour
         if (!isInit)
         {
             isInit = true;
-            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 2);
-            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 3);
-            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 4);
-            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 5);
-            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + "Common_Star_dark");
+            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 2, null);
+            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 3, null);
+            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 4, null);
+            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + 5, null);
+            ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/StarIcon/" + "Common_Star_dark", null);
             InitProxy();
         }
     }
@@ -490,7 +490,7 @@ public class UIManager : MonoBehaviour
         {
             // Only screens in the Close state are handled; screens that are open stay as they are.
             if (item.Value != null && item.Value != survive)
-                if (item.Value.GetUiState() == UIState.Close)
+                if (item.Value.GetUiState() == UIState.Closed)
                 {
                     var isEffect = item.Value.GetCanvasType() == UICanvasType.EffectCanvas;
                     if (!isEffect)
@@ -685,7 +685,7 @@ public class UIManager : MonoBehaviour
             uiCanvasManager.Registeruieffectcanvase(ui, uiEffectcanvase);
             uiEffectcanvase.name = ui + "__Canvas_UiEffect";
             uiEffectcanvase.gameObject.SetActive(true);
-            UiPrefab.transform.SetParent(uiEffectcanvase.gameObject, false);
+            UiPrefab.transform.SetParent(uiEffectcanvase.transform, false);
          
             // Starts hidden; Open later moves the screen into view and turns on the effect camera.
             UiPrefab.SetActive(false);

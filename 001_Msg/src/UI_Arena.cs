@@ -236,8 +236,8 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
         UGUI_EventListener.Get(button__return.gameObject).onClick = OnClick;
         // Negative codes are the server replies: -2565 answers the challenge request sent as 2565,
         // and -2569 refreshes the challenge count.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-2565, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-2569, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-2565, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-2569, this);
     }
 
     #endregion

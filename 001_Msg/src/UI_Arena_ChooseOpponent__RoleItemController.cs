@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using UGUI;
 using Msg;
 /// <summary>
 /// One opponent row; the challenge button sends an arena fight request for the role shown in the
@@ -31,13 +30,13 @@ public class UI_Arena_ChooseOpponent__RoleItemController : UI_Behaviour_Language
        if (go == button__challenge.gameObject)
        {
            //请求进入竞技场战斗
-           Packet pk = new Packet((ushort)MsgID.CS_ENTER_ARENAFIGHT);
+           Packet pk = new Packet((ushort)MsgCode.CS_ARENA_LOCAL_OPPONENT_FIGHT);
            CS_EnterArenafight csEnterArenafightInfo = new CS_EnterArenafight();
            csEnterArenafightInfo.roleId = this.Cache__roleID;
            pk.WriteProtobuf(csEnterArenafightInfo);
            Session.Send(pk);
            // Marks the arena rank data for a refresh after this fight.
-           ClientDateBase.Instance()._totalRankData.GetRankDate((int)mPanelType.Arena).RefreshRankInfoRequestTime__AfterFight();
+           ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.ArenaScore).RefreshRankInfoRequestTime__AfterFight();
        }
     }
     

@@ -23,7 +23,7 @@ public class UI_Arena_chooseOpponent : UI_Behaviour_Language
     {
         this.button__close = transform.Find("button__close").GetComponent<Button>();
         this.uiArenaChooseOpponentRoleItemArrary = transform.Find("RankList").GetComponentsInChildren<UI_Arena_ChooseOpponent__RoleItemController>(true);
-        UGUI.UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
+        UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
     }
 
     protected override void OnOpenWindow(params object[] objects)

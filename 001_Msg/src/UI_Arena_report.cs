@@ -31,7 +31,7 @@ public class UI_Arena_report : UI_Behaviour_Language
     {
         parenTransform = transform.Find("ScrollRect_Report/ReportList").GetComponent<RectTransform>();
         this.button__close = transform.Find("button__close").GetComponent<Button>();
-        UGUI.UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
+        UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
     }
 
     protected override void OnOpenWindow(params object[] objects)
@@ -56,9 +56,8 @@ public class UI_Arena_report : UI_Behaviour_Language
             UI_Behaviour_Helper.TweenAnimationAddUI(uiArenaReportItemController.CacheTransform, _childCount, i, parenTransform.parent.GetComponent<RectTransform>().rect.height, 0.3f, UI_Enum.LayOutEnum.Vectircal);
             _uiArenaReportItemControllerList.Add(uiArenaReportItemController);
        }
-        // Sizes the list from the item count and row height against the visible height, with no
-        // looping.
-        UI_Behaviour_Helper.SetContentSizeFliter(parenTransform, _childCount, _defaultHeight, parenTransform.parent.GetComponent<RectTransform>().rect.height, isLoop: false, doTween: true);
+        // Sizes the list from the item count and row height against the visible height.
+        UI_Behaviour_Helper.SetContentSizeFliter(parenTransform, _childCount, _defaultHeight, parenTransform.parent.GetComponent<RectTransform>().rect.height);
     }
 
     protected override void UI_OnDisable()

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UGUI;
 
 /// <summary>
 /// One battle log row: result, relative time, opponent, power and heroes.

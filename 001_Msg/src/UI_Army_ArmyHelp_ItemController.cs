@@ -54,7 +54,7 @@ public class UI_Army_ArmyHelp_ItemController : UI_Behaviour_Language
                 return;
             }
             ArmyExchangeInfo exchangeInfo = new ArmyExchangeInfo(1, cache__ArmyHelpInfo.price.Key, cache__ArmyHelpInfo.price.Value, cache__ArmyHelpInfo.Id, (int)ArmyExchangeType._helse, cache__ArmyHelpInfo.Iteminfo.Id);
-            UIEventManager.DispatchEvent((int)EventId.Event_ArmyExchange, exchangeInfo);
+            UIEventManager.DispatchEvent(UIDefine.Event_ArmyHelpExchange, exchangeInfo);
         }
         else if (go == image__item_icon.gameObject)
         {

@@ -111,7 +111,7 @@ public class UI_Army_FunctionGroup : UI_Behaviour_Language
         {
             // The ranking button only requests legion rank data; the ranking window opens
             // elsewhere through OpenArmyRed.
-            int sendCode = (int)MessageID.CS_RankInfo;
+            int sendCode = (int)MsgCode.CS_RANK_INFO;
             Msg.CS_RankInfo info = new Msg.CS_RankInfo();
             info.rankId = (int)eRankType.HE_Rank_Legion;
             Session.Send((short)sendCode, info);

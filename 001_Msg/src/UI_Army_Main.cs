@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using DataBaseSpace;
 using ProtoBuf;
 using UnityEngine.SceneManagement;
-using ddd.distributed.packet;
 using DISTRIBUTED;
  
 /// <summary>
@@ -112,8 +111,8 @@ public class UI_Army_Main : UI_Behaviour_Language
         
         text__army_name.text = ClientDateBase.Instance().ArmyData.ArmyName;
         //添加消息的注冊
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-354, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1111, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-354, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1111, this);
         Logic_Main.Ui_main.ActiveUI_AfterTween(this);
     }
     protected override void OnCloseWindow(bool canDeactive = true)
@@ -129,12 +128,12 @@ public class UI_Army_Main : UI_Behaviour_Language
         base.UI_Awake();
         // Registered in Awake and removed in OnDestroy, so the exchange popup can be triggered
         // even while this window is closed.
-        UIEventManager.AddListener(EventID.UI_EventArmyExchang, PopExchange);
+        UIEventManager.AddListener(UIDefine.Event_ArmyHelpExchange, PopExchange);
     }
     protected override void UI_OnDestroy()
     {
         base.UI_OnDestroy();
-        UIEventManager.RemoveListener(EventID.UI_EventArmyExchang, PopExchange);
+        UIEventManager.RemoveListener(UIDefine.Event_ArmyHelpExchange, PopExchange);
     }
 
     /// <summary>
@@ -144,22 +143,22 @@ public class UI_Army_Main : UI_Behaviour_Language
     {
         #region 添加了各种消息回调显示信息
 
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1107, this);//_armyMember 开启
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1108, this);//军队解散被退出
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1109, this);//_armyMember 更新
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1112, this);//审批申请通过
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1113, this);//_armyMemberApply 更新 最高层推荐
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1120, this);//_armyMemberApply 更新 非最高层推荐
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1128, this);//军团元宝红包捐赠
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1129, this);//求助成功
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1136, this);//发红包成功
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1137, this);//抢红包成功
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1140, this);//打开军团建筑
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1142, this);//建筑升级
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1141, this);//军建降级
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1110, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1144, this);//操作成功
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1138, this);//军领被解散
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1107, this);//_armyMember 开启
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1108, this);//军队解散被退出
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1109, this);//_armyMember 更新
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1112, this);//审批申请通过
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1113, this);//_armyMemberApply 更新 最高层推荐
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1120, this);//_armyMemberApply 更新 非最高层推荐
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1128, this);//军团元宝红包捐赠
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1129, this);//求助成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1136, this);//发红包成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1137, this);//抢红包成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1140, this);//打开军团建筑
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1142, this);//建筑升级
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1141, this);//军建降级
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1110, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1144, this);//操作成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1138, this);//军领被解散
         #endregion
     }
 
@@ -384,7 +383,7 @@ public class UI_Army_Main : UI_Behaviour_Language
     #endregion
 
 
-    public override void MsgCallBack(ddd.distributed.packet.Packet pack)
+    public override void MsgCallBack(Packet pack)
     {
         // Server replies use negative codes. Each one matches a request code or a server push.
         short code = (short)pack.Code;

@@ -102,8 +102,8 @@ public class UI_Bag : UI_Behaviour_Language,IGuideIsUiReady {
         // Registration and listeners use the class name and are removed in UI_OnDestroy. The two
         // must stay paired, or stale handlers fire on a destroyed window.
         ClientSystem.Instance.GetSystem<System_GuideIsUiReady>().Register(nameof(UI_Bag), this);
-        UIEventManager.AddListener((int) UIEventDefine.UI_Bag_Select, Update__CurrentSelectItemInfo);
-        UIEventManager.AddListener((int) UIEventDefine.UI_Bag_Refresh, RefreshBag);
+        UIEventManager.AddListener(UIDefine.Event_UIBag_UpdateCurrentSelectItem, Update__CurrentSelectItemInfo);
+        UIEventManager.AddListener(UIDefine.Event_UIBag_RefreshBag, RefreshBag);
     }
 
 
@@ -111,8 +111,8 @@ public class UI_Bag : UI_Behaviour_Language,IGuideIsUiReady {
     {
         base.UI_OnDestroy();
         ClientSystem.Instance.GetSystem<System_GuideIsUiReady>().UnRegister(nameof(UI_Bag));
-        UIEventManager.RemoveListener((int) UIEventDefine.UI_Bag_Select, Update__CurrentSelectItemInfo);
-        UIEventManager.RemoveListener((int) UIEventDefine.UI_Bag_Refresh, RefreshBag);
+        UIEventManager.RemoveListener(UIDefine.Event_UIBag_UpdateCurrentSelectItem, Update__CurrentSelectItemInfo);
+        UIEventManager.RemoveListener(UIDefine.Event_UIBag_RefreshBag, RefreshBag);
 
 
     }

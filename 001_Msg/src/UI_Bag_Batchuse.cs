@@ -66,7 +66,7 @@ public class UI_Bag_Batchuse : UI_Behaviour_Language{
         UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
         // Registered once at init, so every SC_UseItem reply reaches this dialog, even while it is
         // closed.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)Proto.SC_UseItem,this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ITEM_USE,this);
     }
     protected override void OnOpenWindow(params object[] objects) {
         _currentInfo = (C_ItemInfo)objects[0];
@@ -98,7 +98,7 @@ public class UI_Bag_Batchuse : UI_Behaviour_Language{
     void Btn_Batches()
     {
         teampUsedNumber = useNumber;
-        Proto mid = Proto.CS_UseItem;
+        short mid = MsgCode.CS_ITEM_USE;
 
         CS_ItemUse req = new CS_ItemUse
         {

@@ -145,9 +145,9 @@ public class UI_Bag_Compound : UI_Behaviour_Language{
         {
             // Registered again on every send; whether repeat registration causes repeat callbacks
             // depends on MsgManager.
-            HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)Proto.SC_ItemCompound, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ITEM_COMPOUND, this);
 
-            Proto mid = Proto.CS_ItemCompound;
+            short mid = MsgCode.CS_ITEM_COMPOUND;
             CS_ItemCompound req = new CS_ItemCompound {itemId = currentItemInfo.ItemSeverID,num=_useNumber };
             Session.Send((Int16)mid, req);
             Session.ShowSmallLoading__WhenSendRequestToSever();

@@ -48,7 +48,7 @@ public class UI_Bag_HeroComPound : UI_Behaviour_Language,IGuideIsUiReady {
         // decides which screen is closed now and reopened on confirm.
         heroCompoundOrgin = (HeroCompoundOrginEnum) objects[0];
         int heroID = (int) objects[1];
-        if (heroCompoundOrgin == HeroCompoundOrginEnum.UiBag) {
+        if (heroCompoundOrgin == HeroCompoundOrginEnum.UI_bag) {
             UIManager.Instance.CloseUi<UI_Bag>(true, true);
         }
         else if (heroCompoundOrgin == HeroCompoundOrginEnum.UIStory) {
@@ -78,7 +78,7 @@ public class UI_Bag_HeroComPound : UI_Behaviour_Language,IGuideIsUiReady {
     #endregion
     void OnClick(GameObject go) {
         if (go == button__confirm.gameObject) {
-            if (heroCompoundOrgin == HeroCompoundOrginEnum.UiBag) {
+            if (heroCompoundOrgin == HeroCompoundOrginEnum.UI_bag) {
                 UIManager.Instance.OpenUi<UI_Bag>(UI_Enum.UIBagTypeEnum.HeroPieces, 0f);
             }
             else if (heroCompoundOrgin == HeroCompoundOrginEnum.UIStory) {

@@ -233,7 +233,7 @@ public class UI_Bag_ItemInfo : UI_Behaviour_Language
         {
             // The callback must be registered before sending, so the reply to 1027 reaches
             // MsgCallBack. It is registered under -1027.
-            HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1027, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1027, this);
             Msg.CS_ItemCompound msg = new Msg.CS_ItemCompound();
             msg.itemId = _itemInfo.ItemSeverID;
             // Shard recruiting always compounds exactly one hero.

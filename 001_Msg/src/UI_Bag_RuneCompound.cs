@@ -69,13 +69,13 @@ public class UI_Bag_RuneCompound :  UI_Behaviour_Language
         base.UI_Awake();
         // List entries raise this event when selected. It is added in Awake and removed in
         // OnDestroy, so the handler lives as long as the object.
-        UIEventManager.AddListener(UIEventType.EVENT_BAGARUNE_YELLOW, OnRuneSelect);
+        UIEventManager.AddListener(UIDefine.Event_UIBag__RuneCompoundSelect, OnRuneSelect);
     }
 
     protected override void UI_OnDestroy()
     {
         base.UI_OnDestroy();
-        UIEventManager.RemoveListener(UIEventType.EVENT_BAGARUNE_YELLOW, OnRuneSelect);
+        UIEventManager.RemoveListener(UIDefine.Event_UIBag__RuneCompoundSelect, OnRuneSelect);
     }
 
     protected override void OnInitWindow()
@@ -306,7 +306,7 @@ public class UI_Bag_RuneCompound :  UI_Behaviour_Language
             }
             else
             {
-                HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1027, this);
+                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1027, this);
                 Msg.CS_ItemCompound msg = new Msg.CS_ItemCompound();
                 msg.itemId = currentItemInfo.ItemSeverID;
                 msg.num = _useNumber;

@@ -46,7 +46,7 @@ public class UI_Bag_RuneCompound_ItemController : UI_Behaviour
         if (arg0)
         {
             AudioManager.Instance.Play__Sound(MusicEnum.ToggleClick);
-            UIEventManager.DispatchEvent(EventEnum.Bag_Rune_Change, _itemInfo);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIBag__RuneCompoundSelect, _itemInfo);
         }
     }
 }

@@ -30,7 +30,7 @@ public class UI_BattleField_boss : UIWindow
 
     protected override void OnOpenWindow()
     {
-        MonsterCVO monsterCVO = HMSingleton<LoaderManager>.Instance.GetTable<MonsterCTable>().Get(this.mBossId);
+        MonsterCVO monsterCVO = SingletonGeneric<LoaderManager>.Instance.GetTable<MonsterCTable>().Get(this.mBossId);
         HMDataProvider starDP = new HMDataProvider();
         for (int i = 0; i < this.starUIGroup.size; i++)
         {
@@ -49,7 +49,7 @@ public class UI_BattleField_boss : UIWindow
         }
 
         HMDataProvider skillDP = new HMDataProvider();
-        SkillInfoCTable skillInfoCTable = HMSingleton<LoaderManager>.Instance.GetTable<SkillInfoCTable>();
+        SkillInfoCTable skillInfoCTable = SingletonGeneric<LoaderManager>.Instance.GetTable<SkillInfoCTable>();
         // The group size sets the number of skills read, so the monster's skill list must hold at
         // least that many entries.
         for (int i = 0; i < this.skillUIGroup.size; i++)

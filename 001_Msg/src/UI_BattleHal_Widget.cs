@@ -159,7 +159,7 @@
 
            // Example: max 5 with 2 used gives 3. With 6 used it gives -1, shown in red, and zero
            // is also shown in red.
-           int remainSecretCount = secretMaxCount - HMSingleton<DataManager>.Instance.getObject<SecretFieldSTable>().GetSecretUseCount();
+           int remainSecretCount = secretMaxCount - SingletonGeneric<DataManager>.Instance.getObject<SecretFieldSTable>().GetSecretUseCount();
 
            string remainSecretCountText = remainSecretCount > 0 ? remainSecretCount.ToString() : "<color=#ff1800>%1</color>".Replace("%1", remainSecretCount.ToString());
 

@@ -292,7 +292,7 @@ public class UI_Battlefield : MonoBehaviour, IGuideIsUiReady
         // blocks the other for one second.
         if (Time.time - last_orequest_trustee > 1.0f)
         {
-            Packet msg = new Packet((short)GameMsg.UG_REQUEST_FIGHT_AUTO);
+            Packet msg = new Packet((short)MsgCode.CS_FIGHT_TRUSTEE);
             Msg.SC_Fight_Auto packet = new Msg.SC_Fight_Auto();
             packet.state = !Session.AUTO_TRUSTEE;
 
@@ -314,7 +314,7 @@ public class UI_Battlefield : MonoBehaviour, IGuideIsUiReady
                 Battlefield.Instance.chanFightMessage.Clear();
                 Battlefield.Instance.fight_balance();
             }
-            Packet msg = new Packet((short)GameMsg.UG_REQUEST_FIGHT_ESCAPE);
+            Packet msg = new Packet((short)MsgCode.CS_FIGHT_ESCAPE);
             Session.Send(msg);
             last_orequest_trustee = Time.time;
         }
@@ -529,7 +529,7 @@ public class UI_Battlefield : MonoBehaviour, IGuideIsUiReady
             {
                 var info = SingletonGeneric<ResMan>.Instance.LoadCSV_SkillInfo(value);
                 text__skill_name.text = SingletonGeneric<ResMan>.Instance.LoadCSV_Language(info.SkillName);
-                text__skill_type.text = UI_Behaviour_Helper.GetSkillTypeDes(info);
+                text__skill_type.text = UI_Behaviour_Helper.GetSkillTypeDes(info, true);
                 if (info.CostMana > 0)
                 {
                     text__mana.text = SingletonGeneric<ResMan>.Instance.LoadCSV_Language("Battle1011").Replace("%1", info.CostMana.ToString());

@@ -101,7 +101,7 @@ public class UI_Battlefield_Settle_Card : UI_Behaviour, ICalculateTime
         }
 
         //开始抽卡
-        MsgCode code = MsgCode._CSTAGEEXTRACTREWARD;
+        short code = MsgCode.CS_DUPLICATE_EXTRACT;
         CS_DuplicateExtractAward send = new CS_DuplicateExtractAward();
         send.nodeId = ClientDateBase.Instance().StoryData.CurrentFightNodeId;
         // Client slots are 0 to 3 and server positions 1 to 4; MsgCallBack subtracts 1 to find the
@@ -123,7 +123,7 @@ public class UI_Battlefield_Settle_Card : UI_Behaviour, ICalculateTime
             cardItemArrary[i].SetPosition(i);
         }
 
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode._CSTAGEEXTRACTREWARD, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode.CS_DUPLICATE_EXTRACT, this);
     }
 
     protected override void OnOpenWindow(params object[] objects)

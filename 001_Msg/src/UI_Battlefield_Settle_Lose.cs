@@ -234,7 +234,7 @@ public class UI_Battlefield_Settle_Lose : UI_Behaviour_Language
         if (button__close.gameObject == go)
         {
             // Closing sends the pve settle event whatever the fight source was.
-            UIEventManager.DispatchEvent(UI_Event_Enum.BattlefieldSettleOpenWindow_PVE, null);
+            UIEventManager.DispatchEvent(UIDefine.Event_BattleBackToCurrentScene, null);
         }
     }
 

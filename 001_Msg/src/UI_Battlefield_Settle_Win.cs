@@ -552,7 +552,7 @@ public class UI_Battlefield_Settle_Win : UI_Behaviour_Language,IGuideIsUiReady
             }
             // Quits the battlefield, then releases UI effects, including the one started in
             // EnableUiEffect.
-            UIEventManager.DispatchEvent(UI_Event_Enum.BATTLEFIELD_QUIT);
+            UIEventManager.DispatchEvent(UIDefine.Event_BattleBackToCurrentScene);
             ClientSystem.Instance.GetSystem<System_UIEffect>().Release();
         }
     }

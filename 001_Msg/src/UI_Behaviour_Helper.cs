@@ -372,7 +372,7 @@ public static class UI_Behaviour_Helper
 
                 case 2022:
                     // The area name read from the table is itself a language key.
-                    var areaName = HMSingleton<LoaderManager>.Instance.GetTable<SecretFieldCTable>().Get(Cache_TaskInfo.ConditionValue[1]).areaName;
+                    var areaName = SingletonGeneric<LoaderManager>.Instance.GetTable<SecretFieldCTable>().Get(Cache_TaskInfo.ConditionValue[1]).areaName;
                     string_name = string_name.Replace("%2", ResMan.Instance.LoadCSV_Language(areaName));
                     break;
                 default:
@@ -823,7 +823,7 @@ public static class UI_Behaviour_Helper
         {
             // The digit index travels with the request, so each async load fills its own slot
             // whatever order the loads finish in.
-            HMSingleton<LoaderManager>.Instance.LoadSprite_Async("Sprites/Number/FightingForce/" + powerText[i], (int index, Sprite sprite) =>
+            SingletonGeneric<LoaderManager>.Instance.LoadSprite_Async("Sprites/Number/FightingForce/" + powerText[i], (int index, Sprite sprite) =>
             {
                 imageArrarys[index + 1].sprite = sprite;
                 imageArrarys[index + 1].gameObject.SetActive(true);

@@ -52,7 +52,7 @@ public class UI_Friend : UI_Behaviour_Language
         base.UI_OnDestroy();
         // Removes the listener added in OnInitWindow, so friend operations are no longer routed to
         // a destroyed window.
-        UIEventManager.RemoveListener(UIEventManager.FreindCallBack.FriendOperation, DoFriendOperation);
+        UIEventManager.RemoveListener(UIDefine.Event_UiFriend_Operate, DoFriendOperation);
     }
 
     public override UIOpenWayTypeEnum GetUiType()
@@ -109,16 +109,16 @@ public class UI_Friend : UI_Behaviour_Language
         refuseButtonController.Register(button__refuseAll);
         agreeButtonController.Register(button__agreeAll);
 
-        UIEventManager.AddListener(UIEventManager.FreindCallBack.FriendOperation, DoFriendOperation);
+        UIEventManager.AddListener(UIDefine.Event_UiFriend_Operate, DoFriendOperation);
 
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-361, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-368, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-369, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-370, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-371, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-373, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-372, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-374, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-361, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-368, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-369, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-370, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-371, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-373, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-372, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-374, this);
     }
 
     private void OnToggleIsClick()

@@ -138,7 +138,7 @@ public class UI_FunctionOpen : UI_Behaviour_Language
 
     void CloseFunctionOpenThenDoNext()
     {
-        UIManager.Instance.CloseUi<UI_FunctionOpen>(isShowTransitionUi: false, delayFrame: true);
+        UIManager.Instance.CloseUi<UI_FunctionOpen>(isJustClose: false);
         // Also reached when TargetBtn is null, in which case this call gets null.
         Logic_Main.Ui_main.ShowNewFuctionParticularEffect(TargetBtn);
         SingletonGeneric<GuideMan>.Instance.NewFunctionOpenDone();

@@ -49,7 +49,7 @@ public class UI_GemThomas : UI_Behaviour_Language, IGuideIsUiReady
             }
             // The close transition is shown only when returning to an open UI_Arena.
             bool isTransfer = UIManager.Instance.IsUiActivity<UI_Arena>();
-            UIManager.Instance.CloseUi<UI_GemThomas>(isShowTransitionUi: isTransfer, delayFrame: true);
+            UIManager.Instance.CloseUi<UI_GemThomas>(isJustClose: isTransfer);
         }
     }
 
@@ -84,8 +84,8 @@ public class UI_GemThomas : UI_Behaviour_Language, IGuideIsUiReady
         arenahonorGemButton = transform.Find("Thomas/GemGet2").GetComponent<UI_GemThomas_GetGemButton>();
         _tabCircle = transform.Find("Thomas").GetOrAddComponent<tabCircle>();
         UGUI_EventListener.Get(button__return.gameObject).onClick = OnClick;
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)MSG.RESPONSE_thirdTomb, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)MSG.DISTRIBUTE_thirdTombNum, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_GEM_THOMAS, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_GEM_THOMAS_INFO, this);
     }
 
     /// <summary>
@@ -155,11 +155,11 @@ public class UI_GemThomas : UI_Behaviour_Language, IGuideIsUiReady
     }
     public override void MsgCallBack(Packet pack)
     {
-        MSG protocol = (MSG)pack.Code;
+        short protocol = pack.Code;
 
         switch (protocol)
         {
-            case MSG.RESPONSE_thirdTomb:
+            case MsgCode.SC_GEM_THOMAS:
                 {
                     SC_GemThomas msg = pack.ReadProtobuf<SC_GemThomas>();
                     // Set the drop before starting the reel, because reel cells created during the

@@ -35,7 +35,7 @@ public class UI_GemThomas_GetGemButton : UI_Behaviour_Language
             {
                 return;
             }
-            int protocol = (int)MSG.REQUEST_thirdTomb;
+            int protocol = (int)MsgCode.CS_GEM_THOMAS;
             CS_GemThomas msg = new CS_GemThomas();
             msg.type = _type;
             Session.Send((short)protocol, msg);

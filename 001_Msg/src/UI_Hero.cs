@@ -217,14 +217,14 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
         UGUI_EventListener.Get(arrow_left.gameObject).onClick = OnClick;
         UGUI_EventListener.Get(arrow_right.gameObject).onClick = OnClick;
 
-        UIEventManager.AddListener(EventTypeEnum.UI_Hero_TipsBackToTown, TipsCallBack);
+        UIEventManager.AddListener(UIDefine.Event_heroTipsCallBack, TipsCallBack);
 
         InitlanguageImageComponent();
 
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1298, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1299, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1296, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1300, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1298, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1299, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1296, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1300, this);
 
         _uiHeroHeroEquip = transform.Find(HeroEquip).GetComponent<UI_Hero_HeroEquip>();
         _heroProperty = transform.Find(HeroProperty).GetComponent<UI_Hero_HeroProperty>();
@@ -262,7 +262,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
     protected override void UI_OnDestroy()
     {
         base.UI_OnDestroy();
-        UIEventManager.RemoveListener(EventTypeEnum.UI_Hero_TipsBackToTown, TipsCallBack);
+        UIEventManager.RemoveListener(UIDefine.Event_heroTipsCallBack, TipsCallBack);
         ClientSystem.Instance.GetSystem<System_GuideIsUiReady>().UnRegister(typeof(UI_Hero).Name);
     }
 
@@ -895,7 +895,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                 // The sibling index fixes the draw order among the window's child panels.
                 _uiHeroRisingStar.CacheTransform.SetSiblingIndex(6);
                 _uiHeroRisingStar.SetUiHero(this);
-                HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1282,this);
+                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1282,this);
                 OpenRiseStar();
             }, false);
         }else{
@@ -1064,7 +1064,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
         // codes fall through to the shared effect and refresh below.
         switch (code)
         {
-            case (short)Msg.GameMsgDefine.SCHeroRuneInlay:
+            case (short)MsgCode.SC_HERO_RUNE_INLAY:
                 {
                     Msg.SC_HeroRuneInlay msg = pack.ReadProtobuf<Msg.SC_HeroRuneInlay>();
                     // Assumes the rune UI is loaded. An inlay reply with _uiRune still null would
@@ -1074,7 +1074,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                     _uiHeroFunctionButton.UpdatePromoteState();
                 }
                 return;
-            case (short)Msg.GameMsgDefine.SCHeroEquipmentTakeOff:
+            case (short)MsgCode.SC_EQUIP_ALL_UPGRADE:
                 {
                     if (_currentPanel == HeroPanel_enum.EquipInfo)
                     {
@@ -1089,7 +1089,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                     _uiHeroFunctionButton.UpdatePromoteState();
                 }
                 return;
-            case (short)Msg.GameMsgDefine.SCHeroStrength:
+            case (short)MsgCode.SC_HERO_ADD_EXP:
                 {
                     AudioManager.Instance.Play__Sound(MusicEnum.EquipStrenth, false);
                     // Assumes the upgrade and rising-star panels were loaded before their replies
@@ -1097,14 +1097,14 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                     _uiHeroUpgrade.OpenWindow();
                 }
                 break;
-            case (short)Msg.GameMsgDefine.SCHeroStarRaise:
+            case (short)MsgCode.SC_HERO_UPGRADE_QUALITY:
                 {
                     _uiHeroRisingStar.OpenWindow();
                     SetHeroTopText(CurrentHero);
                     AudioManager.Instance.Play__Sound(MusicEnum.HeroRise, true);
                 }
                 break;
-            case (short)Msg.GameMsgDefine.SCHeroDecompose:
+            case (short)MsgCode.SC_HERO_DECOMPOSE:
                 {
                     UINewManager.CloseWindow<UI_Hero_Decompose>();
                    

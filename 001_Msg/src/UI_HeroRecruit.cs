@@ -225,13 +225,13 @@ public class UI_HeroRecruit : UI_Behaviour_Language, IGuideIsUiReady, IShopCompo
 
         // -1289 is the reply to request code 1289 sent by SendTavren_ExtractRequestToSever.
         // MsgCallBack handles only this code.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1289, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1289, this);
         // Shop id 2 must match the id passed to RemoveShop in UI_OnDestroy. After a purchase,
         // RefeshAfterShopping redraws the token counts.
         ClientSystem.Instance.GetSystem<System_Shop>().RegisterShop(2, this);
         imageStars = transform.Find("HeroShow/Stars").GetComponentsInChildren<Image>(true);
         gameObject_heroshow = transform.Find("HeroShow").gameObject;
-        UnityMore.GetOrAddComponent<UIDepth>(gameObject_heroshow).order = 4;
+        TweenHelper.GetOrAddComponent<UIDepth>(gameObject_heroshow).order = 4;
         gameObject_mustgaindes = transform.Find("HeroShow/image__piecesword").gameObject;
         text__mustgaindes = gameObject_mustgaindes.transform.Find("text__mustgaindes").GetComponent<Text>();
         gameObject_star = transform.Find("HeroShow/Stars").gameObject;

@@ -52,7 +52,7 @@ public class UI_Hero_Decompose : UIWindow
     }
     private void OnConfirmClick(GameObject go)
     {
-        int msgId = (int)MsgDic.CS.CS_DecomposeHero;
+        int msgId = (int)MsgCode.CS_HERO_DECOMPOSE;
         CS_DecomposeHero pack = new CS_DecomposeHero();
         pack.heroId = mHeroId;
         Session.Send((short)msgId, pack);
@@ -60,9 +60,9 @@ public class UI_Hero_Decompose : UIWindow
 
     private List<int> getDecomposeItem(int heroId)
     {
-        EquipCTable equipTable = HMSingleton<LoaderManager>.Instance.GetTable<EquipCTable>();
-        HeroCTable heroTable = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>();
-        HeroTalentCTable heroTalentTable = HMSingleton<LoaderManager>.Instance.GetTable<HeroTalentCTable>();
+        EquipCTable equipTable = SingletonGeneric<LoaderManager>.Instance.GetTable<EquipCTable>();
+        HeroCTable heroTable = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>();
+        HeroTalentCTable heroTalentTable = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroTalentCTable>();
         Dictionary<int, int> itemDict = new Dictionary<int, int>();
         int needItemId;
         int needItemValue;

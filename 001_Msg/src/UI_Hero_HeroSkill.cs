@@ -65,7 +65,7 @@ public class UI_Hero_HeroSkill : UI_Hero_BaseSKillDes
         UGUI_EventListener.Get(this.button__upgrade.gameObject).onClick = Onclick;
         UGUI_EventListener.Get(this.button__confirm.gameObject).onClick = Onclick;
 
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((int)MsgDic.SC.SC_SkillUpgrade, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_SKILL_UP, this);
         skill_controller = ClientControllerCenter.Instance().ClientControllerHero.GetSkillCanUpgradeController();
     }
 
@@ -124,7 +124,7 @@ public class UI_Hero_HeroSkill : UI_Hero_BaseSKillDes
             // when the panel is drawn.
             if (!FunctionOpenUtil.CheckFunctionCanOpen("HeroSkill"))
                 return;
-            const int msgId = (int)MsgDic.CS.CS_SkillUpgrade;
+            const int msgId = (int)MsgCode.CS_SKILL_UP;
             CS_SkillUpgrade pack = new CS_SkillUpgrade();
             pack.heroId = _heroinfo.Id;
             pack.skillIndex = skillIndex;

@@ -254,7 +254,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
                 for (int i = 0; i < show.AddtionEffect.Count; i++)
                 {
                     var info = show.AddtionEffect[i];
-                    DelayHelper.DelayDo(info.delay, objs =>
+                    DelayHelper.DelayDo<object[]>(info.delay, objs =>
                     {
                         //直接冷却或者方式是普攻
                         if (isDestroyer()) { return; }
@@ -266,7 +266,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
                         {
                             callback();
                         }
-                    }, info);
+                    }, new object[] { info });
                 }
                 break;
             case 5:     //群体1v1 从起始（玩家）-->固定（敌人）-->结束（玩家）

@@ -91,8 +91,8 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
     {
         // Replies arrive as the negated request code, so the callbacks are keyed on -(short) of
         // each MsgCode.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode._CGUILDDAYFLUSH, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode._CGUILDCREATE, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode.CS_LEGION_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode.CS_LEGION_CREATE, this);
 
         // Guide requests run only after the opening tween ends, so guide steps find the screen
         // fully shown.
@@ -114,7 +114,7 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
             // Join does not open the panel here; the panel opens from MsgCallBack when the refresh
             // reply arrives.
             Session.ShowSmallLoading__WhenSendRequestToSever();
-            Session.Send(MsgCode._CGUILDDAYFLUSH);
+            Session.Send(MsgCode.CS_LEGION_LIST);
         }
         else if (go == button__return.gameObject)
         {
@@ -192,10 +192,10 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
         {
             // A successful create hides this whole screen, including the create panel parented
             // under it.
-            case -(short)MsgCode._CGUILDCREATE:
+            case -(short)MsgCode.CS_LEGION_CREATE:
                 CacheGameObject.SetActive(false);
                 break;
-            case -(short)MsgCode._CGUILDDAYFLUSH:
+            case -(short)MsgCode.CS_LEGION_LIST:
                 JoinArmy();
                 break;
         }

@@ -59,11 +59,11 @@ public class UI_JoinArmy_Creat : UI_Behaviour_Language
                 return;
             }
 
-            MsgCode code = MsgCode._CGUILDCREATE;
+            short code = MsgCode.CS_LEGION_CREATE;
             CS_LegionCreate send = new CS_LegionCreate();
             send.name = input__army_name.text;
             Session.Send(code, send);
-            // The loading indicator stays until the _CGUILDCREATE reply, which UI_JoinArmy
+            // The loading indicator stays until the CS_LEGION_CREATE reply, which UI_JoinArmy
             // handles.
             Session.ShowSmallLoading__WhenSendRequestToSever();
             gameObject.SetActive(false);

@@ -52,7 +52,7 @@ public class UI_JoinArmy_Join_Item : UI_Behaviour_Language
                 return;
             }
 
-            MsgCode code = MsgCode._CGUILDJOIN;
+            short code = MsgCode.CS_LEGION_APPLY;
             CS_LegionApply send = new CS_LegionApply();
             send.leginId = _cacheArmyLegionData.LegionId;
             Session.Send(code, send);

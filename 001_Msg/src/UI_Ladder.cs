@@ -195,9 +195,9 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         #region Msg
         // Only box updates, reward lists and match cancel are registered here; the rank info reply
         // is registered when ranking is requested.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)GAME_PROTOCOL.CODE_LADDER_BOX_UPDATE_SC, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)GAME_PROTOCOL.CODE_LADDER_REWARD_SC, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)GAME_PROTOCOL.CODE_LADDER_MATCH_CANCEL_SC, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_BOX_AWARD, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_BOX_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_CANCEL_MATCHING, this);
         #endregion
     }
     protected override void OnOpenWindow(params object[] objects)
@@ -332,10 +332,10 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         bool canRequest = ClientDateBase.Instance()._totalRankData.CanRequestRankDataFromSever(2);
         if (canRequest)
         {
-            HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)GAME_PROTOCOL.CODE_TOTAL_RANK_INFO_SC, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_RANK_INFO, this);
             var pkg = new CS_RankInfo();
             pkg.rankId = 2;
-            Session.Send((short)GAME_PROTOCOL.CODE_TOTAL_RANK_INFO_CS, pkg);
+            Session.Send((short)MsgCode.CS_RANK_INFO, pkg);
         }
 
         _uiLadderRank.OpenWindow();
@@ -349,7 +349,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
     void OpenUiReward()
     {
         Session.ShowSmallLoading__WhenSendRequestToSever();
-        Session.Send((short)GAME_PROTOCOL.CODE_LADDER_VIEW_REWARD_CS, null);
+        Session.Send((short)MsgCode.CS_LADDER_BOX_LIST, null);
     }
 
     void OpenTeam()
@@ -382,27 +382,27 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
                 return;
             }
 
-            Session.Send((short)GAME_PROTOCOL.CODE_LADDER_LINEUP_CS, null);
+            Session.Send((short)MsgCode.CS_LADDER_MATCHING, null);
         });
     }
 
     private int lastDayOfWeek;
     public override void MsgCallBack(Packet pack)
     {
-        switch ((GAME_PROTOCOL)pack.Code)
+        switch ((short)pack.Code)
         {
-            case GAME_PROTOCOL.CODE_LADDER_REWARD_SC:
+            case MsgCode.SC_LADDER_BOX_LIST:
                 // The reward list comes from local data; the server message only triggers the
                 // display.
                 _uiLadderReward.OpenWindow(ClientDateBase.Instance().LadderData.LadderDanRewardList, 2);
                 break;
-            case GAME_PROTOCOL.CODE_LADDER_BOX_UPDATE_SC:
+            case MsgCode.SC_LADDER_BOX_AWARD:
                 _uiLadderReward.RefreshBox();
                 break;
-            case GAME_PROTOCOL.CODE_LADDER_TIMES_SET_SC:
+            case MsgCode.SC_LADDER_PAY_COUNT:
                 UpdateTimesUiShow();
                 break;
-            case GAME_PROTOCOL.CODE_TOTAL_RANK_INFO_SC:
+            case MsgCode.SC_RANK_INFO:
                 // The reply refreshes the rank window only if it is still open.
                 if (_uiLadderRank.isActiveAndEnabled)
                 {
@@ -410,7 +410,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
                 }
                 break;
 
-            case GAME_PROTOCOL.CODE_LADDER_MATCH_CANCEL_SC:
+            case MsgCode.SC_LADDER_CANCEL_MATCHING:
                 _isCancelMatch = true;
                 break;
         }

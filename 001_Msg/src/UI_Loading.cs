@@ -22,7 +22,7 @@ public class UI_Loading : MonoBehaviour
         // LaunchLoad sits on this object, so it also survives scene loads.
         gameObject.AddComponent<LaunchLoad>();
         DontDestroyOnLoad(gameObject);
-        UIEventManager.AddListener((int)UiEventMgr_EventList.LoginSuccessProgress, OnLoginStageProgress);
+        UIEventManager.AddListener(UIDefine.Event_SceneProgress, OnLoginStageProgress);
     }
 
     public void StartLoad()
@@ -35,7 +35,7 @@ public class UI_Loading : MonoBehaviour
     /// </summary>
     public void Destory()
     {
-        UIEventManager.RemoveListener((int)UiEventMgr_EventList.LoginSuccessProgress, OnLoginStageProgress);
+        UIEventManager.RemoveListener(UIDefine.Event_SceneProgress, OnLoginStageProgress);
         Instance = null;
         GameObject.DestroyImmediate(gameObject);
     }

@@ -64,7 +64,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
     {
         // The SDK flag is read once at init, so changing the config later does not switch this
         // screen between SDK and account-name login.
-        use_sdk = HMSingleton<GameConfigPVO>.Instance.useSDKLogin;
+        use_sdk = SingletonGeneric<GameConfigPVO>.Instance.useSDKLogin;
         Instance = this;
         // Every child is activated first so the transform.Find lookups below reach nodes that may
         // have been saved inactive.
@@ -91,7 +91,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
     protected override void OnOpenWindow()
     {
 
-        HMSingleton<LoaderManager>.Instance.LoadAssetAsync(AssetType.UnitResource, "Canvas_Background", typeof(GameObject),(_asset,_param)=> {
+        SingletonGeneric<LoaderManager>.Instance.LoadAssetAsync(AssetType.UI, "Canvas_Background", typeof(GameObject),(_asset,_param)=> {
             GameObject go = GameObject.Instantiate(_asset) as GameObject;
             go.name = "Canvas_RandomBackground";
             go.SetParent(UINewManager.cacheUIRoot, true);
@@ -129,7 +129,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
     /// </summary>
     void InitTheSeverUI()
     {
-        for (int i = 0; i < HMSingleton<DataManager>.Instance.SeverLoginList.Count; i++)
+        for (int i = 0; i < SingletonGeneric<DataManager>.Instance.SeverLoginList.Count; i++)
         {
             GameObject go = null;
             // One port entry is built per configured server, and each entry reports its own
@@ -137,7 +137,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
             go = SingletonGeneric<ResMan>.Instance.AddUI("Widget_UI_Login_Port", transform.Find("ports/ScrollRect/toggle_group__port"), false);
             go.name = "port";
             go.GetComponent<UI_Login_PortController>().SetUI_Login(this);
-            go.GetComponent<UI_Login_PortController>().SetUpDateShow(HMSingleton<DataManager>.Instance.SeverLoginList[i].Ip, HMSingleton<DataManager>.Instance.SeverLoginList[i].PortID, HMSingleton<DataManager>.Instance.SeverLoginList[i].NameID);
+            go.GetComponent<UI_Login_PortController>().SetUpDateShow(SingletonGeneric<DataManager>.Instance.SeverLoginList[i].Ip, SingletonGeneric<DataManager>.Instance.SeverLoginList[i].PortID, SingletonGeneric<DataManager>.Instance.SeverLoginList[i].NameID);
             go.transform.Find("toggle__port").GetComponent<Toggle>().group = go.transform.parent.GetComponent<ToggleGroup>();
             // Only the first entry is switched on, so with a non-empty list the entry's Start
             // pushes the first server's address into Ipdress and Port. With an empty list both
@@ -202,14 +202,14 @@ public class UI_Login : UIWindow ,IMsgCallBack
     /// </summary>
     protected override void OnRegistWindow()
     {
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(ConnectSuccessMsgId, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(GD.MsgID.RandomName, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(ConnectSuccessMsgId, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANDOM_NAME, this);
     }
     //未检测的消息
     protected override void OnUnRegistWindow()
     {
-        HMSingleton<MsgManager>.Instance.RemoveMsgCallBack(ConnectSuccessMsgId);
-        HMSingleton<MsgManager>.Instance.RemoveMsgCallBack(GD.MsgID.RandomName);
+        SingletonGeneric<MsgManager>.Instance.RemoveMsgCallBack(ConnectSuccessMsgId);
+        SingletonGeneric<MsgManager>.Instance.RemoveMsgCallBack(MsgCode.SC_RANDOM_NAME);
     }
     /// <summary>
     /// 检测的接口
@@ -232,7 +232,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
         // ignored.
         short _packID = (short)pack.Code;
 
-        if (_packID == (short)GD.MsgID.RandomName)
+        if (_packID == (short)MsgCode.SC_RANDOM_NAME)
             CreatRole(pack);
         else if (_packID == ConnectSuccessMsgId)
             SendLogin();
@@ -266,11 +266,11 @@ public class UI_Login : UIWindow ,IMsgCallBack
             PlayerPrefs.SetString("username", input__frame.text);
             PlayerPrefs.Save();
 
-            short id = (short)GD.MsgID.Login;
+            short id = (short)MsgCode.CS_LOGIN;
             Msg.CS_Login protoBody = new Msg.CS_Login();
             protoBody.password = "123456";
             protoBody.username = input__frame.text;
-            protoBody.version = HMSingleton<VersionManager>.Instance.LocalVersion;
+            protoBody.version = SingletonGeneric<VersionManager>.Instance.LocalVersion;
             Session.Send(id, protoBody);
         }
     }

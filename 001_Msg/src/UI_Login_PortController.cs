@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Protocal;
 using ProtoBuf;
 /// <summary>
 /// 服务器列表子节点

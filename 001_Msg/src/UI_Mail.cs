@@ -60,7 +60,7 @@ public class UI_Mail : UI_Behaviour_Language
 
         InitLanguageImageComponent();
         // Registered once here, so every delete reply redraws the whole list.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(MessageID.SC_MailDeleteState, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_MAIL_DEL, this);
     }
     protected override void OnOpenWindow(params object[] objects)
     {
@@ -74,15 +74,15 @@ public class UI_Mail : UI_Behaviour_Language
     {
         GameUtil.ForceClipping(parentTransform.gameObject);
 
-        MailSTable _mailSTable = HMSingleton<DataManager>.Instance.getObject<MailSTable>();
+        MailSTable _mailSTable = SingletonGeneric<DataManager>.Instance.getObject<MailSTable>();
         // The row count always follows the mail count, so CreatItem adds or removes rows to match
         // it.
         creatNumber = _mailSTable.MailInFoList.Count;
         CreatItem();
         UpdateShowItem();
 
-        gameObject_NoneMail.SetActive(HMSingleton<DataManager>.Instance.getObject<MailSTable>().MailInFoList.Count <= 0);
-        gameObject_MailInfo.SetActive(HMSingleton<DataManager>.Instance.getObject<MailSTable>().MailInFoList.Count > 0);
+        gameObject_NoneMail.SetActive(SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().MailInFoList.Count <= 0);
+        gameObject_MailInfo.SetActive(SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().MailInFoList.Count > 0);
 
         toolUiButtonController__alldelete.Set__IsEnable(_mailSTable.MailInFoList.Count > 0);
         toolUiButtonController__allreceived.Set__IsEnable(_mailSTable.AllRewardItemList.Count > 0);
@@ -132,7 +132,7 @@ public class UI_Mail : UI_Behaviour_Language
         // Row i shows mail i, so rows and MailInFoList must stay the same length and order.
         for (int i = 0; i < uiMailMailItemControllerList.Count; i++)
         {
-            uiMailMailItemControllerList[i].OpenWindow(HMSingleton<DataManager>.Instance.getObject<MailSTable>().MailInFoList[i]);
+            uiMailMailItemControllerList[i].OpenWindow(SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().MailInFoList[i]);
             if (i == 0)
             {
                 // Sound is turned off while the first row is selected on its own, so opening the
@@ -169,12 +169,12 @@ public class UI_Mail : UI_Behaviour_Language
             {
                 uiMailMailItemControllerList[i].canPlaySound = false;
                 uiMailMailItemControllerList[i].SetToggleOnValuechangedTrue(true);
-                uiMailMailItemControllerList[i].OpenWindow(HMSingleton<DataManager>.Instance.getObject<MailSTable>().MailInFoList[i]);
+                uiMailMailItemControllerList[i].OpenWindow(SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().MailInFoList[i]);
                 uiMailMailItemControllerList[i].canPlaySound = true;
                 break;
             }
         }
-        if (HMSingleton<DataManager>.Instance.getObject<MailSTable>().AllRewardItemList.Count <= 0)
+        if (SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().AllRewardItemList.Count <= 0)
         {
             toolUiButtonController__allreceived.SetDisable();
         }
@@ -189,12 +189,12 @@ public class UI_Mail : UI_Behaviour_Language
         {
             // Delete-all is refused while any reward is unclaimed and shows tip "Mail1003"
             // instead.
-            if (HMSingleton<DataManager>.Instance.getObject<MailSTable>().AllRewardItemList.Count > 0)
+            if (SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().AllRewardItemList.Count > 0)
             {
                 ErrorDialog.ShowTips(SingletonGeneric<ResMan>.Instance.LoadCSV_Language("Mail1003"));
                 return;
             }
-            if (HMSingleton<DataManager>.Instance.getObject<MailSTable>().MailInFoList.Count <= 0)
+            if (SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().MailInFoList.Count <= 0)
             {
                 return;
             }
@@ -203,12 +203,12 @@ public class UI_Mail : UI_Behaviour_Language
         }
         else if (go == button__allreceived.gameObject)
         {
-            if (HMSingleton<DataManager>.Instance.getObject<MailSTable>().AllRewardItemList.Count <= 0)
+            if (SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().AllRewardItemList.Count <= 0)
             {
                 return;
             }
             // The claim reply is registered only when the request goes out.
-            HMSingleton<MsgManager>.Instance.AddMsgCallBack(MessageID.SC_MailState, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_MAIL_GET, this);
             // Mail id -1 claims all mails.
             SendGetRewardRequestToSever(-1);
         }
@@ -219,7 +219,7 @@ public class UI_Mail : UI_Behaviour_Language
     /// </summary>
     public void SendGetRewardRequestToSever(int _mailId)
     {
-        MessageID toWhere = MessageID.CS_MailGetState;
+        short toWhere = MsgCode.CS_MAIL_GET;
         CS_MailState _cs_MailState = new CS_MailState();
         _cs_MailState.mailId = _mailId;
         Session.Send((short)toWhere, _cs_MailState);
@@ -229,7 +229,7 @@ public class UI_Mail : UI_Behaviour_Language
     /// </summary>
     public void SendDeleteRequestToSever(int _mailId)
     {
-        MessageID toWhere = MessageID.CS_MailDeleteState;
+        short toWhere = MsgCode.CS_MAIL_DEL;
         CS_MailState _cs_MailState = new CS_MailState();
         _cs_MailState.mailId = _mailId;
         Session.Send((short)toWhere, _cs_MailState);

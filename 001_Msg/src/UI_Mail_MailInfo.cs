@@ -150,7 +150,7 @@ public class UI_Mail_MailInfo : UI_Behaviour_Language
             {
                 // The claim reply is registered only when a single claim is sent; it then updates
                 // the mailbox.
-                HMSingleton<MsgManager>.Instance.AddMsgCallBack(MessageID.SC_MailState, this);
+                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_MAIL_GET, this);
                 ui_Mail.SendGetRewardRequestToSever(cache_C_MailInfo.MailId);
             }
         }

@@ -69,7 +69,7 @@ public class UI_Mail_MailItem_Controller : UI_Behaviour
             // without waiting for a reply.
             if (!cache_C_MailInfo.Open)
             {
-                MessageID toWhere = MessageID.CS_MailReadState;
+                short toWhere = MsgCode.CS_MAIL_OPEN;
                 CS_MailState _cs_MailState = new CS_MailState();
                 _cs_MailState.mailId = cache_C_MailInfo.MailId;
                 Session.Send((short)toWhere, _cs_MailState);

@@ -170,7 +170,7 @@ public class UI_Main : UI_Behaviour_Language, IGuideIsUiReady, UI_Interface.IUiS
         MainGame.Instance.SetLowFrame();
         base.UI_OnDisable();
         CloseRoleInfoEnter();
-        UIEventManager.DispatchEvent(UI_Event_Enum.ChatButtonState, false);
+        UIEventManager.DispatchEvent(UIDefine.Event_ChatButtonState, false);
         ClientSystem.Instance.GetSystem<System_UIEffect>().ClearUIMainEffect();
     }
 
@@ -412,7 +412,7 @@ public class UI_Main : UI_Behaviour_Language, IGuideIsUiReady, UI_Interface.IUiS
         {
             UIManager.Instance.OpenUi<UI_GetItems>(rewards);
         }
-        UIEventManager.DispatchEvent(UI_Event_Enum.ChatButtonState, true);
+        UIEventManager.DispatchEvent(UIDefine.Event_ChatButtonState, true);
 
         TryBeginNewFuctionOpenByData();
         ClientSystem.Instance.GetSystem<System_Promote>().Notify();
@@ -474,7 +474,7 @@ public class UI_Main : UI_Behaviour_Language, IGuideIsUiReady, UI_Interface.IUiS
 
         if (button_secreTteam != null && go == button_secreTteam.gameObject)
         {
-            UIManager.Instance.OpenUi<UI_Team>(ClientDateBase.Instance()._GroupData.IsInTeam ? global::UI_Enum.Team_TypeEnum.INTEAM : global::UI_Enum.Team_TypeEnum.NOTEAM);
+            UIManager.Instance.OpenUi<UI_Team>(ClientDateBase.Instance()._GroupData.IsInTeam ? global::UI_Enum.Team_TypeEnum.GroupSecret : global::UI_Enum.Team_TypeEnum.SingleSecret);
         }
 
         // The map button opens the city map inside the main city and the world map everywhere

@@ -50,7 +50,7 @@ public class UI_Main_SecretField : MonoBehaviour
         {
             MessageBox.ShowMessage(SingletonGeneric<ResMan>.Instance.LoadCSV_Language("SecretFieldUI1021"), (bool isOk) =>
             {
-                Session.Send(GD.MsgID.LeaveEventInstance);
+                Session.Send(MsgCode.CS_SECRET_LAVER);
             });
         }
     }
@@ -71,7 +71,7 @@ public class UI_Main_SecretField : MonoBehaviour
             // A voluntary leave is sent only when confirmed.
             if (isOk)
             {
-                Session.Send(GD.MsgID.LeaveEventInstance);
+                Session.Send(MsgCode.CS_SECRET_LAVER);
             }
         });
     }
@@ -86,7 +86,7 @@ public class UI_Main_SecretField : MonoBehaviour
         HMDataProvider mHmDatas = new HMDataProvider();
         // A null list, as when Awake exited early, draws an empty list.
         int count = eventList == null ? 0 : eventList.Count;
-        EventCTable mEventTable = HMSingleton<LoaderManager>.Instance.GetTable<EventCTable>();
+        EventCTable mEventTable = SingletonGeneric<LoaderManager>.Instance.GetTable<EventCTable>();
         for (int i = 0; i < count; i++)
         {
             int eventId = eventList[i];

@@ -29,7 +29,7 @@ public class UI_Main_StoryButton : MonoBehaviour, IPointerEnterHandler, IPointer
             // A finished task claims its reward; an unfinished one moves the task on instead.
             if(task_info.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone) {
                 Msg.CS_QuestAward cs = new Msg.CS_QuestAward() { questId = task_info.ID };
-                Session.Send(GD.MsgID.QuestAward, cs);
+                Session.Send(MsgCode.CS_QUEST_AWARD, cs);
             }
             else {
                 // While in story mode further clicks are ignored, so DoNext cannot start twice.

@@ -33,7 +33,7 @@ public class UI_Main_TaskDes : UI_Behaviour
                 if (task_info.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
                 {
                     Msg.CS_QuestAward cs = new Msg.CS_QuestAward() { questId = task_info.ID };
-                    Session.Send(GD.MsgID.QuestAward, cs);
+                    Session.Send(MsgCode.CS_QUEST_AWARD, cs);
                 }
                 else {
                     ClientSystem.Instance.GetSystem<System_Task>().DoNext(task_info);

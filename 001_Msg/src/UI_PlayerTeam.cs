@@ -47,9 +47,9 @@ public class UI_PlayerTeam : UIWindow {
         mTeamTab.actionSelectChange = tabHandler;
         UGUI_EventListener.Get(mChangeTeamTargetBtn).onClick = OnBtnClick;
         UGUI_EventListener.Get(mCreateTeamBtn).onClick = OnBtnClick;
-        ClientDateBase.Instance()._GroupData.AddListener((int)TeamEventEnum.myTeamChange, OnMyTeamChange);
-        ClientDateBase.Instance()._GroupData.AddListener((int)TeamEventEnum.teamListChange, OnTeamListChange);
-        ClientDateBase.Instance()._GroupData.AddListener((int)TeamEventEnum.applyListChange, OnApplyListChange);
+        ClientDateBase.Instance()._GroupData.AddListener(GroupData.CustomEvent_MyTeamListChange, OnMyTeamChange);
+        ClientDateBase.Instance()._GroupData.AddListener(GroupData.CustomEvent_SceneTeamListChange, OnTeamListChange);
+        ClientDateBase.Instance()._GroupData.AddListener(GroupData.CustomEvent_ApplyListChange, OnApplyListChange);
         mMyTeamList.OnClick = OnMyTeamGroupClick;
         mOtherTeamMenu.OnSelectChange = OnMenuSelectChange;
         mOtherTeamScrollView.actionElementClick = OnApplyOtherTeamClick;
@@ -60,9 +60,9 @@ public class UI_PlayerTeam : UIWindow {
         mTeamTab.actionSelectChange = null;
         UGUI_EventListener.Get(mChangeTeamTargetBtn).onClick = null;
         UGUI_EventListener.Get(mCreateTeamBtn).onClick = null;
-        ClientDateBase.Instance()._GroupData.RemoveListener((int)TeamEventEnum.myTeamChange, OnMyTeamChange);
-        ClientDateBase.Instance()._GroupData.RemoveListener((int)TeamEventEnum.teamListChange, OnTeamListChange);
-        ClientDateBase.Instance()._GroupData.RemoveListener((int)TeamEventEnum.applyListChange, OnApplyListChange);
+        ClientDateBase.Instance()._GroupData.RemoveListener(GroupData.CustomEvent_MyTeamListChange, OnMyTeamChange);
+        ClientDateBase.Instance()._GroupData.RemoveListener(GroupData.CustomEvent_SceneTeamListChange, OnTeamListChange);
+        ClientDateBase.Instance()._GroupData.RemoveListener(GroupData.CustomEvent_ApplyListChange, OnApplyListChange);
         mMyTeamList.OnClick = null;
         mOtherTeamMenu.OnSelectChange = null;
         mOtherTeamScrollView.actionElementClick = null;
@@ -80,7 +80,7 @@ public class UI_PlayerTeam : UIWindow {
         }
         else
         {
-            TeamFightCTable table = HMSingleton<LoaderManager>.Instance.GetTable<TeamFightCTable>();
+            TeamFightCTable table = SingletonGeneric<LoaderManager>.Instance.GetTable<TeamFightCTable>();
             // Without a team, the default target is the first instance of the first table row;
             // this throws if the table or that row's instance list is empty.
             int instanceId = table.GetAll()[0].instanceList[0];
@@ -196,7 +196,7 @@ public class UI_PlayerTeam : UIWindow {
                 else
                 {
                     canInvite = HMDataProviderEnum.VisibleFalse;
-                    canDo = ClientDateBase.Instance()._GroupData.IsTeamLeader ? HMDataProviderEnum.VisibleTrue : HMDataProviderEnum.invisible;
+                    canDo = ClientDateBase.Instance()._GroupData.IsTeamLeader ? HMDataProviderEnum.VisibleTrue : HMDataProviderEnum.VisibleFalse;
                 }
                 tempData.Add(HMDataProviderEnum.None);
                 tempData.Add(tempInfo.Icon);
@@ -264,7 +264,7 @@ public class UI_PlayerTeam : UIWindow {
             body.type = mSelectTargetInfo.instanceId;
             // Creates a team for the current target. The view updates only when the server's reply
             // raises myTeamChange.
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_CreateTeam), body);
+            Session.Send((short)(MsgCode.CS_CREATETEAM_REQ), body);
         }
         else if(go == mChangeTeamTargetBtn)
         {
@@ -280,7 +280,7 @@ public class UI_PlayerTeam : UIWindow {
                     {
                         CS_ChangeTeamType body = new CS_ChangeTeamType();
                         body.type = info.instanceId;
-                        Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_ChangeTeamType), body);
+                        Session.Send((short)(MsgCode.CS_TEAM_CHANGE_TYPE), body);
                     }
                     else
                     {
@@ -311,11 +311,11 @@ public class UI_PlayerTeam : UIWindow {
         {
             CS_TeamChange body = new CS_TeamChange();
             body.targetId = info.RoleId;
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamChange), body);
+            Session.Send((short)(MsgCode.CS_TEAM_CHANGE_CAPTAIN), body);
         }
         else if (go.name == "d_button__leave")
         {
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_LeaveTeam), null);
+            Session.Send((short)(MsgCode.CS_TEAM_EXIT), null);
         }
         else if (go.name == "d_button__check" && info != null)
         {
@@ -335,7 +335,7 @@ public class UI_PlayerTeam : UIWindow {
             TeamTargetInfo targetInfo = (TeamTargetInfo)mOtherTeamMenu.selectNode.GetNodeData().param;
             CS_TeamList body = new CS_TeamList();
             body.type = targetInfo.instanceId;
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamList), body);
+            Session.Send((short)(MsgCode.CS_TEAM_LIST), body);
         }
         else if (index == 2)
         {
@@ -351,7 +351,7 @@ public class UI_PlayerTeam : UIWindow {
         {
             CS_TeamList body = new CS_TeamList();
             body.type = info.instanceId;
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamList), body);
+            Session.Send((short)(MsgCode.CS_TEAM_LIST), body);
         }
         updateOtherTeamGroup();
     }
@@ -373,7 +373,7 @@ public class UI_PlayerTeam : UIWindow {
             mOtherTeamScrollView.RefreshData();
             CS_TeamApply body = new CS_TeamApply();
             body.teamId = info.teamId;
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamApply), body);
+            Session.Send((short)(MsgCode.CS_TEAM_APPLY), body);
         }
     }
 
@@ -389,6 +389,6 @@ public class UI_PlayerTeam : UIWindow {
         body.type = 1;
         body.confirm = true;
         body.targetId = info.RoleId;
-        Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamDispose), body);
+        Session.Send((short)(MsgCode.CS_TEAMAGREE), body);
     }
 }

@@ -17,15 +17,15 @@ public class UI_PlayerTeam_Invite : UIWindow {
     {
         mHmScrollView.actionElementClick = OnElementClick;
         mHmTab.actionSelectChange = OnTabChange;
-        ClientDateBase.Instance()._FriendData.AddListener((int)FriendEventEnum.friendListChange, OnFriendListChange);
-        ClientDateBase.Instance().ArmyData.AddListener((int)CEventEnum.ArmyDataChanged, OnArmyListChange);
+        ClientDateBase.Instance()._FriendData.AddListener(FriendData.CustomEvent_ListChange, OnFriendListChange);
+        ClientDateBase.Instance().ArmyData.AddListener(ArmyData.CustomEvent_MemberListChange, OnArmyListChange);
     }
     protected override void OnUnRegistWindow()
     {
         mHmScrollView.actionElementClick = null;
         mHmTab.actionSelectChange = null;
-        ClientDateBase.Instance()._FriendData.RemoveListener((int)FriendEventEnum.friendListChange, OnFriendListChange);
-        ClientDateBase.Instance().ArmyData.RemoveListener((int)CEventEnum.ArmyDataChanged, OnArmyListChange);
+        ClientDateBase.Instance()._FriendData.RemoveListener(FriendData.CustomEvent_ListChange, OnFriendListChange);
+        ClientDateBase.Instance().ArmyData.RemoveListener(ArmyData.CustomEvent_MemberListChange, OnArmyListChange);
     }
     protected override void OnOpenWindow()
     {
@@ -34,7 +34,7 @@ public class UI_PlayerTeam_Invite : UIWindow {
         // loaded; the reply raises ArmyDataChanged and triggers a redraw.
         if (SceneSTable.Instance.SelfVO.legionId > 0 && ClientDateBase.Instance().ArmyData.MemberDictionnary.Count == 0)
         {
-            Session.Send((short)RPC_SERVER_TO_CLIENT_ENUM.CS_LegionMember, null);
+            Session.Send((short)MsgCode.CS_LEGION_MEMBER_INFO, null);
         }
         // Both lists are filled from what is already held, so something shows before the server
         // answers.
@@ -61,7 +61,7 @@ public class UI_PlayerTeam_Invite : UIWindow {
             C_FriendInfo friendInfo = (C_FriendInfo)data.SelfData;
             CS_TeamInvite body = new CS_TeamInvite();
             body.targetId = friendInfo.RoleId;
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamInvite), body);
+            Session.Send((short)(MsgCode.CS_TRAM_INVITE), body);
             // The invited person is removed from this window's local list only, so nobody is
             // invited twice from one view. The next data-change event rebuilds the list and may
             // bring them back.
@@ -73,7 +73,7 @@ public class UI_PlayerTeam_Invite : UIWindow {
             ArmyMemeberData memberInfo = (ArmyMemeberData)data.SelfData;
             CS_TeamInvite body = new CS_TeamInvite();
             body.targetId = memberInfo.RoleId;
-            Session.Send((short)(RPC_SERVER_TO_CLIENT_ENUM.CS_TeamInvite), body);
+            Session.Send((short)(MsgCode.CS_TRAM_INVITE), body);
             mArmyMemberList.Remove(memberInfo);
             updateArmyList();
         }

@@ -88,7 +88,7 @@ public class UI_PlotTalking : MonoBehaviour {
         {
             step = 1;
         }
-        List<DialogCVO> talkingList = HMSingleton<LoaderManager>.Instance.GetTable<DialogCTable>().GetListByDialogId(dialogId);
+        List<DialogCVO> talkingList = SingletonGeneric<LoaderManager>.Instance.GetTable<DialogCTable>().GetListByDialogId(dialogId);
         if (talkingList == null) { LegacyLogger.LogError("plot", "Dialog表中策划配置的dialogId不存在，dialogId：" + dialogId); return null; }
         if (talkingList.Count == 0) return null;
 
@@ -349,7 +349,7 @@ public class UI_PlotTalking : MonoBehaviour {
     private void CloseWindow()
     {
         //打开上层UI  战斗中不打开 
-        if (!HMSingleton<FightContextVO>.Instance.IsFighting)
+        if (!SingletonGeneric<FightContextVO>.Instance.IsFighting)
             Logic_Main.Ui_main.SetUIMainState(true);
         DelayHelper.NextFrameDo(() =>
              {
@@ -461,7 +461,7 @@ public class UI_PlotTalking : MonoBehaviour {
                         info.questId = taskInfo.ID;
                         taskInfo.Progress += task_step;
                         info.progress = taskInfo.Progress % 1000;
-                        Packet packet = new Packet((int)SPacketDef.CS_QUEST_CHANGE_PROGRESS);
+                        Packet packet = new Packet((int)MsgCode.CS_QUEST_CLIENT_PROGRESS);
                         packet.WriteProtobuf(info);
                         Session.Send(packet);
                     }

@@ -89,7 +89,7 @@ public class UI_Pokedex : UI_Behaviour {
         // sorted by HeroColor, then HeroStar, both descending.
         if (data == null)
         {
-            data = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>().GetAllHeroData();
+            data = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>().GetAllHeroData();
             for (int i = 0; i < data.Count; i++)
             {
                 for (int j = 0; j < data[i].SkillInfoList.Count; j++)

@@ -1,3 +1,4 @@
+using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
@@ -17,13 +18,13 @@ public class UI_Quick_Purchase : UI_Behaviour_Language
     {
         base.UI_Start();
         // Any purchase sent by either controller raises this event, which closes the popup.
-        UIEventManager.AddListener(UIEventManager.OnPurChangeState, CloseUi_AndWelfareEffect);
+        UIEventManager.AddListener(UIDefine.Event_UiQuickPuchase_CloseUi, CloseUi_AndWelfareEffect);
     }
 
     protected override void UI_OnDestroy()
     {
         base.UI_OnDestroy();
-        UIEventManager.RemoveListener(UIEventManager.OnPurChangeState, CloseUi_AndWelfareEffect);
+        UIEventManager.RemoveListener(UIDefine.Event_UiQuickPuchase_CloseUi, CloseUi_AndWelfareEffect);
     }
 
     private void CloseUi_AndWelfareEffect(object _obj)

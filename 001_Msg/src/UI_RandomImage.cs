@@ -31,7 +31,7 @@ public class UI_RandomImage : UI_Behaviour
     {
         // Random.Range with ints excludes the upper bound, so the name is "1" to "10".
         bg_image_name = UnityEngine.Random.Range(1, 11).ToString();
-        image__bg.sprite = HMSingleton<LoaderManager>.Instance.LoadLoadingBG(bg_image_name);
+        image__bg.sprite = SingletonGeneric<LoaderManager>.Instance.LoadLoadingBG(bg_image_name);
        
     }
 

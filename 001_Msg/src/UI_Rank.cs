@@ -96,7 +96,7 @@ public class UI_Rank : UI_Behaviour_Language
 
         // Registered once at init. OnOpenWindow sets msgCallBack__doNotCheckUi, so replies are
         // still delivered while the window is tweening in.
-        MsgManager.Instance.AddMsgCallBack((int)NetMsg.MsgID.Main__GetRankInfoSC, this);
+        MsgManager.Instance.AddMsgCallBack((int)MsgCode.SC_RANK_INFO, this);
     }
 
 
@@ -153,7 +153,7 @@ public class UI_Rank : UI_Behaviour_Language
         {
             Msg.CS_RankInfo ct = new Msg.CS_RankInfo();
             ct.rankId = type;
-            Session.Send((short)NetMsg.MsgID.Main__GetRankInfoCS, ct);
+            Session.Send((short)MsgCode.CS_RANK_INFO, ct);
         }
         else
         {
@@ -286,7 +286,7 @@ public class UI_Rank : UI_Behaviour_Language
         int type = msg.rankId;
         // Replies for another category, or replies that arrive while the window is not active, are
         // ignored.
-        if(type == currentType && GetUiState() == UIState.Active)
+        if(type == currentType && GetUiState() == UIState.Opening)
             UpdateData();
     }
 

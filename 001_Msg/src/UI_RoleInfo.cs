@@ -1,4 +1,3 @@
-using UG.Click;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -45,21 +45,21 @@ public class UI_Rune : UI_Behaviour
         base.UI_Awake();
         // Listeners are added in Awake and removed only in OnDestroy, so they stay active while
         // the window is hidden.
-        UIEventManager.AddListener((int)UI_EventEnum.HERORUNE_TOGGLE_SELECT, PlayerSelectPos);
-        UIEventManager.AddListener((int)UI_EventEnum.HERORUNE_INLAY, PlayerRuneInlay);
-        UIEventManager.AddListener((int)UI_EventEnum.HERORUNE_UNLOAD, PlayerRuneUnLoad);
-        UIEventManager.AddListener((int)UI_EventEnum.HERORUNE_RESETITEM, ResetToggle);
-        UIEventManager.AddListener((int)UI_EventEnum.HERORUNE_UPDATEALLRUNE, UpdateAllInfo);
+        UIEventManager.AddListener(UIDefine.Event_UIRUNE_OnPosSelect, PlayerSelectPos);
+        UIEventManager.AddListener(UIDefine.Event_UIRUNE_RuneInlay, PlayerRuneInlay);
+        UIEventManager.AddListener(UIDefine.Event_UIRUNE_RuneUnLoad, PlayerRuneUnLoad);
+        UIEventManager.AddListener(UIDefine.Event_UIRUNE_ReSetToggle, ResetToggle);
+        UIEventManager.AddListener(UIDefine.Event_UIRUNE_OpenAllInfo, UpdateAllInfo);
     }
 
     protected override void UI_OnDestroy()
     {
         base.UI_OnDestroy();
-        UIEventManager.RemoveListener((int)UI_EventEnum.HERORUNE_TOGGLE_SELECT, PlayerSelectPos);
-        UIEventManager.RemoveListener((int)UI_EventEnum.HERORUNE_INLAY, PlayerRuneInlay);
-        UIEventManager.RemoveListener((int)UI_EventEnum.HERORUNE_UNLOAD, PlayerRuneUnLoad);
-        UIEventManager.RemoveListener((int)UI_EventEnum.HERORUNE_RESETITEM, ResetToggle);
-        UIEventManager.RemoveListener((int)UI_EventEnum.HERORUNE_UPDATEALLRUNE, UpdateAllInfo);
+        UIEventManager.RemoveListener(UIDefine.Event_UIRUNE_OnPosSelect, PlayerSelectPos);
+        UIEventManager.RemoveListener(UIDefine.Event_UIRUNE_RuneInlay, PlayerRuneInlay);
+        UIEventManager.RemoveListener(UIDefine.Event_UIRUNE_RuneUnLoad, PlayerRuneUnLoad);
+        UIEventManager.RemoveListener(UIDefine.Event_UIRUNE_ReSetToggle, ResetToggle);
+        UIEventManager.RemoveListener(UIDefine.Event_UIRUNE_OpenAllInfo, UpdateAllInfo);
     }
 
     protected override void OnInitWindow()
@@ -389,8 +389,8 @@ public class UI_Rune : UI_Behaviour
         if (!isUnLoad)
         {
             UI_Enum.UIBagTypeEnum bagType = _runeController.IsGem(currentPos)
-                ? UI_Enum.UIBagTypeEnum.GEM
-                : UI_Enum.UIBagTypeEnum.RUNE;
+                ? UI_Enum.UIBagTypeEnum.EqpGem
+                : UI_Enum.UIBagTypeEnum.Rune;
             // Sends the server item id, not the config id. The bag is chosen by whether the slot
             // is a gem.
             itemSeverID = ClientDateBase.Instance().BagData.GetItemInfoByItemItemId(bagType, runeId).ItemSeverID;

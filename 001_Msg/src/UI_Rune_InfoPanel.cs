@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UG.Click;
 using UI_struct;
 using UnityEngine;
 using UnityEngine.UI;
@@ -58,15 +57,15 @@ public class UI_Rune_InfoPanel : UI_Behaviour
         {
             // Closing the single view returns to the totals and clears the slot selection.
             UpdateInfo__Total(heroInfo);
-            UIEventManager.DispatchEvent((int)UI_EventEnum.HERORUNE_RESETITEM, null);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIRUNE_ReSetToggle, null);
         }
         else if (go == button__unload.gameObject)
         {
-            UIEventManager.DispatchEvent((int)UI_EventEnum.HERORUNE_UNLOAD, _runeId);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIRUNE_RuneUnLoad, _runeId);
         }
         else if (go == button__unloadAll.gameObject && button__unloadAll.enabled == true)
         {
-            UIEventManager.DispatchEvent((int)UI_EventEnum.HERORUNE_UNLOAD, UI_RuneController.UNLOADALL);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIRUNE_RuneUnLoad, UI_RuneController.UNLOADALL);
         }
     }
 

@@ -49,7 +49,7 @@ public class UI_Rune_InlayItem : UI_Behaviour
             // drag is not taken as a pick.
             if (m__button.enabled == false)
                 return;
-            UIEventManager.DispatchEvent(UIEventNameEnum.Rune_Replace, _itemInfo.Id);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIRUNE_RuneInlay, _itemInfo.Id);
             return; 
         }
 

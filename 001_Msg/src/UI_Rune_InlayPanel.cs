@@ -50,7 +50,7 @@ public class UI_Rune_InlayPanel : UI_Behaviour_Language
     {
         if (go == button__close.gameObject)
         {
-            UIEventManager.DispatchEvent(UIEventNameEnum.Rune_ExitInlayList, null);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIRUNE_OpenAllInfo, null);
             return; 
         }
 
@@ -66,7 +66,7 @@ public class UI_Rune_InlayPanel : UI_Behaviour_Language
 
     private void UpdateShow(bool isGem, bool refresh)
     {
-        UI_Enum.UIBagTypeEnum type = isGem ? UI_Enum.UIBagTypeEnum.BAG_GEM : UI_Enum.UIBagTypeEnum.BAG_RUNMATERIALL;
+        UI_Enum.UIBagTypeEnum type = isGem ? UI_Enum.UIBagTypeEnum.EqpGem : UI_Enum.UIBagTypeEnum.Rune;
         List<C_ItemInfo> list = ClientDateBase.Instance().BagData.GetItemListByType(type);
         List<object> itemList = ConvertHelper.ConverDataToObjList(list);
 

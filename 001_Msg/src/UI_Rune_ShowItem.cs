@@ -77,7 +77,7 @@ public class UI_Rune_ShowItem : UI_Behaviour_Language
         {
             // Only turning the toggle on raises the event, so deselecting another slot sends
             // nothing.
-            UIEventManager.DispatchEvent(UIEventNameEnum.Rune_ClickPostionChooseRune, postion);
+            UIEventManager.DispatchEvent(UIDefine.Event_UIRUNE_OnPosSelect, postion);
         }
     }
 

@@ -32,7 +32,7 @@ public class UI_SecretField : UIWindow
 
     protected override void OnInitWindow()
     {
-        mSecretFieldCTable = HMSingleton<LoaderManager>.Instance.GetTable<SecretFieldCTable>();
+        mSecretFieldCTable = SingletonGeneric<LoaderManager>.Instance.GetTable<SecretFieldCTable>();
         mSecretFieldSTable = DataManager.GetTable<SecretFieldSTable>();
     }
 
@@ -137,7 +137,7 @@ public class UI_SecretField : UIWindow
         desProvider.Add(ResMan.Instance.LoadCSV_Language("SecretFieldUI1004").Replace("%1", levelStr));
         mDesGroup.SetData(desProvider);
 
-        mBgImage.sprite = HMSingleton<LoaderManager>.Instance.LoadLoadingBG(mCurrentField.backgroundImage);
+        mBgImage.sprite = SingletonGeneric<LoaderManager>.Instance.LoadLoadingBG(mCurrentField.backgroundImage);
     }
 
     private void OnMenuChange(int index, object _param)

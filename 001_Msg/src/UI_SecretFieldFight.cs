@@ -67,7 +67,7 @@ public class UI_SecretFieldFight : UIWindow, ITeamTransfer
 
     private void updateDipslay()
     {
-        EventCVO eventCvo = HMSingleton<LoaderManager>.Instance.GetTable<EventCTable>().Get(mMonsterVo.eventId);
+        EventCVO eventCvo = SingletonGeneric<LoaderManager>.Instance.GetTable<EventCTable>().Get(mMonsterVo.eventId);
         mFightCost.text = ResMan.Instance.LoadCSV_Language("Story1001").Replace("%1", eventCvo.spiritNeed.ToString());
 
         SecretFieldSTable secretFieldSTable = DataManager.GetTable<SecretFieldSTable>();
@@ -109,9 +109,9 @@ public class UI_SecretFieldFight : UIWindow, ITeamTransfer
         textProvider.Add(secretFieldSTable.GetTeamPlayerName(0));
         textProvider.Add(secretFieldSTable.GetTeamPlayerName(1));
         textProvider.Add(secretFieldSTable.GetTeamPlayerName(2));
-        textProvider.Add(IsTeamPlayerDead(0) ? HMDataProviderEnum.GrayTrue : HMDataProviderEnum.GrayFalse);
-        textProvider.Add(IsTeamPlayerDead(1) ? HMDataProviderEnum.GrayTrue : HMDataProviderEnum.GrayFalse);
-        textProvider.Add(IsTeamPlayerDead(2) ? HMDataProviderEnum.GrayTrue : HMDataProviderEnum.GrayFalse);
+        textProvider.Add(IsTeamPlayerDead(0) ? HMDataProviderEnum.Disable : HMDataProviderEnum.Enable);
+        textProvider.Add(IsTeamPlayerDead(1) ? HMDataProviderEnum.Disable : HMDataProviderEnum.Enable);
+        textProvider.Add(IsTeamPlayerDead(2) ? HMDataProviderEnum.Disable : HMDataProviderEnum.Enable);
         mTextList.SetData(textProvider);
 
         HMDataProvider teamProvder2 = new HMDataProvider();
@@ -257,6 +257,6 @@ public class UI_SecretFieldFight : UIWindow, ITeamTransfer
 
     public UI_Enum.Team_TypeEnum GeTeamTypeEnum()
     {
-        return ClientDateBase.Instance()._GroupData.IsInTeam ? UI_Enum.Team_TypeEnum.Pvm_Team : UI_Enum.Team_TypeEnum.Pvm_Single;
+        return ClientDateBase.Instance()._GroupData.IsInTeam ? UI_Enum.Team_TypeEnum.GroupSecret : UI_Enum.Team_TypeEnum.SingleSecret;
     }
 }

@@ -137,8 +137,8 @@ public class UI_Setting : UI_Behaviour_Language, IGuideIsUiReady
         toggle__faq.onValueChanged.AddListener(OnFaqToggleValueChanged);
         // Replies arrive as negative codes. -258 carries a random name and -337 confirms a rename,
         // and both are handled in MsgCallBack.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((Int16)(-258), this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((Int16)(-337), this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((Int16)(-258), this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((Int16)(-337), this);
         InitlanguageComponetRegister();
         // The guide flag starts false on init and is cleared again on every disable, so each
         // opening has to earn it anew.

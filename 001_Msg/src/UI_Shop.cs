@@ -94,7 +94,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
                 refreshShop = 1;
 				break;
 		default:
-			  tmpList = HMSingleton<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetShopType__TotalShopList(shopId);
+			  tmpList = SingletonGeneric<LoaderManager>.Instance.GetTable<ShopItemCTable>().GetShopType__TotalShopList(shopId);
                 break;
         }
 
@@ -121,7 +121,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
             // reflects affordability.
             bool button1 = canbuy && temp.Num>0;
             dataProvider.Add(GameUtil.GetFitStr(temp._costCoin[1].ToString(), canbuy));
-            dataProvider.Add(button1 ? HMDataProviderEnum.ButtonEnable : HMDataProviderEnum.ButtonDisable);
+            dataProvider.Add(button1 ? HMDataProviderEnum.Enable : HMDataProviderEnum.Disable);
             
 			dataProvider.Add(new int[]{temp.ItemId,temp.Num, refreshShop});
             dataList.Add(dataProvider);
@@ -148,7 +148,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
     private  void updateMenu()
     {
         TreeNodeProvider tmpRoot = new TreeNodeProvider();
-		ShopCTable table = HMSingleton<LoaderManager> .Instance .GetTable<ShopCTable> ();
+		ShopCTable table = SingletonGeneric<LoaderManager> .Instance .GetTable<ShopCTable> ();
 		List<ShopCVO> tempTypes = table.GetAll();
 		// Sorts ascending by the sort field.
 		tempTypes.Sort ((x, y) => x.sort >= y.sort ? x.sort <= y.sort ? 0:1 : -1);

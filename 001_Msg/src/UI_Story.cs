@@ -146,7 +146,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
     {
         base.UI_Awake();
         //手指步骤监听
-        UIEventManager.AddListener((int)InGameEventType.StoryFingerGuideEvent, SotryFingerGuideEvent);
+        UIEventManager.AddListener(UIDefine.Event_HidestoryFingerguide, SotryFingerGuideEvent);
         ClientSystem.Instance.GetSystem<System_GuideIsUiReady>().Register(typeof(UI_Story).Name, this);
     }
 
@@ -156,7 +156,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
         // Unsubscribes from the scroll callback added in OnInitWindow so the destroyed screen is
         // not called again.
         mHmScrollView.actionMoveStart -= this.Update_OnEndDrag_CallBack;
-        UIEventManager.RemoveListener((int)InGameEventType.StoryFingerGuideEvent, SotryFingerGuideEvent);
+        UIEventManager.RemoveListener(UIDefine.Event_HidestoryFingerguide, SotryFingerGuideEvent);
         ClientSystem.Instance.GetSystem<System_GuideIsUiReady>().UnRegister(typeof(UI_Story).Name);
     }
 
@@ -164,7 +164,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
     {
         if (go == button__return.gameObject)
         {
-            UIManager.Instance.CloseUi<UI_Story>(isImmediately:false);
+            UIManager.Instance.CloseUi<UI_Story>(isJustClose:false);
             return;
         }
 
@@ -215,8 +215,8 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
         UGUI_EventListener.Get(button_right.gameObject).onClick = OnClick;
 
         // Subscribes this screen to these two message codes; MsgCallBack handles the replies.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1620, this);
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-1619, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1620, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1619, this);
 
         m_scrollrect = mHmScrollView.GetComponent<ScrollRect>();
         mHmScrollView.actionMoveStart += this.Update_OnEndDrag_CallBack;
@@ -428,11 +428,11 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
     #endregion
 
     #region Net
-    public override void MsgCallBack(C_PackPool.Packet pack)
+    public override void MsgCallBack(Packet pack)
     {
         switch ((short)pack.Code)
         {
-            case MSG.SC_DuplicateNodeBox:
+            case MsgCode.SC_STORY_NODE_BOX:
                 {
                     Msg.SC_DuplicateNodeBox msg = pack.ReadProtobuf<Msg.SC_DuplicateNodeBox>();
                     // Refreshes the scroll items before any early return, so the box state updates
@@ -456,10 +456,10 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
                                 {
                                     // The listener for the compound reply is added only here, just
                                     // before the request is sent.
-                                    HMSingleton<MsgManager>.Instance.AddMsgCallBack(MSG.SC_ItemCompound, this);
+                                    SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ITEM_COMPOUND, this);
                                     BagData bagdata = ClientDateBase.Instance().BagData;
                                     int itemSeverid = bagdata.GetItemInfoByItemItemId(UIBagTypeEnum.HeroPieces, itemid).ItemSeverID;
-                                    Session.Send(MSG.CS_ItemCompound, new Msg.CS_ItemCompound { itemId = itemSeverid, num = 1 });
+                                    Session.Send(MsgCode.CS_ITEM_COMPOUND, new Msg.CS_ItemCompound { itemId = itemSeverid, num = 1 });
                                     Session.ShowSmallLoading__WhenSendRequestToSever();
                                     return;
                                 }
@@ -470,7 +470,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
                     UIManager.Instance.OpenUi<UI_GetItems>(UI_GetItems.Convert(msg.newItem));
                     break;
                 }
-            case MSG.SC_DuplicateBoxAward:
+            case MsgCode.SC_STORY_BOX_AWARD:
                 {
                     Msg.SC_DuplicateBoxAward msg = pack.ReadProtobuf<Msg.SC_DuplicateBoxAward>();
                     UpdateStoryStarsShow();
@@ -480,7 +480,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
                 }
                 break;
 
-            case MSG.SC_ItemCompound:
+            case MsgCode.SC_ITEM_COMPOUND:
                 {
                     Msg.SC_ItemCompound msg = pack.ReadProtobuf<Msg.SC_ItemCompound>();
                     UIManager.Instance.OpenUi<UI_Bag_HeroComPound>(HeroCompoundOrginEnum.UIStory, msg.hero.heroId);

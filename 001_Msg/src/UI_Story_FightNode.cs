@@ -111,9 +111,9 @@ public class UI_Story_FightNode : UI_Behaviour_Language, IGuideIsUiReady
         }
 
         //战斗前同步当前星级
-        HMSingleton<FightContextVO>.Instance.storyStarNum = storyNodeData.StarNums;
+        SingletonGeneric<FightContextVO>.Instance.storyStarNum = storyNodeData.StarNums;
         //通知服务器增加战斗次数
-        Session.Send(MSG.CS_DuplicateFight, new Msg.CS_DuplicateFight
+        Session.Send(MsgCode.CS_STORY_FIGHT, new Msg.CS_DuplicateFight
         {
             sectionId = UI_Story.StoryId,
             nodeId = UI_Story.Nodeid,

@@ -37,7 +37,7 @@ public class UI_Story_MapItem :HMScrollItem
     {
         _storyData = (DataBaseSpace.StorySectionData)GetData();
         //更换底图
-        image__story_map.overrideSprite = HMSingleton<LoaderManager>.Instance.LoadLoadingBG(_storyData.SectioInfo.Resource);
+        image__story_map.overrideSprite = SingletonGeneric<LoaderManager>.Instance.LoadLoadingBG(_storyData.SectioInfo.Resource);
         int totalBattlePoint = _storyData.SectioInfo.TotalBattlePoint;
         //先禁用多余的节点
         for (int i = totalBattlePoint; i < _mapBtnArrary.Length; i++)

@@ -123,7 +123,7 @@ public class UI_Story_Map_ButtonController : UI_Behaviour
         var fingerguidecontroller = ClientDateBase.Instance().StoryData.FingerGuideController;
         if (fingerguidecontroller.FingerStateEnum == DataBaseSpace.StoryFingerStateEnum.TaskNode
             || fingerguidecontroller.FingerStateEnum == DataBaseSpace.StoryFingerStateEnum.TaskStory
-            || fingerguidecontroller.FingerStateEnum == DataBaseSpace.StoryFingerStateEnum.Nothing
+            || fingerguidecontroller.FingerStateEnum == DataBaseSpace.StoryFingerStateEnum.None
             || fingerguidecontroller.FingerStateEnum == DataBaseSpace.StoryFingerStateEnum.JumpUi)
         {
             // The finger only goes to the node the story screen asks for, and only in these guide
@@ -151,7 +151,7 @@ public class UI_Story_Map_ButtonController : UI_Behaviour
         if (hasGuideFinger && uiStory != null)
         {
             hasGuideFinger = false;
-            uiStory.UpdateGuideFingerPosition();
+            uiStory.UpdateGuideFingerPosition(null);
         }
     }
 

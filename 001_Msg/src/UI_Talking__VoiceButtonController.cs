@@ -70,7 +70,7 @@ public class UI_Talking__VoiceButtonController : UI_Behaviour
                 // recording does not start.
                 if (UI_Talking.playerid == -1)
                 {
-                    ErrorDialog.ShowTips(ResMan.InvariantInstance.LoadCSV_Language("Talking1008"));
+                    ErrorDialog.ShowTips(ResMan.Instance.LoadCSV_Language("Talking1008"));
                     return;
                 }
                 ChatRoom.StartTalk(ChatRoomChannel.Personal, UI_Talking.playerid);
@@ -120,7 +120,7 @@ public class UI_Talking__VoiceButtonController : UI_Behaviour
             image__voice_on.gameObject.SetActive(true);
             image__voice_off.gameObject.SetActive(false);
             image__wordframe.gameObject.SetActive(false);
-            text__voicedes.text = ResMan.InvariantInstance.LoadCSV_Language("Talking1002");
+            text__voicedes.text = ResMan.Instance.LoadCSV_Language("Talking1002");
         }
     }
 
@@ -131,7 +131,7 @@ public class UI_Talking__VoiceButtonController : UI_Behaviour
             image__voice_on.gameObject.SetActive(false);
             image__voice_off.gameObject.SetActive(true);
             image__wordframe.gameObject.SetActive(true);
-            text__voicedes.text = ResMan.InvariantInstance.LoadCSV_Language("Talking1003");
+            text__voicedes.text = ResMan.Instance.LoadCSV_Language("Talking1003");
         }
     }
 
@@ -140,6 +140,6 @@ public class UI_Talking__VoiceButtonController : UI_Behaviour
         base.UI_OnEnable();
         // Runs initialisation on enable so the references exist before the hint text is set.
         InitWindow();
-        text__voicedes.text = ResMan.InvariantInstance.LoadCSV_Language("Talking1002");
+        text__voicedes.text = ResMan.Instance.LoadCSV_Language("Talking1002");
     }
 }

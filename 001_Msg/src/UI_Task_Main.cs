@@ -69,9 +69,9 @@ public class UI_Task_Main : UI_Behaviour_Language,IGuideIsUiReady
         base.UI_OnEnable();
         // Red dots are recalculated each time the window shows, since task data may have changed
         // while it was hidden.
-        UpdatePromoteState((int)uitask_types_Task.Achievement);
-        UpdatePromoteState((int)uitask_types_Task.PerDay);
-        UpdatePromoteState((int)uitask_types_Task.MainTask);
+        UpdatePromoteState((int)UI_Enum_Task_Tab.Achievement);
+        UpdatePromoteState((int)UI_Enum_Task_Tab.DailyTask);
+        UpdatePromoteState((int)UI_Enum_Task_Tab.MainTask);
     }
 
     /// <summary>
@@ -169,15 +169,15 @@ public class UI_Task_Main : UI_Behaviour_Language,IGuideIsUiReady
     {
         switch (taskType)
         {
-            case (int)uitask_types_Task.MainTask:
+            case (int)UI_Enum_Task_Tab.MainTask:
                 gameObject_promote_Grouth.SetActive(ClientDateBase.Instance().MainTaskData.JudgeMainTaskCanPromote());
                 break;
 
-            case (int)uitask_types_Task.PerDay:
+            case (int)UI_Enum_Task_Tab.DailyTask:
                 gameObject_promote_PerDay.SetActive(ClientDateBase.Instance().MainTaskData.JudgeDailyTaskCanPromote());
                 break;
 
-            case (int)uitask_types_Task.Achievement:
+            case (int)UI_Enum_Task_Tab.Achievement:
                 gameObject_promote_Achievement.SetActive(ClientDateBase.Instance().MainTaskData.JudgeAchievemenTaskCanPromote());
                 break;
         }
@@ -188,7 +188,7 @@ public class UI_Task_Main : UI_Behaviour_Language,IGuideIsUiReady
     {
         switch (taskType)
         {
-            case (int)uitask_types_Task.MainTask:
+            case (int)UI_Enum_Task_Tab.MainTask:
                 // A page is refreshed only if it is the current tab; the red dot below is updated
                 // either way.
                 if (uitaskMainEnum == uitaskMain_enum.MainTask)
@@ -197,14 +197,14 @@ public class UI_Task_Main : UI_Behaviour_Language,IGuideIsUiReady
                 }
                 break;
 
-            case (int)uitask_types_Task.PerDay:
+            case (int)UI_Enum_Task_Tab.DailyTask:
                 if (uitaskMainEnum == uitaskMain_enum.perday)
                 {
                     uiTaskMainPerday.OpenWindow();
                 }
                 break;
 
-            case (int)uitask_types_Task.Achievement:
+            case (int)UI_Enum_Task_Tab.Achievement:
                 if (uitaskMainEnum == uitaskMain_enum.achievement)
                 {
                     uiTaskMainAchievement.RefreshCurentpage();

@@ -151,7 +151,7 @@ public class UI_Team : UI_Behaviour_Language, IGuideIsUiReady
     protected override void UI_OnDestroy()
     {
         teamTransfer = null;
-        UIEventManager.RemoveListener(UIEventType.Arrange_UpdateOrder, RefreshOrderSpeed);
+        UIEventManager.RemoveListener(UIDefine.Event_UiTeamRefreshSpeedOrder, RefreshOrderSpeed);
 
         ClientDateBase.Instance().SecretTable.RemoveListener(102, RefreshSecretFiled_GroupForamtion);
         ClientSystem.Instance.GetSystem<System_GuideIsUiReady>().UnRegister(typeof(UI_Team).Name);
@@ -172,7 +172,7 @@ public class UI_Team : UI_Behaviour_Language, IGuideIsUiReady
     #region OnInitWindow
     protected override void OnInitWindow()
     {
-        UIEventManager.AddListener(UIEventType.Arrange_UpdateOrder, RefreshOrderSpeed);
+        UIEventManager.AddListener(UIDefine.Event_UiTeamRefreshSpeedOrder, RefreshOrderSpeed);
         isAutoEnable = false;
         ParentGameobject = transform.Find("HeroList/ScrollRect/HeroList").gameObject;
         _scrollRect = transform.Find("HeroList/ScrollRect").GetComponent<ScrollRect>();
@@ -202,7 +202,7 @@ public class UI_Team : UI_Behaviour_Language, IGuideIsUiReady
     {
         // If no argument is passed, the screen opens in Single mode. The mode is static, so it
         // stays readable through AccessTeamTypeEnum after this screen closes.
-        _accessTeamTypeEnum = objects != null && objects.Length > 0 ? (UI_Enum.Team_TypeEnum)objects[0] : UI_Enum.Team_TypeEnum.Single;
+        _accessTeamTypeEnum = objects != null && objects.Length > 0 ? (UI_Enum.Team_TypeEnum)objects[0] : UI_Enum.Team_TypeEnum.None;
 
         isSecretField = _accessTeamTypeEnum == UI_Enum.Team_TypeEnum.GroupSecret || _accessTeamTypeEnum == UI_Enum.Team_TypeEnum.SingleSecret;
 

@@ -48,7 +48,7 @@ public class UI_Team_OrignInfo  {
 		speedDataList = speedDataList.OrderByDescending(fo => fo.Speed).ToList();
 		//刷新速度排序
 
-		UIEventManager.DispatchEvent(UIEventDispatchID.UpdateTeam_SpeedOrder);
+		UIEventManager.DispatchEvent(UIDefine.Event_UiTeamRefreshSpeedOrder);
 	}
 
 	public static string GetSpeedOrder(int heroId)

@@ -232,7 +232,7 @@ public class UI_Trial : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer
             Session.ShowSmallLoading__WhenSendRequestToSever();
             // The callback is registered before sending, so the reply code -354 is routed to
             // MsgCallBack.
-            HMSingleton<MsgManager>.Instance.AddMsgCallBack(-354, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-354, this);
             Msg.CS_RankInfo cs = new Msg.CS_RankInfo()
             {
                 rankId = (int)Rank_RankList_Enum.Rank_Trail,

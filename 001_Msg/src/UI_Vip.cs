@@ -124,15 +124,15 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
         toggle__privilege.onValueChanged.AddListener(OnprivilegeToggleValueChange);
         // The coin-get child, not this window, takes the diamond recharge reply, so the reply
         // reaches it even while the window is still opening.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Protocal.S_RECEIVE_VIPACTIVITY_RECHARGE, _uiVipCoinGet);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_VIP_DIAMOND_INFO, _uiVipCoinGet);
     }
 
     protected override void UpdateShowLanguage()
     {
         base.UpdateShowLanguage();
-        giftToggleController.SetLanguageToggleImage__UpdateShow("VIipUI1001", "VIipUI1001", needModify: false);
-        buyToggleController.SetLanguageToggleImage__UpdateShow("VIipUI1002", "VIipUI1002", needModify: false);
-        privilegeToggleController.SetLanguageToggleImage__UpdateShow("VIipUI1003", "VIipUI1003", needModify: false);
+        giftToggleController.SetLanguageToggleImage__UpdateShow("VIipUI1001", "VIipUI1001", needTransferN: false);
+        buyToggleController.SetLanguageToggleImage__UpdateShow("VIipUI1002", "VIipUI1002", needTransferN: false);
+        privilegeToggleController.SetLanguageToggleImage__UpdateShow("VIipUI1003", "VIipUI1003", needTransferN: false);
 
         SetLanguageImage(text__Language_TopRecharge, "CommonUI1040", needModify: false);
 
@@ -149,7 +149,7 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
     {
         // Asks the server for fresh tier-shop contents on every open, before the local views
         // refresh.
-        int id = (int)Protocal.C_ASK_SHOPFLASH;
+        int id = (int)MsgCode.CS_SHOP_LIST;
         CS_ShopItems request = new CS_ShopItems();
         request.shopId = (int)ShopId.VIP;
         Session.Send((short)id, request);
@@ -174,13 +174,13 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
     {
         base.OnRegistWindow();
         ClientSystem.Instance.GetSystem<System_Shop>().RegisterShop((int)ShopId.VIP, _vipShop);
-        UIEventManager.AddListener(UIEventManager.EventType.UpdateVipActivityRedPoint, UpdateCoinGet);
+        UIEventManager.AddListener(UIDefine.Event_UiSliverGet_RefreshAfterQuit, UpdateCoinGet);
     }
 
     protected override void OnUnRegistWindow()
     {
         base.OnUnRegistWindow();
-        UIEventManager.RemoveListener(UIEventManager.EventType.UpdateVipActivityRedPoint, UpdateCoinGet);
+        UIEventManager.RemoveListener(UIDefine.Event_UiSliverGet_RefreshAfterQuit, UpdateCoinGet);
         ClientSystem.Instance.GetSystem<System_Shop>().RemoveShop((int)ShopId.VIP, _vipShop);
         // The shared diamond sprite table is emptied here, so it has to be filled again before the
         // reward popup next needs an icon.
@@ -319,7 +319,7 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
             UIManager.Instance.OpenUi<UI_Recharge>(false);
         } else if (go == button__return.gameObject)
         {
-            UIManager.Instance.CloseUi<UI_Vip>(passivity: false);
+            UIManager.Instance.CloseUi<UI_Vip>(isJustClose: false);
         }
     }
     #region 语言处理

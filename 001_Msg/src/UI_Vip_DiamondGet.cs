@@ -47,7 +47,7 @@ public class UI_Vip_DiamondGet : UI_Behaviour_Language
 					return;
 				}
 				canSendRequest=false;
-				Session.Send((short)Proto.CS_VipDiamond);
+				Session.Send((short)MsgCode.CS_VIP_DIAMOND);
 				Session.ShowSmallLoading__WhenSendRequestToSever();
 			}
 
@@ -84,7 +84,7 @@ public class UI_Vip_DiamondGet : UI_Behaviour_Language
 		UGUI_EventListener.Get (button__diamondget.gameObject).onClick = OnClick;
 		UGUI_EventListener.Get (button__close.gameObject).onClick = OnClick;
 		// Registers for message -2309, which MsgCallBack handles to start the spin.
-		HMSingleton<MsgManager>.Instance.AddMsgCallBack (-2309, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack (-2309, this);
 		sb = new StringBuilder ();
 	}
 	private StringBuilder sb;

@@ -4,7 +4,6 @@ using ProtoBuf;
 using MilitaryAttache;
 using UnityEngine;
 using UnityEngine.UI;
-using Protocal = Msg.Protocal;
 
 /// <summary>
 /// Reward popup. Expects objects[0] to be the diamond amount as an int and objects[1] to be an

@@ -34,7 +34,7 @@ public class UI_Vip_Gift : UI_Behaviour_Language
         {
             if (button__receive.enabled)
             {
-                Session.Send((short)Protocal.C_ASK_RECEIVE_VIPDAILY, null);
+                Session.Send((short)MsgCode.CS_VIP_DAY_GIFT, null);
                 Session.ShowSmallLoading__WhenSendRequestToSever();
             }
         } else if (go == button__recharge.gameObject)
@@ -61,7 +61,7 @@ public class UI_Vip_Gift : UI_Behaviour_Language
         recharge_toolUiButtonController.Register(button__recharge);
         UGUI_EventListener.Get(button__receive.gameObject).onClick = OnClick;
         UGUI_EventListener.Get(button__recharge.gameObject).onClick = OnClick;
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(Protocal.S_RECEIVE_VIPDAILY, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_VIP_DAY_GIFT, this);
     }
     protected override void OnOpenWindow(params object[] objects)
     {

@@ -104,7 +104,7 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
             else
             {
                 this.CloseWindow(reDisplayFather: true);
-                UIEventManager.DispatchEvent(EventName.ReShawVip, null);
+                UIEventManager.DispatchEvent(UIDefine.Event_UiSliverGet_RefreshAfterQuit, null);
             }
 
         }
@@ -140,13 +140,13 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
 
         // The buy reply listener is added once at init, while the info reply listener is added on
         // every open.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)(MsgId.SC_BuyVIPmoneytree), this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)(MsgCode.SC_VIP_MONEY_TREE), this);
 
     }
 
     protected override void OnOpenWindow(params object[] objects)
     {
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)(MsgId.SC_GetMoneytree), this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)(MsgCode.SC_VIP_MONEY_TREE_INFO), this);
         Session.Send((short)2306);
         this.msgCallBack__doNotCheckUi = true;
         // No arguments means the window was opened on its own rather than from the VIP window.
@@ -241,11 +241,11 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
     {
         short id = (short)pack.Code;
 
-        if (id == (short)MsgId.SC_GetMoneytree)
+        if (id == (short)MsgCode.SC_VIP_MONEY_TREE_INFO)
         {
 
         }
-        else if (id == (short)MsgId.SC_BuyVIPmoneytree)
+        else if (id == (short)MsgCode.SC_VIP_MONEY_TREE)
         {
             Msg.SC_VipMoneyTree response = pack.ReadProtobuf<Msg.SC_VipMoneyTree>();
 

@@ -94,7 +94,7 @@ public class UI_Vip_VipShop_Item : UI_Behaviour_Language
 		} else {
 			text__discount_value.enabled=true;
 			string discounttext=shopItemInFo.Discount.ToString();
-			if(CurrentLanguageEnum==LanguageEnum.English)
+			if(ClientDateBase.Instance().ClientLanguageEnum==LanguageEnum.English)
 			{
 				// In English the badge shows 10 minus Discount. A Discount of 8 shows 2.
 				discounttext=(10-shopItemInFo.Discount).ToString();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Msg.ClientMessage;
 using UnityEngine;
 using UnityEngine.UI;
 

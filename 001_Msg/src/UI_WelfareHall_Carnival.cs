@@ -70,15 +70,15 @@ public class UI_WelfareHall_Carnival : UI_Behaviour_Language, ICalculateTime
             EndDay = ClientDateBase.Instance().ClientTimeData.BeginDateTime.AddDays(int.Parse(this._info.EndTime));
         }
         uiCalculateTime = this.GetOrAddComponent<UI_CalculateTime>();
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack((short)MsgId.SC_WelfareActivitySeven, this);
-        UIEventManager.AddListener(EventName.EventType_Activity_RequestAward, RequestAward);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_ACTIVITY_CARNIVAL_GET, this);
+        UIEventManager.AddListener(UIDefine.Event_UIWelfareCarnival_ReqAward, RequestAward);
     }
 
     protected override void UI_OnDestroy()
     {
         base.UI_OnDestroy();
         this.hmScrollView.actionMoveStart -= ScrollDay;
-        UIEventManager.RemoveListener(EventName.EventType_Activity_RequestAward, RequestAward);
+        UIEventManager.RemoveListener(UIDefine.Event_UIWelfareCarnival_ReqAward, RequestAward);
     }
 
     protected override void OnOpenWindow(params object[] objects)
@@ -124,7 +124,7 @@ public class UI_WelfareHall_Carnival : UI_Behaviour_Language, ICalculateTime
         // The reward id is kept so that the reply handler knows which reward's items to show.
         int _ccWelfareCarnivalInfoId = (int)obj;
         this.reQuestId = _ccWelfareCarnivalInfoId;
-        int msgId = (int)MsgId.CS_WelfareActivitySeven;
+        int msgId = (int)MsgCode.CS_ACTIVITY_CARNIVAL_GET;
         Msg.CS_ActivitySeven msg = new Msg.CS_ActivitySeven();
         msg.rewardId = this.reQuestId;
         Session.Send((short)msgId, msg);

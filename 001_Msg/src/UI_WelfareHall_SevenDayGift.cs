@@ -79,11 +79,11 @@ public class UI_WelfareHall_SevenDayGift : UI_Behaviour_Language, IUIGesture
         uiGesture.SetAction(this);
         // The callback is registered under the negated login code, which this screen uses for
         // server replies.
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-(int)Msg.ClientMessage.MsgCode.C_ACTIVITY_LOGIN, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(int)MsgCode.CS_ACTIVITY_LOGIN_GET, this);
     }
     public void Btn__RecieveReward()
     {
-        int code = (int)Msg.ClientMessage.MsgCode.C_ACTIVITY_LOGIN;
+        int code = (int)MsgCode.CS_ACTIVITY_LOGIN_GET;
         Msg.CS_ActivityLogin csActivityLogin = new Msg.CS_ActivityLogin();
         // The request claims the currently viewed day, which may differ from today's day number.
         csActivityLogin.day = _currentDate;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Msg.ClientMessage;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -60,7 +59,7 @@ public class UI_WelfareHall_Signin : UI_Behaviour_Language
         _parentTransform= transform.Find("ScrollRect_reward/Grid_reward");
         text__signwords = transform.Find("text__signwords").GetComponent<Text>();
         _uiWelfareHall = transform.parent.GetComponent<UI_WelfareHall>();
-        HMSingleton<MsgManager>.Instance.AddMsgCallBack(-(int)MsgCode.C_ACTIVITY_SIGN, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(int)MsgCode.CS_ACTIVITY_SIGN, this);
 
     }
 
@@ -105,7 +104,7 @@ public class UI_WelfareHall_Signin : UI_Behaviour_Language
         }
         _teampinfo = info;
         _canSent = false;
-        int code = (int)Msg.ClientMessage.MsgCode.C_ACTIVITY_SIGN;
+        int code = (int)MsgCode.CS_ACTIVITY_SIGN;
         Msg.CS_ActivitySign csActivitySign = new Msg.CS_ActivitySign();
         // The request always sends day 1, whichever item was clicked.
         csActivitySign.day = 1;

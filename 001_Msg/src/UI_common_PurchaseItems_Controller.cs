@@ -49,7 +49,7 @@ public class UI_common_PurchaseItems_Controller : UI_Behaviour_Language
                 return;
  
             Session.SendShoppingRequest(useNumber, cache_Shopiteminfo.ShopId, cache_Shopiteminfo.Id, cache_Shopiteminfo.ItemId);
-            UIEventManager.DispatchEvent(UIEventManager.OnPurChangeState);
+            UIEventManager.DispatchEvent(UIDefine.Event_UiQuickPuchase_CloseUi);
         }
     }
 

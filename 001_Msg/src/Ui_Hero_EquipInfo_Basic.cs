@@ -1,5 +1,4 @@
 using _HotCode;
-using CSProtocol;
 using System;
 using System.Collections.Generic;
 using System.Text;

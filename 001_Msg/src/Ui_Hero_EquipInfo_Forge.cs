@@ -306,7 +306,7 @@ public class Ui_Hero_EquipInfo_Forge : UI_Behaviour_Language {
     /// </summary>
     void SendForgeRequestToSever() {
 
-        int messageID = (int)Network.MsgIdDefine.EQUIP_UPGRADE_QUALI_C;
+        int messageID = (int)MsgCode.CS_EQUIP_FORGE;
         var request = new Msg.CS_EquipUpgradeQuality();
         request.equipId = _equipInfo.EqpSeverID;
         request.heroId = _equipInfo.HeroID;

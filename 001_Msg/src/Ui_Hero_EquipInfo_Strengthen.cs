@@ -273,7 +273,7 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
 
     void SendStrengthenRequestToSever(int number)
     {
-        int messageID = (int)Network.MsgIdDefine.EQUIP_UPGRADE_C;
+        int messageID = (int)MsgCode.CS_EQUIP_STRENGTHEN;
         var request = new Msg.CS_EquipUpgrade();
         // The currency choice reaches the server only as this flag. Every other type counts as
         // non-diamond.

@@ -18,7 +18,7 @@ public class Widgt_UI_WelfareHall_Carnival_DayReward_Item_Grid : UI_Behaviour
 
     protected override void OnOpenWindow(params object[] objects)
     {
-        DataBaseSpace.UI_struct.Map map = (DataBaseSpace.UI_struct.Map)objects[0];
+        UI_struct.Map map = (UI_struct.Map)objects[0];
         C_ItemInfo c_ItemInfo = SingletonGeneric<ResMan>.Instance.LoadCSV_ItemInfo(map.Key);
         UI_Behaviour_Helper.GetItemInfo__Sprite(c_ItemInfo, this.image__item_icon, null);
         this.text__item_num.text = map.Value.ToString();

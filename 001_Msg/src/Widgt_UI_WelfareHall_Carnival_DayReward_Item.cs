@@ -27,7 +27,7 @@ public class Widgt_UI_WelfareHall_Carnival_DayReward_Item : UI_Behaviour_Languag
         {
             if (this.button__receive.enabled)
             {
-                UIEventManager.DispatchEvent(EventName.EventType_Activity_RequestAward, this._cacheCWelfareCarnivalInfo.Id);
+                UIEventManager.DispatchEvent(UIDefine.Event_UIWelfareCarnival_ReqAward, this._cacheCWelfareCarnivalInfo.Id);
 
             }
         }

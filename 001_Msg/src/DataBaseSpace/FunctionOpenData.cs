@@ -40,7 +40,7 @@ namespace DataBaseSpace
         /// </summary>
         public void InitHasOpened_Data()
         {
-            allFunctionIdList_btn =  HMSingleton<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().GetFunctionOpenListByCamp();
+            allFunctionIdList_btn =  SingletonGeneric<LoaderManager>.Instance.GetTable<FunctionOpenCTable>().GetFunctionOpenListByCamp();
             for (int i = 0; i < allFunctionIdList_btn.Count; i++)
             {
                 bool isCanOpen = FunctionOpenUtil.CheckFunctionCanOpen(allFunctionIdList_btn[i],false);

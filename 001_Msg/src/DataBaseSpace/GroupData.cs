@@ -367,9 +367,9 @@ namespace DataBaseSpace
 			}
 			else
 			{
-				var teamFightTable = HMSingleton<LoaderManager>.Instance.GetTable<TeamFightCTable>();
+				var teamFightTable = SingletonGeneric<LoaderManager>.Instance.GetTable<TeamFightCTable>();
 				var teamFightVo = teamFightTable.GetByInstanceId(instanceId);
-				var srcTable = HMSingleton<LoaderManager>.Instance.GetTable<SecretFieldCTable>();
+				var srcTable = SingletonGeneric<LoaderManager>.Instance.GetTable<SecretFieldCTable>();
 				var srcVo = srcTable.Get(instanceId);
 				res = new TeamTargetInfo();
 				res.id = teamFightVo.id;
@@ -400,7 +400,7 @@ namespace DataBaseSpace
 		{
 			TreeNodeProvider res = new TreeNodeProvider();
 
-			var teamFightTable = HMSingleton<LoaderManager>.Instance.GetTable<TeamFightCTable>();
+			var teamFightTable = SingletonGeneric<LoaderManager>.Instance.GetTable<TeamFightCTable>();
 			var typeVoAry = teamFightTable.GetAll();
 			for (int k = 0; k < typeVoAry.Count; k++)
 			{

@@ -115,7 +115,7 @@ namespace DataBaseSpace
 
         private void InitTheData()
         {
-            var _compleListHeroInfoList = HMSingleton<LoaderManager>.Instance.GetTable<HeroCTable>().GetAllHeroData();
+            var _compleListHeroInfoList = SingletonGeneric<LoaderManager>.Instance.GetTable<HeroCTable>().GetAllHeroData();
             for (var i = 0; i < _compleListHeroInfoList.Count; i++)
             {
                 // An id already present came from the server and must not be overwritten by table

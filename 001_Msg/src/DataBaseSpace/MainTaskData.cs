@@ -226,7 +226,7 @@ namespace DataBaseSpace
                 info.UpdateInfo(severDataList[i]);               
                 switch (info.TaskType)
                 {
-                    case (int)Taskschedule_TypeEnum.MainTask://主线任务
+                    case (int)UI_Enum_Task_Tab.MainTask://主线任务
                          if(info.GuildTask == (int)UI_Enum_TaskGuildTask_Enum.MainTask)
                          {
                              // Only one main quest is kept. A second main quest in the same batch
@@ -238,13 +238,13 @@ namespace DataBaseSpace
                             branchDataList.Add(info);
                         }
                         break;
-                  case (int)Taskschedule_TypeEnum.Achievement:
+                  case (int)UI_Enum_Task_Tab.Achievement:
                         achievementDateList.Add(info);
                         // The tab lists are rebuilt once after the loop and only when an
                         // achievement was added, not once per quest.
                         _bol = true;
                         break;
-                  case(int)Taskschedule_TypeEnum.Guid:
+                  case(int)UI_Enum_Task_Tab.GuideTask:
                         guideTaskData.GuideDateList.Add(info);
                         break;
 

@@ -190,7 +190,7 @@ namespace DataBaseSpace
                 switch (date.remindInfo[i])
                 {
                     case 1:
-                        HMSingleton<DataManager>.Instance.getObject<MailSTable>().originalCondition = true;
+                        SingletonGeneric<DataManager>.Instance.getObject<MailSTable>().originalCondition = true;
                         break;
                     case 2:
                         ClientDateBase.Instance().ActivityData.WelfareCarnivalData.originalCondition = true;

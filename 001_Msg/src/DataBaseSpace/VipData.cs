@@ -185,7 +185,7 @@ namespace DataBaseSpace
         /// 点金手的相关信息
         /// </summary>
         /// <param name="data"></param>
-        public void Update_VipActivity_MoneyTreeInfo(Msg.SC_VipMoneyTreeInfo data)
+        public void Update_VipActivity_MoneyTreeInfo(Msg.SC_VipMoneyTree data)
         {
             moneyTreeFreeNum = data.freeNum;
             moneyTreePayNum = data.payNum;

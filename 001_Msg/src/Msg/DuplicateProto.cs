@@ -4,6 +4,34 @@ using System.Xml.Serialization;
 namespace Msg
 {
 	/// <summary>
+	/// Picks the card at pos (1-based) of the settlement cards of node nodeId.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="CS_DuplicateExtractAward")]
+	public class CS_DuplicateExtractAward : global::ProtoBuf.IExtensible
+	{
+		private int _nodeId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="nodeId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int nodeId
+		{
+			get { return _nodeId; }
+			set { _nodeId = value; }
+		}
+		
+		private int _pos;
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name="pos", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int pos
+		{
+			get { return _pos; }
+			set { _pos = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+	/// <summary>
 	/// protobuf-net matches fields by tag number, never by declaration order or member name. Here
 	/// the item list (tag 4) is declared before dropItem (tag 3). Keep every tag exactly as the
 	/// server defines it: renumbering a member makes an old peer read the bytes into the wrong
