@@ -1,0 +1,42 @@
+/// <summary>
+/// A cell that keeps the value it was given: OnInit runs before the first value, OnChange after
+/// each one, and OnRecycle when a list takes the cell back for reuse.
+/// </summary>
+public class HMScrollItem : HMComponent
+{
+    private bool mIsInit;
+    private object mData;
+
+    public void Init()
+    {
+        mIsInit = true;
+        OnInit();
+    }
+
+    public override void SetData(object _data)
+    {
+        if (!mIsInit)
+        {
+            Init();
+        }
+        mData = _data;
+        OnChange();
+    }
+
+    public object GetData()
+    {
+        return mData;
+    }
+
+    protected virtual void OnInit()
+    {
+    }
+
+    protected virtual void OnChange()
+    {
+    }
+
+    public virtual void OnRecycle()
+    {
+    }
+}

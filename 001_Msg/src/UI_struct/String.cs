@@ -1,0 +1,9 @@
+namespace UI_struct
+{
+    /// <summary>
+    /// A text entry; the files name it only through a using alias and read nothing of it.
+    /// </summary>
+    public struct String
+    {
+    }
+}
