@@ -93,7 +93,7 @@ public class BlurEffect : MonoBehaviour
 				}
 			}
 		}
-		this.curBlurSize = EasingFuncUtil.linear(0f, this.blurSize, this.curPercent);
+		this.curBlurSize = Mathf.LerpUnclamped(0f, this.blurSize, this.curPercent);
 		// Scales the blur offset to the smaller texture, e.g. downsample 1 gives 0.5.
 		float num = 1f / (1f * (float)(1 << this.downsample));
 		this.mat.SetVector("_Parameter", new Vector4(this.curBlurSize * num, -this.curBlurSize * num, 0f, 0f));

@@ -95,7 +95,7 @@ public class Common_UI_Task_Item : UI_Behaviour_Language
     //更新任务文本
     protected virtual void UpdateShowTaskTextInfo()
     {
-        if (cacheTaskInfo.TaskType == TaskInfo.TaskkindEnum.Newer)
+        if (cacheTaskInfo.TaskType == Client_Define.TaskType_Guide)
         {
             text__condition.text = UI_Behaviour_Helper.GetTaskName(cacheTaskInfo, false);
         }
@@ -116,7 +116,7 @@ public class Common_UI_Task_Item : UI_Behaviour_Language
     private void UpdateShowButtonState()
     {
         gameObject_image__received.SetActive(cacheTaskInfo.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveRecieved && hasOpenedFunction);
-        button__receive.gameObject.SetActive(cacheTaskInfo.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.CanReceive && hasOpenedFunction);
+        button__receive.gameObject.SetActive(cacheTaskInfo.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone && hasOpenedFunction);
         var isNotAccept = cacheTaskInfo.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.NotAccept;
         // Go stays usable only while the task is not accepted.
         buttonController_go.SetActivity(isNotAccept);

@@ -46,7 +46,7 @@ public class GlobalMsg : IMsgProcesser
         {
             int sendCode = (short)MsgCode.CS_SHOP_LIST;
             Msg.CS_ShopItems send = new CS_ShopItems();
-            send.shopId = (int)UI_Enum.ShopType.GoldShop;
+            send.shopId = Client_Define.ShopID_Vip;
             Session.Send((short)sendCode, send);
             return true;
         }

@@ -202,7 +202,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
     {
         if (go_uiguide == null)
         {
-            go_uiguide = ResMan.Instance.LoadUI(GameStatus.EAssetTag.UI_Guide.ToString(), false, true);
+            go_uiguide = ResMan.Instance.LoadUI(typeof(UI_Guide).Name, false, true);
             _uiguide=go_uiguide.GetOrAddComponent<UI_Guide>();
         }
         go_uiguide.transform.localPosition = Vector3.zero;
@@ -219,7 +219,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
     {
         if (go_uiguide != null)
         {
-            go_uiguide.name = GameStatus.EAssetTag.UI_Guide.ToString();
+            go_uiguide.name = typeof(UI_Guide).Name;
             go_uiguide.SetActive(false);
         }
     }
@@ -387,7 +387,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
         // progress.
         if (guide_id == -1 && step == -1)
         {
-            if (guide_task.GuideID > 0 && guide_task.IsGuideOver == false && guide_task.Taskschedule_Enum!=Enum_TaskStatus.CantSee)
+            if (guide_task.GuideID > 0 && guide_task.IsGuideOver == false && guide_task.Taskschedule_Enum!=TaskInfo.TaskscheduleEnum.HaveRecieved)
             {
                 LoadGuide(guide_task.GuideID);
                 return true;
@@ -611,7 +611,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
         //故事指引
         if(info.MountType==GD_Story|| info.MountType==GD_StoryFightBox|| info.UI == Guide_UI_Story_Story_BoxReward|| info.UI == Guide_UI_Story|| info.UI== Guide_UI_Story_FightNode_BoxReward)
         {
-            StoryData storyData = ClientDateBase.Instance().StoryData;
+            DataBaseSpace.StoryData storyData = ClientDateBase.Instance().StoryData;
             storyData.FingerGuideController.UpdateStoryFingerState(DataBaseSpace.StoryFingerStateEnum.Guide);
 
             UIEventManager.DispatchEvent(UIDefine.Event_HidestoryFingerguide,null);

@@ -8,7 +8,7 @@ using UI_struct;
 /// <summary>
 /// Mailbox store; it also reports to the promote system whether any mail is still unopened.
 /// </summary>
-public class MailSTable : STable,IUiSystemPromoteObserver
+public class MailSTable : SetData.STable,IUiSystemPromoteObserver
 {
     public MailSTable()
     {

@@ -61,7 +61,7 @@ public class PlayerVO : SetData.STable
 		}
 	}
 
-	public SetData.SceneSTable parentTable
+	public SceneSTable parentTable
 	{
 		get
 		{

@@ -73,7 +73,7 @@ public class ShoppingMsg : IMsgProcesser
         ClientDateBase.Instance().BagData.UpdateBagData(msg.item);
         // Counter purchases skip the per-item bought update. For the others, itemDataId may still
         // be -1 if no item was sent.
-        if (msg.shopId != (int)ShopType.COUNTER)
+        if (msg.shopId != Client_Define.ShopID_Props)
             ClientDateBase.Instance().TotalShopData.UpdateShopDataAfterBought(msg.shopId, itemDataId);
         ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
 
@@ -97,8 +97,8 @@ public class ShoppingMsg : IMsgProcesser
         ClientDateBase.Instance().PlayerInfoData.UpdateBuyStrengthTime(msg);
 
         // Looks up the energy purchase price row. Its Key is passed to the coin popup.
-        UI_struct.Map d = SingletonGeneric<ResMan>.Instance.LoadCSV_PurchasePrice((int)CurrencyEunm.ENERGY);
-        UIManager.Instance.OpenUi<UI_GetCoin>((int)CurrencyEunm.ENERGY, d.Key);
+        UI_struct.Map d = SingletonGeneric<ResMan>.Instance.LoadCSV_PurchasePrice((int)DataBaseSpace.CurrencyEnum.Strength);
+        UIManager.Instance.OpenUi<UI_GetCoin>((int)DataBaseSpace.CurrencyEnum.Strength, d.Key);
 
     }
 
@@ -113,7 +113,7 @@ public class ShoppingMsg : IMsgProcesser
         ClientDateBase.Instance().ActivityData.WelfareRechargeData.DayPayNum += msg.payNum;
         ClientDateBase.Instance().ActivityData.WelfareRechargeData.WeekPayNum += msg.payNum;
 
-        if (msg.type == (int) ShopRMBType.LIFE_CARD)
+        if (msg.type == Client_Define.UIRecharge_Life_type)
         {
             ClientDateBase.Instance().RechargeData.Lifelong = true;
         }
@@ -136,10 +136,10 @@ public class ShoppingMsg : IMsgProcesser
         // Any award ID other than these two only updates currency.
         switch (msg.itemId)
         {
-            case (int)ShopPayAwardType.DayGift:
+            case Client_Define.UIRecharge_Month_type:
                 ClientDateBase.Instance().RechargeData.MonthAward = true;
                 break;
-            case (int)ShopPayAwardType.LifeGift:
+            case Client_Define.UIRecharge_Life_type:
                 ClientDateBase.Instance().RechargeData.LifelongAward = true;
                 break;
         }

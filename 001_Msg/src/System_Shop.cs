@@ -72,7 +72,7 @@ public class System_Shop : ISystem
             // Chapter shop stock depends on a boss id, which must be passed as the first extra
             // argument boxed as an int; a missing or wrong-typed argument is logged and then ends
             // at the null check below.
-            if (ShopType == (int)ShopTypeEnum.ChapterShop)
+            if (ShopType == Client_Define.ShopID_Chapter)
             {
                 try
                 {

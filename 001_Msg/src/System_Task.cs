@@ -79,19 +79,19 @@ public class System_Task  :  ISystem
             }
         }
 
-        if (taskInfo.JumpUIType == (int)TaskJumpType.UI)
+        if (taskInfo.JumpUIType == Client_Define.JumpUIType_UI)
         { 
             DoTask_UI(taskInfo, jumpUiParama);
         }
-        else if (taskInfo.JumpUIType == (int)TaskJumpType.NPC)
+        else if (taskInfo.JumpUIType == Client_Define.JumpUIType_NPC)
         {
             DoTask_Npc(taskInfo);
         }
-        else if (taskInfo.JumpUIType == (int)TaskJumpType.OpenUIWithNpcfix)
+        else if (taskInfo.JumpUIType == Client_Define.JumpUIType_NPC_DirectPupUI)
         {
             DoTask_NpcThenOpenUI(taskInfo, jumpUiParama);  //任务跳转协议 > 1 表示 先去npc 再打开UI
         }
-        else if (taskInfo.JumpUIType == (int)TaskJumpType.ShowTips)
+        else if (taskInfo.JumpUIType == Client_Define.JumpUIType_GetCoin)
         {
             // ShowTips reads ConditionValue as [count, item id, upgrade level], and the upgrade
             // level is read only for ids below 40 that are not Coin2.
@@ -100,7 +100,7 @@ public class System_Task  :  ISystem
             // Ids below 40 are looked up by type and level, or as a coin when the condition is
             // Coin2; larger ids are looked up directly as items.
             if (itemID < 40) {
-                    if (taskInfo.TaskCondition == (Int32)PriceType.Coin2)
+                    if (taskInfo.TaskCondition == (Int32)TaskCondition.Coin2)
                     {
                         CoinCVO _price = SingletonGeneric<ResMan>.Instance.LoadCSV_coinInFo(itemID);
                         UI_TipsManager.ShowTips(_price);

@@ -146,7 +146,7 @@ public class Tool_Npc : MonoBehaviour
         else if (ui_type > 2000)
         {
             //可能是啥噢，答应呀对话啥的
-            UI_PlotTalking.ShowMessage(ui_type);
+            UI_PlotTalking.ShowMessage(ui_type, 1, false);
         }
         else
         {

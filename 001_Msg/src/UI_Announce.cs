@@ -46,7 +46,7 @@ public class UI_Announce : UI_Behaviour {
 		int colourId, qu, id_hero, quality;
 		int type = singleInfo.Type;
 		switch (type) {
-			case (int)EventType.Equip:
+			case (int)Shade.EventType.Equip:
 				switch (singleInfo.SubType) {
 				case (int)EquipEventID.Craft:
 					sb.Replace("%1", singleInfo.RoleName).Replace("%2", SingletonGeneric<ResMan>.Instance.LoadCSV_ItemInfo(int.Parse(singleInfo.Params[0])).GetItemName(true));
@@ -81,7 +81,7 @@ public class UI_Announce : UI_Behaviour {
 					break;
 				}
 				break;
-			case (int)EventType.ServerNotice:
+			case (int)Shade.EventType.ServerNotice:
 				sb.Replace("%1", singleInfo.Params[0]);
 				break;
 		}

@@ -75,7 +75,7 @@ public class UI_Arena_RoleItemController : UI_Behaviour_Language
                 C_HeroInFo heroInFo = new C_HeroInFo();
                 heroInFo = SingletonGeneric<ResMan>.Instance.LoadCSV_HeroInfo((int)rankInfo.HeroIdList[i]);
                 // The table entry is changed in place to this player's quality.
-                heroInFo.UpdateHeroQulity((HERO_QUALITY)rankInfo.Quality[i]);
+                heroInFo.UpdateHeroQulity(rankInfo.Quality[i]);
                 uiArenaRoleInfoHeroControllerArrary[i].OpenWindow(rankInfo.Robot, heroInFo);
             }
         }

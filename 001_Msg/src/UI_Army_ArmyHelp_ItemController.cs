@@ -53,7 +53,7 @@ public class UI_Army_ArmyHelp_ItemController : UI_Behaviour_Language
             {
                 return;
             }
-            ArmyExchangeInfo exchangeInfo = new ArmyExchangeInfo(1, cache__ArmyHelpInfo.price.Key, cache__ArmyHelpInfo.price.Value, cache__ArmyHelpInfo.Id, (int)ArmyExchangeType._helse, cache__ArmyHelpInfo.Iteminfo.Id);
+            ArmyExchangeInfo exchangeInfo = new ArmyExchangeInfo(1, cache__ArmyHelpInfo.price.Key, cache__ArmyHelpInfo.price.Value, cache__ArmyHelpInfo.Id, CSV_ArmyBase.HelpOnceNum, cache__ArmyHelpInfo.Iteminfo.Id);
             UIEventManager.DispatchEvent(UIDefine.Event_ArmyHelpExchange, exchangeInfo);
         }
         else if (go == image__item_icon.gameObject)
@@ -87,7 +87,7 @@ public class UI_Army_ArmyHelp_ItemController : UI_Behaviour_Language
         }
         lastItemId = cache__ArmyHelpInfo.Id;
 
-        text__item_name.text = cache__ArmyHelpInfo.Iteminfo.GetItemName();
+        text__item_name.text = cache__ArmyHelpInfo.Iteminfo.GetItemName(false);
         UI_Behaviour_Helper.GetItemInfo__Sprite(cache__ArmyHelpInfo.Iteminfo, image__item_icon);
         //国际化
         text_condition.text = ResMan.Instance.LoadCSV_Language(DataBaseSpace.LanguageString.Army1012).Replace("%1", ResMan.Instance.LoadCSV__ArmyOffcial__Name(cache__ArmyHelpInfo.ArmyOfficeNeed));

@@ -139,7 +139,7 @@ public class UI_Army_Building_Function_Item : UI_Behaviour_Language, ICalculateT
             #region 时间
 
             // End time is seconds since 1970; leftSeconds is negative once it has passed.
-            TimeSpan span = armyBulidingPosData.Time.ConvertSecondsToDateTime_From1970_1_1() - ClientTimeData.GetRealSystemTime();
+            TimeSpan span = ClientTimeData.ConvertSecondsToDateTime_From1970_1_1(armyBulidingPosData.Time) - ClientTimeData.GetRealSystemTime();
             int leftSeconds = (int)span.TotalSeconds;
             slider__time.maxValue = _csv_OriginTime;
 

@@ -113,7 +113,7 @@ public class UI_Army_FunctionGroup : UI_Behaviour_Language
             // elsewhere through OpenArmyRed.
             int sendCode = (int)MsgCode.CS_RANK_INFO;
             Msg.CS_RankInfo info = new Msg.CS_RankInfo();
-            info.rankId = (int)eRankType.HE_Rank_Legion;
+            info.rankId = Client_Define.Rank__ArmyRedID;
             Session.Send((short)sendCode, info);
         }
         else if (go == button__shop.gameObject)

@@ -93,13 +93,13 @@ public class UI_Army_Red : UI_Behaviour_Language
 
         // Rank list 6 is the envelope donor ranking; without it the list keeps whatever it showed
         // before.
-        C_RankData data = ClientDateBase.Instance()._totalRankData.GetRankDate(6);
+        RankDate data = ClientDateBase.Instance()._totalRankData.GetRankDate(6);
         if (data == null) return;
         System.Collections.Generic.List<C_RankInfo> li = data.GetRankList();
         System.Collections.Generic.List<object> liGo = ConvertHelper.ConverDataToObjList(li);
 
 
-        commonDynamicScroll.SetUpdateShow(liGo, Define.Widget_UI_ArmyRed_Rank);
+        commonDynamicScroll.SetUpdateShow(liGo, UIDefine.UI_ArmyRed_Rank);
 
 
     }

@@ -62,7 +62,7 @@ public class UI_Bag_Item : UI_Behaviour {
                                                                                          }
                                                                                      }
                                                                                      if (image_Gemproperty != null) {
-                                                                                         image_Gemproperty.enabled = (_itemInfo.ItemType == ItemEnum.GemType);
+                                                                                         image_Gemproperty.enabled = (_itemInfo.ItemType == Client_Define.ItemInfoType__Gem);
                                                                                      }
                                                                                  }
                                                                              });

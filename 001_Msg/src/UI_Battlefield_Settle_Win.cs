@@ -262,7 +262,7 @@ public class UI_Battlefield_Settle_Win : UI_Behaviour_Language,IGuideIsUiReady
         // Must run before SetPvpShow, which reads the ScenceTransferStateScenceEnum written here.
         isShowPvp = AnalysisFightSource(data.fightSource);
 
-        StoryData date = ClientDateBase.Instance().StoryData;
+        DataBaseSpace.StoryData date = ClientDateBase.Instance().StoryData;
         bool isNormalFight = false;
         isNormalFight = date.CheckIsInFight();
         // Only normal story fights record stars and decide the card reward. canShowCard is

@@ -35,14 +35,14 @@ public class UI_Common_Reward_RankItem : UI_Behaviour
         {
             case 1:
                 rankInfoList = ClientDateBase.Instance()._totalRankData.GetRankDate(1).GetRankList();
-                rankRewardInfo = ClientDateBase.Instance().RankRewardData.GetRankReward(RewardEnum.Arena, rank_num);
+                rankRewardInfo = ClientDateBase.Instance().RankRewardData.GetRankReward(DataBaseSpace.RewardEnum.Arena, rank_num);
                 break;
 
             case 2:
                 // Ladder rank data may be absent, in which case the name falls back to the
                 // no-player text below.
                 rankInfoList = ClientDateBase.Instance()._totalRankData.GetRankDate(2) != null ? ClientDateBase.Instance()._totalRankData.GetRankDate(2).GetRankList() : null;
-                rankRewardInfo = ClientDateBase.Instance().RankRewardData.GetRankReward(RewardEnum.Ladder, rank_num);
+                rankRewardInfo = ClientDateBase.Instance().RankRewardData.GetRankReward(DataBaseSpace.RewardEnum.Ladder, rank_num);
                 break;
         }
 

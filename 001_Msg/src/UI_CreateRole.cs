@@ -251,7 +251,7 @@ public class UI_CreateRole : UIWindow
             input__name = this.transform.Find("input__name").GetComponent<InputField>();
         }
         CSVSheet sheet = ResMan.Instance.LoadCSV("RandomName");
-        LanguageConfig data = DataBaseSpace.GameSetting.GetLanguageConfig(Common.ClientDateBase.Instance().ClientLanguageEnum);
+        LanguageConfig data = DataBaseSpace.GameSetting.GetLanguageConfig(ClientDateBase.Instance().ClientLanguageEnum);
         // Unity's int Range excludes its upper bound, so rows are keyed "1" to "Count". For
         // example, Count = 50 gives 1 to 50. The sheet needs at least two rows, or the loop below
         // never ends.

@@ -106,8 +106,8 @@ public class UI_GemThomas : UI_Behaviour_Language, IGuideIsUiReady
     void UpdateShowUi()
     {
         EnableNextGemScroll(_nextPostion - 1);
-        text__arenahonor_coin.text = ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue((int)CURRENCY.arenaPoint).ToString();
-        text__diamond_coin.text = ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue((int)CURRENCY.gold).ToString();
+        text__arenahonor_coin.text = ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue((int)DataBaseSpace.CurrencyEnum.ArenaHonor).ToString();
+        text__diamond_coin.text = ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue((int)DataBaseSpace.CurrencyEnum.Diamond).ToString();
         // Type 0 charges arena points and type 1 charges gold.
         arenahonorGemButton.OpenWindow(0);
         diamondGemButton.OpenWindow(1);

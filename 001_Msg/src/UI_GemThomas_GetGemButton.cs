@@ -45,7 +45,7 @@ public class UI_GemThomas_GetGemButton : UI_Behaviour_Language
     protected override void OnOpenWindow(params object[] objects)
     {
         _type = (int)objects[0];
-        int coin = _type == 0 ? (int)CURRENCY.arenaPoint : (int)CURRENCY.gold;
+        int coin = _type == 0 ? (int)DataBaseSpace.CurrencyEnum.ArenaHonor : (int)DataBaseSpace.CurrencyEnum.Diamond;
 
         SingletonGeneric<ResMan>.Instance.LoadSpreiteAsync("Sprites/Icon/CoinIcon/Icon" + coin, image__coin_icon, null);
         string coinstr = "1:50";

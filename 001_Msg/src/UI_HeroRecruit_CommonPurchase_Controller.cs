@@ -67,7 +67,7 @@ public class UI_HeroRecruit_CommonPurchase_Controller : UI_Behaviour_Language
         useNumber = itemnumber;
         // Only the part before the colon is used as the item id; the part after it is discarded.
         int itemid = isOne ? int.Parse("21100003:1".Split(':')[0]) : int.Parse("21100002:1".Split(':')[0]);
-        cache_Shopiteminfo = ResMan.Instance.LoadCSV_ShopItemInfo__ByItemId((int)eShopNameType.OneYuanTao, itemid);
+        cache_Shopiteminfo = ResMan.Instance.LoadCSV_ShopItemInfo__ByItemId(Client_Define.ShopID_Props, itemid);
         C_ItemInfo itemInfo = ResMan.Instance.LoadCSV_ItemInfo(cache_Shopiteminfo.ItemId);
         image__item_icon.sprite = ResMan.Instance.LoadSprite("Icon/ItemIcon/" + itemInfo.ItemIcon);
         ResMan.Instance.LoadSpreiteAsync("Sprites/Icon/CoinIcon/Icon" + cache_Shopiteminfo._costCoin[0], image__coin_icon);

@@ -56,7 +56,7 @@ public class UI_HeroRecruit_GetItemController : UI_Behaviour_Language
          {
              callback(info);
          });
-        ClientSystem.Instance.GetSystem<System_UIEffect>().AddUiEffect_HeroRecuit(gameObject, "UI_effect_004");
+        ClientSystem.Instance.GetSystem<System_UIEffect>().AddUiEffect_HeroRecuit(gameObject, "UI_effect_004", Vector3.zero);
         AudioManager.Instance.Play__Sound(MusicEnum.HeroRecuit);
     }
 

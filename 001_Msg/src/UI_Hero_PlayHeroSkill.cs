@@ -223,7 +223,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
                             {
                                 callback();
                             }
-                        }, effectInfo_Hit, effect, music_Hit);
+                        }, new object[] { effectInfo_Hit, effect, music_Hit });
                     });
                 }
                 break;
@@ -318,7 +318,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
             }
             // The projectile is destroyed only after the callback runs.
             Destroy(go);
-        }, effectInfo_Hit, effectFly, music_hit);
+        }, new object[] { effectInfo_Hit, effectFly, music_hit });
     }
 
 

@@ -19,8 +19,8 @@ public class UI_Main_PlayerTeam : MonoBehaviour
         // The display is drawn once before listening, so the first state does not depend on an
         // event arriving.
         updateDisplay();
-        ClientDateBase.Instance()._GroupData.AddListener(ClientDateBase.GroupEvent.UPDATE_MEMBER, OnMyTeamChange);
-        ClientDateBase.Instance()._GroupData.AddListener(ClientDateBase.GroupEvent.UPDATE_APPLY, OnApplyChange);
+        ClientDateBase.Instance()._GroupData.AddListener(DataBaseSpace.GroupData.CustomEvent_MyTeamListChange, OnMyTeamChange);
+        ClientDateBase.Instance()._GroupData.AddListener(DataBaseSpace.GroupData.CustomEvent_ApplyListChange, OnApplyChange);
         mUiGroup.OnClick = OnClick;
     }
 
@@ -28,8 +28,8 @@ public class UI_Main_PlayerTeam : MonoBehaviour
     {
         // Listeners on the shared group data must be removed here, or they would call into a
         // destroyed widget.
-        ClientDateBase.Instance()._GroupData.RemoveListener(ClientDateBase.GroupEvent.UPDATE_MEMBER, OnMyTeamChange);
-        ClientDateBase.Instance()._GroupData.RemoveListener(ClientDateBase.GroupEvent.UPDATE_APPLY, OnApplyChange);
+        ClientDateBase.Instance()._GroupData.RemoveListener(DataBaseSpace.GroupData.CustomEvent_MyTeamListChange, OnMyTeamChange);
+        ClientDateBase.Instance()._GroupData.RemoveListener(DataBaseSpace.GroupData.CustomEvent_ApplyListChange, OnApplyChange);
         mUiGroup.OnClick = null;
     }
 

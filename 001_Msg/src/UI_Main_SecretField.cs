@@ -28,14 +28,14 @@ public class UI_Main_SecretField : MonoBehaviour
         // A copy of the events at entry, so events finished later stay listed and are marked
         // rather than removed.
         eventList = new List<int>(SceneSTable.Instance.eventList);
-        SceneSTable.Instance.AddListener(SceneSTable.EventInstanceMinister.UPDATE_EVENT_INFO, OnEventChange);
+        SceneSTable.Instance.AddListener(SceneSTable.CustomEvent_RemoveEvent, OnEventChange);
         UGUI_EventListener.Get(mBtnLeave).onClick = OnLeaveClick;
         updateDisplay();
     }
 
     void OnDestroy()
     {
-        SceneSTable.Instance.RemoveListener(SceneSTable.EventInstanceMinister.UPDATE_EVENT_INFO, OnEventChange);
+        SceneSTable.Instance.RemoveListener(SceneSTable.CustomEvent_RemoveEvent, OnEventChange);
         UGUI_EventListener.Get(mBtnLeave).onClick = null;
     }
 

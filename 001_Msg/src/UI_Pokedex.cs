@@ -124,7 +124,7 @@ public class UI_Pokedex : UI_Behaviour {
              gameObject_heroPrefab.transform.localRotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
 
              gameObject_heroPrefab.GetComponent<Animator>().Play("Pose");
-         });
+         }, Vector3.one);
     }
     #region 动画
     public void DoTween_SetSkillOn()

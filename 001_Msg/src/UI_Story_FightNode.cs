@@ -29,7 +29,7 @@ public class UI_Story_FightNode : UI_Behaviour_Language, IGuideIsUiReady
     private Image[] image_star3_Arrary;
     private Tool_UIButtonController buttonController_sweepOne;
     private Tool_UIButtonController buttonController_sweepFive;
-    StoryNodeData storyNodeData;
+    DataBaseSpace.StoryNodeData storyNodeData;
 
     #region Init
     protected override void UI_Awake()
@@ -87,7 +87,7 @@ public class UI_Story_FightNode : UI_Behaviour_Language, IGuideIsUiReady
     /// </summary>
     private void Btn_Sweep(int times)
     {
-        if (!FunctionOpenUtil.CheckFunctionCanOpen(nameof(FunctionOpenIdConType.ChapterSweep), bTip: true))
+        if (!FunctionOpenUtil.CheckFunctionCanOpen(FunctionOpenUtil.open_ChapterSweep, showTips: true))
             return;
         //进入扫荡界面
         if (storyNodeData.StarNums < 3)
@@ -119,7 +119,7 @@ public class UI_Story_FightNode : UI_Behaviour_Language, IGuideIsUiReady
             nodeId = UI_Story.Nodeid,
         });
         var eventInfo = SingletonGeneric<ResMan>.Instance.LoadCsv_StoryEventInfo(UI_Story.Nodeid);
-        if (ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue(ECurrencyType.eCT_SP) >= eventInfo.SpiritNeed)
+        if (ClientDateBase.Instance().CurrencyData.GetCurrencyTypeValue((int)DataBaseSpace.CurrencyEnum.Strength) >= eventInfo.SpiritNeed)
         {
             //保留现场并战斗
             ClientDateBase.Instance().StoryData.UpdateFightData(UI_Story.StoryId, UI_Story.Nodeid);
@@ -285,7 +285,7 @@ public class UI_Story_FightNode : UI_Behaviour_Language, IGuideIsUiReady
 
     private void UpdateButtonState()
     {
-        StoryNodeData perNodedata = ClientDateBase.Instance().StoryData.GetPerStoryNodeData(UI_Story.StoryId, UI_Story.Nodeid);
+        DataBaseSpace.StoryNodeData perNodedata = ClientDateBase.Instance().StoryData.GetPerStoryNodeData(UI_Story.StoryId, UI_Story.Nodeid);
         bool isEnable = perNodedata.LeftTimes > 0;
         buttonController_sweepOne.Set__IsEnable(isEnable);
         buttonController_sweepFive.Set__IsEnable(isEnable);

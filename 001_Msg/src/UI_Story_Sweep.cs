@@ -87,7 +87,7 @@ public class UI_Story_Sweep : UI_Behaviour_Language
             }
             else
             {
-                SingletonGeneric<ResMan>.Instance.AddUIAsync("Widget_UI_Story_SweepReward", m_scrollrect.content);
+                SingletonGeneric<ResMan>.Instance.AddUIAsync("Widget_UI_Story_SweepReward", m_scrollrect.content, (System.Action<GameObject>)null);
             }
         }
 		if (!hasCallBack) {

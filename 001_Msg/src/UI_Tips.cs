@@ -218,8 +218,8 @@ public class UI_Tips : UI_Tips_NoOrigin
                         npcid = ClientDateBase.Instance().PlayerInfoData.Camp != 0 ?
                               itemInfo._Npc[1] : itemInfo._Npc[0];
 
-                        // true 会关闭已经打开的界面
-                        ClientSystem.Instance.GetSystem<System_MapTransfer>().TransferMainCity_DoSomething(@do: true, action: () =>
+                        // true: the player's own main city
+                        ClientSystem.Instance.GetSystem<System_MapTransfer>().TransferMainCity_DoSomething(isSelfCity: true, callback: () =>
                       {
                           Tool_Npc.GotoAndDoTask(npcid, npcid + 3);
                       }

@@ -50,10 +50,10 @@ public class UI_Tips_GetChannelController : UI_Behaviour_Language
 
         List<string> messageList = null;
         // With both lists present, the description set depends on the player's camp: the Key list
-        // for UnknowCamp, the Value list otherwise.
+        // for camp 0, the Value list otherwise.
         if (jumphelp.JumpUi.Key != null && jumphelp.JumpUi.Value != null)
         {
-            messageList = ClientDateBase.Instance().PlayerInfoData.Camp == UI_Enum.BattleCampEenum.UnknowCamp ? jumphelp.JumpDes.Key : jumphelp.JumpDes.Value;
+            messageList = ClientDateBase.Instance().PlayerInfoData.Camp == (int)EnumData.Camp.Persion ? jumphelp.JumpDes.Key : jumphelp.JumpDes.Value;
         }
         else if (jumphelp.JumpUi.Key != null && jumphelp.JumpUi.Value == null)
         {

@@ -235,7 +235,7 @@ public class UI_Trial : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer
             SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-354, this);
             Msg.CS_RankInfo cs = new Msg.CS_RankInfo()
             {
-                rankId = (int)Rank_RankList_Enum.Rank_Trail,
+                rankId = Client_Define.Rank__TowerID,
             };
             Session.Send(354, cs);
 

@@ -38,7 +38,7 @@ public class UI_Trial_Rank : UI_Behaviour_Language
     {
         // Reads rank data already cached on the client; UI_Trial requests it from the server
         // before opening this window.
-        System.Collections.Generic.List<C_RankInfo> rankInfos = ClientDateBase.Instance()._totalRankData.GetRankDate((int)Rank_RankList_Enum.Rank_Trail).GetRankList();
+        System.Collections.Generic.List<C_RankInfo> rankInfos = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__TowerID).GetRankList();
         // The scroll takes a List<object>, so the typed list is converted first.
         System.Collections.Generic.List<object> cloneObject = ConvertHelper.ConverDataToObjList(rankInfos);
         // Each entry is drawn with the "Widget_UI_Trial_Rank_Role" template.

@@ -25,9 +25,9 @@ public class UI_UpdateWords_Animation : MonoBehaviour {
 		InitConfig();
 	}
 	private void InitConfig() {
-		contentDic.Add((int)LANGUAGE.ENGLISH_TEXT, "Loading server list and version information，please wait");
-		contentDic.Add((int)LANGUAGE.TW_TEXT, "正在載入伺服器清單和版本資訊。請稍候");
-		contentDic.Add((int)LANGUAGE.CN_TEXT, "正在加载服务器列表和版本信息。请稍候");
+		contentDic.Add((int)LanguageEnum.English, "Loading server list and version information，please wait");
+		contentDic.Add((int)LanguageEnum.TraditionalChinese, "正在載入伺服器清單和版本資訊。請稍候");
+		contentDic.Add((int)LanguageEnum.SimplifiedChinese, "正在加载服务器列表和版本信息。请稍候");
 	}
 	private void OnEnable() {
 		ShowAnimation();

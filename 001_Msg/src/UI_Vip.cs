@@ -151,7 +151,7 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
         // refresh.
         int id = (int)MsgCode.CS_SHOP_LIST;
         CS_ShopItems request = new CS_ShopItems();
-        request.shopId = (int)ShopId.VIP;
+        request.shopId = Client_Define.ShopID_Vip;
         Session.Send((short)id, request);
 
         UpdateVipData();
@@ -173,7 +173,7 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
     protected override void OnRegistWindow()
     {
         base.OnRegistWindow();
-        ClientSystem.Instance.GetSystem<System_Shop>().RegisterShop((int)ShopId.VIP, _vipShop);
+        ClientSystem.Instance.GetSystem<System_Shop>().RegisterShop(Client_Define.ShopID_Vip, _vipShop);
         UIEventManager.AddListener(UIDefine.Event_UiSliverGet_RefreshAfterQuit, UpdateCoinGet);
     }
 
@@ -181,7 +181,7 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
     {
         base.OnUnRegistWindow();
         UIEventManager.RemoveListener(UIDefine.Event_UiSliverGet_RefreshAfterQuit, UpdateCoinGet);
-        ClientSystem.Instance.GetSystem<System_Shop>().RemoveShop((int)ShopId.VIP, _vipShop);
+        ClientSystem.Instance.GetSystem<System_Shop>().RemoveShop(Client_Define.ShopID_Vip, _vipShop);
         // The shared diamond sprite table is emptied here, so it has to be filled again before the
         // reward popup next needs an icon.
         DiamondDictionary.Clear();
@@ -289,7 +289,7 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
             }
             // The shop tab refreshes through System_Shop, which draws into the panel registered in
             // OnRegistWindow.
-            ClientSystem.Instance.GetSystem<System_Shop>().UpdateShowShop((int)ShopId.VIP);
+            ClientSystem.Instance.GetSystem<System_Shop>().UpdateShowShop(Client_Define.ShopID_Vip);
         } else
         {
             _vipShop.CacheGameObject.SetActive(false);

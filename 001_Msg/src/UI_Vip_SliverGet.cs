@@ -249,7 +249,7 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
         {
             Msg.SC_VipMoneyTree response = pack.ReadProtobuf<Msg.SC_VipMoneyTree>();
 
-            UIManager.Instance.OpenUi<UI_GetCoin>((int)GetCoinType.Vip, response.coin);
+            UIManager.Instance.OpenUi<UI_GetCoin>((int)CurrencyEnum.Sliver, response.coin);
 
 
             // A bonus coin amount opens a second coin popup one second after the first.
@@ -261,7 +261,7 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
                 DelayHelper.DelayDo(1f, () =>
                 {
 
-                    UIManager.Instance.OpenUi<UI_GetCoin>((int)GetCoinType.Vip, response.godCoin);
+                    UIManager.Instance.OpenUi<UI_GetCoin>((int)CurrencyEnum.Sliver, response.godCoin);
                 });
 
             }

@@ -91,7 +91,7 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
     /// Starts as the value the silver handler sets, so a diamond request is only sent after the
     /// diamond toggle fires.
     /// </summary>
-    int currencyType = (int)Network.CurrencyTypeEnum.Glod;
+    int currencyType = (int)DataBaseSpace.CurrencyEnum.Sliver;
 
     ToolTextColour sliverToolTextColour = new ToolTextColour();
     ToolTextColour glodToolTextColour = new ToolTextColour();
@@ -256,7 +256,7 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
     {
         AudioManager.Instance.Play__Sound(MusicEnum.ToggleClick);
         // Diamond mode shows a fixed 100% rate.
-        currencyType = (int)Network.CurrencyTypeEnum.Diamond;
+        currencyType = (int)DataBaseSpace.CurrencyEnum.Diamond;
         slider__successrate.value = 1;
         text__successrate.text = ("100%");
         ButtonConditionController();
@@ -265,7 +265,7 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
     void OnSliverToggleChanged(bool arg)
     {
         AudioManager.Instance.Play__Sound(MusicEnum.ToggleClick);
-        currencyType = (int)Network.CurrencyTypeEnum.Glod;
+        currencyType = (int)DataBaseSpace.CurrencyEnum.Sliver;
         slider__successrate.value = _equipInfo.SuccessRate / 100000f;
         text__successrate.text = (_equipInfo.SuccessRate / 1000) + "%";
         ButtonConditionController();
@@ -277,7 +277,7 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
         var request = new Msg.CS_EquipUpgrade();
         // The currency choice reaches the server only as this flag. Every other type counts as
         // non-diamond.
-        request.diamond = currencyType == (int)Network.CurrencyTypeEnum.Diamond;
+        request.diamond = currencyType == (int)DataBaseSpace.CurrencyEnum.Diamond;
         request.equipId = _equipInfo.EqpSeverID;
         request.num = number;
         request.heroId = _equipInfo.HeroID;

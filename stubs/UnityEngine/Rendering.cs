@@ -195,4 +195,10 @@ namespace UnityEngine
 
         public static void Blit(Texture source, RenderTexture dest, Material mat, int pass) { }
     }
+
+    /// <summary>The scene's lighting settings; they are kept, nothing is lit.</summary>
+    public static class RenderSettings
+    {
+        public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
+    }
 }

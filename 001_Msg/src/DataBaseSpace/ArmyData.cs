@@ -30,7 +30,7 @@ namespace DataBaseSpace
             // Relation and cooldown time are taken from the server only for a guild in the
             // player's own camp. A guild in another camp always gets relation 2 and keeps whatever
             // Time it already had.
-            if (this.camp == DataBaseSpace.ClientDateBase.Instance().PlayerInfoData.Camp)
+            if (this.camp == ClientDateBase.Instance().PlayerInfoData.Camp)
             {
                 this.relation = data.relation;
                 this.Time = data.time;
@@ -722,7 +722,7 @@ namespace DataBaseSpace
             List<ArmyLegionData> info = new List<ArmyLegionData>(ClientDateBase.Instance().ArmyData.ArmylistDictionary.Values);
             return info.Where
                 (
-                    (date) => { return date.Camp == DataBaseSpace.ClientDateBase.Instance().PlayerInfoData.Camp; }
+                    (date) => { return date.Camp == ClientDateBase.Instance().PlayerInfoData.Camp; }
                 ).ToList<ArmyLegionData>();
         }
 
@@ -745,11 +745,11 @@ namespace DataBaseSpace
 
         public void InitArmyHelpInfo()
         {
-            General__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList((int)ArmyHelpInfo.General);
-            EqpMaterial__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList((int)ArmyHelpInfo.EqpMaterial);
-            HeroPiece__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList((int)ArmyHelpInfo.HeroPiece);
-            Gem__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList((int)ArmyHelpInfo.Gem);
-            Rune__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList((int)ArmyHelpInfo.Rune);
+            General__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList(Client_Define.ItemInfoType__Genenal);
+            EqpMaterial__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList(Client_Define.ItemInfoType__EquipMaterial);
+            HeroPiece__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList(Client_Define.ItemInfoType__Hero);
+            Gem__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList(Client_Define.ItemInfoType__Gem);
+            Rune__List = SingletonGeneric<ResMan>.Instance.LoadCSV__ArmyHelpInfoList(Client_Define.ItemInfoType__Rune);
         }
 
         #endregion
@@ -823,7 +823,8 @@ namespace DataBaseSpace
         }
 
         /// <summary>
-        /// Returns true while the player has their own help event of type HelpCtriEquip, and copies
+        /// Returns true while the player has their own help event (type
+        /// Client_Define.UIArmy__armyHelpEvent), and copies
         /// that event's Time into Time__ArmyHelp. Otherwise it sets the counter to 0. Only the
         /// first match found in dictionary order is used.
         /// </summary>
@@ -833,13 +834,13 @@ namespace DataBaseSpace
             List = List.Where(
                 (data) =>
                 {
-                    return data.Type == (int)ArmyEventType.HelpCtriEquip;
+                    return data.Type == Client_Define.UIArmy__armyHelpEvent;
                 }
             ).ToList();
 
-            if (List.Exists((data) => { return data.Playername == DataBaseSpace.ClientDateBase.Instance().PlayerInfoData.PlayerName; }))
+            if (List.Exists((data) => { return data.Playername == ClientDateBase.Instance().PlayerInfoData.PlayerName; }))
             {
-                Time__ArmyHelp = List.Find(date => date.Playername == DataBaseSpace.ClientDateBase.Instance().PlayerInfoData.PlayerName).Time;
+                Time__ArmyHelp = List.Find(date => date.Playername == ClientDateBase.Instance().PlayerInfoData.PlayerName).Time;
                 return true;
             }
             //撤销冷却退出

@@ -38,4 +38,14 @@ namespace DataBaseSpace
 		JumpUi = 5,
 		Guide = 6,
 	}
+
+	/// <summary>
+	/// Guild post (ArmyMemeberData.Position, an id of the Army_Offical table). A member's post is
+	/// compared with the posts the table requires, so the plain member has the lowest; the table's
+	/// ids count from 1 like the other ids here.
+	/// </summary>
+	public enum LegionPosition
+	{
+		Normal = 1,
+	}
 }

@@ -41,7 +41,7 @@ namespace DataBaseSpace
         {
             for (int i = 0; i < guideDateList.Count; i++)
             {
-                if (guideDateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete&& FunctionOpenUtil.CheckFunctionCanOpen(guideDateList[i].UiID, false))
+                if (guideDateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone&& FunctionOpenUtil.CheckFunctionCanOpen(guideDateList[i].UiID, false))
                 {
                     return true;
                 }

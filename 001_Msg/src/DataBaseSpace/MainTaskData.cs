@@ -494,13 +494,13 @@ namespace DataBaseSpace
         /// <returns></returns>
         public bool JudgeMainTaskCanPromote()
         {
-            if(mainDateTaskInfo!=null&& mainDateTaskInfo.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete)
+            if(mainDateTaskInfo!=null&& mainDateTaskInfo.Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
             {
                 return true;
             }
             for (int i=0;i< branchDataList.Count; i++)
             {
-                if (branchDataList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete)
+                if (branchDataList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
                 {
                     return true;
                 }
@@ -534,7 +534,7 @@ namespace DataBaseSpace
         {
             for (int i = 0; i < achievementDateList.Count; i++)
             {
-                if (achievementDateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete)
+                if (achievementDateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
                 {
                     return true;
                 }
@@ -549,7 +549,7 @@ namespace DataBaseSpace
         {
             for (int i = 0; i < achievement__Hero__DateList.Count; i++)
             {
-                if (achievement__Hero__DateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete)
+                if (achievement__Hero__DateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
                 {
                     return true;
                 }
@@ -560,7 +560,7 @@ namespace DataBaseSpace
         {
             for (int i = 0; i < achievement__Equip__DateList.Count; i++)
             {
-                if (achievement__Equip__DateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete)
+                if (achievement__Equip__DateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
                 {
                     return true;
                 }
@@ -571,7 +571,7 @@ namespace DataBaseSpace
         {
             for (int i = 0; i < achievement__Fight__DateList.Count; i++)
             {
-                if (achievement__Fight__DateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveComplete)
+                if (achievement__Fight__DateList[i].Taskschedule_Enum == TaskInfo.TaskscheduleEnum.HaveDone)
                 {
                     return true;
                 }

@@ -206,6 +206,14 @@ namespace Msg
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="SC_ArenaLocalInfo")]
 	public class SC_ArenaLocalInfo : global::ProtoBuf.IExtensible
 	{
+		private int _arenaCount;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="arenaCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int arenaCount
+		{
+			get { return _arenaCount; }
+			set { _arenaCount = value; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -214,6 +222,12 @@ namespace Msg
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="SC_ArenaOpponent")]
 	public class SC_ArenaOpponent : global::ProtoBuf.IExtensible
 	{
+		private readonly global::System.Collections.Generic.List<RankInfo> _info = new global::System.Collections.Generic.List<RankInfo>();
+		[global::ProtoBuf.ProtoMember(1, Name="info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<RankInfo> info
+		{
+			get { return _info; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -222,6 +236,12 @@ namespace Msg
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="SC_ArenaBattleLog")]
 	public class SC_ArenaBattleLog : global::ProtoBuf.IExtensible
 	{
+		private readonly global::System.Collections.Generic.List<ArenaBattleLogInfo> _info = new global::System.Collections.Generic.List<ArenaBattleLogInfo>();
+		[global::ProtoBuf.ProtoMember(1, Name="info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<ArenaBattleLogInfo> info
+		{
+			get { return _info; }
+		}
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

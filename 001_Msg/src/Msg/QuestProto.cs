@@ -144,6 +144,22 @@ namespace Msg
 			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 	
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="CS_QuestLivenessAward")]
+	public class CS_QuestLivenessAward : global::ProtoBuf.IExtensible
+	{
+		private int _awardId;
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="awardId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int awardId
+		{
+			get { return _awardId; }
+			set { _awardId = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="SC_QuestLivenessAward")]
 	public class SC_QuestLivenessAward : global::ProtoBuf.IExtensible
 	{

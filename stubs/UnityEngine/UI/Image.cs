@@ -19,5 +19,8 @@ namespace UnityEngine.UI
 
     public class RawImage : MaskableGraphic
     {
+        [SerializeField] Texture rawTexture;
+
+        public Texture texture { get { return rawTexture; } set { rawTexture = value; } }
     }
 }
