@@ -295,7 +295,7 @@ namespace UnityEngine
                     continue;
                 }
                 object yielded = top.Current;
-                if (yielded is IEnumerator nested)
+                if (yielded is IEnumerator nested && !(yielded is CustomYieldInstruction))
                 {
                     c.stack.Push(nested);
                     continue;
@@ -315,6 +315,7 @@ namespace UnityEngine
             if (wait is WaitForSeconds) return Time.time >= c.resumeTime;
             if (wait is Coroutine other) return other.done;
             if (wait is AsyncOperation operation) return operation.isDone;
+            if (wait is CustomYieldInstruction custom) return Time.frameCount > c.waitFrame && !custom.keepWaiting;
             return Time.frameCount > c.waitFrame;
         }
 
