@@ -34,6 +34,7 @@ public class LoaderManager : SingletonGeneric<LoaderManager>
         ITable table = (ITable)Activator.CreateInstance(tableType);
         table.SetData(LoadCSV(tableName));
         tableDict[tableType] = table;
+        Logger.Log("Load table: " + tableName);
     }
 
     public T GetTable<T>() where T : ITable
@@ -136,7 +137,10 @@ public class LoaderManager : SingletonGeneric<LoaderManager>
         if (asset == null)
             Logger.LogError("can not load asset: " + pathName);
         else
+        {
+            Logger.Log("Load asset: " + pathName);
             addCache(ab, pathName, asset, cacheType);
+        }
 
         if (progress != null) progress(1f, extraParam);
         complete(asset, extraParam);

@@ -38,6 +38,7 @@ public class StateMachine
         }
         next.SetParam(param);
         mCurState = next;
+        Logger.Log("Enter state: " + typeof(T).Name);
         next.EnterState();
     }
 

@@ -17,7 +17,7 @@ public class UIDefine
     public const int Event_ArmyHelpExchange = 6;
     public const int Event_heroTipsCallBack = 7;
     public const int Event_HidestoryFingerguide = 8;
-    public const int Event_UiTeamRefreshSpeedOrder = 23;
+    public const int Event_UiTeamRefreshSpeedOrder = 9;
     public const int Event_UiTeamRefreshSecretField_GroupFormation = 10;
     public const int Event_UiSliverGet_RefreshAfterQuit = 11;
     public const int Event_UiQuickPuchase_CloseUi = 12;

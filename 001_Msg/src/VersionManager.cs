@@ -16,11 +16,13 @@ public class VersionManager : SingletonGeneric<VersionManager>
     public void SetLocalVersion(string text)
     {
         LocalVersion = int.Parse(text.Trim());
+        Logger.Log("Local version: " + LocalVersion);
     }
 
     public void SetServerVersion(string text)
     {
         Version = int.Parse(text.Trim());
+        Logger.Log("Server version: " + Version);
     }
 
     /// <summary>
