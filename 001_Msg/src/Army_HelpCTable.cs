@@ -15,7 +15,7 @@ public class Army_HelpCTable : BaseTable<Army_HelpCVO>
     /// </summary>
     public List<C_Army_HelpInfo> GetDataByItemType(int itemType) {
          List<C_Army_HelpInfo> info = new List<C_Army_HelpInfo>();
-        for (int i = 1; i < dataList.Count; i++) {
+        for (int i = 0; i < dataList.Count; i++) {
             C_Army_HelpInfo infoIndex = new C_Army_HelpInfo();
             infoIndex.SetInfo(dataList[i].id);
             if (infoIndex.Iteminfo.ItemType != itemType) {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Every entry registers code 1, so all thirteen handlers share one message code, and each handler
-/// has an empty body.
+/// Battle-side replies: the trial tower's info and award, and the diamond revive. The other entries
+/// register code 1 and have empty bodies.
 /// </summary>
 public class BattleMsg : IMsgProcesser
 {
@@ -15,16 +15,15 @@ public class BattleMsg : IMsgProcesser
 
 
     /// <summary>
-    /// Thirteen registrations under the same code; whichever one the dispatcher keeps decides what
-    /// code 1 runs.
+    /// Ten registrations under code 1; whichever one the dispatcher keeps decides what code 1 runs.
     /// </summary>
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)1,methd1),
-            new MsgRegistInfo((short)1,methd2),
-            new MsgRegistInfo((short)1,methd3),
+            new MsgRegistInfo(MsgCode.SC_SHINTOWER_INFO,ShinTowerInfo),
+            new MsgRegistInfo(MsgCode.SC_SHINTOWER_AWARD,ShinTowerAward),
+            new MsgRegistInfo(MsgCode.SC_ROLE_DIAMOND_RESURGENCE,RoleResurgence),
             new MsgRegistInfo((short)1,methd4),
             new MsgRegistInfo((short)1,methd5),
             new MsgRegistInfo((short)1,methd6),
@@ -37,16 +36,23 @@ public class BattleMsg : IMsgProcesser
             new MsgRegistInfo((short)1,methd13),
         };
     }
-    void methd1(Packet pack)
+    void ShinTowerInfo(Packet pack)
     {
+        ClientDateBase.Instance().TrialData.UpdateShineTowerInfo(pack.ReadProtobuf<Msg.SC_ShinTowerInfo>());
     }
-    void methd2(Packet pack)
+    /// <summary>
+    /// The claimed floor reward: the bag and currency take it and the chest is gone.
+    /// </summary>
+    void ShinTowerAward(Packet pack)
     {
-
+        Msg.SC_ShinTowerAward msg = pack.ReadProtobuf<Msg.SC_ShinTowerAward>();
+        ClientDateBase.Instance().BagData.UpdateBagData(msg.item);
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(msg.currency);
+        ClientDateBase.Instance().TrialData.CanGetReward = false;
     }
-    void methd3(Packet pack)
+    void RoleResurgence(Packet pack)
     {
-
+        ClientDateBase.Instance().CurrencyData.UpdateCurrency(pack.ReadProtobuf<Msg.SC_RoleResurgence>().currency);
     }
     void methd4(Packet pack)
     {

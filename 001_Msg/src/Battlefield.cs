@@ -167,6 +167,8 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
     void OnDestroy()
     {
 		Time.timeScale = 1.0f;
+		// The battle scene goes when the town comes back, and the fight ends with it.
+		SingletonGeneric<FightContextVO>.Instance.LeaveFight();
 		if(ui_battle != null)
 		{
 			Destroy(ui_battle.gameObject);
@@ -823,6 +825,8 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
         Channel msgChannel = new Channel();
 
         List<MessageInfo> messageInfoList = proc_sort(infoList);
+        // Each skill waits for its own messages; FightHero raises the flag when the last one plays.
+        messageOver = false;
         List<GameObject> targetList = new List<GameObject>();
         Dictionary<int, object> infoDict = new Dictionary<int, object>();
         for (int i = 0; i < messageInfoList.Count; i++)
@@ -954,8 +958,8 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
         {
             attackOver = true;
         });
-        // The loop waits both for the skill callback and for messageOver. messageOver is never set
-        // in this class, so whatever code plays the messages must set it.
+        // The loop waits both for the skill callback and for messageOver, which procFightMessage
+        // lowers and the code that plays the messages raises.
         while (!attackOver || !messageOver)
         {
             yield return null;

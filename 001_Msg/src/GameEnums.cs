@@ -101,12 +101,12 @@ public enum ERROR_CODE
 }
 
 /// <summary>
-/// Key of a story chapter's open condition (the Condition column, -1 for none); numbered in the
-/// order of first use.
+/// Key of a story chapter's open condition (the Condition column, -1 for none), as StoryData and
+/// UI_Story_OpenCondition read it: 1 level, 2 total stars, 3 the previous chapter's stars.
 /// </summary>
 public enum StoryConditionRequireTarEnum
 {
-	Lv,
+	Lv = 1,
 	Stars,
 	TodayStarNums,
 }

@@ -340,9 +340,9 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
             UIEventManager.DispatchEvent(UIDefine.Event_OpenBattleFieldScene, fightCVO);
         else
         {
-            if (ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.Ladder) != null)
+            if (ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__LadderID) != null)
             {
-                ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.Ladder)
+                ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__LadderID)
                               .RefreshRankInfoRequestTime__AfterFight();
             }
 

@@ -32,9 +32,13 @@ public class MsgManager : SingletonGeneric<MsgManager>
         RegisterMessage(new FriendMsg());
         RegisterMessage(new GroupMsg());
         RegisterMessage(new MailMsg());
+        RegisterMessage(new ChatMsg());
         RegisterMessage(new ShoppingMsg());
         RegisterMessage(new ActivityMsg());
         RegisterMessage(new GemMsg());
+        RegisterMessage(new VipMsg());
+        RegisterMessage(new SceneMsg());
+        RegisterMessage(new QuestMsg());
     }
 
     public void RegisterMessage(IMsgProcesser processer)

@@ -133,9 +133,10 @@ public class TcpManager : MonoBehaviour
 
     /// <summary>
     /// Passes a connection state of the game connection to its handlers (GlobalMsg, LoginMsg,
-    /// UI_Login); the states of the chat and log connections only reach the log.
+    /// UI_Login); the states of the chat and log connections only reach the log (ChatTcpManager
+    /// logs in on its own).
     /// </summary>
-    void OnState(short state)
+    protected virtual void OnState(short state)
     {
         Logger.Log(GetType().Name + ": " + MsgCode.GetInfo(state));
         if (this == Instance)

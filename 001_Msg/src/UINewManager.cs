@@ -40,6 +40,9 @@ public static class UINewManager
         camera.orthographic = true;
         camera.depth = 5;
         CameraCanvas = CreateCanvas("Canvas_Camera", camera).transform;
+
+        // The UI's input object; the phone's store SDK answers PluginMan on it by this name.
+        new GameObject("EventSystem").SetParent(cacheUIRoot, false);
     }
 
     private static GameObject CreateCanvas(string name, Camera camera)

@@ -304,7 +304,7 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
     }
     void UpdateAllRankInfo()
     {
-        DataBaseSpace.RankDate rankDate = ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.ArenaScore);
+        DataBaseSpace.RankDate rankDate = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID);
         if (rankDate != null)
         {
             List<C_RankInfo> rankInfoList = rankDate.GetRankList();
@@ -341,7 +341,7 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
     {
         // With no arena rank data the score text is left as it was and the rank shows the Rank1001
         // text; a rank of 0 or less shows the same text.
-        DataBaseSpace.RankDate rankDate = ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.ArenaScore);
+        DataBaseSpace.RankDate rankDate = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID);
         string rankStr = string.Empty;
         if (rankDate == null)
         {
@@ -370,7 +370,7 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
         for (int i = ClientDateBase.Instance().ArenaData.ArenaDanRewardList.Count - 1; i >= 0; i--)
         {
             // Looked up on every pass; when it is null no tier matches.
-            DataBaseSpace.RankDate rankDate = ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.ArenaScore);
+            DataBaseSpace.RankDate rankDate = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID);
             if (rankDate != null && rankDate.RankValue <= ClientDateBase.Instance().ArenaData.ArenaDanRewardList[i].MaxScore)
             {
                 selfdanReward = ClientDateBase.Instance().ArenaData.ArenaDanRewardList[i];

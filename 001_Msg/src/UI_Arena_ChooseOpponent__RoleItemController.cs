@@ -36,7 +36,7 @@ public class UI_Arena_ChooseOpponent__RoleItemController : UI_Behaviour_Language
            pk.WriteProtobuf(csEnterArenafightInfo);
            Session.Send(pk);
            // Marks the arena rank data for a refresh after this fight.
-           ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.ArenaScore).RefreshRankInfoRequestTime__AfterFight();
+           ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID).RefreshRankInfoRequestTime__AfterFight();
        }
     }
     

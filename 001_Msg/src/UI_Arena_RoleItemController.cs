@@ -32,7 +32,7 @@ public class UI_Arena_RoleItemController : UI_Behaviour_Language
         C_RankInfo rankInfo = (C_RankInfo)objects[0];
         // The row is treated as the player's own when its ranking equals the player's arena rank,
         // and then shows the local player name. This throws if no arena rank data exists.
-        if (rankInfo.Ranking == ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.ArenaScore).Rank)
+        if (rankInfo.Ranking == ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID).Rank)
         {
             text__role_name.text = ClientDateBase.Instance().PlayerInfoData.PlayerName;
         }

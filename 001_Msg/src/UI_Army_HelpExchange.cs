@@ -142,7 +142,7 @@ public class UI_Army_HelpExchange : UI_Behaviour_Language
     }
 
     /// <summary>
-    /// Request type sends CS_LegionDemandExchange, every other type sends CS_LegionDonateHelp, both
+    /// Request type sends CS_LEGION_HELP, every other type sends CS_LEGION_HANDLE_EVENT, both
     /// carrying the param id and count.
     /// </summary>
     private void Btn_Operation()

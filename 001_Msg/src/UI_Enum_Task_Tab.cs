@@ -1,13 +1,13 @@
 /// <summary>
-/// The TaskType column of the task table: which tab or panel a task belongs to. Main line tasks
-/// are 1 and the guide (journey) tasks 3, the two kinds that track story progress.
+/// The TaskType column of the task table: which tab or panel a task belongs to, with the values
+/// of Client_Define.TaskType_*.
 /// </summary>
 public enum UI_Enum_Task_Tab
 {
     MainTask = 1,
     DailyTask = 2,
-    GuideTask = 3,
-    Achievement = 4,
+    Achievement = 3,
+    GuideTask = 4,
 }
 
 /// <summary>

@@ -142,7 +142,7 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
     }
 
     /// <summary>
-    /// Called only from the _CGUILDDAYFLUSH reply, so the guild list it shows has been refreshed
+    /// Called only from the SC_LEGION_LIST reply, so the guild list it shows has been refreshed
     /// first.
     /// </summary>
     private void JoinArmy()

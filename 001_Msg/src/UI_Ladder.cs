@@ -193,10 +193,11 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         #endregion
 
         #region Msg
-        // Only box updates, reward lists and match cancel are registered here; the rank info reply
-        // is registered when ranking is requested.
+        // Box updates, reward lists, bought challenges and match cancel are registered here; the
+        // rank info reply is registered when ranking is requested.
         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_BOX_AWARD, this);
         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_BOX_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_PAY_COUNT, this);
         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_CANCEL_MATCHING, this);
         #endregion
     }

@@ -36,7 +36,7 @@ public class UI_Ladder_Rank : UI_Behaviour_Language {
         // Resets the list to the top on every open, so a reopened window never starts partway
         // down.
         m_scrollRect.verticalNormalizedPosition = 1f;
-        RankDate _rankData = ClientDateBase.Instance()._totalRankData.GetRankDate(UI_Enum.RankType.Ladder);
+        RankDate _rankData = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__LadderID);
         // With no rank data for this type the list keeps whatever it showed before.
         if (_rankData != null)
         {

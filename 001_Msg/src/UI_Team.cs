@@ -200,7 +200,7 @@ public class UI_Team : UI_Behaviour_Language, IGuideIsUiReady
     #region OnOpenWindow
     protected override void OnOpenWindow(params object[] objects)
     {
-        // If no argument is passed, the screen opens in Single mode. The mode is static, so it
+        // With no argument the screen opens the main formation (None). The mode is static, so it
         // stays readable through AccessTeamTypeEnum after this screen closes.
         _accessTeamTypeEnum = objects != null && objects.Length > 0 ? (UI_Enum.Team_TypeEnum)objects[0] : UI_Enum.Team_TypeEnum.None;
 

@@ -39,7 +39,7 @@ namespace DataBaseSpace
 			{
 				// Entries whose itemDataId has no config row are skipped and never reach any page.
 				C_ItemInfo inFoVo = SingletonGeneric<ResMan>.Instance.LoadCSV_ItemInfo(SeverList[i].itemDataId);
-				if (inFoVo == null)
+				if (!SingletonGeneric<LoaderManager>.Instance.GetTable<ItemCTable>().Contains(SeverList[i].itemDataId))
 				{
 					continue;
 				}

@@ -33,6 +33,7 @@ namespace DataBaseSpace
             set
             {
                 monthDate = value;
+                EndDatetime = ClientTimeData.ConvertSecondsToDateTime_From1970_1_1(monthDate);
             }
         }
         public bool MonthAward

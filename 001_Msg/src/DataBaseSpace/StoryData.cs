@@ -280,8 +280,8 @@ namespace DataBaseSpace
 
         /// <summary>
         /// Only the stars above the node's previous best are added to section and global totals.
-        /// For example, a node with 2 stars replayed for 3 adds 1, and replayed for 1 adds -1 to
-        /// the totals while the node keeps 2.
+        /// For example, a node with 2 stars replayed for 3 adds 1, and replayed for 1 adds nothing
+        /// while the node keeps 2.
         /// </summary>
         public void UpdateDataAfterFightWin(int star)
         {
@@ -289,7 +289,7 @@ namespace DataBaseSpace
             var currentNode = GetPerStoryNodeData(_currenrtFightStoryId, _currentFightNodeId);
 
             int PreNodeHaveStar = currentNode.StarNums;
-            int currentNodeStars = star - PreNodeHaveStar;
+            int currentNodeStars = Math.Max(star - PreNodeHaveStar, 0);
 
             currentNode.UpdateDataAfterFight(star);
             var currentStory = GetPerStoryData(_currenrtFightStoryId);

@@ -3,6 +3,25 @@ using System;
 namespace Msg
 {
 	/// <summary>
+	/// Logs the chat connection in with the chat token of SC_LOGIN.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="CS_ChatLogin")]
+	public class CS_ChatLogin : global::ProtoBuf.IExtensible
+	{
+		private string _token = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="token", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string token
+		{
+			get { return _token; }
+			set { _token = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+
+	/// <summary>
 	/// A chat line. For voice msg holds the uploaded file url and voiceLength its length.
 	/// </summary>
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="CS_ChatSend")]
