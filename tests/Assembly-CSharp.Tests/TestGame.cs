@@ -21,6 +21,8 @@ static class TestGame
     {
         EngineLoop.Reset();
         ClientDateBase.Reset();
+        // A stage of an earlier test (TownStage) leaves its listeners behind.
+        UIEventManager.ClearEvent();
         // Built inactive, then woken, as the player wakes a loaded scene.
         var main = new GameObject("MainGame");
         main.SetActive(false);
@@ -48,12 +50,26 @@ static class TestGame
 sealed class TestServer : IDisposable
 {
     readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-    readonly Socket socket;
+    Socket socket;
 
-    public TestServer()
+    public TestServer() : this(true) { }
+
+    /// <summary>
+    /// With connect false it only listens on Port, for a connection the game opens itself (the chat
+    /// server's, whose address SC_LOGIN carries); the first Receive accepts it.
+    /// </summary>
+    public TestServer(bool connect)
     {
         listener.Start();
-        TcpManager.Instance.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        if (!connect) return;
+        TcpManager.Instance.Connect("127.0.0.1", Port);
+        Accept();
+    }
+
+    public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+    void Accept()
+    {
         socket = listener.AcceptSocket();
         socket.NoDelay = true;
         socket.ReceiveTimeout = 5000;
@@ -61,7 +77,7 @@ sealed class TestServer : IDisposable
 
     public void Dispose()
     {
-        socket.Dispose();
+        socket?.Dispose();
         listener.Stop();
     }
 
@@ -94,6 +110,7 @@ sealed class TestServer : IDisposable
     {
         Task<Packet> read = Task.Run(() =>
         {
+            if (socket == null) Accept();
             Packet pack;
             do
             {

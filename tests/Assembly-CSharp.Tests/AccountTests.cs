@@ -1,0 +1,255 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using DataBaseSpace;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Login, role creation, settings, notices, remote storage and customer support. The login and
+/// role-creation screens and the settings screen stop at their blank prefabs, so these tests drive
+/// the message handlers, data classes and controllers beneath them.
+/// </summary>
+public class AccountTests : IDisposable
+{
+    readonly TestServer server;
+
+    public AccountTests()
+    {
+        TestGame.Launch();
+        server = new TestServer();
+    }
+
+    public void Dispose() { server.Dispose(); }
+
+    [Fact]
+    public void LoginReplySetsUpThePlayerAndEntersTown()
+    {
+        using var chat = new Listener();
+        server.Send(MsgCode.SC_LOGIN, Login("127.0.0.1:" + chat.Port));
+
+        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage, 5));
+        Assert.Equal("S9", Session.SERVER_ID);
+        Assert.True(Session.AUTO_TRUSTEE);
+        Assert.Equal(7, ClientDateBase.Instance().PlayerInfoData.PlayerID);
+        Assert.Equal("Aki", ClientDateBase.Instance().PlayerInfoData.PlayerName);
+        Assert.Equal(1, SceneSTable.Instance.currentSceneId);
+        Assert.Equal("Town", ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName);
+        Assert.True(chat.Accepted());
+    }
+
+    [Fact]
+    public void RandomNameFromTheServerOpensRoleCreationAndTheNextLoginEntersTown()
+    {
+        // What UI_Login's OnRegistWindow does once its prefab has its children.
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANDOM_NAME, UI_Login.Instance);
+
+        server.Send(MsgCode.SC_RANDOM_NAME, new Msg.SC_RandomName { playerName = "Aki" });
+        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is CreateRoleStage, 5));
+
+        // The server answers the create-role request with the login reply of the new role.
+        server.Send(MsgCode.SC_LOGIN, Login("127.0.0.1:1"));
+        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage, 5));
+    }
+
+    [Fact]
+    public void SettingsAreAppliedAndKeptAndTheLanguageSwitchesTheTexts()
+    {
+        try
+        {
+            GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, false);
+            Assert.False(GameSetting.IsPlay__MusicBg);
+            Assert.Equal("False", PlayerPrefs.GetString("BGMusic"));
+            Assert.True(AudioManager.Instance.GetComponent<AudioSource>().mute);
+
+            // What the language page's confirm button does.
+            ClientDateBase.Instance().UpdateLanuageState(LanguageEnum.TraditionalChinese);
+            Assert.Equal(2, PlayerPrefs.GetInt("Language", -1));
+            Assert.Equal("登入", ResMan.Instance.LoadCSV_Language("LoginUI1003"));
+        }
+        finally
+        {
+            GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, true);
+            ClientDateBase.Instance().UpdateLanuageState(LanguageEnum.English);
+        }
+        Assert.Equal("Login", ResMan.Instance.LoadCSV_Language("LoginUI1003"));
+    }
+
+    [Fact]
+    public void ServerNoticesAreQueuedInArrivalOrder()
+    {
+        var notice = new Msg.S_NoticeInfo();
+        notice.infos.Add(new Msg.NoticeInfo { roleName = "Aki", type = 1, subType = 1, @params = "first|1" });
+        notice.infos.Add(new Msg.NoticeInfo { roleName = "Ben", type = 1, subType = 1, @params = "second" });
+        server.Send(MsgCode.S_SEND_NOTICE, notice);
+
+        Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().PopNoticeData.HaveNoticeInfo(), 5));
+        C_NoticeInfo first = ClientDateBase.Instance().PopNoticeData.DeQeueInfo();
+        Assert.Equal("Aki", first.RoleName);
+        Assert.Equal(new[] { "first", "1" }, first.Params);
+        Assert.Equal("Ben", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().RoleName);
+        Assert.False(ClientDateBase.Instance().PopNoticeData.HaveNoticeInfo());
+        Assert.Null(ClientDateBase.Instance().PopNoticeData.DeQeueInfo());
+    }
+
+    [Fact]
+    public void NoticeTextIsTheAnnouncementRowOfItsTypeAndSort()
+    {
+        string folder = Path.Combine(AppContext.BaseDirectory, "Tables");
+        LoaderManager.Instance.setConfigAB(WWW.LoadFromCacheOrDownload(folder, 0).assetBundle);
+        LoaderManager.Instance.LoadTable(typeof(NoticeCTable), "Announcement");
+        var notices = new Msg.S_NoticeInfo();
+        notices.infos.Add(new Msg.NoticeInfo { type = 1, subType = 2, @params = "" });
+        notices.infos.Add(new Msg.NoticeInfo { type = 2, subType = 1, @params = "" });
+        ClientDateBase.Instance().PopNoticeData.EnqeueInfo(notices);
+
+        Assert.Equal("Notice12", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().Content);
+        Assert.Equal("Notice21", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().Content);
+    }
+
+    [Fact]
+    public void NewerServerVersionOpensTheUpdateNoticeAndStopsLoading()
+    {
+        string cdn = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(cdn, "Version.txt"), "2");
+        File.Copy(Path.Combine(Application.streamingAssetsPath, "cdn", "ServerList.csv"), Path.Combine(cdn, "ServerList.csv"));
+        GameConfigPVO.Instance.cdnUrl = "file://" + cdn;
+        DataManager.Instance.SeverLoginList.Clear();
+        // A loading screen as the first scene holds it, run again against that CDN.
+        UI_Loading loading = new GameObject("UI_Loading", typeof(RectTransform)).AddComponent<UI_Loading>();
+        Slider slider = new GameObject("Slider").AddComponent<Slider>();
+        typeof(UI_Loading).GetField("mSlider", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loading, slider);
+        try
+        {
+            loading.StartLoad();
+
+            Assert.True(EngineLoop.RunUntil(() => UINewManager.ContainWindow(typeof(UI_UpdateNotice).Name), 5));
+            EngineLoop.RunSeconds(1);
+            Assert.Equal(2, VersionManager.Instance.Version);
+            Assert.Single(DataManager.Instance.SeverLoginList);
+            Assert.Equal(0, slider.value);
+        }
+        finally
+        {
+            // Leaves the game's static event listeners as the login stage leaves them.
+            loading.Destory();
+            Directory.Delete(cdn, true);
+        }
+    }
+
+    [Fact]
+    public void SpeedStateIsReadFromAndSavedToTheServer()
+    {
+        Session.SpeedState = -1;
+        // What the town's Logic_Main does on waking.
+        ClientDateBase.Instance().RemoteStorageData.GetSpeedState();
+        Packet get = server.Receive();
+        Assert.Equal(MsgCode.CS_KV_GET, get.Code);
+        Msg.CS_KV_Get request = get.ReadProtobuf<Msg.CS_KV_Get>();
+        Assert.Equal(new[] { "SpeedState" }, request.key);
+
+        server.Send(MsgCode.SC_KV_GET, KvReply(request.id, "1"));
+        Assert.True(EngineLoop.RunUntil(() => Session.SpeedState == 1, 5));
+
+        // What the battle screen's speed button does.
+        Session.SendRemoteSets("SpeedState", "0");
+        Msg.CS_KV_Set set = server.Receive().ReadProtobuf<Msg.CS_KV_Set>();
+        Assert.Equal("SpeedState", Assert.Single(set.value).key);
+        Assert.Equal("0", set.value[0].value);
+    }
+
+    [Fact]
+    public void RemoteStorageIgnoresStrayRepliesAndSendsNoPairsWithARepeatedKey()
+    {
+        Session.SpeedState = -1;
+        ClientDateBase.Instance().RemoteStorageData.GetSpeedState();
+        int id = server.Receive().ReadProtobuf<Msg.CS_KV_Get>().id;
+
+        server.Send(MsgCode.SC_KV_GET, KvReply(id + 1, "1"));
+        server.Send(MsgCode.SC_KV_GET, KvReply(id, "0"));
+        server.Send(MsgCode.SC_KV_GET, KvReply(id, "1"));
+        EngineLoop.RunSeconds(0.5f);
+        Assert.Equal(0, Session.SpeedState);
+
+        Session.SendRemoteSets("a", "1", "b", "2", "a", "3");
+        Session.SendRemoteSets("a", "1", "b", "2");
+        Packet set = server.Receive();
+        Assert.Equal(MsgCode.CS_KV_SET, set.Code);
+        Assert.Equal(new[] { "a", "b" }, set.ReadProtobuf<Msg.CS_KV_Set>().value.ConvertAll(kv => kv.key));
+    }
+
+    [Fact]
+    public void SdkLoginConnectsToTheChosenServerAndSignsTheUserInToSupport()
+    {
+        using var chosen = new Listener();
+        // The port toggle of the chosen server hands its address to the login screen.
+        UI_Login.Instance.Ipdress = "127.0.0.1";
+        UI_Login.Instance.Port = chosen.Port;
+        PluginMan.Instance.onLogin("u42%1700000000%token");
+
+        Assert.Equal("u42", Session.UID);
+        Assert.True(chosen.Accepted());
+        // The settings screen's FAQ page, whose button opens the support desk for that user.
+        var faq = new GameObject("Faq");
+        new GameObject("button__faq", typeof(Button)).SetParent(faq);
+        faq.AddComponent<HelpShiftControl>();
+        EngineLoop.RunFrame();
+        string log = "";
+        Action<string, string, LogType> onLog = (text, trace, type) => log += text;
+        Application.logMessageReceived += onLog;
+        faq.transform.Find("button__faq").GetComponent<UGUI_EventListener>().OnPointerClick(null);
+        Application.logMessageReceived -= onLog;
+        Assert.Contains("u42", log);
+    }
+
+    [Fact]
+    public void IncompleteSdkLoginReplyIsDroppedAndLoginCanBeTriedAgain()
+    {
+        using var chosen = new Listener();
+        UI_Login.Instance.Ipdress = "127.0.0.1";
+        UI_Login.Instance.Port = chosen.Port;
+        Session.UID = "unauth";
+
+        PluginMan.Instance.onLogin("u42%1700000000");
+        Assert.Equal("unauth", Session.UID);
+        Assert.False(chosen.Accepted(0.5f));
+
+        PluginMan.Instance.onLogin("u43%1700000000%token");
+        Assert.Equal("u43", Session.UID);
+        Assert.True(chosen.Accepted());
+    }
+
+    static Msg.SC_Login Login(string chatIp)
+    {
+        return new Msg.SC_Login
+        {
+            info = new Msg.PlayerInfo { playerId = 7, playerName = "Aki", heroId = 11008, camp = 1, lv = 3 },
+            selfInfo = new Msg.SelfInfo { serverId = "S9", fightAuto = true, guildId = -1, cityId = 1, chatToken = "t", chatIp = chatIp },
+            serverTime = 1700000000,
+        };
+    }
+
+    static Msg.SC_KV_Get KvReply(int id, string speed)
+    {
+        var reply = new Msg.SC_KV_Get { id = id };
+        reply.value.Add(new Msg.StringKV { key = "SpeedState", value = speed });
+        return reply;
+    }
+
+    /// <summary>A loopback port that a connection of the game (chat, the chosen server) comes to.</summary>
+    sealed class Listener : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+
+        public Listener() { listener.Start(); }
+
+        public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+        public bool Accepted(float seconds = 5) { return EngineLoop.RunUntil(() => listener.Pending(), seconds); }
+
+        public void Dispose() { listener.Stop(); }
+    }
+}
