@@ -11,7 +11,7 @@ namespace UnityEngine
 
         public float speed { get; set; } = 1f;
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public RuntimeAnimatorController runtimeAnimatorController { get; }
 
         public void Play(string stateName) { this.stateName = stateName; }
 

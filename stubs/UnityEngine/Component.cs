@@ -2,7 +2,6 @@
 // message calls (Awake, OnEnable, Start, OnDisable, OnDestroy), coroutines and InvokeRepeating.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

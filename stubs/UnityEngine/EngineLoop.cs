@@ -98,8 +98,6 @@ namespace UnityEngine
             return condition();
         }
 
-        public static bool QuitRequested { get { return quitRequested; } }
-
         /// <summary>Destroys every object and forgets every coroutine, as a fresh start of the player.</summary>
         public static void Reset()
         {

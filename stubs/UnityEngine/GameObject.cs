@@ -119,8 +119,7 @@ namespace UnityEngine
         void RequireComponents(Type componentType)
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type needed in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-                    if (needed != null && GetComponent(needed) == null) AddComponent(needed);
+                if (GetComponent(require.m_Type0) == null) AddComponent(require.m_Type0);
         }
 
         /// <summary>Swaps the plain Transform for a RectTransform, keeping its place in the graph.</summary>

@@ -1,10 +1,8 @@
 // Stand-in for the game engine (UnityEngine): the base object, its destroyed-equals-null rule,
 // Instantiate and Destroy. Written from the game's calls; it is not the engine's code.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {

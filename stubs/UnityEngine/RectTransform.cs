@@ -1,6 +1,5 @@
 // Stand-in for the game engine (UnityEngine): RectTransform, the rectangle of a UI object within
 // its parent's rectangle, from anchors, pivot, anchored position and size delta.
-using System;
 
 namespace UnityEngine
 {

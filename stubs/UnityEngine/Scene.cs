@@ -2,7 +2,6 @@
 // written, so loading one drops the objects of the last scene (all but DontDestroyOnLoad ones),
 // makes the named scene the active one and adds nothing.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {

@@ -2,7 +2,6 @@
 // more: it makes the first scene's objects (MainGame, and UI_Loading with the Slider and Text that
 // its serialized fields name), wakes them as a loaded scene is woken, then runs frames for the
 // seconds given on the command line (10 by default), paced to the clock. Debug.Log prints the log.
-using System;
 using System.Globalization;
 using System.Reflection;
 using UnityEngine;

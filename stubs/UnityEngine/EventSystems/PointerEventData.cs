@@ -5,12 +5,12 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         /// <summary>Where the pointer is, in screen pixels.</summary>
-        public Vector2 position { get; set; }
+        public Vector2 position { get; }
 
         /// <summary>How far the pointer moved since the last event.</summary>
-        public Vector2 delta { get; set; }
+        public Vector2 delta { get; }
 
         /// <summary>Where the pointer went down.</summary>
-        public Vector2 pressPosition { get; set; }
+        public Vector2 pressPosition { get; }
     }
 }

@@ -23,8 +23,8 @@ namespace UnityEngine.UI
             }
         }
 
-        public int characterLimit { get { return fieldCharacterLimit; } set { fieldCharacterLimit = value; text = fieldText; } }
+        public int characterLimit { get { return fieldCharacterLimit; } }
 
-        public Graphic placeholder { get { return fieldPlaceholder; } set { fieldPlaceholder = value; } }
+        public Graphic placeholder { get { return fieldPlaceholder; } }
     }
 }

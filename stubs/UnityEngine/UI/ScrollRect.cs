@@ -16,10 +16,10 @@ namespace UnityEngine.UI
 
         public RectTransform content { get { return scrollContent; } set { scrollContent = value; } }
 
-        public Scrollbar verticalScrollbar { get { return scrollVerticalScrollbar; } set { scrollVerticalScrollbar = value; } }
+        public Scrollbar verticalScrollbar { get { return scrollVerticalScrollbar; } }
 
-        /// <summary>The content moves only while dragged, so it has no speed of its own unless one is set.</summary>
-        public Vector2 velocity { get; set; }
+        /// <summary>The content moves only while dragged, so it has no speed of its own.</summary>
+        public Vector2 velocity { get; }
 
         public UnityEvent<Vector2> onValueChanged { get; set; } = new UnityEvent<Vector2>();
 

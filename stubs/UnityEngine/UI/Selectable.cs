@@ -13,12 +13,12 @@ namespace UnityEngine.UI
         public bool interactable { get { return isInteractable; } set { isInteractable = value; } }
 
         /// <summary>The sprites shown in the control's states.</summary>
-        public SpriteState spriteState { get { return selectableSpriteState; } set { selectableSpriteState = value; } }
+        public SpriteState spriteState { get { return selectableSpriteState; } }
     }
 
     public struct SpriteState
     {
-        public Sprite disabledSprite { get; set; }
+        public Sprite disabledSprite { get; }
     }
 
     public class Button : Selectable
