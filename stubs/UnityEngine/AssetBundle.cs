@@ -1,8 +1,9 @@
 // Stand-in for the game engine (UnityEngine): asset bundles, Resources and WWW. An asset bundle is
 // a folder of files (a local path or file:// URL; over http(s) each file is fetched by its name):
 // a text asset reads its file; any other asset is engine art, which is not written, so loading it
-// gives a blank placeholder named after it (see Placeholders). No Resources folder exists, so
-// Resources gives the same placeholders and no text assets.
+// gives a blank placeholder named after it (see Placeholders). In Resources, a UI prefab ("UI/...")
+// is built from its view file where there is one (see Views); anything else gives the same
+// placeholders, and no text assets.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,12 +84,16 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
-        /// <summary>Art gives its placeholder; a text asset would be a file of the Resources folder, which does not exist.</summary>
+        /// <summary>A UI prefab's view, else art's placeholder; a text asset would be a file of the Resources folder, which has none.</summary>
         static Object Load(string path, Type type)
         {
             if (type == typeof(TextAsset)) return null;
             string key = type.FullName + ":" + path;
-            if (!loaded.TryGetValue(key, out Object asset)) loaded[key] = asset = Placeholders.Create(type, Path.GetFileName(path));
+            if (!loaded.TryGetValue(key, out Object asset))
+            {
+                if ((type == typeof(Object) || type == typeof(GameObject)) && path.StartsWith("UI/")) asset = Views.Load(path);
+                loaded[key] = asset = asset ?? Placeholders.Create(type, Path.GetFileName(path));
+            }
             return asset;
         }
 

@@ -16,7 +16,7 @@ using Xunit;
 /// <summary>The program as the host example starts it: the first scene's objects, then frames.</summary>
 static class TestGame
 {
-    /// <summary>Runs the launch path until LoginStage has opened UI_Login (its prefab is art, so it stops there).</summary>
+    /// <summary>Runs the launch path until LoginStage has opened UI_Login and the loading screen is gone.</summary>
     public static void Launch()
     {
         EngineLoop.Reset();
@@ -34,7 +34,9 @@ static class TestGame
         Serialize(ui, "mTxDownloadProgres", new GameObject("Text").AddComponent<Text>());
         main.SetActive(true);
         loading.SetActive(true);
-        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is LoginStage && UI_Login.Instance != null, 30));
+        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is LoginStage && UI_Login.Instance != null && UI_Login.Instance.IsOpen && UI_Loading.Instance == null, 30));
+        // The server entries start on the next frame.
+        EngineLoop.RunFrame();
     }
 
     static void Serialize(object target, string field, object value)
