@@ -64,6 +64,41 @@ namespace UnityEngine
             engineBehaviours.RemoveAll(b => b.destroyed);
         }
 
+        /// <summary>
+        /// The player's tap on target, as the event system sends it: pointer down, up and click,
+        /// each to the nearest active object from target up that has an enabled handler of it.
+        /// </summary>
+        public static void Click(GameObject target)
+        {
+            Press(target);
+            Release(target);
+            Send<EventSystems.IPointerClickHandler>(target, h => h.OnPointerClick(new EventSystems.PointerEventData()));
+        }
+
+        /// <summary>The player's finger goes down on target (and stays, for a long press).</summary>
+        public static void Press(GameObject target)
+        {
+            Send<EventSystems.IPointerDownHandler>(target, h => h.OnPointerDown(new EventSystems.PointerEventData()));
+        }
+
+        /// <summary>The player's finger lifts from target.</summary>
+        public static void Release(GameObject target)
+        {
+            Send<EventSystems.IPointerUpHandler>(target, h => h.OnPointerUp(new EventSystems.PointerEventData()));
+        }
+
+        static void Send<T>(GameObject target, Action<T> call)
+        {
+            if (!target.activeInHierarchy) throw new InvalidOperationException(target.name + " is not active and cannot be touched.");
+            for (Transform t = target.transform; (object)t != null; t = t.parent)
+            {
+                T[] handlers = t.gameObject.components.OfType<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToArray();
+                if (handlers.Length == 0) continue;
+                foreach (T handler in handlers) call(handler);
+                return;
+            }
+        }
+
         public static void RunFrames(int count)
         {
             for (int i = 0; i < count && !quitRequested; i++) RunFrame();

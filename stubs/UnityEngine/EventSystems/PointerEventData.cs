@@ -1,5 +1,5 @@
 // Stand-in for the game engine (UnityEngine.EventSystems): the data that a pointer event carries.
-// Nothing is touched, so the stand-in raises no pointer events itself.
+// The stand-in's EngineLoop.Press, Release and Click raise a player's touch.
 namespace UnityEngine.EventSystems
 {
     public class PointerEventData

@@ -1,5 +1,5 @@
 // Stand-in for the game engine (UnityEngine.UI): Selectable, the base of the interactive controls,
-// Button, whose onClick calls its listeners, and Scrollbar.
+// Button, whose onClick calls its listeners when it is clicked, and Scrollbar.
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -21,9 +21,14 @@ namespace UnityEngine.UI
         public Sprite disabledSprite { get; }
     }
 
-    public class Button : Selectable
+    public class Button : Selectable, IPointerClickHandler
     {
         public UnityEvent onClick { get; set; } = new UnityEvent();
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (IsActive() && interactable) onClick.Invoke();
+        }
     }
 
     public class Scrollbar : Selectable

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Toggle : Selectable
+    public class Toggle : Selectable, IPointerClickHandler
     {
         [SerializeField] bool on;
         [SerializeField] ToggleGroup toggleGroup;
@@ -27,6 +27,12 @@ namespace UnityEngine.UI
                 if (value && grouped) toggleGroup.TurnOthersOff(this);
                 onValueChanged.Invoke(on);
             }
+        }
+
+        /// <summary>A click switches it over.</summary>
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (IsActive() && interactable) isOn = !isOn;
         }
 
         public ToggleGroup group
