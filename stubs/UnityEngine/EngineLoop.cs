@@ -66,7 +66,8 @@ namespace UnityEngine
 
         /// <summary>
         /// The player's tap on target, as the event system sends it: pointer down, up and click,
-        /// each to the nearest active object from target up that has an enabled handler of it.
+        /// each to the nearest object from target up that has an active and enabled handler of it
+        /// (one that the press hid gets no more).
         /// </summary>
         public static void Click(GameObject target)
         {
@@ -78,6 +79,7 @@ namespace UnityEngine
         /// <summary>The player's finger goes down on target (and stays, for a long press).</summary>
         public static void Press(GameObject target)
         {
+            if (!target.activeInHierarchy) throw new InvalidOperationException(target.name + " is not active and cannot be touched.");
             Send<EventSystems.IPointerDownHandler>(target, h => h.OnPointerDown(new EventSystems.PointerEventData()));
         }
 
@@ -89,7 +91,7 @@ namespace UnityEngine
 
         static void Send<T>(GameObject target, Action<T> call)
         {
-            if (!target.activeInHierarchy) throw new InvalidOperationException(target.name + " is not active and cannot be touched.");
+            if (!target.activeInHierarchy) return;
             for (Transform t = target.transform; (object)t != null; t = t.parent)
             {
                 T[] handlers = t.gameObject.components.OfType<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToArray();

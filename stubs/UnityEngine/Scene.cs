@@ -1,6 +1,7 @@
 // Stand-in for the game engine (UnityEngine): scene loading. A scene is engine art and is not
 // written, so loading one drops the objects of the last scene (all but DontDestroyOnLoad ones),
-// makes the named scene the active one and adds nothing.
+// makes the named scene the active one and adds nothing; sceneLoaded then goes to its listeners (a
+// test that stands for the scene's art adds the scene's named objects there).
 using System;
 
 namespace UnityEngine
@@ -39,9 +40,16 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
+    public enum LoadSceneMode
+    {
+        Single = 0,
+    }
+
     public static class SceneManager
     {
         static Scene active = new Scene { name = string.Empty };
+
+        public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() { return active; }
 
@@ -55,6 +63,7 @@ namespace UnityEngine.SceneManagement
             EngineLoop.UnloadSceneObjects();
             active = new Scene { name = sceneName };
             Debug.Log("Scene loaded: " + sceneName);
+            sceneLoaded?.Invoke(active, LoadSceneMode.Single);
         }
     }
 }

@@ -1,13 +1,62 @@
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
+/// <summary>
+/// The start, login, role creation and the town (jobs 1-4), played through their screens against
+/// the TestServer.
+/// </summary>
 public class StartTests
 {
     [Fact]
-    public void MainGameReachesLoginStageWithTheServerList()
+    public void LaunchOpensTheLoginScreenWithTheServerListsEntry()
     {
         TestGame.Launch();
 
-        Assert.NotEmpty(DataManager.Instance.SeverLoginList);
-        Assert.Equal("127.0.0.1", DataManager.Instance.SeverLoginList[0].Ip);
+        Transform entry = UI_Login.Instance.transform.Find("ports/ScrollRect/toggle_group__port/port");
+        Assert.Equal("Local server", entry.Find("toggle__port/Label__name").GetComponent<Text>().text);
+        Assert.True(entry.Find("toggle__port").GetComponent<Toggle>().isOn);
+        Assert.Equal(8001, UI_Login.Instance.Port);
+    }
+
+    [Fact]
+    public void LoginButtonSendsTheTypedAccountAndAnEmptyOneShowsAMessage()
+    {
+        using TestServer server = TestGame.LogIn("");
+        Assert.True(EngineLoop.RunUntil(() => TestGame.Message() != null, 5));
+        Assert.Equal("Please enter an account name.", TestGame.Message());
+
+        TestGame.Find<InputField>(UI_Login.Instance, "Login/input__frame").text = "Aki";
+        EngineLoop.Click(UI_Login.Instance.transform.Find("Login/button__login").gameObject);
+        Packet login = server.Receive();
+        Assert.Equal(MsgCode.CS_LOGIN, login.Code);
+        Assert.Equal("Aki", login.ReadProtobuf<Msg.CS_Login>().username);
+    }
+
+    [Fact]
+    public void RandomNameOpensRoleCreationWhoseEnterButtonSendsTheNameShown()
+    {
+        using TestServer server = TestGame.LogIn();
+        Assert.Equal(MsgCode.CS_LOGIN, server.Receive().Code);
+        // The role-choice model is art: the test supplies the two roles that the screen shows.
+        GameObject roles = Session.GetHeroBundle("SwicthRoles").LoadAsset<GameObject>("SwicthRoles");
+        TestGame.Art(roles, "Grunt", typeof(Animator));
+        TestGame.Art(roles, "Aimee", typeof(Animator));
+
+        server.Send(MsgCode.SC_RANDOM_NAME, new Msg.SC_RandomName { playerName = "Aki" });
+        Assert.True(EngineLoop.RunUntil(() => UINewManager.HasWindowOpened<UI_CreateRole>(), 5));
+        var screen = Object.FindObjectOfType<UI_CreateRole>();
+        InputField name = TestGame.Find<InputField>(screen, "input__name");
+        // The screen picks a role at random; the player picks the other one.
+        GameObject aimee = screen.transform.Find("image__aimee_normal").gameObject;
+        bool pickAimee = aimee.activeSelf;
+        EngineLoop.Click(pickAimee ? aimee : screen.transform.Find("image__grunt_normal").gameObject);
+        EngineLoop.Click(screen.transform.Find("button__enter").gameObject);
+
+        // The screen fills in a name of its own from the RandomName table; that is what is sent.
+        Msg.CS_CreateRole create = server.Receive().ReadProtobuf<Msg.CS_CreateRole>();
+        Assert.Equal(name.text, create.name);
+        Assert.Contains("·", create.name);
+        Assert.Equal(pickAimee ? 0 : 1, create.camp);
     }
 }

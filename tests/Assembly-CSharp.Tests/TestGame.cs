@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using ProtoBuf;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -21,6 +22,8 @@ static class TestGame
     {
         EngineLoop.Reset();
         ClientDateBase.Reset();
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= TownScene;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += TownScene;
         // A stage of an earlier test (TownStage) leaves its listeners behind.
         UIEventManager.ClearEvent();
         // Built inactive, then woken, as the player wakes a loaded scene.
@@ -37,6 +40,97 @@ static class TestGame
         Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is LoginStage && UI_Login.Instance != null && UI_Login.Instance.IsOpen && UI_Loading.Instance == null, 30));
         // The server entries start on the next frame.
         EngineLoop.RunFrame();
+    }
+
+    /// <summary>
+    /// Launches, then logs in through the login screen against a new TestServer as a player does:
+    /// the server entry pointed at it (as picking an entry does), the account typed, login clicked.
+    /// </summary>
+    public static TestServer LogIn(string account = "Aki")
+    {
+        Launch();
+        var server = new TestServer(false);
+        UI_Login.Instance.Ipdress = "127.0.0.1";
+        UI_Login.Instance.Port = server.Port;
+        Find<InputField>(UI_Login.Instance, "Login/input__frame").text = account;
+        EngineLoop.Click(UI_Login.Instance.transform.Find("Login/button__login").gameObject);
+        return server;
+    }
+
+    /// <summary>The login reply for a player with a role: it enters the town.</summary>
+    public static Msg.SC_Login PlayerLogin()
+    {
+        return new Msg.SC_Login
+        {
+            info = new Msg.PlayerInfo { playerId = 7, playerName = "Aki", heroId = 11008, camp = 1, lv = 3 },
+            selfInfo = new Msg.SelfInfo { serverId = "S9", fightAuto = true, guildId = -1, cityId = 1, chatToken = "t", chatIp = "127.0.0.1:1" },
+            serverTime = 1700000000,
+        };
+    }
+
+    /// <summary>
+    /// Logs in, answers with the login reply and stands for the town scene's art, then returns the
+    /// server once TownStage is entered and UI_Main is open.
+    /// </summary>
+    public static TestServer EnterTown(Msg.SC_Login login = null)
+    {
+        TestServer server = LogIn();
+        Assert.Equal(MsgCode.CS_LOGIN, server.Receive().Code);
+        server.Send(MsgCode.SC_LOGIN, login ?? PlayerLogin());
+        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage && MainGame.Instance.CurrentStage.IsStageLoaded
+            && Logic_Main.Ui_main != null && Logic_Main.Ui_main.isActiveAndEnabled, 10));
+        return server;
+    }
+
+    /// <summary>
+    /// Stands for a town scene's art: the objects of it that TownStage and Logic_Main find
+    /// ("Scenes", its "SceneMain" and that one's main camera). The engine's load adds them.
+    /// </summary>
+    static void TownScene(Scene scene, LoadSceneMode mode)
+    {
+        if (!(MainGame.Instance.CurrentStage is TownStage)) return;
+        var scenes = new GameObject("Scenes");
+        var main = new GameObject("SceneMain");
+        main.SetParent(scenes);
+        var camera = new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
+        camera.SetParent(main);
+    }
+
+    /// <summary>
+    /// Stands for a piece of art (a model, a scene): the object at the path under root (a blank
+    /// placeholder or scene object), made with the components given where it is missing.
+    /// </summary>
+    public static GameObject Art(GameObject root, string path, params Type[] components)
+    {
+        Transform node = root.transform;
+        foreach (string name in path.Split('/'))
+        {
+            Transform child = node.Find(name);
+            if (child == null)
+            {
+                child = new GameObject(name).transform;
+                child.SetParent(node, false);
+            }
+            node = child;
+        }
+        foreach (Type type in components)
+            if (node.gameObject.GetComponent(type) == null) node.gameObject.AddComponent(type);
+        return node.gameObject;
+    }
+
+    /// <summary>The text of the message box on screen, or null when none is shown.</summary>
+    public static string Message()
+    {
+        GameObject box = GameObject.Find("UI_MessageBox");
+        return box == null ? null : box.transform.Find("text__message").GetComponent<Text>().text;
+    }
+
+    /// <summary>The component of a screen's child at the path.</summary>
+    public static T Find<T>(Component screen, string path)
+    {
+        Transform child = screen.transform.Find(path);
+        Assert.True(child != null, path + " not found under " + screen.name);
+        return child.GetComponent<T>();
     }
 
     static void Serialize(object target, string field, object value)
@@ -107,29 +201,44 @@ sealed class TestServer : IDisposable
         return data;
     }
 
-    /// <summary>The next packet the client sends other than the idle heartbeat, running frames meanwhile.</summary>
+    /// <summary>
+    /// The next packet the client sends other than the idle heartbeat, running frames meanwhile.
+    /// A connection the client closed gives way to its next one.
+    /// </summary>
     public Packet Receive()
     {
         Task<Packet> read = Task.Run(() =>
         {
             if (socket == null) Accept();
-            Packet pack;
+            Packet pack = null;
             do
             {
-                byte[] data = ReceiveBytes(BinaryPrimitives.ReadInt32BigEndian(ReceiveBytes(4)));
+                byte[] head = ReceiveBytes(4);
+                if (head == null)
+                {
+                    socket.Dispose();
+                    Accept();
+                    continue;
+                }
+                byte[] data = ReceiveBytes(BinaryPrimitives.ReadInt32BigEndian(head));
                 pack = new Packet(BinaryPrimitives.ReadInt16BigEndian(data), data[2..]);
-            } while (pack.Code == MsgCode.C_IDLE);
+            } while (pack == null || pack.Code == MsgCode.C_IDLE);
             return pack;
         });
         Assert.True(EngineLoop.RunUntil(() => read.IsCompleted, 5));
         return read.Result;
     }
 
+    /// <summary>The bytes, or null when the client closed the connection.</summary>
     byte[] ReceiveBytes(int count)
     {
         var data = new byte[count];
         for (int read = 0; read < count;)
-            read += socket.Receive(data, read, count - read, SocketFlags.None);
+        {
+            int got = socket.Receive(data, read, count - read, SocketFlags.None);
+            if (got == 0) return null;
+            read += got;
+        }
         return data;
     }
 }
