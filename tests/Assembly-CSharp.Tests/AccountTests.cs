@@ -9,9 +9,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Login, role creation, settings, notices, remote storage and customer support. The login and
-/// role-creation screens and the settings screen stop at their blank prefabs, so these tests drive
-/// the message handlers, data classes and controllers beneath them.
+/// Settings, notices, remote storage and customer support, and the rules of the SDK login: the
+/// message handlers, data classes and controllers beneath the screens.
 /// </summary>
 public class AccountTests : IDisposable
 {
@@ -24,36 +23,6 @@ public class AccountTests : IDisposable
     }
 
     public void Dispose() { server.Dispose(); }
-
-    [Fact]
-    public void LoginReplySetsUpThePlayerAndEntersTown()
-    {
-        using var chat = new Listener();
-        server.Send(MsgCode.SC_LOGIN, Login("127.0.0.1:" + chat.Port));
-
-        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage, 5));
-        Assert.Equal("S9", Session.SERVER_ID);
-        Assert.True(Session.AUTO_TRUSTEE);
-        Assert.Equal(7, ClientDateBase.Instance().PlayerInfoData.PlayerID);
-        Assert.Equal("Aki", ClientDateBase.Instance().PlayerInfoData.PlayerName);
-        Assert.Equal(1, SceneSTable.Instance.currentSceneId);
-        Assert.Equal("Town", ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName);
-        Assert.True(chat.Accepted());
-    }
-
-    [Fact]
-    public void RandomNameFromTheServerOpensRoleCreationAndTheNextLoginEntersTown()
-    {
-        // What UI_Login's OnRegistWindow does once its prefab has its children.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANDOM_NAME, UI_Login.Instance);
-
-        server.Send(MsgCode.SC_RANDOM_NAME, new Msg.SC_RandomName { playerName = "Aki" });
-        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is CreateRoleStage, 5));
-
-        // The server answers the create-role request with the login reply of the new role.
-        server.Send(MsgCode.SC_LOGIN, Login("127.0.0.1:1"));
-        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage, 5));
-    }
 
     [Fact]
     public void SettingsAreAppliedAndKeptAndTheLanguageSwitchesTheTexts()
@@ -171,7 +140,8 @@ public class AccountTests : IDisposable
         server.Send(MsgCode.SC_KV_GET, KvReply(id + 1, "1"));
         server.Send(MsgCode.SC_KV_GET, KvReply(id, "0"));
         server.Send(MsgCode.SC_KV_GET, KvReply(id, "1"));
-        EngineLoop.RunSeconds(0.5f);
+        Assert.True(EngineLoop.RunUntil(() => Session.SpeedState != -1, 5));
+        EngineLoop.RunSeconds(0.5f, true);
         Assert.Equal(0, Session.SpeedState);
 
         Session.SendRemoteSets("a", "1", "b", "2", "a", "3");
@@ -220,16 +190,6 @@ public class AccountTests : IDisposable
         PluginMan.Instance.onLogin("u43%1700000000%token");
         Assert.Equal("u43", Session.UID);
         Assert.True(chosen.Accepted());
-    }
-
-    static Msg.SC_Login Login(string chatIp)
-    {
-        return new Msg.SC_Login
-        {
-            info = new Msg.PlayerInfo { playerId = 7, playerName = "Aki", heroId = 11008, camp = 1, lv = 3 },
-            selfInfo = new Msg.SelfInfo { serverId = "S9", fightAuto = true, guildId = -1, cityId = 1, chatToken = "t", chatIp = chatIp },
-            serverTime = 1700000000,
-        };
     }
 
     static Msg.SC_KV_Get KvReply(int id, string speed)

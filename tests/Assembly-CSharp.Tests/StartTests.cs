@@ -59,4 +59,28 @@ public class StartTests
         Assert.Contains("·", create.name);
         Assert.Equal(pickAimee ? 0 : 1, create.camp);
     }
+
+    [Fact]
+    public void LoginEntersTheTownAndTheWorldMapTransfersThePlayer()
+    {
+        // A player in the snow field, outside the main cities, so the map button opens the world map.
+        Msg.SC_Login login = TestGame.PlayerLogin();
+        login.selfInfo.cityId = 3;
+        using TestServer server = TestGame.EnterTown(login);
+        UI_Main main = Logic_Main.Ui_main;
+        Assert.Equal("Aki", TestGame.Find<Text>(main, "RoleInfo/text__role_name").text);
+        Assert.Equal("Lv.3", TestGame.Find<Text>(main, "RoleInfo/text__role_level").text);
+
+        EngineLoop.Click(main.transform.Find("Map/button__map").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<UI_WorldMap>() != null, 5));
+        EngineLoop.Click(Object.FindObjectOfType<UI_WorldMap>().transform.Find("Map/button__Human").gameObject);
+        Packet transfer = server.Receive();
+        Assert.Equal(MsgCode.CS_SCENE_TRANSFER, transfer.Code);
+        Assert.Equal(1, transfer.ReadProtobuf<Msg.CS_Scene_Transfer>().transferId);
+
+        server.Send(MsgCode.SC_SCENE_TRANSFER, new Msg.SC_Scene_Transfer { sceneId = 1, part = 1 });
+        server.Receive(MsgCode.CS_SCENE_LOADED);
+        Assert.Equal("Town", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal("Town", ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName);
+    }
 }

@@ -22,6 +22,8 @@ static class TestGame
     {
         EngineLoop.Reset();
         ClientDateBase.Reset();
+        // A player who has not logged in on this device: the login screen's account starts empty.
+        PlayerPrefs.SetString("username", "");
         UnityEngine.SceneManagement.SceneManager.sceneLoaded -= TownScene;
         UnityEngine.SceneManagement.SceneManager.sceneLoaded += TownScene;
         // A stage of an earlier test (TownStage) leaves its listeners behind.
@@ -77,8 +79,12 @@ static class TestGame
         TestServer server = LogIn();
         Assert.Equal(MsgCode.CS_LOGIN, server.Receive().Code);
         server.Send(MsgCode.SC_LOGIN, login ?? PlayerLogin());
+        server.Receive(MsgCode.CS_SCENE_LOADED);
+        server.Send(MsgCode.SC_SCENE_LOADED, null);
         Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage && MainGame.Instance.CurrentStage.IsStageLoaded
             && Logic_Main.Ui_main != null && Logic_Main.Ui_main.isActiveAndEnabled, 10));
+        // The town's requests for the bag and the system state are not answered here.
+        server.Drain();
         return server;
     }
 
@@ -227,6 +233,21 @@ sealed class TestServer : IDisposable
         });
         Assert.True(EngineLoop.RunUntil(() => read.IsCompleted, 5));
         return read.Result;
+    }
+
+    /// <summary>The next packet of the code, passing over the others.</summary>
+    public Packet Receive(short code)
+    {
+        Packet pack;
+        while ((pack = Receive()).Code != code) { }
+        return pack;
+    }
+
+    /// <summary>Runs frames for a moment, then drops what the client has sent and not been read.</summary>
+    public void Drain()
+    {
+        EngineLoop.RunSeconds(0.3f);
+        while (socket.Available > 0) Receive();
     }
 
     /// <summary>The bytes, or null when the client closed the connection.</summary>

@@ -35,30 +35,6 @@ public class TownTests : IDisposable
     static MainTaskData Tasks { get { return ClientDateBase.Instance().MainTaskData; } }
 
     [Fact]
-    public void TransferReplyLoadsTheNewSceneAndDropsTheOldScenesPlayers()
-    {
-        Login();
-        var transfer = ClientSystem.Instance.GetSystem<System_MapTransfer>();
-        Assert.Equal(7, SceneSTable.Instance.SelfVO.playerId);
-        Assert.Equal("Town", transfer.CurrentScenceName);
-        SingletonGeneric<Session>.Instance.Add(9, null);
-
-        transfer.MapTransfer(UiMapEnum.Orc);
-        Packet request = server.Receive();
-        Assert.Equal(MsgCode.CS_SCENE_TRANSFER, request.Code);
-        Assert.Equal(2, request.ReadProtobuf<Msg.CS_Scene_Transfer>().transferId);
-
-        server.Send(MsgCode.SC_SCENE_TRANSFER, new Msg.SC_Scene_Transfer { sceneId = 2, part = 3 });
-        Assert.True(EngineLoop.RunUntil(() => transfer.CurrentScenceName == "Orc", 5));
-        Assert.Equal(2, SceneSTable.Instance.currentSceneId);
-        Assert.Equal(UiMapEnum.Orc, transfer.GetCurrentUiMap());
-        // TownStage was entered again: the players of the old scene are gone.
-        Assert.False(SingletonGeneric<Session>.Instance.Has(9));
-        // NPC 1001 stands in scene 1, part 1: a task going to it now needs a transfer first.
-        Assert.True(System_MapTransfer.IsPlayerNotInNpcScence(1001));
-    }
-
-    [Fact]
     public void CapitalsFollowTheCampAndATaskNpcInTheSameSceneNeedsNoTransfer()
     {
         Login();
