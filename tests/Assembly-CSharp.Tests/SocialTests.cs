@@ -7,8 +7,8 @@ using Xunit;
 
 /// <summary>
 /// Rankings, legion, friends, player team, mail and chat: the server messages each starts from,
-/// through their handlers to the client data and the requests that follow. The screens stop for
-/// want of art (blank prefabs), so the tests stay below them.
+/// through their handlers to the client data and the requests that follow: the rules the jobs rest
+/// on. The jobs themselves play through their screens (SocialScreenTests).
 /// </summary>
 public class SocialTests : IDisposable
 {
@@ -74,21 +74,11 @@ public class SocialTests : IDisposable
     // ---- 16 legion ----
 
     [Fact]
-    public void CreatedLegionIsFetchedAndAKickNoticeLeavesIt()
+    public void KickNoticeLeavesTheLegion()
     {
         ArmyData army = ClientDateBase.Instance().ArmyData;
-        Assert.False(army.IsInArmy);
-
-        var created = new SC_LegionCreate();
-        created.currency.Add(new IntMap { key = (int)CurrencyEnum.Diamond, value = 500 });
-        server.Send(MsgCode.SC_LEGION_CREATE, created);
-        Assert.Equal(MsgCode.CS_LEGION_INFO, server.Receive().Code);
-        Assert.Equal(500, ClientDateBase.Instance().CurrencyData.Diamond);
-
         server.Send(MsgCode.SC_LEGION_INFO, new SC_LegionInfo { leginId = 12, name = "Wolves", roleName = "tester", memberNum = 1, lv = 2 });
         Assert.True(EngineLoop.RunUntil(() => army.IsInArmy, 5));
-        Assert.Equal("Wolves", army.ArmyName);
-        Assert.Equal("Wolves", ClientDateBase.Instance().PlayerInfoData.LegionName);
         Assert.Equal(12, SceneSTable.Instance.SelfVO.legionId);
 
         server.Send(MsgCode.S_LEGION_KICK_NOTICE, null);
@@ -145,23 +135,6 @@ public class SocialTests : IDisposable
     }
 
     // ---- 17 friends ----
-
-    [Fact]
-    public void FriendListIsSplitByRelationWithOnlineFriendsFirst()
-    {
-        FriendData friends = ClientDateBase.Instance()._FriendData;
-        var list = new SC_FriendInfo();
-        list.info.Add(new FriendInfo { roleId = 31, name = "Ann", type = FriendData.Friend, online = false });
-        list.info.Add(new FriendInfo { roleId = 32, name = "Bob", type = FriendData.Friend, online = true });
-        list.info.Add(new FriendInfo { roleId = 33, name = "Cid", type = FriendData.Apply });
-        list.info.Add(new FriendInfo { roleId = 34, name = "Dan", type = FriendData.BlackRoom });
-        server.Send(MsgCode.SC_FRIEND_LIST, list);
-        Assert.True(EngineLoop.RunUntil(() => friends.IsInit, 5));
-
-        Assert.Equal(new[] { 32, 31 }, Ids(friends, FriendToggle_Enum.MyFriend));
-        Assert.Equal(new[] { 33 }, friends.GetAllRequestFriendRoleIdList());
-        Assert.Equal(new[] { 34 }, Ids(friends, FriendToggle_Enum.BlockFriend));
-    }
 
     [Fact]
     public void AnsweredRequestsBlocksAndRemovalsMoveFriendsBetweenLists()
@@ -298,44 +271,6 @@ public class SocialTests : IDisposable
     // ---- 20 chat and voice ----
 
     [Fact]
-    public void ChatConnectsToTheLoginAddressLogsInAndCarriesMessagesBothWays()
-    {
-        using TestServer chat = ConnectChat("tok-1");
-
-        var line = new S_ChatMsg { channelId = (int)ChatRoomChannel.ARMY };
-        line.roleId.Add(77); line.msg.Add("hello"); line.heroId.Add(10001); line.isVoice.Add(false);
-        line.nickName.Add("Ann"); line.vipLv.Add(1); line.time.Add(5); line.voiceLength.Add(0);
-        chat.Send(MsgCode.S_CHAT_SEND_MESSAGE, line);
-        TalkingData talk = ClientDateBase.Instance().TalkingData;
-        Assert.True(EngineLoop.RunUntil(() => talk.HaveNewMessage(UiTalkenum.army), 5));
-        C_TalkInfo received = talk.GetTalkingList(UiTalkenum.army).Single();
-        Assert.Equal("hello", received.Content);
-        Assert.False(received.IsSelf);
-        Assert.False(talk.HaveNewMessage(UiTalkenum.army));
-
-        ChatRoom.SendMessage_ToPlayer(77, "hi Ann");
-        CS_ChatSend sent = Chat(chat.Receive());
-        Assert.Equal((int)ChatRoomChannel.Personal, sent.channelId);
-        Assert.Equal(77, sent.targetId);
-        Assert.True(talk.GetTalkingList(UiTalkenum.Personal).Single().IsSelf);
-    }
-
-    [Fact]
-    public void StoppedRecordingIsSentAsVoiceOnTheChannelAndTargetItStartedWith()
-    {
-        using TestServer chat = ConnectChat("tok-2");
-
-        ChatRoom.StartTalk(ChatRoomChannel.Personal, 77);
-        EngineLoop.RunFrames(3);
-        ChatRoom.StopTalk();
-        CS_ChatSend voice = Chat(chat.Receive());
-        Assert.True(voice.isVoice);
-        Assert.Equal((int)ChatRoomChannel.Personal, voice.channelId);
-        Assert.Equal(77, voice.targetId);
-        Assert.StartsWith("file://", voice.msg);
-    }
-
-    [Fact]
     public void ChannelKeepsTheLatestFiftyLinesAndOnlyOthersLinesMarkItUnread()
     {
         TalkingData talk = ClientDateBase.Instance().TalkingData;
@@ -354,24 +289,5 @@ public class SocialTests : IDisposable
         talk.AddTalkingData__Text(new CS_ChatSend { channelId = (int)ChatRoomChannel.WORLD, msg = "mine" });
         Assert.Equal("mine", world[49].Content);
         Assert.False(talk.HaveNewMessage(UiTalkenum.world));
-    }
-
-    /// <summary>The game server's SC_LOGIN names the chat server; the chat connection logs in with the token.</summary>
-    TestServer ConnectChat(string token)
-    {
-        var chat = new TestServer(false);
-        var login = new SC_Login { info = new PlayerInfo { playerId = SelfId, playerName = "tester" } };
-        login.selfInfo = new SelfInfo { serverId = "s1", chatToken = token, chatIp = "127.0.0.1:" + chat.Port };
-        server.Send(MsgCode.SC_LOGIN, login);
-        Packet chatLogin = chat.Receive();
-        Assert.Equal(MsgCode.CS_CHAT_SERVER_LOGION, chatLogin.Code);
-        Assert.Equal(token, chatLogin.ReadProtobuf<CS_ChatLogin>().token);
-        return chat;
-    }
-
-    static CS_ChatSend Chat(Packet pack)
-    {
-        Assert.Equal(MsgCode.CS_CHAT_SEND_MESSAGE, pack.Code);
-        return pack.ReadProtobuf<CS_ChatSend>();
     }
 }

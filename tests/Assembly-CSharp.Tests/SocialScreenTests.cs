@@ -1,0 +1,270 @@
+using System.Linq;
+using DataBaseSpace;
+using Msg;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Army, friends, player team, mail and chat (jobs 16-20), played from UI_Main's buttons through
+/// their screens against the TestServer (and the chat server that the login reply names).
+/// </summary>
+public class SocialScreenTests
+{
+    [Fact]
+    public void ArmyIsCreatedFromTheJoinScreenAndItsScreenShowsMembersAndSendsDonationAndHelp()
+    {
+        SC_Login login = TestGame.PlayerLogin();
+        login.selfInfo.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 5000 });
+        using TestServer server = TestGame.EnterTown(login);
+
+        Click(Logic_Main.Ui_main, "FunctionButton/ButtonMask1/FunctionButton/Button__bang/button__bang");
+        Expect(server, MsgCode.CS_LEGION_INFO);
+        server.Send(MsgCode.SC_LEGION_NOT_ADD, null);
+        UI_JoinArmy join = Screen<UI_JoinArmy>();
+        Click(join, "button_creat_army");
+        Assert.True(EngineLoop.RunUntil(() => join.transform.Find("UI_Army_CreatArmy") != null, 5));
+        TestGame.Find<InputField>(join, "UI_Army_CreatArmy/input__army_name").text = "Wolves";
+        Click(join, "UI_Army_CreatArmy/button__confirm");
+        Assert.Equal("Wolves", Expect(server, MsgCode.CS_LEGION_CREATE).ReadProtobuf<CS_LegionCreate>().name);
+
+        server.Send(MsgCode.SC_LEGION_CREATE, new SC_LegionCreate());
+        Expect(server, MsgCode.CS_LEGION_INFO);
+        server.Send(MsgCode.SC_LEGION_INFO, new SC_LegionInfo { leginId = 12, name = "Wolves", roleName = "Aki", memberNum = 2, lv = 1, position = 1 });
+        UI_Army_Main army = Screen<UI_Army_Main>();
+        Assert.False(join.isActiveAndEnabled);
+        Assert.Equal("Wolves", TestGame.Find<Text>(army, "Title/text__title").text);
+
+        Click(army, "Toggle_group/toggle__armyMember");
+        Expect(server, MsgCode.CS_LEGION_MEMBER_INFO);
+        var members = new SC_LegionMemberInfo();
+        members.info.Add(new LegionMemberInfo { roleId = 7, name = "Aki", position = 1, lv = 3 });
+        members.info.Add(new LegionMemberInfo { roleId = 21, name = "Ann", position = 1, lv = 9 });
+        server.Send(MsgCode.SC_LEGION_MEMBER_INFO, members);
+        Transform rows = army.transform.Find("MemberList/MemberList/ScrollRect_MemberList/Grid_MemberList");
+        Assert.True(EngineLoop.RunUntil(() => rows.childCount == 2, 5));
+        Assert.Equal(new[] { "Aki", "Ann" }, rows.GetComponentsInChildren<UI_Army_Main_Member_RoleController>().Select(r => TestGame.Find<Text>(r, "Grid_RoleInfo/Role_Name/text__role_name").text));
+
+        Click(army, "Toggle_group/toggle__armyInfo");
+        Click(army, "ButtonGroup/button__donate");
+        Click(army, "UI_Army_ArmyDonate/SilverDonate/button__donate");
+        Assert.Equal(2, Expect(server, MsgCode.CS_LEGION_DONATE).ReadProtobuf<CS_LegionDonate>().type);
+
+        Click(army, "UI_Army_ArmyDonate/button__close");
+        Click(army, "ButtonGroup/button__help");
+        // ArmyHelp.csv row 1 asks for item 10001, of the first tab's type.
+        Click(army.transform.Find("UI_Army_ArmyHelp/ScrollRect_ItemList").GetChild(0).GetComponent<UI_Behaviour>(), "button__help");
+        Click(army, "Exchange/ButtonGroup/button__confirm");
+        CS_LegionEvent help = Expect(server, MsgCode.CS_LEGION_HELP).ReadProtobuf<CS_LegionEvent>();
+        Assert.Equal(1, help.dataEventId);
+        Assert.Equal(1, help.dataEventNum);
+    }
+
+    [Fact]
+    public void FriendListShowsSplitByTabAndASearchSendsTheTypedName()
+    {
+        using TestServer server = TestGame.EnterTown();
+
+        Click(Logic_Main.Ui_main, "FunctionButton/ButtonMask1/FunctionButton/Button__Friend/button__Friend");
+        Expect(server, MsgCode.CS_FIREND_LIST);
+        var list = new SC_FriendInfo();
+        list.info.Add(new FriendInfo { roleId = 31, name = "Ann", type = FriendData.Friend, online = false });
+        list.info.Add(new FriendInfo { roleId = 32, name = "Bob", type = FriendData.Friend, online = true });
+        list.info.Add(new FriendInfo { roleId = 33, name = "Cid", type = FriendData.Apply });
+        list.info.Add(new FriendInfo { roleId = 34, name = "Dan", type = FriendData.BlackRoom });
+        server.Send(MsgCode.SC_FRIEND_LIST, list);
+        UI_Friend friend = Screen<UI_Friend>();
+        Assert.Equal(new[] { "Bob", "Ann" }, Rows(friend));
+        Click(friend, "toggle_group/toggle__blacklist");
+        Assert.Equal(new[] { "Dan" }, Rows(friend));
+        Click(friend, "toggle_group/toggle__applylist");
+        Assert.Equal(new[] { "Cid" }, Rows(friend));
+
+        // The add tab asks for suggestions while it has none.
+        Click(friend, "toggle_group/toggle__addfriend");
+        Expect(server, MsgCode.CS_RANDOM_FRIEND);
+        TestGame.Find<InputField>(friend, "AddFriend/input__search_name").text = "Eve";
+        Click(friend, "AddFriend/button__search");
+        Assert.Equal("Eve", Expect(server, MsgCode.CS_FRIEND_FIND).ReadProtobuf<CS_FriendFind>().find);
+        var found = new SC_FriendFind();
+        found.info.Add(new FriendInfo { roleId = 35, name = "Eve" });
+        server.Send(MsgCode.SC_FRIEND_FIND, found);
+        Assert.True(EngineLoop.RunUntil(() => Rows(friend).SequenceEqual(new[] { "Eve" }), 5));
+    }
+
+    [Fact]
+    public void PlayerTeamIsAppliedToAndCreatedFromItsScreenAndTheTeamReplyShowsItsMembers()
+    {
+        using TestServer server = TestGame.EnterTown();
+
+        Click(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__group/button__group");
+        UI_PlayerTeam team = Screen<UI_PlayerTeam>();
+        Click(team, "Tab/tab__otherteam");
+        var teams = new SC_TeamList { type = Expect(server, MsgCode.CS_TEAM_LIST).ReadProtobuf<CS_TeamList>().type };
+        teams.info.Add(Team(3, 1, 41));
+        server.Send(MsgCode.SC_TEAM_LIST, teams);
+        Transform grid = team.transform.Find("OtherTeam/TeamList/Grid");
+        Assert.True(EngineLoop.RunUntil(() => grid.childCount == 2, 5));
+        Transform row = grid.GetChild(1);
+        Assert.Equal("p41", row.Find("text__name").GetComponent<Text>().text);
+        EngineLoop.Click(row.Find("d_button__apply").gameObject);
+        Assert.Equal(3, Expect(server, MsgCode.CS_TEAM_APPLY).ReadProtobuf<CS_TeamApply>().teamId);
+
+        Click(team, "Tab/tab__myteam");
+        Click(team, "MyTeam/button__create");
+        // TeamFight.csv's first target is instance 1.
+        Assert.Equal(1, Expect(server, MsgCode.CS_CREATETEAM_REQ).ReadProtobuf<CS_CreateTeam>().type);
+        server.Send(MsgCode.S_TEAM_INFO, new S_TeamInfo { type = 0, info = { Team(5, 1, 7, 41) } });
+        Assert.True(EngineLoop.RunUntil(() => !team.transform.Find("MyTeam/button__create").gameObject.activeSelf, 5));
+        Assert.Equal(new[] { "p7", "p41", "" }, new[] { 1, 2, 3 }.Select(i => TestGame.Find<Text>(team, "MyTeam/Members/" + i + "/text__name").text));
+        // The main screen's team strip shows them too.
+        Assert.Equal("p41", TestGame.Find<Text>(Logic_Main.Ui_main, "PlayerTeam/container/Members/2/text__name").text);
+    }
+
+    static TeamInfo Team(int teamId, int type, params int[] roleIds)
+    {
+        var team = new TeamInfo { teamId = teamId, type = type, captainRoleId = roleIds[0] };
+        foreach (int id in roleIds)
+        {
+            team.roleId.Add(id);
+            team.icon.Add(11008);
+            team.name.Add("p" + id);
+            team.formation.Add(new TeamFormation());
+            team.lv.Add(10);
+            team.capacity.Add(100);
+            team.legionName.Add(string.Empty);
+        }
+        return team;
+    }
+
+    [Fact]
+    public void MailboxShowsAndOpeningAndClaimingAMailSendTheirRequestsAndTheReplyMarksIt()
+    {
+        using TestServer server = TestGame.EnterTown();
+
+        Click(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__mail/button__mail");
+        Expect(server, MsgCode.CS_MAIL_INFO);
+        var box = new SC_MailInfo();
+        box.mail.Add(new MailInfo { mailId = 12, mailType = 1, createTime = 1690000200, items = "10001:2", title = "Gift", info = "For you" });
+        box.mail.Add(new MailInfo { mailId = 11, mailType = 1, createTime = 1690000100, items = "-1", title = "Hello", info = "Hi" });
+        server.Send(MsgCode.SC_MAIL_INFO, box);
+        UI_Mail mail = Screen<UI_Mail>();
+        Transform rows = mail.transform.Find("Mail/MailInfo/ScrollRect_MailList/MailList");
+        Assert.Equal(new[] { "Hello", "Gift" }, rows.GetComponentsInChildren<UI_Mail_MailItem_Controller>().Select(r => TestGame.Find<Text>(r, "text__title").text));
+        // The first row opens by itself.
+        Assert.Equal(11, Expect(server, MsgCode.CS_MAIL_OPEN).ReadProtobuf<CS_MailState>().mailId);
+
+        EngineLoop.Click(rows.GetChild(1).gameObject);
+        Assert.Equal(12, Expect(server, MsgCode.CS_MAIL_OPEN).ReadProtobuf<CS_MailState>().mailId);
+        Assert.Equal("For you", TestGame.Find<Text>(mail, "Mail/MailInfo/text__maildes").text);
+        Click(mail, "Mail/MailInfo/button__received");
+        Assert.Equal(12, Expect(server, MsgCode.CS_MAIL_GET).ReadProtobuf<CS_MailState>().mailId);
+        var claim = new SC_MailGetItem { mailId = 12 };
+        claim.item.Add(new ItemInfo { itemDataId = 10001, itemId = 5, itemNum = 2 });
+        server.Send(MsgCode.SC_MAIL_GET, claim);
+        Assert.True(EngineLoop.RunUntil(() => mail.transform.Find("Mail/MailInfo/image__received").gameObject.activeSelf, 5));
+        Assert.False(TestGame.Find<Button>(mail, "Mail/MailInfo/button__received").enabled);
+        Assert.Equal(2, ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(10001));
+    }
+
+    [Fact]
+    public void ChatLineReachesTheChatServerItsLinesShowInTheirChannelAndVoiceGoesOut()
+    {
+        using TestServer chat = new TestServer(false);
+        using TestServer server = EnterTownWithChat(chat);
+
+        UI_Talking talking = OpenChat();
+        TestGame.Find<InputField>(talking, "Talking/input__army_name").text = "hello";
+        Click(talking, "Talking/button__send");
+        CS_ChatSend sent = Expect(chat, MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>();
+        Assert.Equal((int)ChatRoomChannel.WORLD, sent.channelId);
+        Assert.Equal("<lab txt=\"hello\"/>", sent.msg);
+
+        var line = new S_ChatMsg { channelId = (int)ChatRoomChannel.WORLD };
+        line.roleId.Add(77); line.msg.Add("<lab txt=\"hi Aki\"/>"); line.heroId.Add(11008); line.isVoice.Add(false);
+        line.nickName.Add("Ann"); line.vipLv.Add(1); line.time.Add(5); line.voiceLength.Add(0);
+        chat.Send(MsgCode.S_CHAT_SEND_MESSAGE, line);
+        Transform rows = talking.transform.Find("Talking/Talking/ScrollRect_Talking/Grid_Talking");
+        Assert.True(EngineLoop.RunUntil(() => rows.childCount == 1, 5));
+        Assert.Equal("Ann", rows.GetChild(0).Find("TalkingDes/text__role_name").GetComponent<Text>().text);
+        Assert.Contains("hi Aki", rows.GetChild(0).Find("TalkingDes/text__send_des").GetComponentsInChildren<Text>().Select(t => t.text));
+
+        GameObject voice = talking.transform.Find("Talking/button__voice").gameObject;
+        EngineLoop.Press(voice);
+        EngineLoop.RunFrames(3);
+        EngineLoop.Release(voice);
+        CS_ChatSend recorded = Expect(chat, MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>();
+        Assert.True(recorded.isVoice);
+        Assert.Equal((int)ChatRoomChannel.WORLD, recorded.channelId);
+        Assert.StartsWith("file://", recorded.msg);
+    }
+
+    [Fact]
+    public void AnEmptyChatLineShowsItsMessageAndSendsNothing()
+    {
+        using TestServer chat = new TestServer(false);
+        using TestServer server = EnterTownWithChat(chat);
+
+        UI_Talking talking = OpenChat();
+        Click(talking, "Talking/button__send");
+        Assert.Equal(ResMan.Instance.LoadCSV_Language("Talking1011"), Tip());
+
+        TestGame.Find<InputField>(talking, "Talking/input__army_name").text = "hello";
+        Click(talking, "Talking/button__send");
+        Assert.Equal("<lab txt=\"hello\"/>", Expect(chat, MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>().msg);
+    }
+
+    /// <summary>Enters the town with the login reply naming the chat server; the chat connection logs in with the token.</summary>
+    static TestServer EnterTownWithChat(TestServer chat)
+    {
+        SC_Login login = TestGame.PlayerLogin();
+        login.selfInfo.chatIp = "127.0.0.1:" + chat.Port;
+        TestServer server = TestGame.EnterTown(login);
+        Assert.Equal(login.selfInfo.chatToken, Expect(chat, MsgCode.CS_CHAT_SERVER_LOGION).ReadProtobuf<CS_ChatLogin>().token);
+        return server;
+    }
+
+    static UI_Talking OpenChat()
+    {
+        Click(Logic_Main.Ui_main, "Talking/TalkingInfo/ScrollRect_Talking");
+        return Screen<UI_Talking>();
+    }
+
+    /// <summary>The screen once it is shown.</summary>
+    static T Screen<T>() where T : Component
+    {
+        T screen = null;
+        Assert.True(EngineLoop.RunUntil(() => (screen = Object.FindObjectOfType<T>()) != null && screen.gameObject.activeInHierarchy, 5), typeof(T).Name + " is not shown");
+        EngineLoop.RunSeconds(0.5f);
+        return screen;
+    }
+
+    /// <summary>The player's tap on the screen's child at the path, then a few frames.</summary>
+    static void Click(Component screen, string path)
+    {
+        Transform child = screen.transform.Find(path);
+        Assert.True(child != null, path + " not found under " + screen.name);
+        EngineLoop.Click(child.gameObject);
+        EngineLoop.RunFrames(3);
+    }
+
+    /// <summary>The next packet of that code, past the others the client sends meanwhile.</summary>
+    static Packet Expect(TestServer server, short code)
+    {
+        Packet pack;
+        do pack = server.Receive(); while (pack.Code != code);
+        return pack;
+    }
+
+    static string[] Rows(UI_Friend friend)
+    {
+        return friend.GetComponentsInChildren<UI_Friend_ItemController>().Select(r => TestGame.Find<Text>(r, "text__name").text).ToArray();
+    }
+
+    /// <summary>The text of the newest tip on screen.</summary>
+    static string Tip()
+    {
+        GameObject tip = GameObject.Find("UI_ErrorDialog");
+        return tip == null ? null : tip.transform.Find("text__message").GetComponent<Text>().text;
+    }
+}
