@@ -93,14 +93,15 @@ public class TreeNodeProvider : HMDataProvider
     }
 
     /// <summary>
-    /// The first node below this one, depth first, that the query accepts, or null.
+    /// The first leaf below this one, depth first, that the query accepts, or null. Headings carry no
+    /// param, so the query is asked about leaves only.
     /// </summary>
     public TreeNodeProvider FindNode(Func<TreeNodeProvider, bool> query)
     {
         for (int i = 0; i < Size; i++)
         {
             TreeNodeProvider child = GetChild(i);
-            if (query(child))
+            if (child.Size == 0 && query(child))
                 return child;
             TreeNodeProvider found = child.FindNode(query);
             if (found != null)
