@@ -22,6 +22,8 @@ static class TestGame
     {
         EngineLoop.Reset();
         ClientDateBase.Reset();
+        // The stores an earlier test filled (the mailbox, say), as a fresh program has none.
+        DataManager.Instance.Clear();
         // A player who has not logged in on this device: the login screen's account starts empty.
         PlayerPrefs.SetString("username", "");
         UnityEngine.SceneManagement.SceneManager.sceneLoaded -= TownScene;
