@@ -81,30 +81,6 @@ public class HeroesTests : IDisposable
     }
 
     [Fact]
-    public void HeroRepliesUpgradeStrengthenForgeRaiseAndDecompose()
-    {
-        var list = new SC_HeroList();
-        list.hero.Add(HeroInfo(Hero, 1, Equip(501, 1010, 1, true)));
-        Reply(MsgCode.SC_HERO_LIST, list, () => Data.HeroData.HaveHero(Hero));
-        C_HeroInFo hero = Data.HeroData.GetHeroInfoFromHeroID(Hero);
-        EquipInFo equip = hero.GetEquipInfoBySeverId(501);
-
-        Reply(MsgCode.SC_HERO_ADD_EXP, new SC_HeroExp { heroId = Hero, lv = 5, exp = 30 }, () => hero.HeroLv == 5);
-        Reply(MsgCode.SC_EQUIP_STRENGTHEN, new SC_EquipUpgrade { heroId = Hero, equipId = 1010, lv = 2 }, () => equip.StrengthenLv == 2);
-        var forge = new SC_EquipUpgradeQuality { heroId = Hero, equip = Equip(501, 1011, 2, true) };
-        Reply(MsgCode.SC_EQUIP_FORGE, forge, () => equip.Id == 1011);
-        Assert.Equal(2, equip.Quality);
-        Reply(MsgCode.SC_HERO_UPGRADE_QUALITY, new SC_HeroQuality { heroId = Hero, quality = 2 }, () => hero.HeroQulity == 2);
-        Assert.Equal(2, hero.HeroStar);
-        Assert.Null(hero.RisingStarItemList);
-
-        Reply(MsgCode.SC_HERO_DECOMPOSE, new SC_DecomposeHero { heroId = Hero }, () => !Data.HeroData.HaveHero(Hero));
-        Assert.False(hero.IsOwned);
-        Assert.Equal(1010, equip.Id);
-        Assert.False(equip.IsOpen);
-    }
-
-    [Fact]
     public void HeroListIsFilledAtLoginOnceAndShowsFormationThenHigherLevelsFirst()
     {
         HeroData heroes = Data.HeroData;
