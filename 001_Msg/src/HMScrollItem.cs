@@ -1,11 +1,18 @@
 /// <summary>
-/// A cell that keeps the value it was given: OnInit runs before the first value, OnChange after
-/// each one, and OnRecycle when a list takes the cell back for reuse.
+/// A cell that keeps the value it was given: OnInit runs before the first value (or when the cell
+/// starts, for a group that is never given one), OnChange after each one, and OnRecycle when a list
+/// takes the cell back for reuse.
 /// </summary>
 public class HMScrollItem : HMComponent
 {
     private bool mIsInit;
     private object mData;
+
+    void Start()
+    {
+        if (!mIsInit)
+            Init();
+    }
 
     public void Init()
     {
