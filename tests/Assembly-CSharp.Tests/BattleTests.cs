@@ -27,36 +27,6 @@ public class BattleTests : IDisposable
     static ClientDateBase Data { get { return ClientDateBase.Instance(); } }
 
     [Fact]
-    public void StoryInfoFillsTheChaptersAndASweepSpendsRuns()
-    {
-        StoryData story = LoadStory();
-        server.Send(MsgCode.SC_STORY_INFO, StoryInfo(3, 0));
-        Assert.True(EngineLoop.RunUntil(() => story.IsInit, 5));
-
-        StoryNodeData node = story.GetPerStoryNodeData(1, 11);
-        Assert.Equal(3, node.StarNums);
-        Assert.True(node.HasBoxRecieved);
-        Assert.Equal(4, node.LeftTimes);
-        Assert.Equal(3, story.GetPerStoryData(1).TotalStarNumsHavePassed);
-        Assert.True(story.GetPerStoryData(1).HasBoxOpenList[0].IsOpened);
-        Assert.False(story.GetPerStoryData(2).HasBoxOpenList[0].IsOpened);
-        // The next fight is the chapter's second node (an index).
-        Assert.Equal(1, story.CurrentMaxStory);
-        Assert.Equal(1, story.CurrentMaxNode);
-
-        List<BatchNode> swept = null;
-        story.SweepEvent.AddListener(list => swept = list);
-        var sweep = new SC_BatchNode { nodeId = 11, count = 2, roleLv = 6 };
-        sweep.info.Add(new BatchNode { coin = 10 });
-        sweep.info.Add(new BatchNode { coin = 20 });
-        server.Send(MsgCode.SC_STORY_SWEEP, sweep);
-        Assert.True(EngineLoop.RunUntil(() => swept != null, 5));
-        Assert.Equal(2, swept.Count);
-        Assert.Equal(2, node.LeftTimes);
-        Assert.Equal(6, Data.PlayerInfoData.Lv);
-    }
-
-    [Fact]
     public void StarsCountEachNodesBestResultAndOpenTheNextChapter()
     {
         StoryData story = LoadStory();
@@ -112,37 +82,6 @@ public class BattleTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => story.CheckNormalCardTotalTimes() == 1, 5));
         Assert.Equal(new[] { 3 }, story.GetPerStoryNodeData(1, 12).CardPosition);
         Assert.True(story.GetPerStoryNodeData(1, 12).IfCardAward);
-    }
-
-    [Fact]
-    public void FightEnterOpensTheBattleWithTheServersFight()
-    {
-        // The town's Logic_Main (its scene is art) listens as its Register does; TownStage opens
-        // the battle scene on event 3.
-        var town = new GameObject("Scenes");
-        town.SetActive(false);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_FIGHT_ENTER, town.AddComponent<Logic_Main>());
-        FightMapCVO map = null;
-        UIEventManager.AddListener(UIDefine.Event_OpenBattleFieldScene, param => map = (FightMapCVO)param);
-
-        var enter = new S_Fight_Enter { mode = FightMode.PVE, mapId = 1, strikeRoleId = 1 };
-        enter.redNameList.Add("Red");
-        enter.blueNameList.Add("Blue");
-        server.Send(MsgCode.S_FIGHT_ENTER, enter);
-        Assert.True(EngineLoop.RunUntil(() => map != null, 5));
-        Assert.Equal("Battle", map.SceneID);
-        Assert.True(SingletonGeneric<FightContextVO>.Instance.IsFighting);
-
-        Battlefield battle = OpenBattle(map);
-        Assert.Same(battle, Battlefield.Instance);
-        Assert.Equal(FightMode.PVE, battle.Mode);
-        Assert.Equal(1, battle.strikePlayerID);
-        Assert.Equal(new[] { "Blue" }, battle.memberNameList);
-
-        // Back in town the battle scene goes, and the fight with it.
-        UnityEngine.Object.Destroy(battle.gameObject);
-        EngineLoop.RunFrame();
-        Assert.False(SingletonGeneric<FightContextVO>.Instance.IsFighting);
     }
 
     [Fact]

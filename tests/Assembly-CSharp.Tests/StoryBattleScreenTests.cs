@@ -1,0 +1,144 @@
+using Msg;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class StoryBattleScreenTests
+{
+    [Fact]
+    public void StoryScreenShowsTheChaptersAndSendsFightSweepAndChest()
+    {
+        // UI_Main's story button asks for the story info; the reply opens UI_Story on its chapter.
+        using TestServer server = TestGame.EnterTown(Login());
+        EngineLoop.Click(Logic_Main.Ui_main.transform.Find("FunctionButton/ButtonMask2/FunctionButton/Button__story/button__story").gameObject);
+        server.Receive(MsgCode.CS_STORY_INFO);
+        var section = new SectionInfo { sectionId = 1, starNum = 3 };
+        section.node.Add(new NodeInfo { nodeId = 1, star = 3, count = 5 });
+        var info = new SC_DuplicateInfo { starNum = 3 };
+        info.info.Add(section);
+        server.Send(MsgCode.SC_STORY_INFO, info);
+        UI_Story story = null;
+        Assert.True(EngineLoop.RunUntil(() => (story = UnityEngine.Object.FindObjectOfType<UI_Story>()) != null && story.isActiveAndEnabled, 5));
+        Assert.Equal("3/3", TestGame.Find<Text>(story, "Story_Stars/text__star_num").text);
+        // The chapter's page is the scroll view's first copy of its template (child 0).
+        Transform point = story.transform.Find("ScrollRect/Content").GetChild(1).Find("Grid_Button/Point1");
+        Assert.True(point.gameObject.activeInHierarchy);
+        Assert.True(point.Find("Grid_Stars/Star3/image__bright").gameObject.activeSelf);
+
+        // The node opens its fight panel; its challenge asks the server for the fight.
+        EngineLoop.Click(point.Find("button__enter").gameObject);
+        UI_Story_FightNode node = story.gameObject.GetComponentInChildren<UI_Story_FightNode>();
+        Assert.True(node.isActiveAndEnabled);
+        EngineLoop.RunFrame();
+        EngineLoop.Click(node.transform.Find("Buttons/button__challenge").gameObject);
+        var fight = server.Receive(MsgCode.CS_STORY_FIGHT).ReadProtobuf<CS_DuplicateFight>();
+        Assert.Equal(1, fight.sectionId);
+        Assert.Equal(1, fight.nodeId);
+
+        // A three-star node sweeps: the sweep panel sends one run, and shows the run's reward.
+        EngineLoop.Click(node.transform.Find("Buttons/button__sweep_one").gameObject);
+        var sweep = server.Receive(MsgCode.CS_STORY_SWEEP).ReadProtobuf<CS_BatchNode>();
+        Assert.Equal(1, sweep.count);
+        Assert.Equal(1, sweep.nodeId);
+        var swept = new SC_BatchNode { nodeId = 1, count = 4 };
+        swept.info.Add(new BatchNode { coin = 20, roleExp = 6 });
+        server.Send(MsgCode.SC_STORY_SWEEP, swept);
+        UI_Story_SweepReward reward = null;
+        Assert.True(EngineLoop.RunUntil(() => (reward = story.gameObject.GetComponentInChildren<UI_Story_SweepReward>()) != null && reward.isActiveAndEnabled, 5));
+        Assert.Equal("20", TestGame.Find<Text>(reward, "text__coin_num").text);
+
+        // Back on the map, the chapter's chest, its stars reached, is claimed; the reply opens it.
+        UI_Story_Sweep sweepPanel = story.gameObject.GetComponentInChildren<UI_Story_Sweep>();
+        Button close = TestGame.Find<Button>(sweepPanel, "button__close");
+        Assert.True(EngineLoop.RunUntil(() => close.enabled, 5));
+        EngineLoop.Click(close.gameObject);
+        EngineLoop.Click(node.transform.Find("Buttons/button__close").gameObject);
+        Transform box = story.transform.Find("Story_Stars/Grid_Star_Box/Box");
+        EngineLoop.Click(box.Find("button__starbox_closed").gameObject);
+        Assert.Equal(2, server.Receive(MsgCode.CS_STORY_BOX_AWARD).ReadProtobuf<CS_DuplicateBoxAward>().boxId);
+        var chest = new SC_DuplicateBoxAward { boxId = 2 };
+        chest.dropItem.Add(new ItemInfo { itemDataId = 10001, itemId = 31, itemNum = 2 });
+        chest.item.Add(new ItemInfo { itemDataId = 10001, itemId = 31, itemNum = 2 });
+        server.Send(MsgCode.SC_STORY_BOX_AWARD, chest);
+        UI_GetItems got = null;
+        Assert.True(EngineLoop.RunUntil(() => (got = UnityEngine.Object.FindObjectOfType<UI_GetItems>()) != null && got.isActiveAndEnabled, 5));
+        Assert.Equal("2", TestGame.Find<Text>(got.gameObject.GetComponentInChildren<UI_GetItems_ItemController>(), "text__item_num").text);
+        Assert.True(box.Find("button__starbox_open").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void FightEnterTakesTheTownToTheBattleAndItsResultBackToTheTown()
+    {
+        using TestServer server = TestGame.EnterTown(Login());
+        BattleArt();
+        var enter = new S_Fight_Enter { mode = FightMode.PVE, mapId = 1, strikeRoleId = 0 };
+        enter.redNameList.Add("Aki");
+        enter.fightObjs.Add(new FightObject { foId = 1, roleId = 7, heroId = 11008, side = 0, index = 1, hp = 900, maxHp = 900 });
+        enter.fightObjs.Add(new FightObject { foId = 2, heroId = 100001, monster = true, side = 1, index = 1, hp = 1000, maxHp = 1000 });
+        server.Send(MsgCode.S_FIGHT_ENTER, enter);
+
+        // The town goes, the battle loads its screen and fighters and tells the server it is ready.
+        server.Receive(MsgCode.CS_FIGHT_READY);
+        Assert.Null(GameObject.Find("Scenes"));
+        Assert.False(Logic_Main.Ui_main.isActiveAndEnabled);
+        Assert.Equal(2, Battlefield.Instance.member.Count);
+        UI_Battlefield hud = Battlefield.Instance.ui_battle;
+        server.Send(MsgCode.S_FIGHT_READY, new S_Fight_Ready());
+        var round = new S_Fight_FreshRound { round = 1 };
+        round.atkQueue.Add(1);
+        round.atkQueue.Add(2);
+        server.Send(MsgCode.S_FIGHT_FRESH_ROUND, round);
+        Assert.True(EngineLoop.RunUntil(() => hud.isActiveAndEnabled, 20, false));
+
+        // The server's result (the other side won) opens the lose settlement; its tap goes home.
+        server.Send(MsgCode.S_FIGHT_BALANCE, new S_Fight_Balance { roleId = 8 });
+        UI_Battlefield_Settle_Lose lose = null;
+        Assert.True(EngineLoop.RunUntil(() => (lose = UnityEngine.Object.FindObjectOfType<UI_Battlefield_Settle_Lose>()) != null && lose.isActiveAndEnabled, 10, false));
+        EngineLoop.Click(lose.transform.Find("Mask").gameObject);
+        server.Receive(MsgCode.CS_SCENE_LOADED);
+        server.Send(MsgCode.SC_SCENE_LOADED, null);
+        Assert.True(EngineLoop.RunUntil(() => Logic_Main.Ui_main.isActiveAndEnabled, 5));
+        Assert.NotNull(GameObject.Find("Scenes"));
+        Assert.True(Battlefield.Instance == null);
+        Assert.False(SingletonGeneric<FightContextVO>.Instance.IsFighting);
+    }
+
+    /// <summary>The login reply of a player with the role's hero in the first place of the team.</summary>
+    static SC_Login Login()
+    {
+        SC_Login login = TestGame.PlayerLogin();
+        var hero = new HeroInfo { heroId = 11008, quality = 1, lv = 3 };
+        for (int i = 0; i < 4; i++) hero.skill.Add(new HeroSkillInfo { lv = 1 });
+        login.selfInfo.hero.Add(hero);
+        var team = new FormationInfo { formationType = 1 };
+        team.formation.Add(new IntMap { key = 0, value = 11008 });
+        login.selfInfo.formationInfo.Add(team);
+        return login;
+    }
+
+    /// <summary>
+    /// Stands for the battle's art as the engine loads it: the objects of the battle scene that
+    /// Battlefield finds, the bones of the two fighters' models that FightHero and Battlefield
+    /// find, and the title of the fight's opening effect.
+    /// </summary>
+    static void BattleArt()
+    {
+        GameObject scene = LoaderManager.Instance.Load_MountScene("Battle");
+        TestGame.Art(scene, "Model");
+        TestGame.Art(scene, "CameraContainer");
+        TestGame.Art(scene, "BattleMap/BattleGridEffect");
+        for (int i = 1; i <= Battlefield.maxFightunit; i++)
+        {
+            foreach (string point in new[] { "SelfList/SelfGrid", "EnemyList/EnemyGrid", "SelfBeHitList/SelfBeHit", "EnemyBeHitList/EnemyBeHit" })
+                TestGame.Art(scene, "BattleMap/BattleMapGrid/" + point + i);
+        }
+        foreach (string model in new[] { "Hero11008", "Monster100001" })
+        {
+            GameObject figure = Session.GetHeroBundle(model).LoadAsset<GameObject>(model);
+            TestGame.Art(figure, "model/Bip001/BuffBone01/Dummy6");
+            TestGame.Art(figure, "model/Dummy5");
+            TestGame.Art(figure, "model/Dummy0");
+        }
+        TestGame.Art(Session.effects.LoadAsset<GameObject>("UI_effect_017"), "zhandoukaishi/text__title", typeof(Text));
+    }
+}
