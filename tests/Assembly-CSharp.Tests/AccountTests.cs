@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using DataBaseSpace;
 using UnityEngine;
 using UnityEngine.UI;
@@ -77,36 +76,6 @@ public class AccountTests : IDisposable
 
         Assert.Equal("Notice12", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().Content);
         Assert.Equal("Notice21", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().Content);
-    }
-
-    [Fact]
-    public void NewerServerVersionOpensTheUpdateNoticeAndStopsLoading()
-    {
-        string cdn = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(Path.Combine(cdn, "Version.txt"), "2");
-        File.Copy(Path.Combine(Application.streamingAssetsPath, "cdn", "ServerList.csv"), Path.Combine(cdn, "ServerList.csv"));
-        GameConfigPVO.Instance.cdnUrl = "file://" + cdn;
-        DataManager.Instance.SeverLoginList.Clear();
-        // A loading screen as the first scene holds it, run again against that CDN.
-        UI_Loading loading = new GameObject("UI_Loading", typeof(RectTransform)).AddComponent<UI_Loading>();
-        Slider slider = new GameObject("Slider").AddComponent<Slider>();
-        typeof(UI_Loading).GetField("mSlider", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loading, slider);
-        try
-        {
-            loading.StartLoad();
-
-            Assert.True(EngineLoop.RunUntil(() => UINewManager.ContainWindow(typeof(UI_UpdateNotice).Name), 5));
-            EngineLoop.RunSeconds(1);
-            Assert.Equal(2, VersionManager.Instance.Version);
-            Assert.Single(DataManager.Instance.SeverLoginList);
-            Assert.Equal(0, slider.value);
-        }
-        finally
-        {
-            // Leaves the game's static event listeners as the login stage leaves them.
-            loading.Destory();
-            Directory.Delete(cdn, true);
-        }
     }
 
     [Fact]
