@@ -24,43 +24,20 @@ public class AccountTests : IDisposable
     public void Dispose() { server.Dispose(); }
 
     [Fact]
-    public void SettingsAreAppliedAndKeptAndTheLanguageSwitchesTheTexts()
+    public void MusicSwitchMutesTheMusicAndIsKept()
     {
         try
         {
+            // What the settings screen's music switch does when its tween ends.
             GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, false);
             Assert.False(GameSetting.IsPlay__MusicBg);
             Assert.Equal("False", PlayerPrefs.GetString("BGMusic"));
             Assert.True(AudioManager.Instance.GetComponent<AudioSource>().mute);
-
-            // What the language page's confirm button does.
-            ClientDateBase.Instance().UpdateLanuageState(LanguageEnum.TraditionalChinese);
-            Assert.Equal(2, PlayerPrefs.GetInt("Language", -1));
-            Assert.Equal("登入", ResMan.Instance.LoadCSV_Language("LoginUI1003"));
         }
         finally
         {
             GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, true);
-            ClientDateBase.Instance().UpdateLanuageState(LanguageEnum.English);
         }
-        Assert.Equal("Login", ResMan.Instance.LoadCSV_Language("LoginUI1003"));
-    }
-
-    [Fact]
-    public void ServerNoticesAreQueuedInArrivalOrder()
-    {
-        var notice = new Msg.S_NoticeInfo();
-        notice.infos.Add(new Msg.NoticeInfo { roleName = "Aki", type = 1, subType = 1, @params = "first|1" });
-        notice.infos.Add(new Msg.NoticeInfo { roleName = "Ben", type = 1, subType = 1, @params = "second" });
-        server.Send(MsgCode.S_SEND_NOTICE, notice);
-
-        Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().PopNoticeData.HaveNoticeInfo(), 5));
-        C_NoticeInfo first = ClientDateBase.Instance().PopNoticeData.DeQeueInfo();
-        Assert.Equal("Aki", first.RoleName);
-        Assert.Equal(new[] { "first", "1" }, first.Params);
-        Assert.Equal("Ben", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().RoleName);
-        Assert.False(ClientDateBase.Instance().PopNoticeData.HaveNoticeInfo());
-        Assert.Null(ClientDateBase.Instance().PopNoticeData.DeQeueInfo());
     }
 
     [Fact]
@@ -76,27 +53,6 @@ public class AccountTests : IDisposable
 
         Assert.Equal("Notice12", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().Content);
         Assert.Equal("Notice21", ClientDateBase.Instance().PopNoticeData.DeQeueInfo().Content);
-    }
-
-    [Fact]
-    public void SpeedStateIsReadFromAndSavedToTheServer()
-    {
-        Session.SpeedState = -1;
-        // What the town's Logic_Main does on waking.
-        ClientDateBase.Instance().RemoteStorageData.GetSpeedState();
-        Packet get = server.Receive();
-        Assert.Equal(MsgCode.CS_KV_GET, get.Code);
-        Msg.CS_KV_Get request = get.ReadProtobuf<Msg.CS_KV_Get>();
-        Assert.Equal(new[] { "SpeedState" }, request.key);
-
-        server.Send(MsgCode.SC_KV_GET, KvReply(request.id, "1"));
-        Assert.True(EngineLoop.RunUntil(() => Session.SpeedState == 1, 5));
-
-        // What the battle screen's speed button does.
-        Session.SendRemoteSets("SpeedState", "0");
-        Msg.CS_KV_Set set = server.Receive().ReadProtobuf<Msg.CS_KV_Set>();
-        Assert.Equal("SpeedState", Assert.Single(set.value).key);
-        Assert.Equal("0", set.value[0].value);
     }
 
     [Fact]

@@ -61,4 +61,196 @@ public class SystemScreenTests
             Directory.Delete(cdn, true);
         }
     }
+
+    // Job 28: the server's notices scroll across the town's announcement one after another.
+    [Fact]
+    public void ServerNoticesScrollAcrossTheTownInTurn()
+    {
+        using TestServer server = TestGame.EnterTown();
+        var notices = new Msg.S_NoticeInfo();
+        notices.infos.Add(new Msg.NoticeInfo { type = 1, subType = 1, @params = "first" });
+        notices.infos.Add(new Msg.NoticeInfo { type = 1, subType = 1, @params = "second" });
+        server.Send(MsgCode.S_SEND_NOTICE, notices);
+
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_Announce>() != null, 5, false));
+        Text text = TestGame.Find<Text>(Screen<UI_Announce>(), "AnnounceBg/text__Announce");
+        Assert.Equal("Notice: first", text.text);
+        Assert.True(EngineLoop.RunUntil(() => text.text == "Notice: second", 8, false));
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_Announce>() == null, 8, false));
+    }
+
+    // Job 27: the settings screen from UI_Main shows the player; a language picked on its language
+    // page changes the screens' texts and is kept; a GM command typed and sent reaches the server.
+    [Fact]
+    public void SettingsShowThePlayerSwitchTheLanguageAndSendGmCommands()
+    {
+        using TestServer server = TestGame.EnterTown();
+        UI_Setting setting = OpenSettings();
+        Assert.Equal("Aki", TestGame.Find<Text>(setting, "RoleInfo/text__role_name").text);
+        Assert.Equal("Lv.3", TestGame.Find<Text>(setting, "RoleInfo/text__role_level").text);
+        Assert.Equal("Settings", TestGame.Find<Text>(setting, "Title/text__title").text);
+
+        EngineLoop.Click(setting.transform.Find("toggle_group/toggle__gm").gameObject);
+        InputField command = TestGame.Find<InputField>(setting, "GM/input__cdkey");
+        command.text = "additem 10001 5";
+        EngineLoop.Click(setting.transform.Find("GM/button__confirm").gameObject);
+        Assert.Equal("additem 10001 5", server.Receive(MsgCode.CS_GMCMD).ReadProtobuf<Msg.GmCmd>().cmd);
+        server.Send(MsgCode.SC_GMCMD, new Msg.GmCmd { cmd = "added" });
+        Assert.True(EngineLoop.RunUntil(() => TestGame.Find<Text>(setting, "GM/text_feedback").text == "added", 5));
+        Assert.Equal("", command.text);
+        try
+        {
+            EngineLoop.Click(setting.transform.Find("RoleInfo/GameSetting/button__language").gameObject);
+            Transform list = setting.transform.Find("Language/ScrollRect_LanguageList/LanguageList");
+            Assert.Equal(3, list.childCount);
+            EngineLoop.Click(list.GetChild(1).gameObject);
+            EngineLoop.Click(setting.transform.Find("Language/button__confirm").gameObject);
+            Assert.Equal("設定", TestGame.Find<Text>(setting, "Title/text__title").text);
+            Assert.Equal(2, PlayerPrefs.GetInt("Language", -1));
+            EngineLoop.Click(setting.transform.Find("button__close").gameObject);
+            Assert.True(EngineLoop.RunUntil(() => Logic_Main.Ui_main.isActiveAndEnabled, 5, false));
+            Assert.Equal("公告", TestGame.Find<Text>(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__notice/button__notice/text__word").text);
+        }
+        finally
+        {
+            ClientDateBase.Instance().UpdateLanuageState(LanguageEnum.English);
+        }
+    }
+
+    // Job 29: a level-up reply starts the guide that the new level lists. Its first step opens the
+    // function-opening screen for the notice button; its next puts the guide's finger on that
+    // button's label, and the player's tap on the button moves the guide on to its end.
+    [Fact]
+    public void LevelUpStartsItsGuideWhichOpensAFunctionThenPointsAtItsButton()
+    {
+        using TestServer server = TestGame.EnterTown();
+        server.Send(MsgCode.S_ROLE_LEVEL_UP, new Msg.S_RoleLevel { roleLv = 4 });
+        Assert.Equal(2001, GuideProgress(server));
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() != null, 5, false));
+        Transform notice = Logic_Main.Ui_main.transform.Find("SystemButton/Grid_system/Button__notice/button__notice");
+        Assert.False(notice.gameObject.activeInHierarchy);
+
+        CloseFunctionOpen();
+        Assert.Equal(2002, GuideProgress(server));
+        Assert.True(notice.gameObject.activeInHierarchy);
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Canvas_Guide/text__word/UI_Guide") != null, 5, false));
+        Transform finger = GameObject.Find("Canvas_Guide/text__word/UI_Guide").transform;
+        Assert.Equal("Tap here for the notice.", finger.Find("0/text__tips").GetComponent<Text>().text);
+        // The label lifted onto the guide's canvas leaves its copy on the button.
+        Assert.NotNull(notice.Find("text__word"));
+
+        EngineLoop.Click(notice.gameObject);
+        Assert.Equal(2003, GuideProgress(server));
+        Assert.Equal(-1001, GuideProgress(server));
+        Assert.False(GuideMan.isInGuide);
+        // The tap is the notice button's own too: it opens the notice board.
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_Notice>() != null, 5, false));
+    }
+
+    // Job 29, function opening without a guide: a task's reward that lifts the player to the level
+    // of a function's row opens that function's screen, once; closing it shows the function's button.
+    [Fact]
+    public void LevelReachedByATaskRewardOpensTheNewFunctionOnce()
+    {
+        Msg.SC_Login login = TestGame.PlayerLogin();
+        login.info.lv = 1;
+        using TestServer server = TestGame.EnterTown(login);
+        GameObject notice = Logic_Main.Ui_main.transform.Find("SystemButton/Grid_system/Button__notice/button__notice").gameObject;
+        Assert.False(notice.activeInHierarchy);
+
+        server.Send(MsgCode.SC_QUEST_AWARD, new Msg.SC_QuestAward { questId = 1, roleLv = 2 });
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() != null, 5, false));
+        CloseFunctionOpen();
+        Assert.True(notice.activeInHierarchy);
+
+        server.Send(MsgCode.SC_QUEST_AWARD, new Msg.SC_QuestAward { questId = 1, roleLv = 2 });
+        EngineLoop.RunSeconds(1);
+        Assert.Null(Screen<UI_FunctionOpen>());
+    }
+
+    /// <summary>Taps the function-opening screen once its icon has grown in; the icon flies to its button.</summary>
+    static void CloseFunctionOpen()
+    {
+        EngineLoop.RunSeconds(0.5f);
+        EngineLoop.Click(Screen<UI_FunctionOpen>().transform.Find("button__close").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() == null, 5, false));
+    }
+
+    // Job 29: a fighting-power comparison asked by another player opens the emergency tip; its
+    // confirm answers the request.
+    [Fact]
+    public void FightCompareRequestOpensTheEmergencyTipWhoseConfirmAnswersIt()
+    {
+        using TestServer server = TestGame.EnterTown();
+        server.Send(MsgCode.S_FIGHT_COMPARE_REQ, new Msg.S_Fight_Compare { reqRoleId = 9, reqRoleName = "Ben" });
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_EmergencyEventTips>() != null, 5, false));
+        UI_EmergencyEventTips tips = Screen<UI_EmergencyEventTips>();
+        Assert.Equal("Ben wants to compare fighting power.", TestGame.Find<Text>(tips, "text__des").text);
+
+        EngineLoop.Click(tips.transform.Find("button__confirm").gameObject);
+        Assert.Equal(9, server.Receive(MsgCode.CS_FIGHT_COMPARE).ReadProtobuf<Msg.CS_Fight_Compare>().targetRoleId);
+        Assert.False(tips.gameObject.activeSelf);
+    }
+
+    static long GuideProgress(TestServer server)
+    {
+        return server.Receive(MsgCode.CS_UPDATE_GUILDID).ReadProtobuf<Msg.CS_UpdateGuildId>().guildId;
+    }
+
+    // Job 30: waking in the town, the program reads the battle speed that it stored on the server;
+    // a speed that it stores goes back to the server.
+    [Fact]
+    public void TownReadsTheStoredSpeedFromTheServerAndAStoredSpeedGoesBack()
+    {
+        Session.SpeedState = -1;
+        using TestServer server = TestGame.LogIn();
+        Assert.Equal(MsgCode.CS_LOGIN, server.Receive().Code);
+        server.Send(MsgCode.SC_LOGIN, TestGame.PlayerLogin());
+        Msg.CS_KV_Get get = server.Receive(MsgCode.CS_KV_GET).ReadProtobuf<Msg.CS_KV_Get>();
+        Assert.Equal(new[] { "SpeedState" }, get.key);
+        var reply = new Msg.SC_KV_Get { id = get.id };
+        reply.value.Add(new Msg.StringKV { key = "SpeedState", value = "1" });
+        server.Send(MsgCode.SC_KV_GET, reply);
+        Assert.True(EngineLoop.RunUntil(() => Session.SpeedState == 1, 5, false));
+
+        // What the battle screen's speed button stores.
+        Session.SendRemoteSets("SpeedState", "0");
+        Msg.StringKV set = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
+        Assert.Equal(("SpeedState", "0"), (set.key, set.value));
+    }
+
+    // The group's harmless mistake: renaming to an empty name shows its tip and sends nothing.
+    [Fact]
+    public void RenamingToAnEmptyNameShowsATipAndSendsNothing()
+    {
+        using TestServer server = TestGame.EnterTown();
+        UI_Setting setting = OpenSettings();
+        EngineLoop.Click(setting.transform.Find("RoleInfo/button__changename").gameObject);
+        InputField name = TestGame.Find<InputField>(setting, "ChangeName/input__name");
+        Assert.Equal("Aki", name.text);
+
+        name.text = "";
+        EngineLoop.Click(setting.transform.Find("ChangeName/ButtonGroup/button__changename").gameObject);
+        Assert.Equal("Please enter a name.", GameObject.Find("UI_ErrorDialog").transform.Find("text__message").GetComponent<Text>().text);
+        Assert.True(setting.transform.Find("ChangeName").gameObject.activeSelf);
+
+        name.text = "Ben";
+        EngineLoop.Click(setting.transform.Find("ChangeName/ButtonGroup/button__changename").gameObject);
+        Assert.Equal("Ben", server.Receive().ReadProtobuf<Msg.CS_ReName>().playerName);
+        Assert.Equal("Aki", ClientDateBase.Instance().PlayerInfoData.PlayerName);
+    }
+
+    /// <summary>Opens the settings screen from UI_Main's role icon.</summary>
+    static UI_Setting OpenSettings()
+    {
+        EngineLoop.Click(Logic_Main.Ui_main.transform.Find("RoleInfo/button__roleicon_frame").gameObject);
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_Setting>() != null, 5, false));
+        return Screen<UI_Setting>();
+    }
+
+    static T Screen<T>() where T : UI_Behaviour
+    {
+        var screen = UIManager.Instance.GetUi<T>() as T;
+        return screen != null && screen.isActiveAndEnabled && screen.GetUiState() == UIState.Opening ? screen : null;
+    }
 }

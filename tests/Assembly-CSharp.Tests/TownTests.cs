@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Town, tasks, guide and function opening. The town scene is art (no "Scenes" object), so
+/// Town and tasks. The town scene is art (no "Scenes" object), so
 /// TownStage stops after entering; these tests check what the server's messages leave below it.
 /// </summary>
 public class TownTests : IDisposable
@@ -95,39 +95,5 @@ public class TownTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => Tasks.JudgeDailyTaskCanPromote(), 5));
         server.Send(MsgCode.SC_QUEST_LIVENESS_AWARD, new Msg.SC_QuestLivenessAward { awardId = 1 });
         Assert.True(EngineLoop.RunUntil(() => !Tasks.JudgeDailyTaskCanPromote(), 5));
-    }
-
-    [Fact]
-    public void LevelUpStartsTheGuideListedForTheNewLevel()
-    {
-        Login();
-        GuideMan.HasLevelUpGuide = false;
-        // No guide opens at level 2; GuideOpen lists guide 1 at level 1 for camp 0.
-        server.Send(MsgCode.S_ROLE_LEVEL_UP, new Msg.S_RoleLevel { roleLv = 2 });
-        server.Send(MsgCode.S_ROLE_LEVEL_UP, new Msg.S_RoleLevel { roleLv = 1 });
-
-        Packet save = server.Receive();
-        Assert.Equal(MsgCode.CS_UPDATE_GUILDID, save.Code);
-        Assert.Equal(1001, save.ReadProtobuf<Msg.CS_UpdateGuildId>().guildId);
-        Assert.True(GuideMan.HasLevelUpGuide);
-    }
-
-    [Fact]
-    public void FunctionsOpenOnceTheLevelReachesTheirRow()
-    {
-        Login(new Msg.QuestInfo { questId = 1, value = 1, completeValue = 1 });
-        FunctionOpenData functions = ClientDateBase.Instance().FunctionOpenData;
-        // Row 3 (the bag) opens at level 5; the hero screen (1) at level 1.
-        Assert.Contains(1, functions.HasOpenedListBtn);
-        Assert.DoesNotContain(3, functions.HasOpenedListBtn);
-        Assert.False(FunctionOpenUtil.CheckFunctionCanOpen(typeof(UI_Bag).Name, false));
-        Assert.Null(functions.GetNewFunctionOpenData());
-
-        server.Send(MsgCode.SC_QUEST_AWARD, new Msg.SC_QuestAward { questId = 1, roleLv = 5 });
-        Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().PlayerInfoData.Lv == 5, 5));
-        Assert.Equal(3, functions.GetNewFunctionOpenData().UiId);
-        functions.UpdateDataAfterFuctionOpenEnd();
-        Assert.Contains(3, functions.HasOpenedListBtn);
-        Assert.Null(functions.GetNewFunctionOpenData());
     }
 }
