@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -6,8 +5,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Settings, notices, the guide and function opening, remote storage and the effects (jobs 27-32),
-/// played through their screens against the TestServer.
+/// Settings, notices, the guide and function opening, emergency tips and remote storage (jobs
+/// 27-30), played through their screens against the TestServer.
 /// </summary>
 public class SystemScreenTests
 {
@@ -176,6 +175,12 @@ public class SystemScreenTests
         Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() == null, 5, false));
     }
 
+    /// <summary>The guide's progress that the client saves on the server: guide id * 1000 + step.</summary>
+    static long GuideProgress(TestServer server)
+    {
+        return server.Receive(MsgCode.CS_UPDATE_GUILDID).ReadProtobuf<Msg.CS_UpdateGuildId>().guildId;
+    }
+
     // Job 29: a fighting-power comparison asked by another player opens the emergency tip; its
     // confirm answers the request.
     [Fact]
@@ -190,11 +195,6 @@ public class SystemScreenTests
         EngineLoop.Click(tips.transform.Find("button__confirm").gameObject);
         Assert.Equal(9, server.Receive(MsgCode.CS_FIGHT_COMPARE).ReadProtobuf<Msg.CS_Fight_Compare>().targetRoleId);
         Assert.False(tips.gameObject.activeSelf);
-    }
-
-    static long GuideProgress(TestServer server)
-    {
-        return server.Receive(MsgCode.CS_UPDATE_GUILDID).ReadProtobuf<Msg.CS_UpdateGuildId>().guildId;
     }
 
     // Job 30: waking in the town, the program reads the battle speed that it stored on the server;
@@ -236,7 +236,9 @@ public class SystemScreenTests
 
         name.text = "Ben";
         EngineLoop.Click(setting.transform.Find("ChangeName/ButtonGroup/button__changename").gameObject);
-        Assert.Equal("Ben", server.Receive().ReadProtobuf<Msg.CS_ReName>().playerName);
+        Packet rename = server.Receive();
+        Assert.Equal(MsgCode.CS_RENAME, rename.Code);
+        Assert.Equal("Ben", rename.ReadProtobuf<Msg.CS_ReName>().playerName);
         Assert.Equal("Aki", ClientDateBase.Instance().PlayerInfoData.PlayerName);
     }
 
