@@ -117,8 +117,9 @@ public class SystemScreenTests
     }
 
     // Job 29: a level-up reply starts the guide that the new level lists. Its first step opens the
-    // function-opening screen for the notice button; its next puts the guide's finger on that
-    // button's label, and the player's tap on the button moves the guide on to its end.
+    // function-opening screen for the notice button; its next plays a dialogue, whose speaker is
+    // filmed into the render texture of its portrait (job 32); its last puts the guide's finger on
+    // the notice button's label, and the player's tap on the button moves the guide on to its end.
     [Fact]
     public void LevelUpStartsItsGuideWhichOpensAFunctionThenPointsAtItsButton()
     {
@@ -131,7 +132,16 @@ public class SystemScreenTests
 
         CloseFunctionOpen();
         Assert.Equal(2002, GuideProgress(server));
-        Assert.True(notice.gameObject.activeInHierarchy);
+        Assert.True(notice.gameObject.activeSelf);
+        UI_PlotTalking dialogue = UI_PlotTalking.Instance;
+        RawImage portrait = TestGame.Find<RawImage>(dialogue, "Talking/Left/Camera_3DIcon");
+        Assert.True(portrait.enabled);
+        Assert.Same(portrait.transform.Find("RTCamera").GetComponent<Camera>().targetTexture, portrait.texture);
+        Assert.NotNull(portrait.texture);
+        EngineLoop.Click(dialogue.transform.Find("button_mask").gameObject);
+        Assert.Equal("Hello.", TestGame.Find<Text>(dialogue, "Talking/Left/text__talking").text);
+        EngineLoop.Click(dialogue.transform.Find("button_mask").gameObject);
+        Assert.Equal(2003, GuideProgress(server));
         Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Canvas_Guide/text__word/UI_Guide") != null, 5, false));
         Transform finger = GameObject.Find("Canvas_Guide/text__word/UI_Guide").transform;
         Assert.Equal("Tap here for the notice.", finger.Find("0/text__tips").GetComponent<Text>().text);
@@ -139,7 +149,7 @@ public class SystemScreenTests
         Assert.NotNull(notice.Find("text__word"));
 
         EngineLoop.Click(notice.gameObject);
-        Assert.Equal(2003, GuideProgress(server));
+        Assert.Equal(2004, GuideProgress(server));
         Assert.Equal(-1001, GuideProgress(server));
         Assert.False(GuideMan.isInGuide);
         // The tap is the notice button's own too: it opens the notice board.
