@@ -488,9 +488,9 @@ public class UIManager : MonoBehaviour
 
         foreach (var item in _uiCacheDictionary)
         {
-            // Only screens in the Close state are handled; screens that are open stay as they are.
+            // Only open screens are closed; screens already closed stay as they are.
             if (item.Value != null && item.Value != survive)
-                if (item.Value.GetUiState() == UIState.Closed)
+                if (item.Value.GetUiState() != UIState.Closed)
                 {
                     var isEffect = item.Value.GetCanvasType() == UICanvasType.EffectCanvas;
                     if (!isEffect)
