@@ -6,10 +6,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Shops, recharge and VIP, the welfare hall, gem Thomas, buying strength and silver, and the
-/// camera effects. The screens of these jobs are art (their prefabs are blank and opening one
-/// stops at a missing child), so the tests go through the message handlers, the proxies that
-/// UIManager routes the screens through, and the data the screens draw from.
+/// The rules that the shop, recharge, VIP and welfare screens rest on (their jobs are played
+/// through the screens in EconomyScreenTests), and the camera effects. These tests go through the
+/// message handlers and the data the screens draw from.
 /// </summary>
 public class EconomyTests : IDisposable
 {
@@ -29,31 +28,6 @@ public class EconomyTests : IDisposable
     {
         server.Send(code, message);
         Assert.True(EngineLoop.RunUntil(handled, 5));
-    }
-
-    // Job 22: the army shop's stock comes from the server; a buy asks for it and takes from it.
-    [Fact]
-    public void ArmyShopStockComesFromTheServerAndABuyTakesFromIt()
-    {
-        StartGame();
-        DataBaseSpace.ShopData army = Data.TotalShopData.GetShopData(Client_Define.ShopID_Army);
-        var list = new SC_ShopItems { shopId = Client_Define.ShopID_Army, freeRefreshNum = 2 };
-        list.itemInfo.Add(new ShopItemInfo { shopItemId = 4, num = 3 });
-        list.itemInfo.Add(new ShopItemInfo { shopItemId = 3, num = -1 });
-        Reply(MsgCode.SC_SHOP_LIST, list, () => army.IsInit);
-
-        // Ordered by unlock condition; -1 is unlimited stock.
-        Assert.Equal(new[] { 3, 4 }, army.ShopItemList.Select(i => i.Id));
-        Assert.Equal(new[] { 9999, 3 }, army.ShopItemList.Select(i => i.Num));
-
-        // What the exchange dialog's confirm sends for 2 of shop item 4 (item 40001).
-        Session.SendShoppingRequest(2, Client_Define.ShopID_Army, 4, 40001);
-        CS_ShopBuy request = server.Receive().ReadProtobuf<CS_ShopBuy>();
-        Assert.Equal((4, 4, 2), (request.shopId, request.shopItemId, request.num));
-
-        // SC_SHOP_BUY first opens the gained-items screen (art); then it settles the stock so:
-        Data.TotalShopData.UpdateShopDataAfterBought(Client_Define.ShopID_Army, 40001);
-        Assert.Equal(1, army.ShopItemList.Single(i => i.Id == 4).Num);
     }
 
     [Fact]
@@ -142,28 +116,6 @@ public class EconomyTests : IDisposable
         Assert.False(Data._VipData.JudgeVipGiftCanPromote());
     }
 
-    // Job 24: the hall fetches the carnival once; a claimed reward is marked and its items arrive.
-    [Fact]
-    public void WelfareHallFetchesTheCarnivalOnceAndAClaimMarksItsReward()
-    {
-        StartGame();
-        var hall = new Screen();
-        Assert.True(Data.ActivityData.NeedRequestDataFromSever(hall));
-        Assert.Equal(MsgCode.CS_ACTIVITY_CARNIVAL_LIST, server.Receive().Code);
-        var carnival = new SC_ActivitySevenInfo();
-        carnival.conditionCurValue.Add(new IntMap { key = 1, value = 1 });
-        Reply(MsgCode.SC_ACTIVITY_CARNIVAL_LIST, carnival, () => hall.Replies == 1);
-        Assert.False(Data.ActivityData.NeedRequestDataFromSever(hall));
-
-        // Carnival reward 1 (day 1) asks for progress 1.
-        Assert.True(Data.ActivityData.WelfareCarnivalData.JudeCanPromote());
-        var claimed = new SC_ActivitySeven { rewardId = 1 };
-        claimed.item.Add(new ItemInfo { itemDataId = 10001, itemId = 7, itemNum = 1 });
-        Reply(MsgCode.SC_ACTIVITY_CARNIVAL_GET, claimed, () => Data.ActivityData.WelfareCarnivalData.HaveRewardList.Contains(1));
-        Assert.False(Data.ActivityData.WelfareCarnivalData.JudeCanPromote());
-        Assert.Equal(1, Data.BagData.CompareItemIDGetItemCount(10001));
-    }
-
     [Fact]
     public void SystemStateSeedsTheWelfareRedDotsAndEachClaimClearsItsOwn()
     {
@@ -187,74 +139,6 @@ public class EconomyTests : IDisposable
         // VipLevel has levels 0 and 1: once gift 1 is claimed, the next (2) is past the last.
         Reply(MsgCode.SC_VIP_GIFT, new SC_VipGift { nextVipLv = 2 }, () => welfare.WelfareVipGiftData.VipGiftLevel == 2);
         Assert.False(welfare.WelfareVipGiftData.JudgeCanGetVipGift());
-    }
-
-    // Job 25: the screen's proxy fetches gem Thomas's state once, opens on it, and a draw moves it on.
-    [Fact]
-    public void GemThomasOpensOnItsFetchedStateAndADrawMovesItOn()
-    {
-        StartGame();
-        var opened = new List<string>();
-        var screens = new UIProxy();
-        screens.ResiterAction(ui => { }, (ui, args) => opened.Add(ui), null);
-        var proxy = new GemThomasProxy();
-        screens.Register(typeof(UI_GemThomas).Name, proxy);
-
-        proxy.TryOpen();
-        Assert.Equal(MsgCode.CS_GEM_THOMAS_INFO, server.Receive().Code);
-        screens.Loaded(typeof(UI_GemThomas).Name);
-        Assert.Empty(opened);
-        Reply(MsgCode.SC_GEM_THOMAS_INFO, new SC_GemThomasInfo { thomasNum = 2 }, () => opened.Count == 1);
-        Assert.Equal(2, Data.GemThomasData.ThomasNum);
-
-        var draw = new SC_GemThomas { thomasNum = 3 };
-        draw.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Diamond, value = 50 });
-        draw.item.Add(new ItemInfo { itemDataId = 20001, itemId = 8, itemNum = 1 });
-        Reply(MsgCode.SC_GEM_THOMAS, draw, () => Data.GemThomasData.ThomasNum == 3);
-        Assert.Equal((50, 1), (Data.CurrencyData.Diamond, Data.BagData.CompareItemIDGetItemCount(20001)));
-
-        proxy.TryOpen();   // the state is known now: the screen opens without asking again
-        Assert.Equal(2, opened.Count);
-    }
-
-    // Job 26: strength can be bought while the VIP level's daily allowance lasts.
-    [Fact]
-    public void StrengthCanBeBoughtOnlyWhileTheVipAllowanceLasts()
-    {
-        StartGame();
-        var opened = new List<string>();
-        var screens = new UIProxy();
-        screens.ResiterAction(null, (ui, args) => opened.Add(ui), null);
-        var proxy = new BuyStrengthProxy();
-        screens.Register(typeof(UI_common_PurchaseTimes).Name, proxy);
-        proxy.TryOpen();
-        Assert.Equal(new[] { typeof(UI_common_PurchaseTimes).Name }, opened);
-
-        // The purchase screen's confirm sends 357; the reply carries the purchases made today.
-        var bought = new SC_RoleResurgence { type = 1 };
-        bought.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Strength, value = 120 });
-        Reply(MsgCode.SC_ROLE_BUY_ENERGY, bought, () => Data.CurrencyData.Strength == 120);
-        Assert.Equal(1, Data.PlayerInfoData.BuystregthTimes);
-
-        // VIP 0 allows one purchase a day: now a tip (art) shows instead of the screen.
-        Record.Exception(() => proxy.TryOpen());
-        Assert.Single(opened);
-    }
-
-    [Fact]
-    public void MoneyTreeDrawsUseUpTheFreeDrawsAndPaySilver()
-    {
-        StartGame();
-        Reply(MsgCode.SC_VIP_MONEY_TREE_INFO, new SC_VipMoneyTree { godGiveNum = 10, godGiveTime = 500 }, () => Data._VipData.GodGiveNum == 10);
-        Assert.Equal(1, Data._VipData.GetRemainMoneyTreeFreenTimes());
-        Assert.True(Data._VipData.JudgeSliverCanPromote());
-
-        var draw = new SC_VipMoneyTree { freeNum = 1, godGiveNum = 11, godGiveTime = 900, coin = 1000 };
-        draw.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Sliver, value = 1000 });
-        Reply(MsgCode.SC_VIP_MONEY_TREE, draw, () => Data.CurrencyData.Sliver == 1000);
-        Assert.Equal((0, false, 11), (Data._VipData.GetRemainMoneyTreeFreenTimes(), Data._VipData.JudgeSliverCanPromote(), Data._VipData.GodGiveNum));
-        // The silver screen starts the bonus countdown from the first draw's reply itself.
-        Assert.Equal(500, Data._VipData.GodGiveTime);
     }
 
     // Job 32: the swirl that covers a map jump moves the player at full twist, then ends.
@@ -363,14 +247,5 @@ public class EconomyTests : IDisposable
         public int Refreshed;
         public void UpdateShow(params object[] objects) { Shown = objects; }
         public void RefeshAfterShopping() { Refreshed++; }
-    }
-
-    /// <summary>Stands for a screen waiting for a server reply (UI_WelfareHall).</summary>
-    sealed class Screen : IMsgCallBack
-    {
-        public int Replies;
-        public bool msgCallBack__doNotCheckUi { get; set; }
-        public bool CanCallBack() { return true; }
-        public void MsgCallBack(Packet pack) { Replies++; }
     }
 }
