@@ -139,7 +139,8 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal(0.3f, TestGame.Find<Slider>(recharge, "RechargeInfo/slider__recharge").value, 3);
         Assert.Equal(Lang("Vip1014").Replace("%1", "300").Replace("%2", "100"), Text(recharge, "Welfare/Month/text__welfare_des"));
         Assert.Equal(Lang("Vip1016").Replace("%1", "980").Replace("%2", "50"), Text(recharge, "Welfare/Life/text__welfare_des"));
-        Assert.Equal(6, recharge.GetComponentsInChildren<UI_Recharge_ItemController>().Length);
+        // The third diamond pack (Recharge row 5) brings 100 VIP exp.
+        Assert.Equal("+100 VIP exp", Text(recharge, "Recharge/Item2/Exp/text__recharge_exp"));
         Tap(recharge, "Recharge/Item2");
         Assert.Equal(Lang("Main1011"), Tip());
         Tap(recharge, "button__close");
@@ -262,7 +263,7 @@ public class EconomyScreenTests : IDisposable
         Until(() => CoinShown("Strength"));
         Tap(Main, "RoleInfo/button_energy_plus");
         Assert.Equal(Lang("Main1009"), Tip());
-        Assert.Null(UIManager.Instance.GetUi<UI_common_PurchaseTimes>() is UI_Behaviour ui && ui.isActiveAndEnabled ? ui : null);
+        Assert.False(UIManager.Instance.GetUi<UI_common_PurchaseTimes>().isActiveAndEnabled);
 
         // Silver: the screen asks for the money tree (the first request since the refused buy);
         // VIP 0's free draw is sent and its silver shown, then the next draw costs diamonds.
@@ -296,7 +297,7 @@ public class EconomyScreenTests : IDisposable
         server.Send(MsgCode.SC_VIP_DIAMOND, won);
         // The highlight runs round the prizes for some seconds before it stops on the 20.
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<UI_Vip_GetItems>() is UI_Vip_GetItems got && got.isActiveAndEnabled, 30, false));
-        Assert.False(TestGame.Find<Button>(draw, "button__diamondget").enabled);
+        Assert.Equal(new[] { "20" }, draw.GetComponentsInChildren<UI_Vip_DiamondGet_ItemController>().Where(c => Shown(c, "image__selected")).Select(c => Text(c, "text__diamond_num")));
     }
 
     // The group's harmless mistake: the army shop's tab, for a player in no army, shows why and asks
@@ -328,10 +329,10 @@ public class EconomyScreenTests : IDisposable
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
-    /// <summary>The text of the newest tip dialog (UI_ErrorDialog) shown.</summary>
+    /// <summary>The text of the tip dialog (UI_ErrorDialog) on screen, or null.</summary>
     static string Tip()
     {
-        GameObject tip = UnityEngine.Object.FindObjectsOfType<RectTransform>().Select(t => t.gameObject).LastOrDefault(g => g.name == "UI_ErrorDialog" && g.activeInHierarchy);
-        return tip == null ? null : tip.transform.Find("text__message").GetComponent<Text>().text;
+        GameObject tip = GameObject.Find("UI_ErrorDialog");
+        return tip == null ? null : Text(tip.transform, "text__message");
     }
 }
