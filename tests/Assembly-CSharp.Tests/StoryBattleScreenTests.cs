@@ -89,6 +89,10 @@ public class StoryBattleScreenTests
         round.atkQueue.Add(2);
         server.Send(MsgCode.S_FIGHT_FRESH_ROUND, round);
         Assert.True(EngineLoop.RunUntil(() => hud.isActiveAndEnabled, 20, false));
+        // The speed button switches the battle speed and stores it on the server (job 30).
+        EngineLoop.Click(hud.transform.Find("BattleSetting/button__speed").gameObject);
+        Msg.StringKV speed = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
+        Assert.Equal(("SpeedState", Session.SpeedState.ToString()), (speed.key, speed.value));
 
         // The server's result (the other side won) opens the lose settlement; its tap goes home.
         server.Send(MsgCode.S_FIGHT_BALANCE, new S_Fight_Balance { roleId = 8 });

@@ -210,7 +210,7 @@ public class SystemScreenTests
     // Job 30: waking in the town, the program reads the battle speed that it stored on the server;
     // a speed that it stores goes back to the server.
     [Fact]
-    public void TownReadsTheStoredSpeedFromTheServerAndAStoredSpeedGoesBack()
+    public void TownReadsTheStoredSpeedFromTheServer()
     {
         Session.SpeedState = -1;
         using TestServer server = TestGame.LogIn();
@@ -222,11 +222,7 @@ public class SystemScreenTests
         reply.value.Add(new Msg.StringKV { key = "SpeedState", value = "1" });
         server.Send(MsgCode.SC_KV_GET, reply);
         Assert.True(EngineLoop.RunUntil(() => Session.SpeedState == 1, 5, false));
-
-        // What the battle screen's speed button stores.
-        Session.SendRemoteSets("SpeedState", "0");
-        Msg.StringKV set = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
-        Assert.Equal(("SpeedState", "0"), (set.key, set.value));
+        // The battle screen's speed button stores it back (StoryBattleScreenTests' battle).
     }
 
     // The group's harmless mistake: renaming to an empty name shows its tip and sends nothing.
