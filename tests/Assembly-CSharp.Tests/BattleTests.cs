@@ -119,17 +119,11 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void ArenaInfoOpponentsAndBoughtChallengesReachTheArenaData()
+    public void ArenaChallengesFollowTheVipLevelAndBoughtOnesSpendDiamonds()
     {
         server.Send(MsgCode.SC_ARENA_LOCAL_INFO, new SC_ArenaLocalInfo { arenaCount = 0 });
-        var opponents = new SC_ArenaOpponent();
-        opponents.info.Add(new RankInfo { identityName = "A", ranking = 3 });
-        opponents.info.Add(new RankInfo { identityName = "B", ranking = 5 });
-        server.Send(MsgCode.SC_ARENA_LOCAL_OPPONENT_INFO, opponents);
-        Assert.True(EngineLoop.RunUntil(() => Data.ArenaData.ArenaOpponentInfoList.Count == 2, 5));
         // VIP level 0 allows one challenge a day; none used yet.
-        Assert.Equal(1, Data.ArenaData.ChallengeTimes);
-        Assert.Equal("B", Data.ArenaData.ArenaOpponentInfoList[1].Name);
+        Assert.True(EngineLoop.RunUntil(() => Data.ArenaData.ChallengeTimes == 1, 5));
 
         var paid = new SC_ArenaPayCount { arenaCount = 1 };
         paid.currency.Add(new IntMap { key = (int)CurrencyEnum.Diamond, value = 80 });
@@ -139,17 +133,13 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void LadderInfoAndBoxesReachTheLadderData()
+    public void OpenedLadderBoxPutsItsItemsInTheBag()
     {
-        server.Send(MsgCode.SC_LADDER_INFO, new SC_ArenaInfo { arenaCount = 0, arenaIntegral = 850, arenaWinCount = 4, arenaLoseCount = 2 });
         var boxes = new SC_ArenaBoxInfo();
         boxes.info.Add(new ArenaBoxInfo { boxId = 1, value = 3, completeValue = 10 });
         boxes.info.Add(new ArenaBoxInfo { boxId = 2, value = 0, completeValue = 20 });
         server.Send(MsgCode.SC_LADDER_BOX_LIST, boxes);
         Assert.True(EngineLoop.RunUntil(() => Data.LadderData.LadderBoxDateDic.Count == 2, 5));
-        Assert.Equal(1, Data.LadderData.ChallengeTimes);
-        Assert.Equal(850, Data.PlayerInfoData.Ladder__socre);
-        Assert.Equal(2, Data.PlayerInfoData.LadderLose);
 
         var opened = new SC_arenaBoxGet { info = new ArenaBoxInfo { boxId = 1, value = 10, completeValue = 10, time = 99 } };
         opened.item.Add(new ItemInfo { itemDataId = 30001, itemId = 1, itemNum = 2 });
@@ -159,13 +149,10 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void TowerInfoAndClaimedRewardReachTheTrialData()
+    public void ClaimedTowerRewardGoesToTheBagAndTheCurrencies()
     {
-        server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 4, roleName = "First", capacity = 900, award = true });
-        Assert.True(EngineLoop.RunUntil(() => Data.TrialData.ShinTowerCount == 4, 5));
-        Assert.Equal("First", Data.TrialData.FirstpassPlayerName);
-        Assert.Equal(900, Data.TrialData.FirstpassFightPower);
-        Assert.True(Data.TrialData.CanGetReward);
+        server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 4, award = true });
+        Assert.True(EngineLoop.RunUntil(() => Data.TrialData.CanGetReward, 5));
 
         var award = new SC_ShinTowerAward();
         award.item.Add(new ItemInfo { itemDataId = 30001, itemId = 1, itemNum = 2 });
@@ -177,33 +164,22 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void EnteringTheSecretFieldTakesItsEventsToTheTown()
+    public void FinishedSecretEventLeavesTheListAndTheSceneHearsOfIt()
     {
-        SceneSTable.Instance.SelfVO = new PlayerVO { playerId = 7 };
+        SceneSTable.Instance.eventList = new List<int> { 1, 5 };
+        object removed = null;
+        Action<object> listener = id => removed = id;
+        SceneSTable.Instance.AddListener(SceneSTable.CustomEvent_RemoveEvent, listener);
         try
         {
-            var enter = new S_SecretEnter { sceneId = 1, secretId = 1, secretUseCount = 2 };
-            enter.@event.Add(1);
-            enter.@event.Add(5);
-            server.Send(MsgCode.S_SECRET_ENTER, enter);
-            Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage, 5));
-            Assert.True(SceneSTable.Instance.IsSecretScene);
-            Assert.Equal(1, SceneSTable.Instance.currentSceneId);
-            Assert.Equal("Town", ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName);
-            Assert.Equal(2, Data.SecretTable.GetSecretUseCount());
-
-            // A finished event leaves the list, and the scene's monsters hear of it.
-            object removed = null;
-            Action<object> listener = id => removed = id;
-            SceneSTable.Instance.AddListener(SceneSTable.CustomEvent_RemoveEvent, listener);
             server.Send(MsgCode.SC_SECRET_HANDLE_EVENT, new S_SecretRemoveEvent { eventId = 1 });
             Assert.True(EngineLoop.RunUntil(() => removed != null, 5));
-            SceneSTable.Instance.RemoveListener(SceneSTable.CustomEvent_RemoveEvent, listener);
             Assert.Equal(1, removed);
             Assert.Equal(new[] { 5 }, SceneSTable.Instance.eventList);
         }
         finally
         {
+            SceneSTable.Instance.RemoveListener(SceneSTable.CustomEvent_RemoveEvent, listener);
             SceneSTable.Instance.Clear();
         }
     }

@@ -31,17 +31,13 @@ public class SocialTests : IDisposable
     // ---- 15 rankings ----
 
     [Fact]
-    public void RankReplyIsKeptPerRankAndTheNextRequestWaitsAnHour()
+    public void RankListIsAskedForAgainOnlyAnHourAfterItsReply()
     {
         TotalRankData ranks = ClientDateBase.Instance()._totalRankData;
         Assert.True(ranks.CanRequestRankDataFromSever(Client_Define.Rank__PlayerLv));
 
         server.Send(MsgCode.SC_RANK_INFO, RankInfo(Client_Define.Rank__PlayerLv, 3, "Ann", "Bob"));
         Assert.True(EngineLoop.RunUntil(() => ranks.GetRankDate(Client_Define.Rank__PlayerLv) != null, 5));
-
-        RankDate date = ranks.GetRankDate(Client_Define.Rank__PlayerLv);
-        Assert.Equal(3, date.Rank);
-        Assert.Equal(new[] { "Ann", "Bob" }, date.GetRankList().Select(r => r.Name));
         Assert.False(ranks.CanRequestRankDataFromSever(Client_Define.Rank__PlayerLv));
         Assert.True(ranks.CanRequestRankDataFromSever(Client_Define.Rank__HeroNums));
     }

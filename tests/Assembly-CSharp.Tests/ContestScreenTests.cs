@@ -1,0 +1,172 @@
+using System.Linq;
+using Msg;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Arena, ladder, trial, secret field, battle hall and rankings (jobs 11-15), played from UI_Main
+/// through their screens against the TestServer. A challenge that starts a battle stops at its
+/// request: the battle is the battle job's.
+/// </summary>
+public class ContestScreenTests
+{
+    const string FunctionButtons = "FunctionButton/ButtonMask2/FunctionButton/";
+
+    [Fact]
+    public void ArenaShowsTheRankingAndTheOpponentsAndAChallengeAsksForTheFight()
+    {
+        using TestServer server = TestGame.EnterTown(Login());
+        OpenHallEntry(14);
+        Assert.Equal(1, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
+        Assert.Equal(MsgCode.CS_ARENA_LOCAL_INFO, server.Receive().Code);
+        Assert.Equal(MsgCode.CS_ARENA_LOCAL_BATTLE_LOG, server.Receive().Code);
+        var ranks = new SC_RankInfo { rankId = Client_Define.Rank__ArenaID, ranking = 2, value = 900 };
+        ranks.info.Add(new RankInfo { identityId = 8, identityName = "Ben", ranking = 1, value = 1200 });
+        ranks.info.Add(new RankInfo { identityId = 7, identityName = "Aki", ranking = 2, value = 900 });
+        server.Send(MsgCode.SC_RANK_INFO, ranks);
+        server.Send(MsgCode.SC_ARENA_LOCAL_INFO, new SC_ArenaLocalInfo { arenaCount = 0 });
+        UI_Arena arena = Opened<UI_Arena>();
+        Assert.Equal("2", TestGame.Find<Text>(arena, "Arena/RoleInfo/text__ownrank").text);
+        Assert.Equal(new[] { "Ben", "Aki" }, arena.GetComponentsInChildren<UI_Arena_RoleItemController>().Select(r => TestGame.Find<Text>(r, "text__role_name").text));
+
+        EngineLoop.Click(arena.transform.Find("Arena/button__challenge").gameObject);
+        Assert.Equal(MsgCode.CS_ARENA_LOCAL_OPPONENT_INFO, server.Receive().Code);
+        var opponents = new SC_ArenaOpponent();
+        foreach (var (id, name) in new[] { (21, "Cid"), (22, "Dan"), (23, "Eve") })
+            opponents.info.Add(new RankInfo { identityId = id, identityName = name, ranking = id - 18, value = 800 });
+        server.Send(MsgCode.SC_ARENA_LOCAL_OPPONENT_INFO, opponents);
+        Assert.True(EngineLoop.RunUntil(() => arena.transform.Find("ChooseOpponent").gameObject.activeSelf, 5));
+        var rows = arena.GetComponentsInChildren<UI_Arena_ChooseOpponent__RoleItemController>();
+        Assert.Equal(new[] { "Cid", "Dan", "Eve" }, rows.Select(r => TestGame.Find<Text>(r, "text__role_name").text));
+
+        // The rows take taps from their first frame on screen (Start).
+        EngineLoop.RunFrame();
+        EngineLoop.Click(rows[1].transform.Find("button__challenge").gameObject);
+        Packet fight = server.Receive();
+        Assert.Equal(MsgCode.CS_ARENA_LOCAL_OPPONENT_FIGHT, fight.Code);
+        Assert.Equal(22, fight.ReadProtobuf<CS_EnterArenafight>().roleId);
+    }
+
+    [Fact]
+    public void LadderShowsTheRecordAndItsMatchButtonAsksForAMatch()
+    {
+        // The ladder matches only in its hours (11-13, 17-19, 21-23): the server's clock says noon.
+        SC_Login login = Login();
+        login.serverTime = (long)(System.DateTime.Today.AddHours(12) - new System.DateTime(1970, 1, 1)).TotalSeconds;
+        using TestServer server = TestGame.EnterTown(login);
+        OpenHallEntry(11);
+        Assert.Equal(MsgCode.CS_LADDER_INFO, server.Receive().Code);
+        server.Send(MsgCode.SC_LADDER_INFO, new SC_ArenaInfo { arenaCount = 0, arenaIntegral = 850, arenaWinCount = 4, arenaLoseCount = 2 });
+        UI_Ladder ladder = Opened<UI_Ladder>();
+        Assert.Equal("Won 4, lost 2", TestGame.Find<Text>(ladder, "Main/text__record").text);
+
+        EngineLoop.Click(ladder.transform.Find("Main/button__matching").gameObject);
+        Assert.True(ladder.transform.Find("UI_Matching_Loading").gameObject.activeSelf);
+        // The request leaves after the matching screen's three seconds.
+        EngineLoop.RunSeconds(3f);
+        Assert.Equal(MsgCode.CS_LADDER_MATCHING, server.Receive().Code);
+    }
+
+    [Fact]
+    public void TrialShowsTheFloorsFirstClearAndItsChallengeAsksForTheFight()
+    {
+        using TestServer server = TestGame.EnterTown(Login());
+        // The tower scene is art: the test supplies its camera, which the trial screen places.
+        TestGame.Art(LoaderManager.Instance.Load_MountScene("Scene_Tower"), "Main Camera", typeof(Camera));
+        OpenHallEntry(13);
+        Assert.Equal(MsgCode.CS_SHINTOWER_INFO, server.Receive().Code);
+        server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 1, roleName = "Ben", capacity = 900 });
+        UI_Trial trial = Opened<UI_Trial>();
+        Assert.Equal("Ben", TestGame.Find<Text>(trial, "Main/FirstPass/text__role_name").text);
+
+        EngineLoop.Click(trial.transform.Find("Main/button__challenge").gameObject);
+        Assert.Equal(MsgCode.CS_SHINTOWER, server.Receive().Code);
+    }
+
+    [Fact]
+    public void RankingsAskForTheChosenTabsListAndShowItsRows()
+    {
+        using TestServer server = TestGame.EnterTown(Login());
+        EngineLoop.Click(Logic_Main.Ui_main.transform.Find("SystemButton/Grid_system/Button__rank/button__rank").gameObject);
+        // The first tab (the arena's) is chosen as the screen opens.
+        Assert.Equal(Client_Define.Rank__ArenaID, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
+        UI_Rank rank = Opened<UI_Rank>();
+        var tabs = rank.GetComponentsInChildren<UI_Rank_ToggleItemController>();
+        Assert.Equal(2, tabs.Length);
+
+        EngineLoop.Click(tabs[1].gameObject);
+        Assert.Equal(Client_Define.Rank__PlayerLv, server.Receive().ReadProtobuf<CS_RankInfo>().rankId);
+        var ranks = new SC_RankInfo { rankId = Client_Define.Rank__PlayerLv, ranking = 2, value = 3 };
+        ranks.info.Add(new RankInfo { identityName = "Ben", ranking = 1, value = 9 });
+        ranks.info.Add(new RankInfo { identityName = "Aki", ranking = 2, value = 3 });
+        server.Send(MsgCode.SC_RANK_INFO, ranks);
+        Assert.True(EngineLoop.RunUntil(() => TestGame.Find<Text>(rank, "OwnRank/text__rank_num").text == "2", 5));
+        var rows = rank.GetComponentsInChildren<UI_Rank_PlayerInfo_ItemController>();
+        Assert.Equal(new[] { "Ben", "Aki" }, rows.Select(r => TestGame.Find<Text>(r, "RankInfo/RoleName/text__role_name").text));
+        Assert.Equal(new[] { "9", "3" }, rows.Select(r => TestGame.Find<Text>(r, "RankInfo/RankValue/text__rank_value").text));
+    }
+
+    [Fact]
+    public void SecretFieldShowsItsTriesAndEnteringTakesThePlayerToItsEvents()
+    {
+        using TestServer server = TestGame.EnterTown(Login());
+        OpenHallEntry(18);
+        var field = Opened<UI_SecretField>();
+        Assert.Contains("Tries left: ", TestGame.Find<Text>(field, "Des/text__count").text);
+        Assert.Contains("1/1", TestGame.Find<Text>(field, "Des/text__count").text);
+
+        // A team entry without a team is refused with a tip, and nothing is sent.
+        EngineLoop.Click(field.transform.Find("button__team_fight").gameObject);
+        Assert.Equal(ResMan.Instance.LoadCSV_Language("SecretFieldUI1014"), Tip());
+
+        EngineLoop.Click(field.transform.Find("button__single_fight").gameObject);
+        Packet enter = server.Receive();
+        Assert.Equal(MsgCode.CS_SECRET_ENTER, enter.Code);
+        Assert.Equal(1, enter.ReadProtobuf<CS_SecretEnter>().secretId);
+
+        var entered = new S_SecretEnter { sceneId = 1, secretId = 1, secretUseCount = 1 };
+        entered.@event.Add(1);
+        server.Send(MsgCode.S_SECRET_ENTER, entered);
+        server.Receive(MsgCode.CS_SCENE_LOADED);
+        server.Send(MsgCode.SC_SCENE_LOADED, null);
+        Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage.IsStageLoaded && Logic_Main.Ui_main != null && Logic_Main.Ui_main.isActiveAndEnabled, 10));
+        Transform events = Logic_Main.Ui_main.transform.Find("SecretField");
+        Assert.True(events.gameObject.activeInHierarchy);
+        Assert.Single(events.GetComponentsInChildren<HMUIGroup>());
+    }
+
+    /// <summary>The text of the newest tip on screen.</summary>
+    static string Tip()
+    {
+        return GameObject.Find("UI_ErrorDialog").transform.Find("text__message").GetComponent<Text>().text;
+    }
+
+    /// <summary>The login reply of a player whose team has the role's hero in its first place.</summary>
+    static SC_Login Login()
+    {
+        SC_Login login = TestGame.PlayerLogin();
+        var team = new FormationInfo { formationType = 1 };
+        team.formation.Add(new IntMap { key = 0, value = 11008 });
+        login.selfInfo.formationInfo.Add(team);
+        return login;
+    }
+
+    /// <summary>UI_Main's battle hall button, then the hall's entry that jumps to the screen.</summary>
+    static void OpenHallEntry(int jumpUi)
+    {
+        EngineLoop.Click(Logic_Main.Ui_main.transform.Find(FunctionButtons + "Button__playgame/button__playgame").gameObject);
+        UI_BattleHall hall = Opened<UI_BattleHall>();
+        // The hall shows an entry for each of its four contests, in the table's order.
+        var entries = hall.GetComponentsInChildren<UI_BattleHal_Widget>();
+        Assert.Equal(4, entries.Length);
+        int index = LoaderManager.Instance.GetTable<BattleHallCTable>().GetAllData().OrderBy(e => e.SortId).ToList().FindIndex(e => e.JumpUi == jumpUi);
+        EngineLoop.Click(entries[index].GetButton().gameObject);
+    }
+
+    static T Opened<T>() where T : Component
+    {
+        Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<T>() is T screen && screen.gameObject.activeInHierarchy, 5), typeof(T).Name + " did not open");
+        return Object.FindObjectOfType<T>();
+    }
+}
