@@ -108,7 +108,7 @@ public class ContestScreenTests
     }
 
     [Fact]
-    public void SecretFieldShowsItsTriesAndEnteringTakesThePlayerToItsEvents()
+    public void SecretFieldEntryLeadsToItsEventsAndAMonstersFightScreen()
     {
         using TestServer server = TestGame.EnterTown(Login());
         OpenHallEntry(18);
@@ -125,6 +125,9 @@ public class ContestScreenTests
         Assert.Equal(MsgCode.CS_SECRET_ENTER, enter.Code);
         Assert.Equal(1, enter.ReadProtobuf<CS_SecretEnter>().secretId);
 
+        // The event's monster is a model (art): the test supplies the bone its name label hangs on.
+        GameObject model = Session.GetHeroBundle("Event1").LoadAsset<GameObject>("Event1");
+        TestGame.Art(model, DummyHelper.GetDummyPath("Dummy0", 0));
         var entered = new S_SecretEnter { sceneId = 1, secretId = 1, secretUseCount = 1 };
         entered.@event.Add(1);
         server.Send(MsgCode.S_SECRET_ENTER, entered);
@@ -134,6 +137,16 @@ public class ContestScreenTests
         Transform events = Logic_Main.Ui_main.transform.Find("SecretField");
         Assert.True(events.gameObject.activeInHierarchy);
         Assert.Single(events.GetComponentsInChildren<HMUIGroup>());
+
+        // The monster's name label opens its fight screen, which asks for the point's monsters.
+        Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<Label_MonsterName>() != null, 5));
+        EngineLoop.Click(Object.FindObjectOfType<Label_MonsterName>().transform.Find("button__opt1").gameObject);
+        var fight = Opened<UI_SecretFieldFight>();
+        Packet ask = server.Receive(MsgCode.CS_SECRET_EVENT_INFO);
+        Assert.Equal(1, ask.ReadProtobuf<CS_SecretEventInfo>().eventId);
+        Assert.False(fight.transform.Find("Team2/Hero_1").gameObject.activeSelf);
+        server.Send(MsgCode.SC_SECRET_EVENT_INFO, new SC_SecretEventInfo { eventId = 1 });
+        Assert.True(EngineLoop.RunUntil(() => fight.transform.Find("Team2/Hero_1").gameObject.activeSelf, 5));
     }
 
     /// <summary>The text of the newest tip on screen.</summary>
