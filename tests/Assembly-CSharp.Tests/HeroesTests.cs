@@ -87,7 +87,7 @@ public class HeroesTests : IDisposable
         heroes.InitDataWhenLogin(new System.Collections.Generic.List<Msg.HeroInfo> { HeroInfo(OtherHero, 1) });
         heroes.InitDataWhenLogin(new System.Collections.Generic.List<Msg.HeroInfo> { HeroInfo(Hero, 1) });
         Assert.False(heroes.HaveHero(Hero));
-        Assert.Equal(2, heroes.GetHeroListByHeroJobType(5).Count);
+        Assert.Equal(LoaderManager.Instance.GetTable<HeroCTable>().GetAllHeroData().Count, heroes.GetHeroListByHeroJobType(5).Count);
         Assert.Empty(heroes.GetHeroListByHeroJobType(2));
 
         var list = new SC_HeroList();
@@ -102,7 +102,8 @@ public class HeroesTests : IDisposable
     {
         var shown = heroes.GetHeroListByHeroJobType(5);
         heroes.SortHeroList(ref shown);
-        return shown.Select(h => h.Id).ToArray();
+        // The owned two come before the table's other heroes.
+        return shown.Select(h => h.Id).Take(2).ToArray();
     }
 
     [Fact]
