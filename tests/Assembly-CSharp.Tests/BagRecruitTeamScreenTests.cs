@@ -1,4 +1,5 @@
 using System.Linq;
+using DataBaseSpace;
 using Msg;
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,10 +48,14 @@ public class BagRecruitTeamScreenTests
         Assert.Equal(new[] { 1, 1 }, new[] { use.itemId, use.itemNum });
         var used = new SC_ItemUse();
         used.item.Add(Item(1, 21100001, 3));
+        used.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 500 });
         server.Send(MsgCode.SC_ITEM_USE, used);
         Assert.True(EngineLoop.RunUntil(() => cell.text == "3", 5));
+        Text silver = TestGame.Find<Text>(Logic_Main.Ui_main, "RoleInfo/RoleInfoFrame/Silver/text__silver_num");
+        Assert.Equal("500", silver.text);
 
-        // Ten pieces of hero 11008 compound into the hero, which the compound screen shows.
+        // Ten pieces of hero 11008 compound into the hero, which the compound screen shows; a
+        // compound that gives a hero leaves the currency as it was.
         Model(Hero);
         Tap(bag, "toggle_group/toggle__heropieces");
         Assert.True(EngineLoop.RunUntil(() => cell.text == "10", 5));
@@ -59,11 +64,13 @@ public class BagRecruitTeamScreenTests
         Assert.Equal(new[] { 3, 1 }, new[] { compound.itemId, compound.num });
         var gained = new SC_ItemCompound { hero = NewHero(Hero) };
         gained.item.Add(Item(3, 30001, 0));
+        gained.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 1 });
         server.Send(MsgCode.SC_ITEM_COMPOUND, gained);
         UI_Bag_HeroComPound shown = null;
         Assert.True(EngineLoop.RunUntil(() => (shown = Object.FindObjectOfType<UI_Bag_HeroComPound>()) != null
             && shown.transform.Find("button__confirm").gameObject.activeSelf, 5));
         Assert.True(ClientDateBase.Instance().HeroData.HaveHero(Hero));
+        Assert.Equal("500", silver.text);
         Assert.NotNull(UIManager.Instance.GetUiEffectcanvas("UI_Bag_HeroComPound").worldCamera.transform.Find("Hero11008"));
     }
 

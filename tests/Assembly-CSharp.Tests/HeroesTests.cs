@@ -35,30 +35,6 @@ public class HeroesTests : IDisposable
     }
 
     [Fact]
-    public void BagUseAndCompoundRepliesChangeBagCurrencyAndHeroes()
-    {
-        var pack = new SC_ItemPack();
-        pack.item.AddRange(new[] { Item(1, 21100001, 4), Item(2, 20001, 3), Item(3, 30001, 10) });
-        Reply(MsgCode.SC_ITEM_PACK, pack, () => Data.BagData.isInit);
-        Assert.Equal(20001, Data.BagData.GetItemListByType(UIBagTypeEnum.EqpGem).Single().Id);
-        Assert.Equal(3, Data.BagData.GetItemInfoByItemSeverID(UIBagTypeEnum.HeroPieces, 3).ItemSeverID);
-
-        var use = new SC_ItemUse();
-        use.item.Add(Item(1, 21100001, 0));
-        use.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 500 });
-        Reply(MsgCode.SC_ITEM_USE, use, () => Data.CurrencyData.Sliver == 500);
-        Assert.Empty(Data.BagData.GetItemListByType(UIBagTypeEnum.General));
-
-        // A compound that gives a hero spends the pieces; its currency is not applied.
-        var compound = new SC_ItemCompound { hero = HeroInfo(OtherHero, 1) };
-        compound.item.Add(Item(3, 30001, 0));
-        compound.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 1 });
-        Reply(MsgCode.SC_ITEM_COMPOUND, compound, () => Data.HeroData.HaveHero(OtherHero));
-        Assert.Equal(0, Data.BagData.CompareItemIDGetItemCount(30001));
-        Assert.Equal(500, Data.CurrencyData.Sliver);
-    }
-
-    [Fact]
     public void BagMergesByServerIdSortsByColourAndSkipsUnknownItems()
     {
         BagData bag = Data.BagData;
@@ -222,22 +198,6 @@ public class HeroesTests : IDisposable
     }
 
     [Fact]
-    public void TavernRepliesUpdateRecruitCountsHeroesAndTokens()
-    {
-        Reply(MsgCode.SC_HERO_TAVERN_INFO, new SC_TavernInfo { humCount = 3, orcCount = 1, freeTime = 600 }, () => Data.HeroRecruitData.HumanCount == 3);
-        Assert.Equal(600, Data.HeroRecruitData.FreeTime);
-        Bag(Item(1, 21100003, 10));
-
-        var extract = new SC_TavernExtract { humCount = 4, orcCount = 1, freeTime = 600 };
-        extract.hero.Add(HeroInfo(Hero, 1));
-        extract.item.Add(Item(1, 21100003, 9));
-        extract.posType.Add(new IntMap { key = 0, value = 0 });
-        Reply(MsgCode.SC_HERO_TAVERN_EXTRACT, extract, () => Data.HeroData.HaveHero(Hero));
-        Assert.Equal(4, Data.HeroRecruitData.HumanCount);
-        Assert.Equal(9, Data.HeroRecruitData.HumitemCount);
-    }
-
-    [Fact]
     public void RecruitRedDotFollowsTheCampTokenAndTheFreeDraw()
     {
         IUiSystemPromoteObserver recruit = Data.HeroRecruitData;
@@ -256,7 +216,7 @@ public class HeroesTests : IDisposable
     }
 
     [Fact]
-    public void FormationFromServerIsEditedResentAndConfirmed()
+    public void FormationEditIsResentOnTownEntryUntilTheServerConfirmsIt()
     {
         var list = new SC_HeroList();
         list.hero.Add(HeroInfo(Hero, 1));
@@ -264,9 +224,9 @@ public class HeroesTests : IDisposable
         Reply(MsgCode.SC_HERO_LIST, list, () => Data.HeroData.HaveHero(OtherHero));
         TeamData team = Data.TeamData;
         Reply(MsgCode.SC_FORMATION_LIST, Formations(Formation(1, 2, Hero)), () => team.isHeroOnFormation(Hero));
-        Assert.Equal(Hero, team.instanceArrarys[2].Id);
 
-        // An edit made on the team screen is sent when the town is entered again (TownStage).
+        // An edit made on the team screen and not yet confirmed is sent when the town is entered
+        // again (TownStage).
         team.UpdateTeamInfoByClient(false, 0, Data.HeroData.GetHeroInfoFromHeroID(OtherHero));
         team.correctDate();
         Packet sent = server.Receive();
