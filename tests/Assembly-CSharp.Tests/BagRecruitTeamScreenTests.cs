@@ -91,8 +91,11 @@ public class BagRecruitTeamScreenTests
         server.Send(MsgCode.SC_HERO_TAVERN_INFO, new SC_TavernInfo { orcCount = 3, freeTime = 0 });
         UI_HeroRecruit recruit = null;
         Assert.True(EngineLoop.RunUntil(() => (recruit = Object.FindObjectOfType<UI_HeroRecruit>()) != null && recruit.isActiveAndEnabled, 5));
+        // The tavern of the player's camp (orc, camp 1) stands in the scene.
+        Transform tavern = ClientSystem.Instance.GetSystem<System_UIScence>().GetScence("Scene_Recruit").transform;
+        Assert.True(EngineLoop.RunUntil(() => tavern.Find("Recruit/Orc/Hero10001005") != null, 5));
 
-        // The free draw of the player's camp (orc, camp 1).
+        // The camp's free draw.
         Tap(recruit, "Recruit/RecruitInfo/button__one");
         CS_TavernExtract draw = server.Receive(MsgCode.CS_HERO_TAVERN_EXTRACT).ReadProtobuf<CS_TavernExtract>();
         Assert.Equal(1, draw.camp);
