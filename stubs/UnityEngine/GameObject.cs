@@ -239,15 +239,22 @@ namespace UnityEngine
         {
             if (destroyed) return;
             if (activeInHierarchy) Deactivate();
-            DestroyTree();
+            ReleaseTree();
+            MarkTreeDestroyed();
             Transform parent = transform.parent;
             if ((object)parent != null) parent.children.Remove(transform);
         }
 
-        void DestroyTree()
+        /// <summary>OnDestroy for every component of the subtree, while its objects still stand.</summary>
+        void ReleaseTree()
         {
-            foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyTree();
+            foreach (Transform child in transform.children.ToArray()) child.gameObject.ReleaseTree();
             foreach (Component c in components.ToArray()) c.Release();
+        }
+
+        void MarkTreeDestroyed()
+        {
+            foreach (Transform child in transform.children.ToArray()) child.gameObject.MarkTreeDestroyed();
             destroyed = true;
             EngineLoop.Unregister(this);
         }

@@ -8,9 +8,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Story, battle, arena, ladder, trial and secret field. Their screens and the battle scene are art
-/// (blank placeholders here), so these tests send the server's messages and check what the
-/// handlers leave in the game's data, the battle object's own state included.
+/// The rules that story, battle, arena, ladder, trial and secret field rest on (their jobs are played
+/// through the screens in StoryBattleScreenTests and ContestScreenTests): the server's messages and
+/// what the handlers leave in the game's data, the battle object's own state included.
 /// </summary>
 public class BattleTests : IDisposable
 {

@@ -8,9 +8,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Bag, heroes, recruit and team formation: the server's replies go through the game's own
-/// handlers (BagMsg, HeroMsg, HeroTavernMsg, TeamFormationMsg) into ClientDateBase; the screens
-/// stop at their art, so the rules are tested on the data classes and Controller_Hero_* below them.
+/// The rules that bag, heroes, recruit and team formation rest on (their jobs are played through the
+/// screens in BagRecruitTeamScreenTests and HeroScreenTests): the server's replies go through the
+/// game's own handlers (BagMsg, HeroMsg, HeroTavernMsg, TeamFormationMsg) into ClientDateBase, and
+/// the rules are tested on the data classes and Controller_Hero_* below the screens.
 /// Hero 11008 and its equipment 1010 (forges into 1011) come from the shipped tables.
 /// </summary>
 public class HeroesTests : IDisposable

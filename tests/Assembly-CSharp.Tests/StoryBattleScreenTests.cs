@@ -3,6 +3,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+/// <summary>
+/// Story and battle (jobs 9, 10), played from UI_Main through their screens against the TestServer;
+/// the battle's scene and models are art, of which BattleArt supplies the objects the code finds.
+/// </summary>
 public class StoryBattleScreenTests
 {
     [Fact]

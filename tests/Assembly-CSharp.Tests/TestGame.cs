@@ -24,6 +24,8 @@ static class TestGame
         ClientDateBase.Reset();
         // The stores an earlier test filled (the mailbox, say), as a fresh program has none.
         DataManager.Instance.Clear();
+        // The language settings that MainGame's wake adds once in a program's life.
+        ((System.Collections.IDictionary)typeof(DataBaseSpace.GameSetting).GetField("languageConfigDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
         // A player who has not logged in on this device: the login screen's account starts empty.
         PlayerPrefs.SetString("username", "");
         UnityEngine.SceneManagement.SceneManager.sceneLoaded -= TownScene;

@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Town and tasks. The town scene is art (no "Scenes" object), so
-/// TownStage stops after entering; these tests check what the server's messages leave below it.
+/// The rule of the main cities that the town's transfers rest on (the town itself is played in
+/// StartTests): which capital a camp goes to, and when an NPC's task needs a transfer first.
 /// </summary>
 public class TownTests : IDisposable
 {
@@ -19,15 +19,14 @@ public class TownTests : IDisposable
 
     public void Dispose() { server.Dispose(); }
 
-    /// <summary>Logs in as a level-3 human (camp 0) in scene 1 ("Town"), part 1, with the given quests.</summary>
-    void Login(params Msg.QuestInfo[] mainQuests)
+    /// <summary>Logs in as a level-3 human (camp 0) in scene 1 ("Town"), part 1.</summary>
+    void Login()
     {
         var login = new Msg.SC_Login
         {
             info = new Msg.PlayerInfo { playerId = 7, playerName = "Aki", heroId = 1, camp = 0, lv = 3 },
             selfInfo = new Msg.SelfInfo { serverId = "S1", chatIp = "127.0.0.1:1", cityId = 1, partId = 1, guildId = -1001 },
         };
-        login.selfInfo.mainQuest.AddRange(mainQuests);
         server.Send(MsgCode.SC_LOGIN, login);
         Assert.True(EngineLoop.RunUntil(() => MainGame.Instance.CurrentStage is TownStage, 5));
     }
