@@ -273,20 +273,7 @@ public class BattleTests : IDisposable
             foreach (string list in new[] { "SelfList/SelfGrid", "EnemyList/EnemyGrid", "SelfBeHitList/SelfBeHit", "EnemyBeHitList/EnemyBeHit" })
                 paths.Add("BattleMap/BattleMapGrid/" + list + i);
         }
-        foreach (string path in paths)
-        {
-            Transform parent = scene.transform;
-            foreach (string name in path.Split('/'))
-            {
-                Transform child = parent.Find(name);
-                if (child == null)
-                {
-                    child = new GameObject(name).transform;
-                    child.SetParent(parent, false);
-                }
-                parent = child;
-            }
-        }
+        foreach (string path in paths) TestGame.Art(scene, path);
         Battlefield battle = scene.AddComponent<Battlefield>();
         battle.enabled = false;
         battle.SetFightMapCVO(map);

@@ -101,7 +101,7 @@ public class SocialScreenTests
         UI_PlayerTeam team = Screen<UI_PlayerTeam>();
         Click(team, "Tab/tab__otherteam");
         var teams = new SC_TeamList { type = Expect(server, MsgCode.CS_TEAM_LIST).ReadProtobuf<CS_TeamList>().type };
-        teams.info.Add(Team(3, 1, 41));
+        teams.info.Add(SocialTests.Team(3, 1, 41));
         server.Send(MsgCode.SC_TEAM_LIST, teams);
         Transform grid = team.transform.Find("OtherTeam/TeamList/Grid");
         Assert.True(EngineLoop.RunUntil(() => grid.childCount == 2, 5));
@@ -114,27 +114,11 @@ public class SocialScreenTests
         Click(team, "MyTeam/button__create");
         // TeamFight.csv's first target is instance 1.
         Assert.Equal(1, Expect(server, MsgCode.CS_CREATETEAM_REQ).ReadProtobuf<CS_CreateTeam>().type);
-        server.Send(MsgCode.S_TEAM_INFO, new S_TeamInfo { type = 0, info = { Team(5, 1, 7, 41) } });
+        server.Send(MsgCode.S_TEAM_INFO, new S_TeamInfo { type = 0, info = { SocialTests.Team(5, 1, 7, 41) } });
         Assert.True(EngineLoop.RunUntil(() => !team.transform.Find("MyTeam/button__create").gameObject.activeSelf, 5));
         Assert.Equal(new[] { "p7", "p41", "" }, new[] { 1, 2, 3 }.Select(i => TestGame.Find<Text>(team, "MyTeam/Members/" + i + "/text__name").text));
         // The main screen's team strip shows them too.
         Assert.Equal("p41", TestGame.Find<Text>(Logic_Main.Ui_main, "PlayerTeam/container/Members/2/text__name").text);
-    }
-
-    static TeamInfo Team(int teamId, int type, params int[] roleIds)
-    {
-        var team = new TeamInfo { teamId = teamId, type = type, captainRoleId = roleIds[0] };
-        foreach (int id in roleIds)
-        {
-            team.roleId.Add(id);
-            team.icon.Add(11008);
-            team.name.Add("p" + id);
-            team.formation.Add(new TeamFormation());
-            team.lv.Add(10);
-            team.capacity.Add(100);
-            team.legionName.Add(string.Empty);
-        }
-        return team;
     }
 
     [Fact]

@@ -199,13 +199,14 @@ public class SocialTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => group.GetTeamList(102).Single().teamId == 4, 5));
     }
 
-    static TeamInfo Team(int teamId, int type, params int[] roleIds)
+    /// <summary>A team of the given members, the first its captain (SocialScreenTests' teams too).</summary>
+    internal static TeamInfo Team(int teamId, int type, params int[] roleIds)
     {
         var team = new TeamInfo { teamId = teamId, type = type, captainRoleId = roleIds[0] };
         foreach (int id in roleIds)
         {
             team.roleId.Add(id);
-            team.icon.Add(10001);
+            team.icon.Add(11008);
             team.name.Add("p" + id);
             team.formation.Add(new TeamFormation());
             team.lv.Add(10);
