@@ -302,7 +302,6 @@ namespace UnityEngine
         static bool IsSerialized(FieldInfo field)
         {
             if (field.IsInitOnly || field.IsLiteral || field.IsDefined(typeof(NonSerializedAttribute), false)) return false;
-            if (typeof(Events.UnityEventBase).IsAssignableFrom(field.FieldType)) return false;
             if (typeof(Delegate).IsAssignableFrom(field.FieldType)) return false;
             return field.IsPublic || field.IsDefined(typeof(SerializeField), true) || field.DeclaringType.Assembly == typeof(Object).Assembly;
         }
@@ -311,6 +310,7 @@ namespace UnityEngine
         {
             if (value == null || depth > 8) return value;
             if (value is Object obj) return map.TryGetValue(obj, out Object mapped) ? mapped : value;
+            if (value is Events.UnityEventBase unityEvent) return unityEvent.CopyPersistentCalls(map);
             Type valueType = value.GetType();
             if (valueType.IsValueType || value is string) return value;
             if (value is Array array)
