@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using DataBaseSpace;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -22,23 +21,6 @@ public class AccountTests : IDisposable
     }
 
     public void Dispose() { server.Dispose(); }
-
-    [Fact]
-    public void MusicSwitchMutesTheMusicAndIsKept()
-    {
-        try
-        {
-            // What the settings screen's music switch does when its tween ends.
-            GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, false);
-            Assert.False(GameSetting.IsPlay__MusicBg);
-            Assert.Equal("False", PlayerPrefs.GetString("BGMusic"));
-            Assert.True(AudioManager.Instance.GetComponent<AudioSource>().mute);
-        }
-        finally
-        {
-            GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, true);
-        }
-    }
 
     [Fact]
     public void NoticeTextIsTheAnnouncementRowOfItsTypeAndSort()

@@ -78,7 +78,8 @@ public class SystemScreenTests
         Assert.True(EngineLoop.RunUntil(() => Screen<UI_Announce>() == null, 8, false));
     }
 
-    // Job 27: the settings screen from UI_Main shows the player; a language picked on its language
+    // Job 27: the settings screen from UI_Main shows the player; its music switch mutes the music
+    // and keeps the setting, and a second tap turns it on again; a language picked on its language
     // page changes the screens' texts and is kept; a GM command typed and sent reaches the server.
     [Fact]
     public void SettingsShowThePlayerSwitchTheLanguageAndSendGmCommands()
@@ -99,6 +100,15 @@ public class SystemScreenTests
         Assert.Equal("", command.text);
         try
         {
+            GameObject music = setting.transform.Find("RoleInfo/GameSetting/Music/button__music").gameObject;
+            AudioSource bgMusic = AudioManager.Instance.GetComponent<AudioSource>();
+            EngineLoop.Click(music);
+            Assert.True(EngineLoop.RunUntil(() => bgMusic.mute, 5, false));
+            Assert.Equal("False", PlayerPrefs.GetString("BGMusic"));
+            EngineLoop.Click(music);
+            Assert.True(EngineLoop.RunUntil(() => !bgMusic.mute, 5, false));
+            Assert.Equal("True", PlayerPrefs.GetString("BGMusic"));
+
             EngineLoop.Click(setting.transform.Find("RoleInfo/GameSetting/button__language").gameObject);
             Transform list = setting.transform.Find("Language/ScrollRect_LanguageList/LanguageList");
             Assert.Equal(3, list.childCount);
@@ -113,6 +123,7 @@ public class SystemScreenTests
         finally
         {
             ClientDateBase.Instance().UpdateLanuageState(LanguageEnum.English);
+            DataBaseSpace.GameSetting.UpdateGameSetting(GameSettingEnum.MusicBG, true);
         }
     }
 
