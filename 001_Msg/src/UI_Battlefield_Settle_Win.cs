@@ -275,9 +275,9 @@ public class UI_Battlefield_Settle_Win : UI_Behaviour_Language,IGuideIsUiReady
         starIcon.Reset();
         starIcon.gameObject.SetActive(isNormalFight);
         // Upgrade is shown only when the server level is positive, differs from the cached level
-        // and its role-exp row has a UI id. Keep this above the data updates below so the
-        // comparison uses the level cached before this result is applied.
-        CanOpenUpgrade = data.roleLv > 0 && ClientDateBase.Instance().PlayerInfoData.Lv != data.roleLv && SingletonGeneric<ResMan>.Instance.LoadCSVRow_RoleExp(data.roleLv).UIid != null;
+        // and the role-exp row that UI_Upgrade reads for it (the level below) has a UI id. Keep this
+        // above the data updates below so the comparison uses the level cached before this result is applied.
+        CanOpenUpgrade = data.roleLv > 0 && ClientDateBase.Instance().PlayerInfoData.Lv != data.roleLv && SingletonGeneric<ResMan>.Instance.LoadCSVRow_RoleExp(data.roleLv - 1).UIid != null;
         // Binds the exp text, hero slots and item slots to the panel in use. Must happen before
         // UpdateShow fills them.
         InitUiComponentByFightSource(isShowPvp);
