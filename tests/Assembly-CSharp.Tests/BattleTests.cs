@@ -110,15 +110,6 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
-    public void DiamondReviveReplySetsTheDiamondsLeft()
-    {
-        var revive = new SC_RoleResurgence { type = (int)RoleResurgenceType.RoleResurgence_Now };
-        revive.currency.Add(new IntMap { key = (int)CurrencyEnum.Diamond, value = 50 });
-        server.Send(MsgCode.SC_ROLE_DIAMOND_RESURGENCE, revive);
-        Assert.True(EngineLoop.RunUntil(() => Data.CurrencyData.GetCurrencyTypeValue((int)CurrencyEnum.Diamond) == 50, 5));
-    }
-
-    [Fact]
     public void ArenaChallengesFollowTheVipLevelAndBoughtOnesSpendDiamonds()
     {
         server.Send(MsgCode.SC_ARENA_LOCAL_INFO, new SC_ArenaLocalInfo { arenaCount = 0 });

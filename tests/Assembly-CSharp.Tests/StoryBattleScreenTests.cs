@@ -4,8 +4,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Story and battle (jobs 9, 10), played from UI_Main through their screens against the TestServer;
-/// the battle's scene and models are art, of which BattleArt supplies the objects the code finds.
+/// Story and battle (jobs 9, 10; job 29's level up after a won fight), played from UI_Main through
+/// their screens against the TestServer; the battle's scene and models are art, of which BattleArt
+/// supplies the objects the code finds.
 /// </summary>
 public class StoryBattleScreenTests
 {
@@ -71,17 +72,94 @@ public class StoryBattleScreenTests
     }
 
     [Fact]
-    public void FightEnterTakesTheTownToTheBattleAndItsResultBackToTheTown()
+    public void FightEnterTakesTheTownToTheBattleAndALostFieldFightBackToTheResurrection()
+    {
+        SC_Login login = Login();
+        login.selfInfo.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Diamond, value = 80 });
+        using TestServer server = TestGame.EnterTown(login);
+        UI_Battlefield hud = Battle(server);
+        // The speed button switches the battle speed and stores it on the server (job 30).
+        EngineLoop.Click(hud.transform.Find("BattleSetting/button__speed").gameObject);
+        Msg.StringKV speed = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
+        Assert.Equal(("SpeedState", Session.SpeedState.ToString()), (speed.key, speed.value));
+
+        // The server's result (the other side won a fight of source 1) opens the lose settlement;
+        // its tap goes home, where the player lies dead and the resurrection opens.
+        server.Send(MsgCode.S_FIGHT_BALANCE, new S_Fight_Balance { roleId = 8, fightSource = 1 });
+        UI_Battlefield_Settle_Lose lose = null;
+        Assert.True(EngineLoop.RunUntil(() => (lose = UnityEngine.Object.FindObjectOfType<UI_Battlefield_Settle_Lose>()) != null && lose.isActiveAndEnabled, 10, false));
+        EngineLoop.Click(lose.transform.Find("Mask").gameObject);
+        server.Receive(MsgCode.CS_SCENE_LOADED);
+        server.Send(MsgCode.SC_SCENE_LOADED, null);
+        UI_Resurrection death = null;
+        Assert.True(EngineLoop.RunUntil(() => (death = UnityEngine.Object.FindObjectOfType<UI_Resurrection>()) != null && death.isActiveAndEnabled, 5));
+        Assert.True(Logic_Main.Ui_main.isActiveAndEnabled);
+        Assert.NotNull(GameObject.Find("Scenes"));
+        Assert.True(Battlefield.Instance == null);
+        Assert.False(SingletonGeneric<FightContextVO>.Instance.IsFighting);
+
+        // 80 diamonds pay the 50 of a revive now: the screen closes, the request goes out, and
+        // the reply's diamonds left show on UI_Main.
+        Assert.Equal("50", TestGame.Find<Text>(death, "Resurrection/text__coin_num").text);
+        EngineLoop.Click(death.transform.Find("Resurrection/button__rightnow").gameObject);
+        Assert.False(death.gameObject.activeSelf);
+        var revive = server.Receive(MsgCode.CS_ROLE_DIAMOND_RESURGENCE).ReadProtobuf<CS_RoleResurgence>();
+        Assert.Equal((int)RoleResurgenceType.RoleResurgence_Now, revive.type);
+        var revived = new SC_RoleResurgence { type = revive.type };
+        revived.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Diamond, value = 30 });
+        server.Send(MsgCode.SC_ROLE_DIAMOND_RESURGENCE, revived);
+        Text diamonds = TestGame.Find<Text>(Logic_Main.Ui_main, "RoleInfo/RoleInfoFrame/Diamond/text__diamond_num");
+        Assert.True(EngineLoop.RunUntil(() => diamonds.text == "30", 5));
+    }
+
+    // Job 10's win settlement and job 29's level up: the won fight's result raises the player to
+    // level 4, so the settlement shows the upgrade screen with the level's reward and the function
+    // it opens (camp, RoleExp row 3); a tap shows the rewards and goes home, where the function's
+    // opening screen follows.
+    [Fact]
+    public void WonFightShowsTheLevelUpOnItsSettlementAndTheNewFunctionInTown()
     {
         using TestServer server = TestGame.EnterTown(Login());
+        Battle(server);
+        // Source 5 is one that the settlement lays out as PVE (exp, silver, drops).
+        var won = new S_Fight_Balance { roleId = 7, fightSource = 5, roleLv = 4, curRoleExp = 120 };
+        won.changeCurrency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Sliver, value = 300 });
+        won.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Sliver, value = 300 });
+        won.dropItem.Add(new ItemInfo { itemDataId = 10001, itemId = 31, itemNum = 2 });
+        server.Send(MsgCode.S_FIGHT_BALANCE, won);
+        UI_Upgrade upgrade = null;
+        Assert.True(EngineLoop.RunUntil(() => (upgrade = UnityEngine.Object.FindObjectOfType<UI_Upgrade>()) != null && upgrade.isActiveAndEnabled, 10, false));
+        UI_Battlefield_Settle_Win win = upgrade.GetComponentInParent<UI_Battlefield_Settle_Win>();
+        Assert.Equal("300", TestGame.Find<Text>(upgrade, "Upgrade/UpgradeReward/Grid_Item/Item1/text__item_num").text);
+        Assert.Equal("Opens at Lv.4", TestGame.Find<Text>(upgrade, "Upgrade/FunctionOpen/Grid_function/Function1/text__function_level").text);
+
+        // Once the upgrade has slid in, the tap puts it away, fills the reward panel and leaves.
+        EngineLoop.RunSeconds(0.5f);
+        EngineLoop.Click(win.transform.Find("Mask").gameObject);
+        Assert.False(upgrade.gameObject.activeSelf);
+        Assert.Equal("120", TestGame.Find<Text>(win, "Reward/CoinReward/text__exp_num").text);
+        Assert.Equal("300", TestGame.Find<Text>(win, "Reward/CoinReward/text__silver_num").text);
+        Assert.Equal("2", TestGame.Find<Text>(win, "Reward/ItemReward/Items/Item1/text__item_num").text);
+        server.Receive(MsgCode.CS_SCENE_LOADED);
+        server.Send(MsgCode.SC_SCENE_LOADED, null);
+        Assert.True(EngineLoop.RunUntil(() => Logic_Main.Ui_main.isActiveAndEnabled, 5));
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<UI_FunctionOpen>() != null, 5, false));
+        // UI_Main's corner, redrawn by the result's currency, shows the new level.
+        Assert.Equal("Lv.4", TestGame.Find<Text>(Logic_Main.Ui_main, "RoleInfo/text__role_level").text);
+    }
+
+    /// <summary>
+    /// S_FIGHT_ENTER of the player's hero against a monster: the town goes, the battle loads its
+    /// screen and fighters, tells the server it is ready, and plays the first round.
+    /// </summary>
+    static UI_Battlefield Battle(TestServer server)
+    {
         BattleArt();
         var enter = new S_Fight_Enter { mode = FightMode.PVE, mapId = 1, strikeRoleId = 0 };
         enter.redNameList.Add("Aki");
         enter.fightObjs.Add(new FightObject { foId = 1, roleId = 7, heroId = 11008, side = 0, index = 1, hp = 900, maxHp = 900 });
         enter.fightObjs.Add(new FightObject { foId = 2, heroId = 100001, monster = true, side = 1, index = 1, hp = 1000, maxHp = 1000 });
         server.Send(MsgCode.S_FIGHT_ENTER, enter);
-
-        // The town goes, the battle loads its screen and fighters and tells the server it is ready.
         server.Receive(MsgCode.CS_FIGHT_READY);
         Assert.Null(GameObject.Find("Scenes"));
         Assert.False(Logic_Main.Ui_main.isActiveAndEnabled);
@@ -93,22 +171,7 @@ public class StoryBattleScreenTests
         round.atkQueue.Add(2);
         server.Send(MsgCode.S_FIGHT_FRESH_ROUND, round);
         Assert.True(EngineLoop.RunUntil(() => hud.isActiveAndEnabled, 20, false));
-        // The speed button switches the battle speed and stores it on the server (job 30).
-        EngineLoop.Click(hud.transform.Find("BattleSetting/button__speed").gameObject);
-        Msg.StringKV speed = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
-        Assert.Equal(("SpeedState", Session.SpeedState.ToString()), (speed.key, speed.value));
-
-        // The server's result (the other side won) opens the lose settlement; its tap goes home.
-        server.Send(MsgCode.S_FIGHT_BALANCE, new S_Fight_Balance { roleId = 8 });
-        UI_Battlefield_Settle_Lose lose = null;
-        Assert.True(EngineLoop.RunUntil(() => (lose = UnityEngine.Object.FindObjectOfType<UI_Battlefield_Settle_Lose>()) != null && lose.isActiveAndEnabled, 10, false));
-        EngineLoop.Click(lose.transform.Find("Mask").gameObject);
-        server.Receive(MsgCode.CS_SCENE_LOADED);
-        server.Send(MsgCode.SC_SCENE_LOADED, null);
-        Assert.True(EngineLoop.RunUntil(() => Logic_Main.Ui_main.isActiveAndEnabled, 5));
-        Assert.NotNull(GameObject.Find("Scenes"));
-        Assert.True(Battlefield.Instance == null);
-        Assert.False(SingletonGeneric<FightContextVO>.Instance.IsFighting);
+        return hud;
     }
 
     /// <summary>The login reply of a player with the role's hero in the first place of the team.</summary>
