@@ -38,8 +38,11 @@ public class BagRecruitTeamScreenTests
         pack.item.AddRange(new[] { Item(1, 21100001, 4), Item(3, 30001, 10) });
         server.Send(MsgCode.SC_ITEM_PACK, pack);
         UI_Bag bag = Open<UI_Bag>("FunctionButton/ButtonMask1/FunctionButton/Button__bag/button__bag");
-        Text cell = TestGame.Find<Text>(bag, "ItemList/ScrollRect/Items/widget_UI_Bag_Inventoryitem/text__item_num");
-        Assert.True(EngineLoop.RunUntil(() => bag.isActiveAndEnabled && cell.text == "4", 5));
+        // The cells are made once the bag has opened with the pack.
+        Text cell = null;
+        Assert.True(EngineLoop.RunUntil(() => bag.isActiveAndEnabled
+            && (cell = bag.transform.Find("ItemList/ScrollRect/Items/widget_UI_Bag_Inventoryitem/text__item_num")?.GetComponent<Text>()) != null
+            && cell.text == "4", 5));
 
         // The info panel's use button opens the batch use, whose confirm sends one of the item.
         Tap(bag, "ItemList/ItemInfo_Directused/button__use");
