@@ -37,8 +37,9 @@ public class BagRecruitTeamScreenTests
         var pack = new SC_ItemPack();
         pack.item.AddRange(new[] { Item(1, 21100001, 4), Item(3, 30001, 10) });
         server.Send(MsgCode.SC_ITEM_PACK, pack);
+        // The pack comes with the town's entry, before the player can reach the bag.
+        Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(21100001) == 4, 5));
         UI_Bag bag = Open<UI_Bag>("FunctionButton/ButtonMask1/FunctionButton/Button__bag/button__bag");
-        // The cells are made once the bag has opened with the pack.
         Text cell = null;
         Assert.True(EngineLoop.RunUntil(() => bag.isActiveAndEnabled
             && (cell = bag.transform.Find("ItemList/ScrollRect/Items/widget_UI_Bag_Inventoryitem/text__item_num")?.GetComponent<Text>()) != null
