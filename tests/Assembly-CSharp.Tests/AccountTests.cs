@@ -10,18 +10,8 @@ using Xunit;
 /// Settings, notices, remote storage and customer support, and the rules of the SDK login: the
 /// message handlers, data classes and controllers beneath the screens.
 /// </summary>
-public class AccountTests : IDisposable
+public class AccountTests : LaunchedTests
 {
-    readonly TestServer server;
-
-    public AccountTests()
-    {
-        TestGame.Launch();
-        server = new TestServer();
-    }
-
-    public void Dispose() { server.Dispose(); }
-
     [Fact]
     public void NoticeTextIsTheAnnouncementRowOfItsTypeAndSort()
     {

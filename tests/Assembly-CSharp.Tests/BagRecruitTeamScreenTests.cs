@@ -13,11 +13,9 @@ public class BagRecruitTeamScreenTests
 {
     const int Hero = 11008, OtherHero = 12004;
 
-    static void Tap(Component screen, string path) { EngineLoop.Click(screen.transform.Find(path).gameObject); }
-
     static T Open<T>(string mainButton) where T : Component
     {
-        Tap(Logic_Main.Ui_main, mainButton);
+        TestGame.Tap(Logic_Main.Ui_main, mainButton);
         T screen = null;
         Assert.True(EngineLoop.RunUntil(() => (screen = Object.FindObjectOfType<T>()) != null, 5));
         return screen;
@@ -35,7 +33,7 @@ public class BagRecruitTeamScreenTests
     {
         using TestServer server = TestGame.EnterTown();
         var pack = new SC_ItemPack();
-        pack.item.AddRange(new[] { Item(1, 21100001, 4), Item(3, 30001, 10) });
+        pack.item.AddRange(new[] { TestGame.Item(1, 21100001, 4), TestGame.Item(3, 30001, 10) });
         server.Send(MsgCode.SC_ITEM_PACK, pack);
         // The pack comes with the town's entry, before the player can reach the bag.
         Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(21100001) == 4, 5));
@@ -46,12 +44,12 @@ public class BagRecruitTeamScreenTests
             && cell.text == "4", 5));
 
         // The info panel's use button opens the batch use, whose confirm sends one of the item.
-        Tap(bag, "ItemList/ItemInfo_Directused/button__use");
-        Tap(bag, "UI_Bag_Batchuse/ButtonGroup/button__confirm");
+        TestGame.Tap(bag, "ItemList/ItemInfo_Directused/button__use");
+        TestGame.Tap(bag, "UI_Bag_Batchuse/ButtonGroup/button__confirm");
         CS_ItemUse use = server.Receive(MsgCode.CS_ITEM_USE).ReadProtobuf<CS_ItemUse>();
         Assert.Equal(new[] { 1, 1 }, new[] { use.itemId, use.itemNum });
         var used = new SC_ItemUse();
-        used.item.Add(Item(1, 21100001, 3));
+        used.item.Add(TestGame.Item(1, 21100001, 3));
         used.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 500 });
         server.Send(MsgCode.SC_ITEM_USE, used);
         Assert.True(EngineLoop.RunUntil(() => cell.text == "3", 5));
@@ -61,13 +59,13 @@ public class BagRecruitTeamScreenTests
         // Ten pieces of hero 11008 compound into the hero, which the compound screen shows; a
         // compound that gives a hero leaves the currency as it was.
         Model(Hero);
-        Tap(bag, "toggle_group/toggle__heropieces");
+        TestGame.Tap(bag, "toggle_group/toggle__heropieces");
         Assert.True(EngineLoop.RunUntil(() => cell.text == "10", 5));
-        Tap(bag, "ItemList/ItemInfo_HeroPieces/button__recruit");
+        TestGame.Tap(bag, "ItemList/ItemInfo_HeroPieces/button__recruit");
         CS_ItemCompound compound = server.Receive(MsgCode.CS_ITEM_COMPOUND).ReadProtobuf<CS_ItemCompound>();
         Assert.Equal(new[] { 3, 1 }, new[] { compound.itemId, compound.num });
         var gained = new SC_ItemCompound { hero = NewHero(Hero) };
-        gained.item.Add(Item(3, 30001, 0));
+        gained.item.Add(TestGame.Item(3, 30001, 0));
         gained.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 1 });
         server.Send(MsgCode.SC_ITEM_COMPOUND, gained);
         UI_Bag_HeroComPound shown = null;
@@ -90,7 +88,7 @@ public class BagRecruitTeamScreenTests
         Model(10001005);
         Model(OtherHero);
 
-        Tap(Logic_Main.Ui_main, "ActivityEntrance/ActivityMask/Grid_activity/Activity1/button__recruit");
+        TestGame.Tap(Logic_Main.Ui_main, "ActivityEntrance/ActivityMask/Grid_activity/Activity1/button__recruit");
         server.Receive(MsgCode.CS_HERO_TAVERN_INFO);
         server.Send(MsgCode.SC_HERO_TAVERN_INFO, new SC_TavernInfo { orcCount = 3, freeTime = 0 });
         UI_HeroRecruit recruit = null;
@@ -100,7 +98,7 @@ public class BagRecruitTeamScreenTests
         Assert.True(EngineLoop.RunUntil(() => tavern.Find("Recruit/Orc/Hero10001005") != null, 5));
 
         // The camp's free draw.
-        Tap(recruit, "Recruit/RecruitInfo/button__one");
+        TestGame.Tap(recruit, "Recruit/RecruitInfo/button__one");
         CS_TavernExtract draw = server.Receive(MsgCode.CS_HERO_TAVERN_EXTRACT).ReadProtobuf<CS_TavernExtract>();
         Assert.Equal(1, draw.camp);
         Assert.False(draw.isTen);
@@ -144,7 +142,7 @@ public class BagRecruitTeamScreenTests
         // The hero's model stands in the team scene.
         Assert.NotNull(ClientSystem.Instance.GetSystem<System_UIScence>().GetScence("Scene_Team").transform.Find("Npc/" + OtherHero));
 
-        Tap(team, "Title/button__return");
+        TestGame.Tap(team, "Title/button__return");
         FormationInfo sent = server.Receive(MsgCode.CS_SET_FORMATION).ReadProtobuf<CS_SetFormation>().info;
         Assert.Equal(1, sent.formationType);
         Assert.Equal(new[] { Hero, OtherHero, -1, -1, -1, -1 }, sent.formation.Select(p => p.value));
@@ -156,10 +154,5 @@ public class BagRecruitTeamScreenTests
         var hero = new HeroInfo { heroId = heroId, quality = 1, lv = 1 };
         for (int i = 0; i < 4; i++) hero.skill.Add(new HeroSkillInfo { lv = 1 });
         return hero;
-    }
-
-    static ItemInfo Item(int serverId, int itemDataId, int count)
-    {
-        return new ItemInfo { itemId = serverId, itemDataId = itemDataId, itemNum = count };
     }
 }

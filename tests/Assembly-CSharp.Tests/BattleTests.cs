@@ -12,18 +12,8 @@ using Xunit;
 /// through the screens in StoryBattleScreenTests and ContestScreenTests): the server's messages and
 /// what the handlers leave in the game's data, the battle object's own state included.
 /// </summary>
-public class BattleTests : IDisposable
+public class BattleTests : LaunchedTests
 {
-    readonly TestServer server;
-
-    public BattleTests()
-    {
-        TestGame.Launch();
-        server = new TestServer();
-    }
-
-    public void Dispose() { server.Dispose(); }
-
     static ClientDateBase Data { get { return ClientDateBase.Instance(); } }
 
     [Fact]

@@ -26,7 +26,7 @@ public class ContestScreenTests
         ranks.info.Add(new RankInfo { identityId = 7, identityName = "Aki", ranking = 2, value = 900 });
         server.Send(MsgCode.SC_RANK_INFO, ranks);
         server.Send(MsgCode.SC_ARENA_LOCAL_INFO, new SC_ArenaLocalInfo { arenaCount = 0 });
-        UI_Arena arena = Opened<UI_Arena>();
+        UI_Arena arena = TestGame.Opened<UI_Arena>();
         Assert.Equal("2", TestGame.Find<Text>(arena, "Arena/RoleInfo/text__ownrank").text);
         Assert.Equal(new[] { "Ben", "Aki" }, arena.GetComponentsInChildren<UI_Arena_RoleItemController>().Select(r => TestGame.Find<Text>(r, "text__role_name").text));
 
@@ -58,7 +58,7 @@ public class ContestScreenTests
         OpenHallEntry(11);
         Assert.Equal(MsgCode.CS_LADDER_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_LADDER_INFO, new SC_ArenaInfo { arenaCount = 0, arenaIntegral = 850, arenaWinCount = 4, arenaLoseCount = 2 });
-        UI_Ladder ladder = Opened<UI_Ladder>();
+        UI_Ladder ladder = TestGame.Opened<UI_Ladder>();
         Assert.Equal("Won 4, lost 2", TestGame.Find<Text>(ladder, "Main/text__record").text);
 
         EngineLoop.Click(ladder.transform.Find("Main/button__matching").gameObject);
@@ -77,7 +77,7 @@ public class ContestScreenTests
         OpenHallEntry(13);
         Assert.Equal(MsgCode.CS_SHINTOWER_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 1, roleName = "Ben", capacity = 900 });
-        UI_Trial trial = Opened<UI_Trial>();
+        UI_Trial trial = TestGame.Opened<UI_Trial>();
         Assert.Equal("Ben", TestGame.Find<Text>(trial, "Main/FirstPass/text__role_name").text);
 
         EngineLoop.Click(trial.transform.Find("Main/button__challenge").gameObject);
@@ -91,7 +91,7 @@ public class ContestScreenTests
         EngineLoop.Click(Logic_Main.Ui_main.transform.Find("SystemButton/Grid_system/Button__rank/button__rank").gameObject);
         // The first tab (the arena's) is chosen as the screen opens.
         Assert.Equal(Client_Define.Rank__ArenaID, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
-        UI_Rank rank = Opened<UI_Rank>();
+        UI_Rank rank = TestGame.Opened<UI_Rank>();
         var tabs = rank.GetComponentsInChildren<UI_Rank_ToggleItemController>();
         Assert.Equal(2, tabs.Length);
 
@@ -112,13 +112,13 @@ public class ContestScreenTests
     {
         using TestServer server = TestGame.EnterTown(Login());
         OpenHallEntry(18);
-        var field = Opened<UI_SecretField>();
+        var field = TestGame.Opened<UI_SecretField>();
         Assert.Contains("Tries left: ", TestGame.Find<Text>(field, "Des/text__count").text);
         Assert.Contains("1/1", TestGame.Find<Text>(field, "Des/text__count").text);
 
         // A team entry without a team is refused with a tip, and nothing is sent.
         EngineLoop.Click(field.transform.Find("button__team_fight").gameObject);
-        Assert.Equal(ResMan.Instance.LoadCSV_Language("SecretFieldUI1014"), Tip());
+        Assert.Equal(ResMan.Instance.LoadCSV_Language("SecretFieldUI1014"), TestGame.Tip());
 
         EngineLoop.Click(field.transform.Find("button__single_fight").gameObject);
         Packet enter = server.Receive();
@@ -141,18 +141,12 @@ public class ContestScreenTests
         // The monster's name label opens its fight screen, which asks for the point's monsters.
         Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<Label_MonsterName>() != null, 5));
         EngineLoop.Click(Object.FindObjectOfType<Label_MonsterName>().transform.Find("button__opt1").gameObject);
-        var fight = Opened<UI_SecretFieldFight>();
+        var fight = TestGame.Opened<UI_SecretFieldFight>();
         Packet ask = server.Receive(MsgCode.CS_SECRET_EVENT_INFO);
         Assert.Equal(1, ask.ReadProtobuf<CS_SecretEventInfo>().eventId);
         Assert.False(fight.transform.Find("Team2/Hero_1").gameObject.activeSelf);
         server.Send(MsgCode.SC_SECRET_EVENT_INFO, new SC_SecretEventInfo { eventId = 1 });
         Assert.True(EngineLoop.RunUntil(() => fight.transform.Find("Team2/Hero_1").gameObject.activeSelf, 5));
-    }
-
-    /// <summary>The text of the newest tip on screen.</summary>
-    static string Tip()
-    {
-        return GameObject.Find("UI_ErrorDialog").transform.Find("text__message").GetComponent<Text>().text;
     }
 
     /// <summary>The login reply of a player whose team has the role's hero in its first place.</summary>
@@ -169,17 +163,11 @@ public class ContestScreenTests
     static void OpenHallEntry(int jumpUi)
     {
         EngineLoop.Click(Logic_Main.Ui_main.transform.Find(FunctionButtons + "Button__playgame/button__playgame").gameObject);
-        UI_BattleHall hall = Opened<UI_BattleHall>();
+        UI_BattleHall hall = TestGame.Opened<UI_BattleHall>();
         // The hall shows an entry for each of its four contests, in the table's order.
         var entries = hall.GetComponentsInChildren<UI_BattleHal_Widget>();
         Assert.Equal(4, entries.Length);
         int index = LoaderManager.Instance.GetTable<BattleHallCTable>().GetAllData().OrderBy(e => e.SortId).ToList().FindIndex(e => e.JumpUi == jumpUi);
         EngineLoop.Click(entries[index].GetButton().gameObject);
-    }
-
-    static T Opened<T>() where T : Component
-    {
-        Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<T>() is T screen && screen.gameObject.activeInHierarchy, 5), typeof(T).Name + " did not open");
-        return Object.FindObjectOfType<T>();
     }
 }

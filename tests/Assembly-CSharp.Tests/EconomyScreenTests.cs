@@ -29,13 +29,6 @@ public class EconomyScreenTests : IDisposable
         return login;
     }
 
-    static void Tap(Component screen, string path)
-    {
-        Transform child = screen.transform.Find(path);
-        Assert.True(child != null, path + " not found under " + screen.name);
-        EngineLoop.Click(child.gameObject);
-    }
-
     static string Text(Component screen, string path) { return TestGame.Find<Text>(screen, path).text; }
 
     static bool Shown(Component screen, string path) { return screen.transform.Find(path).gameObject.activeInHierarchy; }
@@ -59,7 +52,7 @@ public class EconomyScreenTests : IDisposable
         login.selfInfo.mainQuest.Add(new QuestInfo { questId = 1, value = 0, completeValue = 1 });
         server = TestGame.EnterTown(login);
 
-        Tap(Main, TaskButton);
+        TestGame.Tap(Main, TaskButton);
         Assert.Equal(MsgCode.CS_LIVENESS_INFO, server.Receive().Code);
         var liveness = new SC_LivenessInfo { liveness = 20 };
         liveness.livenessList.Add(new IntMap { key = 1, value = 30 });
@@ -72,7 +65,7 @@ public class EconomyScreenTests : IDisposable
         // The server's push completes the main quest: its row offers the reward, which is claimed.
         server.Send(MsgCode.S_QUEST_COMPLETE, new S_QuestComplete { questId = 1 });
         Until(() => Shown(tasks, row + "button__receive"));
-        Tap(tasks, row + "button__receive");
+        TestGame.Tap(tasks, row + "button__receive");
         Assert.Equal(1, server.Receive().ReadProtobuf<CS_QuestAward>().questId);
         var award = new SC_QuestAward { questId = 1, roleLv = 3 };
         award.newQuest.Add(new QuestInfo { questId = 2, value = 0, completeValue = 2 });
@@ -80,9 +73,9 @@ public class EconomyScreenTests : IDisposable
         Until(() => Text(tasks, row + "text__schedule") == "0/2");
 
         // The daily tab: the pushed liveness (20) opens the first chest (20), whose claim is sent.
-        Tap(tasks, "toggle_group/toggle__Daily_task");
+        TestGame.Tap(tasks, "toggle_group/toggle__Daily_task");
         Assert.Equal("30/100", Text(tasks, "Task_Day/ScrollRect_Task_Day/Scroll00/text__score"));
-        Tap(tasks, "Task_Day/Liveness/Box1/button__scorebox_closed");
+        TestGame.Tap(tasks, "Task_Day/Liveness/Box1/button__scorebox_closed");
         Assert.Equal(1, server.Receive().ReadProtobuf<CS_QuestLivenessAward>().awardId);
         server.Send(MsgCode.SC_QUEST_LIVENESS_AWARD, new SC_QuestLivenessAward { awardId = 1 });
         Until(() => Shown(tasks, "Task_Day/Liveness/Box1/button__scorebox_open"));
@@ -98,7 +91,7 @@ public class EconomyScreenTests : IDisposable
         login.selfInfo.currency.Add(new IntMap { key = 18, value = 500 });
         server = TestGame.EnterTown(login);
 
-        Tap(Main, ShopButton);
+        TestGame.Tap(Main, ShopButton);
         UI_Shop shop = UnityEngine.Object.FindObjectOfType<UI_Shop>();
         // The menu holds the chapter shop (its first chapter chosen) and, last, the army shop.
         EngineLoop.Click(shop.transform.Find("Menu/Viewport/Content").GetComponentsInChildren<HMTreeNode>().Last().gameObject);
@@ -112,8 +105,8 @@ public class EconomyScreenTests : IDisposable
         Until(() => stock().SequenceEqual(new[] { "5", "3" }));
 
         HMScrollUIGroup second = shop.transform.Find("Items/Viewport/Content").GetComponentsInChildren<HMScrollUIGroup>()[1];
-        Tap(second, "button__buy");
-        Tap(shop, "Exchange/ButtonGroup/button__confirm");
+        TestGame.Tap(second, "button__buy");
+        TestGame.Tap(shop, "Exchange/ButtonGroup/button__confirm");
         // (The tab's refresh countdown, still at 0 before the list came, asked for it once more.)
         CS_ShopBuy buy = server.Receive(MsgCode.CS_SHOP_BUY).ReadProtobuf<CS_ShopBuy>();
         Assert.Equal((4, 4, 1), (buy.shopId, buy.shopItemId, buy.num));
@@ -134,29 +127,29 @@ public class EconomyScreenTests : IDisposable
         login.selfInfo.payNum = 30;
         server = TestGame.EnterTown(login);
 
-        Tap(Main, "RoleInfo/RoleInfoFrame/Diamond/button__diamond_plus");
+        TestGame.Tap(Main, "RoleInfo/RoleInfoFrame/Diamond/button__diamond_plus");
         UI_Recharge recharge = Opened<UI_Recharge>();
         Assert.Equal(0.3f, TestGame.Find<Slider>(recharge, "RechargeInfo/slider__recharge").value, 3);
         Assert.Equal(Lang("Vip1014").Replace("%1", "300").Replace("%2", "100"), Text(recharge, "Welfare/Month/text__welfare_des"));
         Assert.Equal(Lang("Vip1016").Replace("%1", "980").Replace("%2", "50"), Text(recharge, "Welfare/Life/text__welfare_des"));
         // The third diamond pack (Recharge row 5) brings 100 VIP exp.
         Assert.Equal("+100 VIP exp", Text(recharge, "Recharge/Item2/Exp/text__recharge_exp"));
-        Tap(recharge, "Recharge/Item2");
-        Assert.Equal(Lang("Main1011"), Tip());
-        Tap(recharge, "button__close");
+        TestGame.Tap(recharge, "Recharge/Item2");
+        Assert.Equal(Lang("Main1011"), TestGame.Tip());
+        TestGame.Tap(recharge, "button__close");
 
-        Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity3/button__vip");
+        TestGame.Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity3/button__vip");
         // The first request since the offer was tapped: the VIP screen asks for its shop.
         Assert.Equal(Client_Define.ShopID_Vip, server.Receive().ReadProtobuf<CS_ShopItems>().shopId);
         UI_Vip vip = Opened<UI_Vip>();
         Assert.Equal(0.3f, TestGame.Find<Slider>(vip, "Recharge_jump/slider__recharge").value, 3);
         Assert.Equal("Recharge 100 more to become VIP 1", Text(vip, "Recharge_jump/text__rechargetips"));
-        Tap(vip, "Activity_Vip/toggle_group/toggle__privilege");
+        TestGame.Tap(vip, "Activity_Vip/toggle_group/toggle__privilege");
         const string rights = "VipRights/ScrollRect_Right/Grid_right/text__right";
         Assert.Equal("Buy strength 1 times a day", Text(vip, rights + 8));
         // VIP 0 has no one-off gifts; VIP 1 (the arrow's next page) has four.
         Assert.False(Shown(vip, rights + 0));
-        Tap(vip, "VipRights/button__right");
+        TestGame.Tap(vip, "VipRights/button__right");
         Assert.True(Shown(vip, rights + 0));
         Assert.Equal("Buy strength 2 times a day", Text(vip, rights + 8));
     }
@@ -166,7 +159,7 @@ public class EconomyScreenTests : IDisposable
     public void WelfareHallTabsShowTheirActivitiesAndASignInIsMarked()
     {
         server = TestGame.EnterTown(Login());
-        Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity5/button__welfarehall");
+        TestGame.Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity5/button__welfarehall");
         Assert.Equal(MsgCode.CS_ACTIVITY_CARNIVAL_LIST, server.Receive().Code);
         var carnival = new SC_ActivitySevenInfo();
         carnival.conditionCurValue.Add(new IntMap { key = 1, value = 1 });
@@ -181,26 +174,26 @@ public class EconomyScreenTests : IDisposable
         Assert.False(Shown(hall, "Activity_Login"));
 
         // The seven-day gift opens on day 1, the server's first day, ready to claim.
-        Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_Login");
+        TestGame.Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_Login");
         Assert.False(Shown(hall, "Activity_Carnival"));
         Assert.True(TestGame.Find<Button>(hall, "Activity_Login/Reward/button__receive").enabled);
         Assert.Equal("1", Text(hall, "Activity_Login/slider_date/Date/text__date_num"));
 
         // The VIP gift of VIP 1 needs a recharge first; the day's total recharge needs 60.
-        Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_VipGift");
+        TestGame.Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_VipGift");
         Assert.True(Shown(hall, "Activity_FirstRecharge/VipGift/button__recharge"));
         Assert.False(Shown(hall, "Activity_FirstRecharge/VipGift/button__receive"));
-        Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_TotalRecharge");
+        TestGame.Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_TotalRecharge");
         Assert.False(Shown(hall, "Activity_FirstRecharge"));
         const string total = "Activity_TotalRecharge/ScrollRect_reward/Grid_reward/Widget_UI_Activity_TotalRecharge_Reward/";
         Assert.True(Shown(hall, total + "button__recharge"));
         Assert.False(Shown(hall, total + "button__receive"));
 
         // The sign-in tab: today's (the first) can be signed; the reply marks it signed.
-        Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_Sign");
+        TestGame.Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_Sign");
         const string day = "Activity_Signin/ScrollRect_reward/Grid_reward/Widget_UI_WelfareHall_SigninItem/CommonBg";
         Assert.False(Shown(hall, day + "/image__signedlabel"));
-        Tap(hall, day);
+        TestGame.Tap(hall, day);
         Assert.Equal(1, server.Receive().ReadProtobuf<CS_ActivitySign>().day);
         server.Send(MsgCode.SC_ACTIVITY_SIGN, new SC_ActivitySign { day = 1 });
         Until(() => Shown(hall, day + "/image__signedlabel"));
@@ -215,12 +208,12 @@ public class EconomyScreenTests : IDisposable
         SC_Login login = Login();
         login.selfInfo.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Diamond, value = 100 });
         server = TestGame.EnterTown(login);
-        Tap(Main, TaskButton);
+        TestGame.Tap(Main, TaskButton);
         Assert.Equal(MsgCode.CS_LIVENESS_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_LIVENESS_INFO, new SC_LivenessInfo());
         UI_Task_Main tasks = Opened<UI_Task_Main>();
-        Tap(tasks, "toggle_group/toggle__Daily_task");
-        Tap(tasks, "Task_Day/ScrollRect_Task_Day/Scroll00/button__go");
+        TestGame.Tap(tasks, "toggle_group/toggle__Daily_task");
+        TestGame.Tap(tasks, "Task_Day/ScrollRect_Task_Day/Scroll00/button__go");
 
         Assert.Equal(MsgCode.CS_GEM_THOMAS_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_GEM_THOMAS_INFO, new SC_GemThomasInfo { thomasNum = 1 });
@@ -229,7 +222,7 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal("100", Text(gem, "Thomas/OwnCoin1/text__coin"));
         Assert.Equal((false, true), (Shown(gem, "Thomas/Bg/Scroll1/image__mask"), Shown(gem, "Thomas/Bg/Scroll2/image__mask")));
 
-        Tap(gem, "Thomas/GemGet1/button__getgem");
+        TestGame.Tap(gem, "Thomas/GemGet1/button__getgem");
         Assert.Equal(1, server.Receive().ReadProtobuf<CS_GemThomas>().type);
         var draw = new SC_GemThomas { thomasNum = 2 };
         draw.dropItem.Add(new ItemInfo { itemDataId = 21100001, itemId = 8, itemNum = 1 });
@@ -254,25 +247,25 @@ public class EconomyScreenTests : IDisposable
         server = TestGame.EnterTown(login);
 
         // Strength: VIP 0 allows one purchase a day.
-        Tap(Main, "RoleInfo/button_energy_plus");
-        Tap(Opened<UI_common_PurchaseTimes>(), "button__confirm");
+        TestGame.Tap(Main, "RoleInfo/button_energy_plus");
+        TestGame.Tap(Opened<UI_common_PurchaseTimes>(), "button__confirm");
         Assert.Equal(MsgCode.CS_ROLE_BUY_ENERGY, server.Receive().Code);
         var energy = new SC_RoleResurgence { type = 1 };
         energy.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Strength, value = 120 });
         server.Send(MsgCode.SC_ROLE_BUY_ENERGY, energy);
         Until(() => CoinShown("Strength"));
-        Tap(Main, "RoleInfo/button_energy_plus");
-        Assert.Equal(Lang("Main1009"), Tip());
+        TestGame.Tap(Main, "RoleInfo/button_energy_plus");
+        Assert.Equal(Lang("Main1009"), TestGame.Tip());
         Assert.False(UIManager.Instance.GetUi<UI_common_PurchaseTimes>().isActiveAndEnabled);
 
         // Silver: the screen asks for the money tree (the first request since the refused buy);
         // VIP 0's free draw is sent and its silver shown, then the next draw costs diamonds.
-        Tap(Main, "RoleInfo/RoleInfoFrame/Silver/button__silver_plus");
+        TestGame.Tap(Main, "RoleInfo/RoleInfoFrame/Silver/button__silver_plus");
         Assert.Equal(MsgCode.CS_VIP_MONEY_TREE_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_VIP_MONEY_TREE_INFO, new SC_VipMoneyTree());
         UI_Vip_SliverGet silver = Opened<UI_Vip_SliverGet>();
         Assert.False(Shown(silver, "SilverCost"));
-        Tap(silver, "button__silverget");
+        TestGame.Tap(silver, "button__silverget");
         Assert.Equal(MsgCode.CS_VIP_MONEY_TREE, server.Receive().Code);
         var tree = new SC_VipMoneyTree { freeNum = 1, coin = 1000, godGiveTime = 600 };
         tree.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Sliver, value = 1000 });
@@ -280,17 +273,17 @@ public class EconomyScreenTests : IDisposable
         Until(() => CoinShown("Silver"));
         Until(() => Shown(silver, "SilverCost"));
         Assert.Equal("10", Text(silver, "SilverCost/text__cost_value"));
-        Tap(silver, "button__close");
+        TestGame.Tap(silver, "button__close");
 
         // Diamonds: the VIP screen's draw, one a day at VIP 0 for 10 diamonds.
-        Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity3/button__vip");
+        TestGame.Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity3/button__vip");
         server.Receive(MsgCode.CS_SHOP_LIST);
-        Tap(Opened<UI_Vip>(), "CoinGet/button__getdiamond");
+        TestGame.Tap(Opened<UI_Vip>(), "CoinGet/button__getdiamond");
         Assert.Equal(MsgCode.CS_VIP_DIAMOND_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_VIP_DIAMOND_INFO, new SC_VipDiamondInfo());
-        UI_Vip_DiamondGet draw = Popup<UI_Vip_DiamondGet>();
+        UI_Vip_DiamondGet draw = TestGame.Opened<UI_Vip_DiamondGet>();
         Assert.Equal("10", Text(draw, "text__cost_value"));
-        Tap(draw, "button__diamondget");
+        TestGame.Tap(draw, "button__diamondget");
         Assert.Equal(MsgCode.CS_VIP_DIAMOND, server.Receive().Code);
         var won = new SC_VipDiamond { curNum = 1, diamondNum = 20 };
         won.currency = new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Diamond, value = 110 };
@@ -306,13 +299,13 @@ public class EconomyScreenTests : IDisposable
     public void ArmyShopTabOutsideAnArmyShowsWhyAndSendsNothing()
     {
         server = TestGame.EnterTown(Login());
-        Tap(Main, ShopButton);
+        TestGame.Tap(Main, ShopButton);
         UI_Shop shop = UnityEngine.Object.FindObjectOfType<UI_Shop>();
         EngineLoop.Click(shop.transform.Find("Menu/Viewport/Content").GetComponentsInChildren<HMTreeNode>().Last().gameObject);
-        Assert.Equal(Lang("Shop1005"), Tip());
+        Assert.Equal(Lang("Shop1005"), TestGame.Tip());
         // The chapter shop stays chosen: its one item is still listed.
         Assert.Single(shop.transform.Find("Items/Viewport/Content").GetComponentsInChildren<ItemIcon>());
-        Tap(Main, TaskButton);
+        TestGame.Tap(Main, TaskButton);
         Assert.Equal(MsgCode.CS_LIVENESS_INFO, server.Receive().Code);
     }
 
@@ -320,19 +313,5 @@ public class EconomyScreenTests : IDisposable
     static bool CoinShown(string currency)
     {
         return UnityEngine.Object.FindObjectsOfType<UI_GetCoin>().Any(c => c.isActiveAndEnabled && Text(c, "Bg/text__coin_word") == currency);
-    }
-
-    /// <summary>A popup that is not one of UIManager's screens, once it shows.</summary>
-    static T Popup<T>() where T : Component
-    {
-        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<T>() is T t && t.gameObject.activeInHierarchy, 5), typeof(T).Name + " did not show");
-        return UnityEngine.Object.FindObjectOfType<T>();
-    }
-
-    /// <summary>The text of the tip dialog (UI_ErrorDialog) on screen, or null.</summary>
-    static string Tip()
-    {
-        GameObject tip = GameObject.Find("UI_ErrorDialog");
-        return tip == null ? null : Text(tip.transform, "text__message");
     }
 }

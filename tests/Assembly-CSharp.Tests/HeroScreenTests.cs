@@ -26,7 +26,7 @@ public class HeroScreenTests : IDisposable
     [Fact]
     public void HeroScreenListsTheHeroesUpgradesOneAndOpensEachPanel()
     {
-        using TestServer server = OpenHeroScreen(HeroInfo(), Item(9, 21100014, 2), Item(2, 20001, 1));
+        using TestServer server = OpenHeroScreen(HeroInfo(), TestGame.Item(9, 21100014, 2), TestGame.Item(2, 20001, 1));
 
         // The list holds the hero table's heroes; the one of the login reply is owned and chosen.
         UI_Hero_HeroItem[] items = ui.transform.Find("HeroList/HeroList/ScrollRect/AllHeroes").GetComponentsInChildren<UI_Hero_HeroItem>();
@@ -56,7 +56,7 @@ public class HeroScreenTests : IDisposable
         var exp = server.Receive(MsgCode.CS_HERO_ADD_EXP).ReadProtobuf<Msg.CS_HeroExp>();
         Assert.Equal((Hero, 21100014, 1), (exp.heroId, exp.itemId, exp.itemNum));
         var reply = new Msg.SC_HeroExp { heroId = Hero, lv = 2, exp = 30 };
-        reply.item.Add(Item(9, 21100014, 1));
+        reply.item.Add(TestGame.Item(9, 21100014, 1));
         server.Send(MsgCode.SC_HERO_ADD_EXP, reply);
         Assert.True(EngineLoop.RunUntil(() => Find<Text>(ui, "UI_Hero_HeroInfo/HeroLevelFrame/text__hero_level").text == "2", 5));
         Assert.Equal("1", Find<Text>(ui, "UI_Hero_Upgrade/Grid_Upgrade/Item1/text__item_num").text);
@@ -90,14 +90,13 @@ public class HeroScreenTests : IDisposable
         // the empty slot 19.
         Msg.HeroInfo hero = HeroInfo();
         hero.rune.Add(new Msg.IntMap { key = 18, value = 40002 });
-        using TestServer server = OpenHeroScreen(hero, Item(5, 40002, 1));
+        using TestServer server = OpenHeroScreen(hero, TestGame.Item(5, 40002, 1));
         Tap("HeroList/button__view");
         Tap("UI_Hero_FunctionButton/button__rune");
         Tap("UI_Rune/RunePosition/Position19");
         Tap("UI_Rune_InlayPanel/ScrollRect_RuneList/Scroll00");
 
-        GameObject dialog = GameObject.Find("UI_ErrorDialog");
-        Assert.Equal("A rune of this kind is already set.", dialog.transform.Find("text__message").GetComponent<Text>().text);
+        Assert.Equal("A rune of this kind is already set.", TestGame.Tip());
         // Nothing was sent: the next packet is the one sent after.
         Session.Send(MsgCode.CS_HERO_TAVERN_INFO);
         Assert.Equal(MsgCode.CS_HERO_TAVERN_INFO, server.Receive().Code);
@@ -145,11 +144,6 @@ public class HeroScreenTests : IDisposable
     bool Shown(string path) { return ui.transform.Find(path).gameObject.activeInHierarchy; }
 
     static T Find<T>(Component screen, string path) { return TestGame.Find<T>(screen, path); }
-
-    static Msg.ItemInfo Item(int serverId, int itemDataId, int count)
-    {
-        return new Msg.ItemInfo { itemId = serverId, itemDataId = itemDataId, itemNum = count };
-    }
 
     /// <summary>Hero 11008 at level 1 with its four skills and its first equipment (1010) open.</summary>
     static Msg.HeroInfo HeroInfo()

@@ -14,18 +14,9 @@ using Xunit;
 /// the rules are tested on the data classes and Controller_Hero_* below the screens.
 /// Hero 11008 and its equipment 1010 (forges into 1011) come from the shipped tables.
 /// </summary>
-public class HeroesTests : IDisposable
+public class HeroesTests : LaunchedTests
 {
     const int Hero = 11008, OtherHero = 12004;
-    readonly TestServer server;
-
-    public HeroesTests()
-    {
-        TestGame.Launch();
-        server = new TestServer();
-    }
-
-    public void Dispose() { server.Dispose(); }
 
     static ClientDateBase Data { get { return ClientDateBase.Instance(); } }
 
@@ -44,12 +35,12 @@ public class HeroesTests : IDisposable
 
         bag.UpdateBagData(new System.Collections.Generic.List<Msg.ItemInfo>
         {
-            Item(9, 99999, 1), Item(1, 21100001, 1), Item(2, 21100014, 1), Item(3, 21100002, 1), Item(4, 21100003, 1),
+            TestGame.Item(9, 99999, 1), TestGame.Item(1, 21100001, 1), TestGame.Item(2, 21100014, 1), TestGame.Item(3, 21100002, 1), TestGame.Item(4, 21100003, 1),
         });
         Assert.True(bag.isInit);
         Assert.Equal(new[] { 21100014, 21100003, 21100002, 21100001 }, bag.GetItemListByType(UIBagTypeEnum.General).Select(i => i.Id));
 
-        bag.UpdateBagData(new System.Collections.Generic.List<Msg.ItemInfo> { Item(3, 21100002, 5), Item(1, 21100001, 0), Item(5, 20001, 2) });
+        bag.UpdateBagData(new System.Collections.Generic.List<Msg.ItemInfo> { TestGame.Item(3, 21100002, 5), TestGame.Item(1, 21100001, 0), TestGame.Item(5, 20001, 2) });
         Assert.Equal(new[] { 21100014, 21100003, 21100002 }, bag.GetItemListByType(UIBagTypeEnum.General).Select(i => i.Id));
         Assert.Equal(5, bag.CompareItemIDGetItemCount(UIBagTypeEnum.General, 21100002));
         Assert.Equal(3, bag.CompareItemIDGetItemSeverID(UIBagTypeEnum.General, 21100002));
@@ -87,7 +78,7 @@ public class HeroesTests : IDisposable
     public void RuneInlayReplyPlacesClearsAndSkipsUnknownItems()
     {
         var pack = new SC_ItemPack();
-        pack.item.AddRange(new[] { Item(2, 20001, 2), Item(4, 40001, 1) });
+        pack.item.AddRange(new[] { TestGame.Item(2, 20001, 2), TestGame.Item(4, 40001, 1) });
         Reply(MsgCode.SC_ITEM_PACK, pack, () => Data.BagData.isInit);
         var list = new SC_HeroList();
         list.hero.Add(HeroInfo(Hero, 1));
@@ -96,7 +87,7 @@ public class HeroesTests : IDisposable
 
         // The server id is looked up among the runes, then among the gems.
         var gem = new SC_HeroRuneInlay { heroId = Hero, itemId = 2, pos = 1 };
-        gem.item.Add(Item(2, 20001, 1));
+        gem.item.Add(TestGame.Item(2, 20001, 1));
         Reply(MsgCode.SC_HERO_RUNE_INLAY, gem, () => runes.ContainsKey(1));
         Assert.Equal(20001, runes[1]);
         Assert.Equal(1, Data.BagData.CompareItemIDGetItemCount(20001));
@@ -105,7 +96,7 @@ public class HeroesTests : IDisposable
 
         // An unknown item changes neither the slots nor the bag.
         var unknown = new SC_HeroRuneInlay { heroId = Hero, itemId = 77, pos = 2 };
-        unknown.item.Add(Item(2, 20001, 0));
+        unknown.item.Add(TestGame.Item(2, 20001, 0));
         server.Send(MsgCode.SC_HERO_RUNE_INLAY, unknown);
         Reply(MsgCode.SC_HERO_RUNE_INLAY, new SC_HeroRuneInlay { heroId = Hero, itemId = -1, pos = 1 }, () => !runes.ContainsKey(1));
         Assert.False(runes.ContainsKey(2));
@@ -134,24 +125,24 @@ public class HeroesTests : IDisposable
         Assert.False(rules.GetStrengthenController().JudgeEquipCanStrength(hero, open));
 
         // Forge: at the strengthen limit, with 2 of material 10001 and 100 gold.
-        Bag(Item(6, 10001, 1));
+        Bag(TestGame.Item(6, 10001, 1));
         Currency(CurrencyEnum.Gold, 100);
         Assert.False(rules.GetForgeController().JudgeEquipCanForge(open));
-        Bag(Item(6, 10001, 2));
+        Bag(TestGame.Item(6, 10001, 2));
         Assert.True(rules.GetForgeController().JudgeEquipCanForge(open));
         Assert.True(rules.JudgeCanPromote_Equip(hero, open));
         Assert.False(rules.GetForgeController().JudgeEquipCanForge(closed));
 
         // Succinct: 2 of item 21100001 per usable property and 1000 silver each.
         Currency(CurrencyEnum.Sliver, 1000);
-        Bag(Item(7, 21100001, 1));
+        Bag(TestGame.Item(7, 21100001, 1));
         Assert.False(rules.GetSunccinctController().JudgeEquipCanSunccinct(open));
-        Bag(Item(7, 21100001, 2));
+        Bag(TestGame.Item(7, 21100001, 2));
         Assert.True(rules.GetSunccinctController().JudgeEquipCanSunccinct(open));
 
         // A gem in the bag lights every opened equipment with a usable gem position.
         Assert.False(rules.GetInalyController().JudgeHaveGemCanPromote(open));
-        Bag(Item(8, 20001, 1));
+        Bag(TestGame.Item(8, 20001, 1));
         Assert.True(rules.GetInalyController().JudgeHaveGemCanPromote(open));
 
         // A locked slot counts only as "can be opened": position 1 opens at hero level 10.
@@ -173,10 +164,10 @@ public class HeroesTests : IDisposable
         Assert.False(heroes.JudgeCanPromote());
 
         // A skill needs 1 of item 30001; rising needs 10 of it and 1000 gold.
-        Bag(Item(3, 30001, 1));
+        Bag(TestGame.Item(3, 30001, 1));
         Assert.True(rules.GetSkillCanUpgradeController().JudgeCanPromote(hero));
         Assert.False(rules.GetRisingCanUpgradeController().JudgeCanPromote(hero));
-        Bag(Item(3, 30001, 10));
+        Bag(TestGame.Item(3, 30001, 10));
         Assert.False(rules.GetRisingCanUpgradeController().JudgeCanPromote(hero));
         Currency(CurrencyEnum.Gold, 1000);
         Assert.True(rules.GetRisingCanUpgradeController().JudgeCanPromote(hero));
@@ -184,15 +175,15 @@ public class HeroesTests : IDisposable
         Assert.False(rules.JudgeCanPromote_Hero(unowned));
 
         // Upgrade: an exp item and a hero below the player's level.
-        Bag(Item(9, 21100014, 1));
+        Bag(TestGame.Item(9, 21100014, 1));
         Assert.False(rules.GetUpgradeController().JudgeCanPromote(hero));
         Data.PlayerInfoData.test__UpdateLv(2);
         Assert.True(rules.GetUpgradeController().JudgeCanPromote(hero));
 
         // Runes: position 1 (a gem position) is open at hero level 1, position 17 only at quality 2.
-        Bag(Item(4, 40001, 1));
+        Bag(TestGame.Item(4, 40001, 1));
         Assert.False(rules.CanRunePromote(hero));
-        Bag(Item(2, 20001, 1));
+        Bag(TestGame.Item(2, 20001, 1));
         Assert.True(rules.CanRunePromote(hero));
         hero.RunePostionDic.Add(1, 20001);
         Assert.False(rules.CanRunePromote(hero));
@@ -204,13 +195,13 @@ public class HeroesTests : IDisposable
         IUiSystemPromoteObserver recruit = Data.HeroRecruitData;
         Data.HeroRecruitData.InitData(new SC_TavernInfo { freeTime = 600 });
         Assert.False(recruit.JudgeCanPromote());
-        Bag(Item(1, 21100002, 1));
+        Bag(TestGame.Item(1, 21100002, 1));
         Assert.False(recruit.JudgeCanPromote());
-        Bag(Item(2, 21100003, 1));
+        Bag(TestGame.Item(2, 21100003, 1));
         Assert.True(recruit.JudgeCanPromote());
 
         Data.PlayerInfoData.Init(new SC_Login { info = new PlayerInfo { camp = 1 }, selfInfo = new SelfInfo() });
-        Bag(Item(1, 21100002, 0));
+        Bag(TestGame.Item(1, 21100002, 0));
         Assert.False(recruit.JudgeCanPromote());
         Data.HeroRecruitData.InitData(new SC_TavernInfo { freeTime = 0 });
         Assert.True(recruit.JudgeCanPromote());
@@ -279,11 +270,6 @@ public class HeroesTests : IDisposable
     static void Bag(params Msg.ItemInfo[] items) { Data.BagData.UpdateBagData(items.ToList()); }
 
     static void Currency(CurrencyEnum type, int value) { Data.CurrencyData.UpdateCurrency(new IntMap { key = (int)type, value = value }); }
-
-    static Msg.ItemInfo Item(int serverId, int itemDataId, int count)
-    {
-        return new Msg.ItemInfo { itemId = serverId, itemDataId = itemDataId, itemNum = count };
-    }
 
     static Msg.HeroInfo HeroInfo(int heroId, int lv, params Msg.EquipInfo[] equips)
     {

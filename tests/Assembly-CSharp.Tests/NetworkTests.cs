@@ -1,4 +1,3 @@
-using System;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -7,18 +6,8 @@ using Xunit;
 /// The client side is the game's own TcpManager and message handlers, set up by the launch path;
 /// a loopback listener stands for the game server.
 /// </summary>
-public class NetworkTests : IDisposable
+public class NetworkTests : LaunchedTests
 {
-    readonly TestServer server;
-
-    public NetworkTests()
-    {
-        TestGame.Launch();
-        server = new TestServer();
-    }
-
-    public void Dispose() { server.Dispose(); }
-
     [Fact]
     public void ServerPacketsReachTheirHandlersAndRequestsReachTheServer()
     {

@@ -19,24 +19,24 @@ public class SocialScreenTests
         using TestServer server = TestGame.EnterTown(login);
 
         Click(Logic_Main.Ui_main, "FunctionButton/ButtonMask1/FunctionButton/Button__bang/button__bang");
-        Expect(server, MsgCode.CS_LEGION_INFO);
+        server.Receive(MsgCode.CS_LEGION_INFO);
         server.Send(MsgCode.SC_LEGION_NOT_ADD, null);
         UI_JoinArmy join = Screen<UI_JoinArmy>();
         Click(join, "button_creat_army");
         Assert.True(EngineLoop.RunUntil(() => join.transform.Find("UI_Army_CreatArmy") != null, 5));
         TestGame.Find<InputField>(join, "UI_Army_CreatArmy/input__army_name").text = "Wolves";
         Click(join, "UI_Army_CreatArmy/button__confirm");
-        Assert.Equal("Wolves", Expect(server, MsgCode.CS_LEGION_CREATE).ReadProtobuf<CS_LegionCreate>().name);
+        Assert.Equal("Wolves", server.Receive(MsgCode.CS_LEGION_CREATE).ReadProtobuf<CS_LegionCreate>().name);
 
         server.Send(MsgCode.SC_LEGION_CREATE, new SC_LegionCreate());
-        Expect(server, MsgCode.CS_LEGION_INFO);
+        server.Receive(MsgCode.CS_LEGION_INFO);
         server.Send(MsgCode.SC_LEGION_INFO, new SC_LegionInfo { leginId = 12, name = "Wolves", roleName = "Aki", memberNum = 2, lv = 1, position = 1 });
         UI_Army_Main army = Screen<UI_Army_Main>();
         Assert.False(join.isActiveAndEnabled);
         Assert.Equal("Wolves", TestGame.Find<Text>(army, "Title/text__title").text);
 
         Click(army, "Toggle_group/toggle__armyMember");
-        Expect(server, MsgCode.CS_LEGION_MEMBER_INFO);
+        server.Receive(MsgCode.CS_LEGION_MEMBER_INFO);
         var members = new SC_LegionMemberInfo();
         members.info.Add(new LegionMemberInfo { roleId = 7, name = "Aki", position = 1, lv = 3 });
         members.info.Add(new LegionMemberInfo { roleId = 21, name = "Ann", position = 1, lv = 9 });
@@ -48,14 +48,14 @@ public class SocialScreenTests
         Click(army, "Toggle_group/toggle__armyInfo");
         Click(army, "ButtonGroup/button__donate");
         Click(army, "UI_Army_ArmyDonate/SilverDonate/button__donate");
-        Assert.Equal(2, Expect(server, MsgCode.CS_LEGION_DONATE).ReadProtobuf<CS_LegionDonate>().type);
+        Assert.Equal(2, server.Receive(MsgCode.CS_LEGION_DONATE).ReadProtobuf<CS_LegionDonate>().type);
 
         Click(army, "UI_Army_ArmyDonate/button__close");
         Click(army, "ButtonGroup/button__help");
         // ArmyHelp.csv row 1 asks for item 10001, of the first tab's type.
         Click(army.transform.Find("UI_Army_ArmyHelp/ScrollRect_ItemList").GetChild(0).GetComponent<UI_Behaviour>(), "button__help");
         Click(army, "Exchange/ButtonGroup/button__confirm");
-        CS_LegionEvent help = Expect(server, MsgCode.CS_LEGION_HELP).ReadProtobuf<CS_LegionEvent>();
+        CS_LegionEvent help = server.Receive(MsgCode.CS_LEGION_HELP).ReadProtobuf<CS_LegionEvent>();
         Assert.Equal(1, help.dataEventId);
         Assert.Equal(1, help.dataEventNum);
     }
@@ -66,7 +66,7 @@ public class SocialScreenTests
         using TestServer server = TestGame.EnterTown();
 
         Click(Logic_Main.Ui_main, "FunctionButton/ButtonMask1/FunctionButton/Button__Friend/button__Friend");
-        Expect(server, MsgCode.CS_FIREND_LIST);
+        server.Receive(MsgCode.CS_FIREND_LIST);
         var list = new SC_FriendInfo();
         list.info.Add(new FriendInfo { roleId = 31, name = "Ann", type = FriendData.Friend, online = false });
         list.info.Add(new FriendInfo { roleId = 32, name = "Bob", type = FriendData.Friend, online = true });
@@ -82,10 +82,10 @@ public class SocialScreenTests
 
         // The add tab asks for suggestions while it has none.
         Click(friend, "toggle_group/toggle__addfriend");
-        Expect(server, MsgCode.CS_RANDOM_FRIEND);
+        server.Receive(MsgCode.CS_RANDOM_FRIEND);
         TestGame.Find<InputField>(friend, "AddFriend/input__search_name").text = "Eve";
         Click(friend, "AddFriend/button__search");
-        Assert.Equal("Eve", Expect(server, MsgCode.CS_FRIEND_FIND).ReadProtobuf<CS_FriendFind>().find);
+        Assert.Equal("Eve", server.Receive(MsgCode.CS_FRIEND_FIND).ReadProtobuf<CS_FriendFind>().find);
         var found = new SC_FriendFind();
         found.info.Add(new FriendInfo { roleId = 35, name = "Eve" });
         server.Send(MsgCode.SC_FRIEND_FIND, found);
@@ -100,7 +100,7 @@ public class SocialScreenTests
         Click(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__group/button__group");
         UI_PlayerTeam team = Screen<UI_PlayerTeam>();
         Click(team, "Tab/tab__otherteam");
-        var teams = new SC_TeamList { type = Expect(server, MsgCode.CS_TEAM_LIST).ReadProtobuf<CS_TeamList>().type };
+        var teams = new SC_TeamList { type = server.Receive(MsgCode.CS_TEAM_LIST).ReadProtobuf<CS_TeamList>().type };
         teams.info.Add(SocialTests.Team(3, 1, 41));
         server.Send(MsgCode.SC_TEAM_LIST, teams);
         Transform grid = team.transform.Find("OtherTeam/TeamList/Grid");
@@ -108,12 +108,12 @@ public class SocialScreenTests
         Transform row = grid.GetChild(1);
         Assert.Equal("p41", row.Find("text__name").GetComponent<Text>().text);
         EngineLoop.Click(row.Find("d_button__apply").gameObject);
-        Assert.Equal(3, Expect(server, MsgCode.CS_TEAM_APPLY).ReadProtobuf<CS_TeamApply>().teamId);
+        Assert.Equal(3, server.Receive(MsgCode.CS_TEAM_APPLY).ReadProtobuf<CS_TeamApply>().teamId);
 
         Click(team, "Tab/tab__myteam");
         Click(team, "MyTeam/button__create");
         // TeamFight.csv's first target is instance 1.
-        Assert.Equal(1, Expect(server, MsgCode.CS_CREATETEAM_REQ).ReadProtobuf<CS_CreateTeam>().type);
+        Assert.Equal(1, server.Receive(MsgCode.CS_CREATETEAM_REQ).ReadProtobuf<CS_CreateTeam>().type);
         server.Send(MsgCode.S_TEAM_INFO, new S_TeamInfo { type = 0, info = { SocialTests.Team(5, 1, 7, 41) } });
         Assert.True(EngineLoop.RunUntil(() => !team.transform.Find("MyTeam/button__create").gameObject.activeSelf, 5));
         Assert.Equal(new[] { "p7", "p41", "" }, new[] { 1, 2, 3 }.Select(i => TestGame.Find<Text>(team, "MyTeam/Members/" + i + "/text__name").text));
@@ -127,7 +127,7 @@ public class SocialScreenTests
         using TestServer server = TestGame.EnterTown();
 
         Click(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__mail/button__mail");
-        Expect(server, MsgCode.CS_MAIL_INFO);
+        server.Receive(MsgCode.CS_MAIL_INFO);
         var box = new SC_MailInfo();
         box.mail.Add(new MailInfo { mailId = 12, mailType = 1, createTime = 1690000200, items = "10001:2", title = "Gift", info = "For you" });
         box.mail.Add(new MailInfo { mailId = 11, mailType = 1, createTime = 1690000100, items = "-1", title = "Hello", info = "Hi" });
@@ -136,13 +136,13 @@ public class SocialScreenTests
         Transform rows = mail.transform.Find("Mail/MailInfo/ScrollRect_MailList/MailList");
         Assert.Equal(new[] { "Hello", "Gift" }, rows.GetComponentsInChildren<UI_Mail_MailItem_Controller>().Select(r => TestGame.Find<Text>(r, "text__title").text));
         // The first row opens by itself.
-        Assert.Equal(11, Expect(server, MsgCode.CS_MAIL_OPEN).ReadProtobuf<CS_MailState>().mailId);
+        Assert.Equal(11, server.Receive(MsgCode.CS_MAIL_OPEN).ReadProtobuf<CS_MailState>().mailId);
 
         EngineLoop.Click(rows.GetChild(1).gameObject);
-        Assert.Equal(12, Expect(server, MsgCode.CS_MAIL_OPEN).ReadProtobuf<CS_MailState>().mailId);
+        Assert.Equal(12, server.Receive(MsgCode.CS_MAIL_OPEN).ReadProtobuf<CS_MailState>().mailId);
         Assert.Equal("For you", TestGame.Find<Text>(mail, "Mail/MailInfo/text__maildes").text);
         Click(mail, "Mail/MailInfo/button__received");
-        Assert.Equal(12, Expect(server, MsgCode.CS_MAIL_GET).ReadProtobuf<CS_MailState>().mailId);
+        Assert.Equal(12, server.Receive(MsgCode.CS_MAIL_GET).ReadProtobuf<CS_MailState>().mailId);
         var claim = new SC_MailGetItem { mailId = 12 };
         claim.item.Add(new ItemInfo { itemDataId = 10001, itemId = 5, itemNum = 2 });
         server.Send(MsgCode.SC_MAIL_GET, claim);
@@ -160,7 +160,7 @@ public class SocialScreenTests
         UI_Talking talking = OpenChat();
         TestGame.Find<InputField>(talking, "Talking/input__army_name").text = "hello";
         Click(talking, "Talking/button__send");
-        CS_ChatSend sent = Expect(chat, MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>();
+        CS_ChatSend sent = chat.Receive(MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>();
         Assert.Equal((int)ChatRoomChannel.WORLD, sent.channelId);
         Assert.Equal("<lab txt=\"hello\"/>", sent.msg);
 
@@ -177,7 +177,7 @@ public class SocialScreenTests
         EngineLoop.Press(voice);
         EngineLoop.RunFrames(3);
         EngineLoop.Release(voice);
-        CS_ChatSend recorded = Expect(chat, MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>();
+        CS_ChatSend recorded = chat.Receive(MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>();
         Assert.True(recorded.isVoice);
         Assert.Equal((int)ChatRoomChannel.WORLD, recorded.channelId);
         Assert.StartsWith("file://", recorded.msg);
@@ -191,11 +191,11 @@ public class SocialScreenTests
 
         UI_Talking talking = OpenChat();
         Click(talking, "Talking/button__send");
-        Assert.Equal(ResMan.Instance.LoadCSV_Language("Talking1011"), Tip());
+        Assert.Equal(ResMan.Instance.LoadCSV_Language("Talking1011"), TestGame.Tip());
 
         TestGame.Find<InputField>(talking, "Talking/input__army_name").text = "hello";
         Click(talking, "Talking/button__send");
-        Assert.Equal("<lab txt=\"hello\"/>", Expect(chat, MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>().msg);
+        Assert.Equal("<lab txt=\"hello\"/>", chat.Receive(MsgCode.CS_CHAT_SEND_MESSAGE).ReadProtobuf<CS_ChatSend>().msg);
     }
 
     /// <summary>Enters the town with the login reply naming the chat server; the chat connection logs in with the token.</summary>
@@ -204,7 +204,7 @@ public class SocialScreenTests
         SC_Login login = TestGame.PlayerLogin();
         login.selfInfo.chatIp = "127.0.0.1:" + chat.Port;
         TestServer server = TestGame.EnterTown(login);
-        Assert.Equal(login.selfInfo.chatToken, Expect(chat, MsgCode.CS_CHAT_SERVER_LOGION).ReadProtobuf<CS_ChatLogin>().token);
+        Assert.Equal(login.selfInfo.chatToken, chat.Receive(MsgCode.CS_CHAT_SERVER_LOGION).ReadProtobuf<CS_ChatLogin>().token);
         return server;
     }
 
@@ -217,8 +217,7 @@ public class SocialScreenTests
     /// <summary>The screen once it is shown.</summary>
     static T Screen<T>() where T : Component
     {
-        T screen = null;
-        Assert.True(EngineLoop.RunUntil(() => (screen = Object.FindObjectOfType<T>()) != null && screen.gameObject.activeInHierarchy, 5), typeof(T).Name + " is not shown");
+        T screen = TestGame.Opened<T>();
         EngineLoop.RunSeconds(0.5f);
         return screen;
     }
@@ -226,29 +225,12 @@ public class SocialScreenTests
     /// <summary>The player's tap on the screen's child at the path, then a few frames.</summary>
     static void Click(Component screen, string path)
     {
-        Transform child = screen.transform.Find(path);
-        Assert.True(child != null, path + " not found under " + screen.name);
-        EngineLoop.Click(child.gameObject);
+        TestGame.Tap(screen, path);
         EngineLoop.RunFrames(3);
-    }
-
-    /// <summary>The next packet of that code, past the others the client sends meanwhile.</summary>
-    static Packet Expect(TestServer server, short code)
-    {
-        Packet pack;
-        do pack = server.Receive(); while (pack.Code != code);
-        return pack;
     }
 
     static string[] Rows(UI_Friend friend)
     {
         return friend.GetComponentsInChildren<UI_Friend_ItemController>().Select(r => TestGame.Find<Text>(r, "text__name").text).ToArray();
-    }
-
-    /// <summary>The text of the newest tip on screen.</summary>
-    static string Tip()
-    {
-        GameObject tip = GameObject.Find("UI_ErrorDialog");
-        return tip == null ? null : tip.transform.Find("text__message").GetComponent<Text>().text;
     }
 }

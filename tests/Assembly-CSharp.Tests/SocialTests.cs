@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using DataBaseSpace;
 using Msg;
@@ -10,21 +9,16 @@ using Xunit;
 /// through their handlers to the client data and the requests that follow: the rules the jobs rest
 /// on. The jobs themselves play through their screens (SocialScreenTests).
 /// </summary>
-public class SocialTests : IDisposable
+public class SocialTests : LaunchedTests
 {
     const int SelfId = 9001;
-    readonly TestServer server;
 
     public SocialTests()
     {
-        TestGame.Launch();
-        server = new TestServer();
         var self = new PlayerVO();
         self.SetPlayerInfo(new PlayerInfo { playerId = SelfId, playerName = "tester", heroId = 10001, vipLv = 2 });
         SceneSTable.Instance.SelfVO = self;
     }
-
-    public void Dispose() { server.Dispose(); }
 
     static T Data<T>() { return SingletonGeneric<DataManager>.Instance.getObject<T>(); }
 

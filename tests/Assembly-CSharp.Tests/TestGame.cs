@@ -135,6 +135,34 @@ static class TestGame
         return box == null ? null : box.transform.Find("text__message").GetComponent<Text>().text;
     }
 
+    /// <summary>The text of the tip dialog (UI_ErrorDialog) on screen, or null when none is shown.</summary>
+    public static string Tip()
+    {
+        GameObject tip = GameObject.Find("UI_ErrorDialog");
+        return tip == null ? null : tip.transform.Find("text__message").GetComponent<Text>().text;
+    }
+
+    /// <summary>The component once it shows: a screen, or a popup that is not one of UIManager's.</summary>
+    public static T Opened<T>() where T : Component
+    {
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<T>() is T shown && shown.gameObject.activeInHierarchy, 5), typeof(T).Name + " did not open");
+        return UnityEngine.Object.FindObjectOfType<T>();
+    }
+
+    /// <summary>The player's tap on the screen's child at the path.</summary>
+    public static void Tap(Component screen, string path)
+    {
+        Transform child = screen.transform.Find(path);
+        Assert.True(child != null, path + " not found under " + screen.name);
+        EngineLoop.Click(child.gameObject);
+    }
+
+    /// <summary>An item as the server sends it.</summary>
+    public static Msg.ItemInfo Item(int serverId, int itemDataId, int count)
+    {
+        return new Msg.ItemInfo { itemId = serverId, itemDataId = itemDataId, itemNum = count };
+    }
+
     /// <summary>The component of a screen's child at the path.</summary>
     public static T Find<T>(Component screen, string path)
     {
@@ -147,6 +175,20 @@ static class TestGame
     {
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
     }
+}
+
+/// <summary>A class of rule tests: each test starts on a fresh launch with the TestServer connected.</summary>
+public abstract class LaunchedTests : IDisposable
+{
+    private protected readonly TestServer server;
+
+    protected LaunchedTests()
+    {
+        TestGame.Launch();
+        server = new TestServer();
+    }
+
+    public void Dispose() { server.Dispose(); }
 }
 
 /// <summary>

@@ -1,4 +1,3 @@
-using System;
 using DataBaseSpace;
 using UnityEngine;
 using Xunit;
@@ -7,18 +6,8 @@ using Xunit;
 /// The rule of the main cities that the town's transfers rest on (the town itself is played in
 /// StartTests): which capital a camp goes to, and when an NPC's task needs a transfer first.
 /// </summary>
-public class TownTests : IDisposable
+public class TownTests : LaunchedTests
 {
-    readonly TestServer server;
-
-    public TownTests()
-    {
-        TestGame.Launch();
-        server = new TestServer();
-    }
-
-    public void Dispose() { server.Dispose(); }
-
     /// <summary>Logs in as a level-3 human (camp 0) in scene 1 ("Town"), part 1.</summary>
     void Login()
     {
