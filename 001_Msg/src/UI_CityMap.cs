@@ -15,6 +15,7 @@ public class UI_CityMap : UI_Behaviour_Language
 
     protected override void OnInitWindow()
     {
+        isAutoEnable = false;
         button__close = transform.Find("button__close").GetComponent<Button>();
         grid__npc = transform.Find("NpcList/ScrollRect/Grid_Npc");
         UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
@@ -43,6 +44,7 @@ public class UI_CityMap : UI_Behaviour_Language
         {
             npcRowList[i].SetActive(false);
         }
+        Logic_Main.Ui_main.ActiveUI_AfterTween(this);
     }
 
     private void OnClick(GameObject go)

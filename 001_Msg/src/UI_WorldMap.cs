@@ -15,6 +15,7 @@ public class UI_WorldMap : UI_Behaviour_Language
 
     protected override void OnInitWindow()
     {
+        isAutoEnable = false;
         button__close = transform.Find("button__close").GetComponent<Button>();
         image__self = transform.Find("Map/image__self").GetComponent<RectTransform>();
         UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
@@ -32,6 +33,7 @@ public class UI_WorldMap : UI_Behaviour_Language
     protected override void OnOpenWindow(params object[] objects)
     {
         image__self.anchoredPosition = ClientSystem.Instance.GetSystem<System_MapTransfer>().GetWorldMapAnchoredPostion();
+        Logic_Main.Ui_main.ActiveUI_AfterTween(this);
     }
 
     private void OnClick(GameObject go)

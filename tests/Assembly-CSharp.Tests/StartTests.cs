@@ -71,8 +71,15 @@ public class StartTests
         Assert.Equal("Aki", TestGame.Find<Text>(main, "RoleInfo/text__role_name").text);
         Assert.Equal("Lv.3", TestGame.Find<Text>(main, "RoleInfo/text__role_level").text);
 
+        // The player's own map is refused with a tip and the map closes; the main screen takes taps again.
         EngineLoop.Click(main.transform.Find("Map/button__map").gameObject);
-        Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<UI_WorldMap>() != null, 5));
+        TestGame.Tap(TestGame.Opened<UI_WorldMap>(), "Map/button__Snow");
+        Assert.True(EngineLoop.RunUntil(() => TestGame.Tip() != null && main.isActiveAndEnabled, 5));
+        Assert.Equal("LanguageID:Main1014", TestGame.Tip());
+        Assert.Null(Object.FindObjectOfType<UI_WorldMap>());
+
+        EngineLoop.Click(main.transform.Find("Map/button__map").gameObject);
+        TestGame.Opened<UI_WorldMap>();
         EngineLoop.Click(Object.FindObjectOfType<UI_WorldMap>().transform.Find("Map/button__Human").gameObject);
         Packet transfer = server.Receive();
         Assert.Equal(MsgCode.CS_SCENE_TRANSFER, transfer.Code);
