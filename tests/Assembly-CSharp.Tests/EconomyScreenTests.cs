@@ -130,8 +130,8 @@ public class EconomyScreenTests : IDisposable
         TestGame.Tap(Main, "RoleInfo/RoleInfoFrame/Diamond/button__diamond_plus");
         UI_Recharge recharge = Opened<UI_Recharge>();
         Assert.Equal(0.3f, TestGame.Find<Slider>(recharge, "RechargeInfo/slider__recharge").value, 3);
-        Assert.Equal(Lang("Vip1014").Replace("%1", "300").Replace("%2", "100"), Text(recharge, "Welfare/Month/text__welfare_des"));
-        Assert.Equal(Lang("Vip1016").Replace("%1", "980").Replace("%2", "50"), Text(recharge, "Welfare/Life/text__welfare_des"));
+        Assert.Equal("300 diamonds a day; 100 diamonds at once on first purchase", Text(recharge, "Welfare/Month/text__welfare_des"));
+        Assert.Equal("980 diamonds a day for life; 50 diamonds at once on first purchase", Text(recharge, "Welfare/Life/text__welfare_des"));
         // The third diamond pack (Recharge row 5) brings 100 VIP exp.
         Assert.Equal("+100 VIP exp", Text(recharge, "Recharge/Item2/Exp/text__recharge_exp"));
         TestGame.Tap(recharge, "Recharge/Item2");

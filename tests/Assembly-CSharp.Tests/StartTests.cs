@@ -75,7 +75,7 @@ public class StartTests
         EngineLoop.Click(main.transform.Find("Map/button__map").gameObject);
         TestGame.Tap(TestGame.Opened<UI_WorldMap>(), "Map/button__Snow");
         Assert.True(EngineLoop.RunUntil(() => TestGame.Tip() != null && main.isActiveAndEnabled, 5));
-        Assert.Equal("LanguageID:Main1014", TestGame.Tip());
+        Assert.Equal("You are already on this map.", TestGame.Tip());
         Assert.Null(Object.FindObjectOfType<UI_WorldMap>());
 
         EngineLoop.Click(main.transform.Find("Map/button__map").gameObject);
