@@ -30,6 +30,21 @@ public class ContestScreenTests
         Assert.Equal("2", TestGame.Find<Text>(arena, "Arena/RoleInfo/text__ownrank").text);
         Assert.Equal(new[] { "Ben", "Aki" }, arena.GetComponentsInChildren<UI_Arena_RoleItemController>().Select(r => TestGame.Find<Text>(r, "text__role_name").text));
 
+        // The report shows the server's battle log; the rewards open on the places, the first
+        // place held by the ranking's first.
+        var log = new SC_ArenaBattleLog();
+        log.info.Add(new ArenaBattleLogInfo { name = "Cid", score = 12, createTime = 1700000000 });
+        log.info[0].heroId.Add(11008);
+        log.info[0].quality.Add(1);
+        server.Send(MsgCode.SC_ARENA_LOCAL_BATTLE_LOG, log);
+        Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().ArenaData.ArenaBattleLogInfoList.Count == 1, 5));
+        TestGame.Tap(arena, "Arena/button__report");
+        Assert.Equal("Cid", TestGame.Find<Text>(arena.gameObject.GetComponentInChildren<UI_Arena_report_ItemController>(), "text__role_name").text);
+        TestGame.Tap(arena, "Report/button__close");
+        TestGame.Tap(arena, "Arena/button__reward");
+        Assert.Equal("Ben", TestGame.Find<Text>(arena.gameObject.GetComponentInChildren<UI_Common_Reward_RankItem>(), "text__role_name").text);
+        TestGame.Tap(arena, "Reward/button__close");
+
         EngineLoop.Click(arena.transform.Find("Arena/button__challenge").gameObject);
         Assert.Equal(MsgCode.CS_ARENA_LOCAL_OPPONENT_INFO, server.Receive().Code);
         var opponents = new SC_ArenaOpponent();
@@ -61,6 +76,30 @@ public class ContestScreenTests
         UI_Ladder ladder = TestGame.Opened<UI_Ladder>();
         Assert.Equal("Won 4, lost 2", TestGame.Find<Text>(ladder, "Main/text__record").text);
 
+        // The ranking shows the server's ladder list; the rewards open on the chests the server
+        // lists, and a chest whose wins are complete sends its claim.
+        TestGame.Tap(ladder, "Main/button__ranking");
+        Assert.Equal(Client_Define.Rank__LadderID, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
+        var ranks = new SC_RankInfo { rankId = Client_Define.Rank__LadderID, ranking = 2, value = 850 };
+        ranks.info.Add(new RankInfo { identityId = 8, identityName = "Ben", ranking = 1, value = 1200 });
+        server.Send(MsgCode.SC_RANK_INFO, ranks);
+        UI_Ladder_Rank_RoleItem row = null;
+        Assert.True(EngineLoop.RunUntil(() => (row = ladder.gameObject.GetComponentInChildren<UI_Ladder_Rank_RoleItem>()) != null, 5));
+        Assert.Equal("Ben", TestGame.Find<Text>(row, "text__role_name").text);
+        TestGame.Tap(ladder, "Rank/button__close");
+        TestGame.Tap(ladder, "Main/button__reward");
+        Assert.Equal(MsgCode.CS_LADDER_BOX_LIST, server.Receive().Code);
+        var boxes = new SC_ArenaBoxInfo();
+        boxes.info.Add(new ArenaBoxInfo { boxId = 4, value = 1, completeValue = 5 });
+        boxes.info.Add(new ArenaBoxInfo { boxId = 5, value = 3, completeValue = 3 });
+        server.Send(MsgCode.SC_LADDER_BOX_LIST, boxes);
+        Assert.True(EngineLoop.RunUntil(() => ladder.transform.Find("Reward").gameObject.activeSelf, 5));
+        TestGame.Tap(ladder, "Reward/Chest_reward/RewardList/Box1/button__chest");
+        TestGame.Tap(ladder, "Reward/Chest_reward/RewardList/Box2/button__chest");
+        CS_arenaBoxGet claim = server.Receive(MsgCode.CS_LADDER_BOX_AWARD).ReadProtobuf<CS_arenaBoxGet>();
+        Assert.Equal((5, 0), (claim.boxId, claim.type));
+        TestGame.Tap(ladder, "Reward/button__close");
+
         EngineLoop.Click(ladder.transform.Find("Main/button__matching").gameObject);
         Assert.True(ladder.transform.Find("UI_Matching_Loading").gameObject.activeSelf);
         // The request leaves after the matching screen's three seconds.
@@ -79,6 +118,21 @@ public class ContestScreenTests
         server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 1, roleName = "Ben", capacity = 900 });
         UI_Trial trial = TestGame.Opened<UI_Trial>();
         Assert.Equal("Ben", TestGame.Find<Text>(trial, "Main/FirstPass/text__role_name").text);
+
+        // The ranking opens on the server's tower list; the rewards list the floors' (Trial.csv).
+        TestGame.Tap(trial, "Main/button__rank");
+        Assert.Equal(Client_Define.Rank__TowerID, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
+        var ranks = new SC_RankInfo { rankId = Client_Define.Rank__TowerID, ranking = 2, value = 1 };
+        ranks.info.Add(new RankInfo { identityId = 8, identityName = "Cid", ranking = 1, value = 3 });
+        server.Send(MsgCode.SC_RANK_INFO, ranks);
+        UI_Trial_Rank_ItemController row = null;
+        Assert.True(EngineLoop.RunUntil(() => (row = trial.gameObject.GetComponentInChildren<UI_Trial_Rank_ItemController>()) != null, 5));
+        Assert.Equal("Cid", TestGame.Find<Text>(row, "text__role_name").text);
+        TestGame.Tap(trial, "Rank/button__close");
+        TestGame.Tap(trial, "Main/button__reward");
+        var floor = trial.gameObject.GetComponentInChildren<UI_Trial_Reward_ItemController>();
+        Assert.Equal("100", TestGame.Find<Text>(floor, "Grid_Item/Item2/text__item_num").text);
+        TestGame.Tap(trial, "Reward/button__close");
 
         EngineLoop.Click(trial.transform.Find("Main/button__challenge").gameObject);
         Assert.Equal(MsgCode.CS_SHINTOWER, server.Receive().Code);
