@@ -33,7 +33,7 @@ public class BagRecruitTeamScreenTests
     {
         using TestServer server = TestGame.EnterTown();
         var pack = new SC_ItemPack();
-        pack.item.AddRange(new[] { TestGame.Item(1, 21100001, 4), TestGame.Item(3, 30001, 10) });
+        pack.item.AddRange(new[] { TestGame.Item(1, 21100001, 4), TestGame.Item(3, 30001, 10), TestGame.Item(4, 21100004, 7), TestGame.Item(5, 40002, 4) });
         server.Send(MsgCode.SC_ITEM_PACK, pack);
         // The pack comes with the town's entry, before the player can reach the bag.
         Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(21100001) == 4, 5));
@@ -55,6 +55,25 @@ public class BagRecruitTeamScreenTests
         Assert.True(EngineLoop.RunUntil(() => cell.text == "3", 5));
         Text silver = TestGame.Find<Text>(Logic_Main.Ui_main, "RoleInfo/RoleInfoFrame/Silver/text__silver_num");
         Assert.Equal("500", silver.text);
+
+        // The rune page: its fragments (3 to a rune) compound at most 2 of the 7; the rune's own
+        // compound lists the page's items with their counts.
+        TestGame.Tap(bag, "toggle_group/toggle__runematerial");
+        Transform cells = bag.transform.Find("ItemList/ScrollRect/Items");
+        Assert.True(EngineLoop.RunUntil(() => cell.text == "7" && cells.GetChild(1).Find("text__item_num").GetComponent<Text>().text == "4", 5));
+        TestGame.Tap(bag, "ItemList/ItemInfo_Rune/button__compound");
+        UI_Bag_Compound fragments = bag.gameObject.GetComponentInChildren<UI_Bag_Compound>();
+        TestGame.Tap(fragments, "ItemInfo/CompoundNum/button__plusten");
+        Assert.Equal("2", TestGame.Find<Text>(fragments, "ItemInfo/CompoundNum/text__use_num").text);
+        TestGame.Tap(fragments, "ItemInfo/button__compound");
+        CS_ItemCompound made = server.Receive(MsgCode.CS_ITEM_COMPOUND).ReadProtobuf<CS_ItemCompound>();
+        Assert.Equal(new[] { 4, 2 }, new[] { made.itemId, made.num });
+        TestGame.Tap(fragments, "button__close");
+        EngineLoop.Click(cells.GetChild(1).gameObject);
+        TestGame.Tap(bag, "ItemList/ItemInfo_Rune/button__compound");
+        UI_Bag_RuneCompound runes = bag.gameObject.GetComponentInChildren<UI_Bag_RuneCompound>();
+        Assert.Equal(new[] { "7", "4" }, runes.gameObject.GetComponentsInChildren<UI_Bag_RuneCompound_ItemController>().Select(r => TestGame.Find<Text>(r, "text__item_num").text));
+        TestGame.Tap(runes, "button__close");
 
         // Ten pieces of hero 11008 compound into the hero, which the compound screen shows; a
         // compound that gives a hero leaves the currency as it was.
