@@ -69,6 +69,15 @@ public class StoryBattleScreenTests
         Assert.True(EngineLoop.RunUntil(() => (got = UnityEngine.Object.FindObjectOfType<UI_GetItems>()) != null && got.isActiveAndEnabled, 5));
         Assert.Equal("2", TestGame.Find<Text>(got.gameObject.GetComponentInChildren<UI_GetItems_ItemController>(), "text__item_num").text);
         Assert.True(box.Find("button__starbox_open").gameObject.activeSelf);
+
+        // The claimed chest, tapped again, shows its rewards as received; a reward's icon opens
+        // the item's tip.
+        EngineLoop.Click(box.Find("button__starbox_open").gameObject);
+        UI_Story_Chest shown = story.gameObject.GetComponentInChildren<UI_Story_Chest>();
+        Assert.True(shown.isActiveAndEnabled);
+        Assert.True(shown.transform.Find("Reward/image__received").gameObject.activeSelf);
+        TestGame.Tap(shown, "Reward/Grid_Items/Item1/IconMask/image__item_icon");
+        Assert.Equal("Upgrade item", TestGame.Find<Text>(TestGame.Opened<UI_Tips_NoOrigin>(), "ItemInfo/text__item_name").text);
     }
 
     [Fact]
