@@ -80,6 +80,12 @@ public class EconomyScreenTests : IDisposable
         server.Send(MsgCode.SC_QUEST_LIVENESS_AWARD, new SC_QuestLivenessAward { awardId = 1 });
         Until(() => Shown(tasks, "Task_Day/Liveness/Box1/button__scorebox_open"));
         Assert.False(Shown(tasks, "Task_Day/Liveness/Box2/button__scorebox_open"));
+
+        // The second chest (40) is still locked: its tap previews its reward, with no claim.
+        TestGame.Tap(tasks, "Task_Day/Liveness/Box2/button__scorebox_closed");
+        UI_Task_ActiveChest chest = TestGame.Opened<UI_Task_ActiveChest>();
+        Assert.Equal("200", Text(chest, "Reward/Grid_Items/Item1/text__item_num"));
+        Assert.False(TestGame.Find<Button>(chest, "Reward/button__receive").enabled);
     }
 
     // Job 22: the army shop shows the stock the server lists; a buy through its dialog lowers it.
