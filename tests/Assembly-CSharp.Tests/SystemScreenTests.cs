@@ -80,7 +80,8 @@ public class SystemScreenTests
 
     // Job 27: the settings screen from UI_Main shows the player; its music switch mutes the music
     // and keeps the setting, and a second tap turns it on again; a language picked on its language
-    // page changes the screens' texts and is kept; a GM command typed and sent reaches the server.
+    // page changes the screens' texts and is kept; a GM command typed and sent reaches the server;
+    // a hero picked on its image page is sent as the player's figure.
     [Fact]
     public void SettingsShowThePlayerSwitchTheLanguageAndSendGmCommands()
     {
@@ -98,6 +99,26 @@ public class SystemScreenTests
         server.Send(MsgCode.SC_GMCMD, new Msg.GmCmd { cmd = "added" });
         Assert.True(EngineLoop.RunUntil(() => TestGame.Find<Text>(setting, "GM/text_feedback").text == "added", 5));
         Assert.Equal("", command.text);
+
+        // The image page lists the player's heroes of its camp (orc); one picked and saved is sent
+        // as the player's figure.
+        var heroes = new Msg.SC_HeroList();
+        foreach (int id in new[] { 12004, 12001 })
+        {
+            var hero = new Msg.HeroInfo { heroId = id, quality = 1, lv = 1 };
+            for (int i = 0; i < 4; i++) hero.skill.Add(new Msg.HeroSkillInfo { lv = 1 });
+            heroes.hero.Add(hero);
+        }
+        server.Send(MsgCode.SC_HERO_LIST, heroes);
+        Assert.True(EngineLoop.RunUntil(() => ClientDateBase.Instance().HeroData.HaveHero(12001), 5));
+        EngineLoop.Click(setting.transform.Find("toggle_group/toggle__equipmaterial").gameObject);
+        Transform images = setting.transform.Find("ChangeImage/ScrollRect/Heros");
+        Assert.Equal(2, images.childCount);
+        Assert.Equal("Orc hero", TestGame.Find<Text>(setting, "ChangeImage/text__hero_name").text);
+        EngineLoop.Click(images.GetChild(1).gameObject);
+        EngineLoop.Click(setting.transform.Find("ChangeImage/button__changename").gameObject);
+        Assert.Equal(12001, server.Receive(MsgCode.CS_SCENE_SET_FIGURE).ReadProtobuf<Msg.CS_Scene_SetFigure>().heroId);
+        EngineLoop.Click(setting.transform.Find("toggle_group/toggle__generalitem").gameObject);
         try
         {
             GameObject music = setting.transform.Find("RoleInfo/GameSetting/Music/button__music").gameObject;
