@@ -150,8 +150,9 @@ public class SystemScreenTests
 
     // Job 29: a level-up reply starts the guide that the new level lists. Its first step opens the
     // function-opening screen for the notice button; its next plays a dialogue, whose speaker is
-    // filmed into the render texture of its portrait (job 32); its last puts the guide's finger on
-    // the notice button's label, and the player's tap on the button moves the guide on to its end.
+    // filmed into the render texture of its portrait (job 32); its third puts the guide's finger on
+    // the notice button's label, and the player's tap on the button moves the guide on to its last,
+    // the progress towards the guides' reward, whose close ends it.
     [Fact]
     public void LevelUpStartsItsGuideWhichOpensAFunctionThenPointsAtItsButton()
     {
@@ -182,10 +183,14 @@ public class SystemScreenTests
 
         EngineLoop.Click(notice.gameObject);
         Assert.Equal(2004, GuideProgress(server));
-        Assert.Equal(-1001, GuideProgress(server));
-        Assert.False(GuideMan.isInGuide);
         // The tap is the notice button's own too: it opens the notice board.
         Assert.True(EngineLoop.RunUntil(() => Screen<UI_Notice>() != null, 5, false));
+        UI_GuideReward progress = Object.FindObjectOfType<UI_GuideReward>();
+        Assert.Equal("1/3", TestGame.Find<Text>(progress, "slider__progress/text__progress").text);
+        EngineLoop.Click(progress.transform.Find("button__close").gameObject);
+        Assert.Equal(2005, GuideProgress(server));
+        Assert.Equal(-1001, GuideProgress(server));
+        Assert.False(GuideMan.isInGuide);
     }
 
     // Job 29, function opening without a guide: a task's reward that lifts the player to the level
