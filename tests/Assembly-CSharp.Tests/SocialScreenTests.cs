@@ -129,7 +129,7 @@ public class SocialScreenTests
         Click(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__mail/button__mail");
         server.Receive(MsgCode.CS_MAIL_INFO);
         var box = new SC_MailInfo();
-        box.mail.Add(new MailInfo { mailId = 12, mailType = 1, createTime = 1690000200, items = "10001:2", title = "Gift", info = "For you" });
+        box.mail.Add(new MailInfo { mailId = 12, mailType = 1, createTime = 1690000200, items = "3:1500|10001:2", title = "Gift", info = "For you" });
         box.mail.Add(new MailInfo { mailId = 11, mailType = 1, createTime = 1690000100, items = "-1", title = "Hello", info = "Hi" });
         server.Send(MsgCode.SC_MAIL_INFO, box);
         UI_Mail mail = Screen<UI_Mail>();
@@ -145,10 +145,15 @@ public class SocialScreenTests
         Assert.Equal(12, server.Receive(MsgCode.CS_MAIL_GET).ReadProtobuf<CS_MailState>().mailId);
         var claim = new SC_MailGetItem { mailId = 12 };
         claim.item.Add(new ItemInfo { itemDataId = 10001, itemId = 5, itemNum = 2 });
+        claim.currency.Add(new IntMap { key = (int)CurrencyEnum.Sliver, value = 1500 });
         server.Send(MsgCode.SC_MAIL_GET, claim);
         Assert.True(EngineLoop.RunUntil(() => mail.transform.Find("Mail/MailInfo/image__received").gameObject.activeSelf, 5));
         Assert.False(TestGame.Find<Button>(mail, "Mail/MailInfo/button__received").enabled);
         Assert.Equal(2, ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(10001));
+        // The popup names the money by its row in the item table.
+        UI_GetItems got = TestGame.Opened<UI_GetItems>();
+        Assert.Equal(new[] { "Silver 1500", "Upgrade item 2" }, got.GetComponentsInChildren<UI_GetItems_ItemController>()
+            .Select(i => TestGame.Find<Text>(i, "text__item_name").text + " " + TestGame.Find<Text>(i, "text__item_num").text));
     }
 
     [Fact]
