@@ -22,6 +22,13 @@ public class SocialScreenTests
         server.Receive(MsgCode.CS_LEGION_INFO);
         server.Send(MsgCode.SC_LEGION_NOT_ADD, null);
         UI_JoinArmy join = Screen<UI_JoinArmy>();
+        // The join list: an army of level 3 shows its members against that level's room (ArmyLevel.csv).
+        Click(join, "button_join_army");
+        server.Receive(MsgCode.CS_LEGION_LIST);
+        server.Send(MsgCode.SC_LEGION_LIST, new SC_LegionList { info = { new LegionInfo { legionId = 5, name = "Bears", roleName = "Bo", lv = 3, camp = 1, memberNum = 12 } } });
+        Assert.True(EngineLoop.RunUntil(() => join.GetComponentsInChildren<UI_JoinArmy_Join_Item>().FirstOrDefault() is UI_JoinArmy_Join_Item row
+            && TestGame.Find<Text>(row, "text__army_membernum").text == "12/30", 5));
+        Click(join, "UI_Army_JoinArmy/button__close");
         Click(join, "button_creat_army");
         Assert.True(EngineLoop.RunUntil(() => join.transform.Find("UI_Army_CreatArmy") != null, 5));
         TestGame.Find<InputField>(join, "UI_Army_CreatArmy/input__army_name").text = "Wolves";
