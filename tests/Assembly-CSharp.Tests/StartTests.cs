@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -80,14 +81,21 @@ public class StartTests
 
         EngineLoop.Click(main.transform.Find("Map/button__map").gameObject);
         TestGame.Opened<UI_WorldMap>();
-        EngineLoop.Click(Object.FindObjectOfType<UI_WorldMap>().transform.Find("Map/button__Human").gameObject);
+        EngineLoop.Click(Object.FindObjectOfType<UI_WorldMap>().transform.Find("Map/button__Orc").gameObject);
         Packet transfer = server.Receive();
         Assert.Equal(MsgCode.CS_SCENE_TRANSFER, transfer.Code);
-        Assert.Equal(1, transfer.ReadProtobuf<Msg.CS_Scene_Transfer>().transferId);
+        Assert.Equal(2, transfer.ReadProtobuf<Msg.CS_Scene_Transfer>().transferId);
 
-        server.Send(MsgCode.SC_SCENE_TRANSFER, new Msg.SC_Scene_Transfer { sceneId = 1, part = 1 });
+        server.Send(MsgCode.SC_SCENE_TRANSFER, new Msg.SC_Scene_Transfer { sceneId = 2, part = 1 });
         server.Receive(MsgCode.CS_SCENE_LOADED);
-        Assert.Equal("Town", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-        Assert.Equal("Town", ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName);
+        Assert.Equal("Orc", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal("Orc", ClientSystem.Instance.GetSystem<System_MapTransfer>().CurrentScenceName);
+
+        // In the orc city the map button opens the city map, which lists the NPCs of scene 2.
+        server.Send(MsgCode.SC_SCENE_LOADED, null);
+        Assert.True(EngineLoop.RunUntil(() => Logic_Main.Ui_main != null && Logic_Main.Ui_main.isActiveAndEnabled, 10));
+        EngineLoop.Click(Logic_Main.Ui_main.transform.Find("Map/button__map").gameObject);
+        Transform npcs = TestGame.Opened<UI_CityMap>().transform.Find("NpcList/ScrollRect/Grid_Npc");
+        Assert.Equal(new[] { "Orc guard " }, npcs.GetComponentsInChildren<Text>().Select(t => t.text));
     }
 }
