@@ -122,6 +122,14 @@ public class EconomyScreenTests : IDisposable
         server.Send(MsgCode.SC_SHOP_BUY, bought);
         Until(() => stock().SequenceEqual(new[] { "5", "2" }));
         Assert.Equal("450", Text(shop, "Currency/text__coin_num"));
+
+        // The props shop, before the army shop, sells through the quick purchase: one or ten of
+        // its first item (20001 at 20 diamonds), ten at a tenth off.
+        HMTreeNode[] menu = shop.transform.Find("Menu/Viewport/Content").GetComponentsInChildren<HMTreeNode>();
+        EngineLoop.Click(menu[menu.Length - 2].gameObject);
+        TestGame.Tap(shop.transform.Find("Items/Viewport/Content").GetComponentsInChildren<HMScrollUIGroup>()[0], "button__buy");
+        UI_Quick_Purchase quick = Opened<UI_Quick_Purchase>();
+        Assert.Equal(("20", "180"), (Text(quick, "One/OneCost/text__coin_num"), Text(quick, "Ten/OneCost/text__coin_num")));
     }
 
     // Job 23: the recharge screen lists its offers, and buying one pays nothing: no store answers,
