@@ -212,6 +212,11 @@ public class EconomyScreenTests : IDisposable
         server.Send(MsgCode.SC_ACTIVITY_SIGN, new SC_ActivitySign { day = 1 });
         Until(() => Shown(hall, day + "/image__signedlabel"));
         Assert.False(TestGame.Find<Button>(hall, day).enabled);
+        // Day 1's one item, doubled from VIP 0 on, pops up; day 2 comes next: its 1000 silver, not
+        // doubled, to be signed another day.
+        Assert.Equal("2", Text(Opened<UI_GetItems>(), "Panel/ScrollRect/Items/Widget_UI_GetItems_Item/text__item_num"));
+        Transform next = hall.transform.Find("Activity_Signin/ScrollRect_reward/Grid_reward").GetChild(1).Find("CommonBg");
+        Assert.Equal(("1000", false, false), (Text(next, "text__item_num"), Shown(next, "Image_doublelabel"), next.GetComponent<Button>().enabled));
     }
 
     // Job 25: a daily task leads to gem Thomas, which opens on its fetched state; a draw spins the
@@ -305,6 +310,9 @@ public class EconomyScreenTests : IDisposable
         // The highlight runs round the prizes for some seconds before it stops on the 20.
         Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<UI_Vip_GetItems>() is UI_Vip_GetItems got && got.isActiveAndEnabled, 30, false));
         Assert.Equal(new[] { "20" }, draw.GetComponentsInChildren<UI_Vip_DiamondGet_ItemController>().Where(c => Shown(c, "image__selected")).Select(c => Text(c, "text__diamond_num")));
+        // Closing the prize shows the draw again, at the cost of the day's second (VipDiamond row 2).
+        TestGame.Tap(TestGame.Opened<UI_Vip_GetItems>(), "Panel");
+        Until(() => Text(draw, "text__cost_value") == "20");
     }
 
     // The group's harmless mistake: the army shop's tab, for a player in no army, shows why and asks
