@@ -173,6 +173,9 @@ public class SystemScreenTests
         Assert.NotNull(portrait.texture);
         EngineLoop.Click(dialogue.transform.Find("button_mask").gameObject);
         Assert.Equal("Hello.", TestGame.Find<Text>(dialogue, "Talking/Left/text__talking").text);
+        // Dialogue 1's second line follows by itself and is typed out; a tap ends the dialogue.
+        EngineLoop.RunSeconds(3);
+        Assert.Equal("Goodbye.", TestGame.Find<Text>(dialogue, "Talking/Left/text__talking").text);
         EngineLoop.Click(dialogue.transform.Find("button_mask").gameObject);
         Assert.Equal(2003, GuideProgress(server));
         Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Canvas_Guide/text__word/UI_Guide") != null, 5, false));
