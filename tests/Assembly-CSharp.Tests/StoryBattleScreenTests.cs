@@ -121,15 +121,24 @@ public class StoryBattleScreenTests
         Assert.True(EngineLoop.RunUntil(() => diamonds.text == "30", 5));
     }
 
-    // Job 10's win settlement and job 29's level up: the won fight's result raises the player to
-    // level 4, so the settlement shows the upgrade screen with the level's reward and the function
-    // it opens (camp, RoleExp row 3); a tap shows the rewards and goes home, where the function's
-    // opening screen follows.
+    // Job 10's hit and win settlement and job 29's level up: after a skill's hit, the won fight's
+    // result raises the player to level 4, so the settlement shows the upgrade screen with the
+    // level's reward and the function it opens (camp, RoleExp row 3); a tap shows the rewards and
+    // goes home, where the function's opening screen follows.
     [Fact]
     public void WonFightShowsTheLevelUpOnItsSettlementAndTheNewFunctionInTown()
     {
         using TestServer server = TestGame.EnterTown(Login());
         Battle(server);
+        // The hero's first skill hits the monster for 150 (its hit effect on the bone Dummy5):
+        // the monster's bar drops to 850 before the result is shown.
+        var hit = new S_Fight_Info { foId = 1, targetFoId = 2, skillId = 110081 };
+        var damage = new MessageInfo { sortId = 1, infoType = 1, type = 0, targetId = 2 };
+        damage.value.AddRange(new[] { 150, 1 });
+        hit.majorInfo.Add(damage);
+        server.Send(MsgCode.S_FIGHT_MESSAGE, hit);
+        Slider bar = Battlefield.Instance.GetHero(2).slider_hp;
+        Assert.True(EngineLoop.RunUntil(() => bar.value == 850, 10, false));
         // Source 5 is one that the settlement lays out as PVE (exp, silver, drops).
         var won = new S_Fight_Balance { roleId = 7, fightSource = 5, roleLv = 4, curRoleExp = 120 };
         won.changeCurrency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Sliver, value = 300 });
