@@ -86,7 +86,14 @@ public class StoryBattleScreenTests
         SC_Login login = Login();
         login.selfInfo.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Diamond, value = 80 });
         using TestServer server = TestGame.EnterTown(login);
-        UI_Battlefield hud = Battle(server);
+        // The map's boss (FightMap 2, grid 2) shows its bar before the fight: the name of the
+        // monster that the server put there.
+        UI_Battlefield hud = Battle(server, 2, () =>
+        {
+            UI_BattleField_boss boss = null;
+            Assert.True(EngineLoop.RunUntil(() => (boss = UnityEngine.Object.FindObjectOfType<UI_BattleField_boss>()) != null && boss.isActiveAndEnabled, 10, false));
+            Assert.Equal("Beast King", TestGame.Find<Text>(boss, "Scroll/BossInfo/text__boss_name").text);
+        });
         // The speed button switches the battle speed and stores it on the server (job 30).
         EngineLoop.Click(hud.transform.Find("BattleSetting/button__speed").gameObject);
         Msg.StringKV speed = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
@@ -167,23 +174,26 @@ public class StoryBattleScreenTests
     }
 
     /// <summary>
-    /// S_FIGHT_ENTER of the player's hero against a monster: the town goes, the battle loads its
-    /// screen and fighters, tells the server it is ready, and plays the first round.
+    /// S_FIGHT_ENTER of the player's hero against a monster (and on map 2 its boss): the town goes,
+    /// the battle loads its screen and fighters, tells the server it is ready, plays its opening
+    /// (intro: the test's look at it) and the first round.
     /// </summary>
-    static UI_Battlefield Battle(TestServer server)
+    static UI_Battlefield Battle(TestServer server, int mapId = 1, System.Action intro = null)
     {
         BattleArt();
-        var enter = new S_Fight_Enter { mode = FightMode.PVE, mapId = 1, strikeRoleId = 0 };
+        var enter = new S_Fight_Enter { mode = FightMode.PVE, mapId = mapId, strikeRoleId = 0 };
         enter.redNameList.Add("Aki");
         enter.fightObjs.Add(new FightObject { foId = 1, roleId = 7, heroId = 11008, side = 0, index = 1, hp = 900, maxHp = 900 });
         enter.fightObjs.Add(new FightObject { foId = 2, heroId = 100001, monster = true, side = 1, index = 1, hp = 1000, maxHp = 1000 });
+        if (mapId == 2) enter.fightObjs.Add(new FightObject { foId = 3, heroId = 100002, monster = true, side = 1, index = 2, hp = 2000, maxHp = 2000 });
         server.Send(MsgCode.S_FIGHT_ENTER, enter);
         server.Receive(MsgCode.CS_FIGHT_READY);
         Assert.Null(GameObject.Find("Scenes"));
         Assert.False(Logic_Main.Ui_main.isActiveAndEnabled);
-        Assert.Equal(2, Battlefield.Instance.member.Count);
+        Assert.Equal(enter.fightObjs.Count, Battlefield.Instance.member.Count);
         UI_Battlefield hud = Battlefield.Instance.ui_battle;
         server.Send(MsgCode.S_FIGHT_READY, new S_Fight_Ready());
+        intro?.Invoke();
         var round = new S_Fight_FreshRound { round = 1 };
         round.atkQueue.Add(1);
         round.atkQueue.Add(2);
@@ -207,8 +217,8 @@ public class StoryBattleScreenTests
 
     /// <summary>
     /// Stands for the battle's art as the engine loads it: the objects of the battle scene that
-    /// Battlefield finds, the bones of the two fighters' models that FightHero and Battlefield
-    /// find, and the title of the fight's opening effect.
+    /// Battlefield finds, the bones of the fighters' models that FightHero and Battlefield find,
+    /// the title of the fight's opening effect and a boss's camera and title.
     /// </summary>
     static void BattleArt()
     {
@@ -221,7 +231,7 @@ public class StoryBattleScreenTests
             foreach (string point in new[] { "SelfList/SelfGrid", "EnemyList/EnemyGrid", "SelfBeHitList/SelfBeHit", "EnemyBeHitList/EnemyBeHit" })
                 TestGame.Art(scene, "BattleMap/BattleMapGrid/" + point + i);
         }
-        foreach (string model in new[] { "Hero11008", "Monster100001" })
+        foreach (string model in new[] { "Hero11008", "Monster100001", "Monster100002" })
         {
             GameObject figure = Session.GetHeroBundle(model).LoadAsset<GameObject>(model);
             TestGame.Art(figure, "model/Bip001/BuffBone01/Dummy6");
@@ -229,5 +239,10 @@ public class StoryBattleScreenTests
             TestGame.Art(figure, "model/Dummy0");
         }
         TestGame.Art(Session.effects.LoadAsset<GameObject>("UI_effect_017"), "zhandoukaishi/text__title", typeof(Text));
+        // A boss's opening: its camera (played as an animation) and its bar's title effect.
+        GameObject bossCamera = Session.effects.LoadAsset<GameObject>("BossCamera");
+        bossCamera.AddComponent<Animation>();
+        TestGame.Art(bossCamera, "Camera", typeof(Camera), typeof(AudioListener));
+        TestGame.Art(Session.effects.LoadAsset<GameObject>("UI_effect_018"), "zhandoukaishi/text__title", typeof(Text));
     }
 }
