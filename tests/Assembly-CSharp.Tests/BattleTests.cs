@@ -22,34 +22,34 @@ public class BattleTests : LaunchedTests
         StoryData story = LoadStory();
         story.InitSeverData(StoryInfo(3, 0));
         story.InitSeverData(StoryInfo(3, 3));
-        Assert.Equal(0, story.GetPerStoryNodeData(1, 12).StarNums);
+        Assert.Equal(0, story.GetPerStoryNodeData(1, 2).StarNums);
 
-        // Chapter 2 wants 5 stars in all; node 12 brings the fourth and fifth.
-        story.UpdateFightData(1, 12);
-        story.UpdateFightData(1, 11);
+        // Chapter 2 wants 5 stars in all; node 2 brings the fourth and fifth.
+        story.UpdateFightData(1, 2);
+        story.UpdateFightData(1, 1);
         story.UpdateDataAfterFightWin(2);
-        Assert.Equal(2, story.GetPerStoryNodeData(1, 12).StarNums);
-        Assert.Equal(4, story.GetPerStoryNodeData(1, 12).LeftTimes);
+        Assert.Equal(2, story.GetPerStoryNodeData(1, 2).StarNums);
+        Assert.Equal(4, story.GetPerStoryNodeData(1, 2).LeftTimes);
         Assert.Equal(5, story.TotalStarNums);
         Assert.Equal(2, story.CurrentMaxStory);
-        Assert.True(story.GetPerStoryNodeData(2, 21).CanEnter);
+        Assert.True(story.GetPerStoryNodeData(2, 3).CanEnter);
         // The story screen reads the same keys: chapter 2 (5 stars) opens, chapter 3 (level 5) not.
         Assert.True(StoryScreenOpens(1));
         Assert.False(StoryScreenOpens(2));
 
-        // A replay of node 11 for one star keeps its three, the totals and the open chapter.
-        story.UpdateFightData(1, 11);
+        // A replay of node 1 for one star keeps its three, the totals and the open chapter.
+        story.UpdateFightData(1, 1);
         story.UpdateDataAfterFightWin(1);
-        Assert.Equal(3, story.GetPerStoryNodeData(1, 11).StarNums);
+        Assert.Equal(3, story.GetPerStoryNodeData(1, 1).StarNums);
         Assert.Equal(5, story.TotalStarNums);
         Assert.Equal(5, story.GetPerStoryData(1).TotalStarNumsHavePassed);
         Assert.Equal(2, story.CurrentMaxStory);
 
         // A lost fight clears the fight in hand, so the next one is recorded.
-        story.UpdateFightData(2, 21);
+        story.UpdateFightData(2, 3);
         story.UpdateDataAfterFightLose();
-        story.UpdateFightData(2, 22);
-        Assert.Equal(22, story.CurrentFightNodeId);
+        story.UpdateFightData(2, 4);
+        Assert.Equal(4, story.CurrentFightNodeId);
 
         // A chest's award opens it in the chapter the chest table names.
         Assert.False(story.GetPerStoryData(2).HasBoxOpenList[0].IsOpened);
@@ -62,16 +62,16 @@ public class BattleTests : LaunchedTests
     {
         StoryData story = LoadStory();
         story.InitSeverData(StoryInfo(3, 0));
-        story.UpdateFightData(1, 12);
+        story.UpdateFightData(1, 2);
         story.UpdateDataAfterFightWin(2);
         Assert.Equal(2, story.CheckNormalCardTotalTimes());
         Assert.False(story.CheckVipCardCanReward());
 
-        var card = new SC_DuplicateExtractAward { nodeId = 12, pos = 3, dropItem = new ItemInfo { itemDataId = 30001, itemId = 9, itemNum = 1 } };
+        var card = new SC_DuplicateExtractAward { nodeId = 2, pos = 3, dropItem = new ItemInfo { itemDataId = 30001, itemId = 9, itemNum = 1 } };
         server.Send(MsgCode.SC_DUPLICATE_EXTRACT, card);
         Assert.True(EngineLoop.RunUntil(() => story.CheckNormalCardTotalTimes() == 1, 5));
-        Assert.Equal(new[] { 3 }, story.GetPerStoryNodeData(1, 12).CardPosition);
-        Assert.True(story.GetPerStoryNodeData(1, 12).IfCardAward);
+        Assert.Equal(new[] { 3 }, story.GetPerStoryNodeData(1, 2).CardPosition);
+        Assert.True(story.GetPerStoryNodeData(1, 2).IfCardAward);
     }
 
     [Fact]
@@ -228,14 +228,14 @@ public class BattleTests : LaunchedTests
         return (bool)check.Invoke(screen.AddComponent<UI_Story>(), new object[] { chapterIndex });
     }
 
-    /// <summary>Chapter 1 with node 11 at three stars, its box taken and chest 1 open; node 12 at star12.</summary>
-    static SC_DuplicateInfo StoryInfo(int stars, int star12)
+    /// <summary>Chapter 1 with node 1 at three stars, its box taken and chest 1 open; node 2 at star2.</summary>
+    static SC_DuplicateInfo StoryInfo(int stars, int star2)
     {
-        var section = new SectionInfo { sectionId = 1, starNum = stars + star12 };
+        var section = new SectionInfo { sectionId = 1, starNum = stars + star2 };
         section.box.Add(1);
-        section.node.Add(new NodeInfo { nodeId = 11, star = 3, box = true, count = 4 });
-        section.node.Add(new NodeInfo { nodeId = 12, star = star12, count = 5 });
-        var info = new SC_DuplicateInfo { starNum = stars + star12 };
+        section.node.Add(new NodeInfo { nodeId = 1, star = 3, box = true, count = 4 });
+        section.node.Add(new NodeInfo { nodeId = 2, star = star2, count = 5 });
+        var info = new SC_DuplicateInfo { starNum = stars + star2 };
         info.info.Add(section);
         return info;
     }

@@ -19,16 +19,22 @@ public class StoryBattleScreenTests
         server.Receive(MsgCode.CS_STORY_INFO);
         var section = new SectionInfo { sectionId = 1, starNum = 3 };
         section.node.Add(new NodeInfo { nodeId = 1, star = 3, count = 5 });
+        section.node.Add(new NodeInfo { nodeId = 2, star = 0, count = 5 });
         var info = new SC_DuplicateInfo { starNum = 3 };
         info.info.Add(section);
         server.Send(MsgCode.SC_STORY_INFO, info);
         UI_Story story = null;
         Assert.True(EngineLoop.RunUntil(() => (story = UnityEngine.Object.FindObjectOfType<UI_Story>()) != null && story.isActiveAndEnabled, 5));
-        Assert.Equal("3/3", TestGame.Find<Text>(story, "Story_Stars/text__star_num").text);
-        // The chapter's page is the scroll view's first copy of its template (child 0).
+        // Chapter 1's stars: the reply's 3 of its two nodes' 6.
+        Assert.Equal("3/6", TestGame.Find<Text>(story, "Story_Stars/text__star_num").text);
+        // The chapter's page is the scroll view's first copy of its template (child 0); its two
+        // nodes show, the second (no stars yet) open to enter as the next.
         Transform point = story.transform.Find("ScrollRect/Content").GetChild(1).Find("Grid_Button/Point1");
-        Assert.True(point.gameObject.activeInHierarchy);
+        Transform next = point.parent.Find("Point2");
+        Assert.True(point.gameObject.activeInHierarchy && next.gameObject.activeInHierarchy);
         Assert.True(point.Find("Grid_Stars/Star3/image__bright").gameObject.activeSelf);
+        Assert.False(next.Find("Grid_Stars/Star1/image__bright").gameObject.activeSelf);
+        Assert.True(TestGame.Find<Button>(next, "button__enter").enabled);
 
         // The node opens its fight panel; its challenge asks the server for the fight.
         EngineLoop.Click(point.Find("button__enter").gameObject);
@@ -60,8 +66,8 @@ public class StoryBattleScreenTests
         EngineLoop.Click(node.transform.Find("Buttons/button__close").gameObject);
         Transform box = story.transform.Find("Story_Stars/Grid_Star_Box/Box");
         EngineLoop.Click(box.Find("button__starbox_closed").gameObject);
-        Assert.Equal(2, server.Receive(MsgCode.CS_STORY_BOX_AWARD).ReadProtobuf<CS_DuplicateBoxAward>().boxId);
-        var chest = new SC_DuplicateBoxAward { boxId = 2 };
+        Assert.Equal(4, server.Receive(MsgCode.CS_STORY_BOX_AWARD).ReadProtobuf<CS_DuplicateBoxAward>().boxId);
+        var chest = new SC_DuplicateBoxAward { boxId = 4 };
         chest.dropItem.Add(new ItemInfo { itemDataId = 10001, itemId = 31, itemNum = 2 });
         chest.item.Add(new ItemInfo { itemDataId = 10001, itemId = 31, itemNum = 2 });
         server.Send(MsgCode.SC_STORY_BOX_AWARD, chest);
