@@ -46,6 +46,8 @@ public class HeroScreenTests : IDisposable
         Assert.True(Shown("UI_Hero_EquipInfo/EquipStrengthen"));
         Tap("UI_Hero_EquipInfo/toggle_group/toggle__forge");
         Assert.True(Shown("UI_Hero_EquipInfo/EquipForge"));
+        // Its cost: the two upgrade items that lead to the next grade (Equip 1010 to 1011).
+        Assert.Equal("2", Find<Text>(ui, "UI_Hero_EquipInfo/EquipForge/ForgeConsume/Material1/text__item_num").text);
         Tap("UI_Hero_EquipInfo/toggle_group/toggle__succinct");
         Assert.True(Shown("UI_Hero_EquipInfo/EquipSuccinct") && !Shown("UI_Hero_EquipInfo/EquipForge"));
         Tap("UI_Hero_EquipInfo/button__close");
