@@ -72,9 +72,11 @@ public class ContestScreenTests
         using TestServer server = TestGame.EnterTown(login);
         OpenHallEntry(11);
         Assert.Equal(MsgCode.CS_LADDER_INFO, server.Receive().Code);
-        server.Send(MsgCode.SC_LADDER_INFO, new SC_ArenaInfo { arenaCount = 0, arenaIntegral = 850, arenaWinCount = 4, arenaLoseCount = 2 });
+        server.Send(MsgCode.SC_LADDER_INFO, new SC_ArenaInfo { arenaCount = 0, arenaIntegral = 1500, arenaWinCount = 4, arenaLoseCount = 2 });
         UI_Ladder ladder = TestGame.Opened<UI_Ladder>();
         Assert.Equal("Won 4, lost 2", TestGame.Find<Text>(ladder, "Main/text__record").text);
+        // 1500 points are in the second tier (LadderMatch 1001-2000): its emblem shows.
+        Assert.Equal("2", TestGame.Find<Image>(ladder, "Main/image__dan").overrideSprite.name);
 
         // The ranking shows the server's ladder list; the rewards open on the chests the server
         // lists, and a chest whose wins are complete sends its claim.
@@ -115,9 +117,11 @@ public class ContestScreenTests
         TestGame.Art(LoaderManager.Instance.Load_MountScene("Scene_Tower"), "Main Camera", typeof(Camera));
         OpenHallEntry(13);
         Assert.Equal(MsgCode.CS_SHINTOWER_INFO, server.Receive().Code);
-        server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 1, roleName = "Ben", capacity = 900 });
+        server.Send(MsgCode.SC_SHINTOWER_INFO, new SC_ShinTowerInfo { shinTowerCount = 2, roleName = "Ben", capacity = 900 });
         UI_Trial trial = TestGame.Opened<UI_Trial>();
         Assert.Equal("Ben", TestGame.Find<Text>(trial, "Main/FirstPass/text__role_name").text);
+        // Floor 2's monster is of level 2 (Trial row 2).
+        Assert.Contains("Lv.2", TestGame.Find<Text>(trial, "Main/MonsterName/text__monster_info").text);
 
         // The ranking opens on the server's tower list; the rewards list the floors' (Trial.csv).
         TestGame.Tap(trial, "Main/button__rank");
@@ -218,9 +222,9 @@ public class ContestScreenTests
     {
         EngineLoop.Click(Logic_Main.Ui_main.transform.Find(FunctionButtons + "Button__playgame/button__playgame").gameObject);
         UI_BattleHall hall = TestGame.Opened<UI_BattleHall>();
-        // The hall shows an entry for each of its four contests, in the table's order.
+        // The hall shows an entry for each of its four contests, in the table's order, by name.
         var entries = hall.GetComponentsInChildren<UI_BattleHal_Widget>();
-        Assert.Equal(4, entries.Length);
+        Assert.Equal(new[] { "Arena", "Ladder", "Trial", "Secret field" }, entries.Select(e => TestGame.Find<Text>(e, "text__name").text));
         int index = LoaderManager.Instance.GetTable<BattleHallCTable>().GetAllData().OrderBy(e => e.SortId).ToList().FindIndex(e => e.JumpUi == jumpUi);
         EngineLoop.Click(entries[index].GetButton().gameObject);
     }
