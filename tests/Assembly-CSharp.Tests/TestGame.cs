@@ -26,6 +26,8 @@ static class TestGame
         DataManager.Instance.Clear();
         // The language settings that MainGame's wake adds once in a program's life.
         ((System.Collections.IDictionary)typeof(DataBaseSpace.GameSetting).GetField("languageConfigDict", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
+        // No fight in hand and no story node's stars, as in a fresh program (a boss's opening reads them).
+        SingletonGeneric<FightContextVO>.Instance.LeaveFight();
         // A player who has not logged in on this device: the login screen's account starts empty.
         PlayerPrefs.SetString("username", "");
         UnityEngine.SceneManagement.SceneManager.sceneLoaded -= TownScene;
