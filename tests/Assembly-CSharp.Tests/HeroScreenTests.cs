@@ -153,7 +153,7 @@ public class HeroScreenTests : IDisposable
         var hero = new Msg.HeroInfo { heroId = Hero, quality = 1, lv = 1 };
         for (int i = 0; i < 4; i++) hero.skill.Add(new Msg.HeroSkillInfo { lv = 1 });
         var equip = new Msg.EquipInfo { equipId = 0, equipDataId = 1010, lv = 1, open = true };
-        for (int i = 0; i < 4; i++) equip.wash.Add(new Msg.WashInfo { washId = i, attr = new Msg.IntMap { key = 1, value = 50 } });
+        for (int i = 0; i < 4; i++) equip.wash.Add(new Msg.WashInfo { washId = i, attr = new Msg.IntMap { key = 4, value = 50 } });
         hero.equip.Add(equip);
         return hero;
     }

@@ -283,7 +283,7 @@ public class HeroesTests : LaunchedTests
     static Msg.EquipInfo Equip(int serverId, int equipDataId, int lv, bool open)
     {
         var equip = new Msg.EquipInfo { equipId = serverId, equipDataId = equipDataId, lv = lv, open = open };
-        for (int i = 0; i < 4; i++) equip.wash.Add(new WashInfo { washId = i, attr = new IntMap { key = 1, value = 50 } });
+        for (int i = 0; i < 4; i++) equip.wash.Add(new WashInfo { washId = i, attr = new IntMap { key = 4, value = 50 } });
         return equip;
     }
 
