@@ -149,9 +149,15 @@ public class StoryBattleScreenTests
         var damage = new MessageInfo { sortId = 1, infoType = 1, type = 0, targetId = 2 };
         damage.value.AddRange(new[] { 150, 1 });
         hit.majorInfo.Add(damage);
+        // A shield on it loses 40 of its 200: the floating number keeps a digit slot for each.
+        var shield = new MessageInfo { sortId = 1, infoType = 1, type = 9, targetId = 2 };
+        shield.value.AddRange(new[] { 40, 1, 200 });
+        hit.majorInfo.Add(shield);
         server.Send(MsgCode.S_FIGHT_MESSAGE, hit);
         Slider bar = Battlefield.Instance.GetHero(2).slider_hp;
         Assert.True(EngineLoop.RunUntil(() => bar.value == 850, 10, false));
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<Tool_ShieldNumber>() is Tool_ShieldNumber number
+            && number.gameObject.GetComponentsInChildren<Image>().Length == 5, 10, false));
         // Source 5 is one that the settlement lays out as PVE (exp, silver, drops).
         var won = new S_Fight_Balance { roleId = 7, fightSource = 5, roleLv = 4, curRoleExp = 120 };
         won.changeCurrency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Sliver, value = 300 });
