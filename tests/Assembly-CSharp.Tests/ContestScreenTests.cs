@@ -80,13 +80,7 @@ public class ContestScreenTests
 
         // The ranking shows the server's ladder list; the rewards open on the chests the server
         // lists, and a chest whose wins are complete sends its claim.
-        TestGame.Tap(ladder, "Main/button__ranking");
-        Assert.Equal(Client_Define.Rank__LadderID, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
-        var ranks = new SC_RankInfo { rankId = Client_Define.Rank__LadderID, ranking = 2, value = 850 };
-        ranks.info.Add(new RankInfo { identityId = 8, identityName = "Ben", ranking = 1, value = 1200 });
-        server.Send(MsgCode.SC_RANK_INFO, ranks);
-        UI_Ladder_Rank_RoleItem row = null;
-        Assert.True(EngineLoop.RunUntil(() => (row = ladder.gameObject.GetComponentInChildren<UI_Ladder_Rank_RoleItem>()) != null, 5));
+        UI_Ladder_Rank_RoleItem row = RankingRow<UI_Ladder_Rank_RoleItem>(server, ladder, "Main/button__ranking", Client_Define.Rank__LadderID, "Ben");
         Assert.Equal("Ben", TestGame.Find<Text>(row, "text__role_name").text);
         TestGame.Tap(ladder, "Rank/button__close");
         TestGame.Tap(ladder, "Main/button__reward");
@@ -124,13 +118,7 @@ public class ContestScreenTests
         Assert.Contains("Lv.2", TestGame.Find<Text>(trial, "Main/MonsterName/text__monster_info").text);
 
         // The ranking opens on the server's tower list; the rewards list the floors' (Trial.csv).
-        TestGame.Tap(trial, "Main/button__rank");
-        Assert.Equal(Client_Define.Rank__TowerID, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
-        var ranks = new SC_RankInfo { rankId = Client_Define.Rank__TowerID, ranking = 2, value = 1 };
-        ranks.info.Add(new RankInfo { identityId = 8, identityName = "Cid", ranking = 1, value = 3 });
-        server.Send(MsgCode.SC_RANK_INFO, ranks);
-        UI_Trial_Rank_ItemController row = null;
-        Assert.True(EngineLoop.RunUntil(() => (row = trial.gameObject.GetComponentInChildren<UI_Trial_Rank_ItemController>()) != null, 5));
+        UI_Trial_Rank_ItemController row = RankingRow<UI_Trial_Rank_ItemController>(server, trial, "Main/button__rank", Client_Define.Rank__TowerID, "Cid");
         Assert.Equal("Cid", TestGame.Find<Text>(row, "text__role_name").text);
         TestGame.Tap(trial, "Rank/button__close");
         TestGame.Tap(trial, "Main/button__reward");
@@ -215,6 +203,22 @@ public class ContestScreenTests
         team.formation.Add(new IntMap { key = 0, value = 11008 });
         login.selfInfo.formationInfo.Add(team);
         return login;
+    }
+
+    /// <summary>
+    /// The screen's ranking button asks for the list of the rank id; the server's reply, with the
+    /// named player first, shows as a row of the screen's row type, which is returned.
+    /// </summary>
+    static T RankingRow<T>(TestServer server, Component screen, string button, int rankId, string name) where T : Component
+    {
+        TestGame.Tap(screen, button);
+        Assert.Equal(rankId, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
+        var ranks = new SC_RankInfo { rankId = rankId, ranking = 2, value = 1 };
+        ranks.info.Add(new RankInfo { identityId = 8, identityName = name, ranking = 1, value = 3 });
+        server.Send(MsgCode.SC_RANK_INFO, ranks);
+        T row = null;
+        Assert.True(EngineLoop.RunUntil(() => (row = screen.gameObject.GetComponentInChildren<T>()) != null, 5));
+        return row;
     }
 
     /// <summary>UI_Main's battle hall button, then the hall's entry that jumps to the screen.</summary>
