@@ -109,11 +109,14 @@ public class SocialScreenTests
         Click(team, "Tab/tab__otherteam");
         var teams = new SC_TeamList { type = server.Receive(MsgCode.CS_TEAM_LIST).ReadProtobuf<CS_TeamList>().type };
         teams.info.Add(SocialTests.Team(3, 1, 41));
+        teams.info.Add(SocialTests.Team(4, 2, 42));
         server.Send(MsgCode.SC_TEAM_LIST, teams);
         Transform grid = team.transform.Find("OtherTeam/TeamList/Grid");
-        Assert.True(EngineLoop.RunUntil(() => grid.childCount == 2, 5));
+        Assert.True(EngineLoop.RunUntil(() => grid.childCount == 3, 5));
         Transform row = grid.GetChild(1);
         Assert.Equal("p41", row.Find("text__name").GetComponent<Text>().text);
+        // The second team's target is the secret field's second area, whose level limit it shows.
+        Assert.Equal("> Lv.10", grid.GetChild(2).Find("text__limit").GetComponent<Text>().text);
         EngineLoop.Click(row.Find("d_button__apply").gameObject);
         Assert.Equal(3, server.Receive(MsgCode.CS_TEAM_APPLY).ReadProtobuf<CS_TeamApply>().teamId);
 
