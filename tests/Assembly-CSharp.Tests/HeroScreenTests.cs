@@ -89,8 +89,9 @@ public class HeroScreenTests : IDisposable
     public void ARuneOfAKindAlreadySetShowsItsMessageAndSendsNothing()
     {
         // Rune 40002 (a kind that allows one) is set in slot 18; the bag's other one is picked for
-        // the empty slot 19.
+        // the empty slot 19, open to a hero of quality 2 (RuneOpen.csv).
         Msg.HeroInfo hero = HeroInfo();
+        hero.quality = 2;
         hero.rune.Add(new Msg.IntMap { key = 18, value = 40002 });
         using TestServer server = OpenHeroScreen(hero, TestGame.Item(5, 40002, 1));
         Tap("HeroList/button__view");

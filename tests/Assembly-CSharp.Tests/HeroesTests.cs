@@ -180,12 +180,14 @@ public class HeroesTests : LaunchedTests
         Data.PlayerInfoData.test__UpdateLv(2);
         Assert.True(rules.GetUpgradeController().JudgeCanPromote(hero));
 
-        // Runes: position 1 (a gem position) is open at hero level 1, position 17 only at quality 2.
+        // Runes: the gem positions 1-16 are open at hero level 1, the rune positions 17-20 only at
+        // quality 2.
         Bag(TestGame.Item(4, 40001, 1));
         Assert.False(rules.CanRunePromote(hero));
         Bag(TestGame.Item(2, 20001, 1));
         Assert.True(rules.CanRunePromote(hero));
-        hero.RunePostionDic.Add(1, 20001);
+        for (int pos = 1; pos <= 16; pos++)
+            hero.RunePostionDic.Add(pos, 20001);
         Assert.False(rules.CanRunePromote(hero));
     }
 
