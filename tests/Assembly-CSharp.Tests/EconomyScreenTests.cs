@@ -35,13 +35,6 @@ public class EconomyScreenTests : IDisposable
 
     static string Lang(string id) { return ResMan.Instance.LoadCSV_Language(id); }
 
-    /// <summary>The screen once UIManager has opened it.</summary>
-    static T Opened<T>() where T : UI_Behaviour
-    {
-        Assert.True(EngineLoop.RunUntil(() => UIManager.Instance.GetUi<T>() is T ui && ui.isActiveAndEnabled, 5), typeof(T).Name + " did not open");
-        return (T)UIManager.Instance.GetUi<T>();
-    }
-
     void Until(Func<bool> condition) { Assert.True(EngineLoop.RunUntil(condition, 5)); }
 
     // Job 21: the task screen shows the quests the server pushes, and its buttons claim them.
@@ -57,7 +50,7 @@ public class EconomyScreenTests : IDisposable
         var liveness = new SC_LivenessInfo { liveness = 20 };
         liveness.livenessList.Add(new IntMap { key = 1, value = 30 });
         server.Send(MsgCode.SC_LIVENESS_INFO, liveness);
-        UI_Task_Main tasks = Opened<UI_Task_Main>();
+        UI_Task_Main tasks = TestGame.Opened<UI_Task_Main>();
         const string row = "Task_Grouth/ScrollRect_Task_Grouth/Scroll00/";
         Assert.Equal("0/1", Text(tasks, row + "text__schedule"));
         Assert.False(Shown(tasks, row + "button__receive"));
@@ -128,7 +121,7 @@ public class EconomyScreenTests : IDisposable
         HMTreeNode[] menu = shop.transform.Find("Menu/Viewport/Content").GetComponentsInChildren<HMTreeNode>();
         EngineLoop.Click(menu[menu.Length - 2].gameObject);
         TestGame.Tap(shop.transform.Find("Items/Viewport/Content").GetComponentsInChildren<HMScrollUIGroup>()[0], "button__buy");
-        UI_Quick_Purchase quick = Opened<UI_Quick_Purchase>();
+        UI_Quick_Purchase quick = TestGame.Opened<UI_Quick_Purchase>();
         Assert.Equal(("20", "180"), (Text(quick, "One/OneCost/text__coin_num"), Text(quick, "Ten/OneCost/text__coin_num")));
     }
 
@@ -142,7 +135,7 @@ public class EconomyScreenTests : IDisposable
         server = TestGame.EnterTown(login);
 
         TestGame.Tap(Main, "RoleInfo/RoleInfoFrame/Diamond/button__diamond_plus");
-        UI_Recharge recharge = Opened<UI_Recharge>();
+        UI_Recharge recharge = TestGame.Opened<UI_Recharge>();
         Assert.Equal(0.3f, TestGame.Find<Slider>(recharge, "RechargeInfo/slider__recharge").value, 3);
         Assert.Equal("300 diamonds a day; 100 diamonds at once on first purchase", Text(recharge, "Welfare/Month/text__welfare_des"));
         Assert.Equal("980 diamonds a day for life; 50 diamonds at once on first purchase", Text(recharge, "Welfare/Life/text__welfare_des"));
@@ -155,7 +148,7 @@ public class EconomyScreenTests : IDisposable
         TestGame.Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity3/button__vip");
         // The first request since the offer was tapped: the VIP screen asks for its shop.
         Assert.Equal(Client_Define.ShopID_Vip, server.Receive().ReadProtobuf<CS_ShopItems>().shopId);
-        UI_Vip vip = Opened<UI_Vip>();
+        UI_Vip vip = TestGame.Opened<UI_Vip>();
         Assert.Equal(0.3f, TestGame.Find<Slider>(vip, "Recharge_jump/slider__recharge").value, 3);
         Assert.Equal("Recharge 100 more to become VIP 1", Text(vip, "Recharge_jump/text__rechargetips"));
         TestGame.Tap(vip, "Activity_Vip/toggle_group/toggle__privilege");
@@ -178,7 +171,7 @@ public class EconomyScreenTests : IDisposable
         var carnival = new SC_ActivitySevenInfo();
         carnival.conditionCurValue.Add(new IntMap { key = 1, value = 1 });
         server.Send(MsgCode.SC_ACTIVITY_CARNIVAL_LIST, carnival);
-        UI_WelfareHall hall = Opened<UI_WelfareHall>();
+        UI_WelfareHall hall = TestGame.Opened<UI_WelfareHall>();
         Until(() => Shown(hall, "ScrollRect_activity/Grid_activity/Toggle_TotalRecharge"));
 
         // The carnival tab comes first: day 1's reward (progress 1 of 1) can be claimed.
@@ -214,7 +207,7 @@ public class EconomyScreenTests : IDisposable
         Assert.False(TestGame.Find<Button>(hall, day).enabled);
         // Day 1's one item, doubled from VIP 0 on, pops up; day 2 comes next: its 1000 silver, not
         // doubled, to be signed another day.
-        Assert.Equal("2", Text(Opened<UI_GetItems>(), "Panel/ScrollRect/Items/Widget_UI_GetItems_Item/text__item_num"));
+        Assert.Equal("2", Text(TestGame.Opened<UI_GetItems>(), "Panel/ScrollRect/Items/Widget_UI_GetItems_Item/text__item_num"));
         Transform next = hall.transform.Find("Activity_Signin/ScrollRect_reward/Grid_reward").GetChild(1).Find("CommonBg");
         Assert.Equal(("1000", false, false), (Text(next, "text__item_num"), Shown(next, "Image_doublelabel"), next.GetComponent<Button>().enabled));
     }
@@ -230,13 +223,13 @@ public class EconomyScreenTests : IDisposable
         TestGame.Tap(Main, TaskButton);
         Assert.Equal(MsgCode.CS_LIVENESS_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_LIVENESS_INFO, new SC_LivenessInfo());
-        UI_Task_Main tasks = Opened<UI_Task_Main>();
+        UI_Task_Main tasks = TestGame.Opened<UI_Task_Main>();
         TestGame.Tap(tasks, "toggle_group/toggle__Daily_task");
         TestGame.Tap(tasks, "Task_Day/ScrollRect_Task_Day/Scroll00/button__go");
 
         Assert.Equal(MsgCode.CS_GEM_THOMAS_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_GEM_THOMAS_INFO, new SC_GemThomasInfo { thomasNum = 1 });
-        UI_GemThomas gem = Opened<UI_GemThomas>();
+        UI_GemThomas gem = TestGame.Opened<UI_GemThomas>();
         Assert.False(tasks.isActiveAndEnabled);
         Assert.Equal("100", Text(gem, "Thomas/OwnCoin1/text__coin"));
         Assert.Equal((false, true), (Shown(gem, "Thomas/Bg/Scroll1/image__mask"), Shown(gem, "Thomas/Bg/Scroll2/image__mask")));
@@ -250,7 +243,7 @@ public class EconomyScreenTests : IDisposable
         server.Send(MsgCode.SC_GEM_THOMAS, draw);
         // The reel spins for some 300 frames, unpaced here.
         Assert.True(EngineLoop.RunUntil(() => UIManager.Instance.GetUi<UI_GetItems>() is UI_GetItems ui && ui.isActiveAndEnabled, 30, false));
-        UI_GetItems got = Opened<UI_GetItems>();
+        UI_GetItems got = TestGame.Opened<UI_GetItems>();
         Assert.Equal("1", Text(got, "Panel/ScrollRect/Items/Widget_UI_GetItems_Item/text__item_num"));
         Assert.Equal("50", Text(gem, "Thomas/OwnCoin1/text__coin"));
         Assert.Equal((true, false), (Shown(gem, "Thomas/Bg/Scroll1/image__mask"), Shown(gem, "Thomas/Bg/Scroll2/image__mask")));
@@ -267,7 +260,7 @@ public class EconomyScreenTests : IDisposable
 
         // Strength: VIP 0 allows one purchase a day.
         TestGame.Tap(Main, "RoleInfo/button_energy_plus");
-        TestGame.Tap(Opened<UI_common_PurchaseTimes>(), "button__confirm");
+        TestGame.Tap(TestGame.Opened<UI_common_PurchaseTimes>(), "button__confirm");
         Assert.Equal(MsgCode.CS_ROLE_BUY_ENERGY, server.Receive().Code);
         var energy = new SC_RoleResurgence { type = 1 };
         energy.currency.Add(new IntMap { key = (int)DataBaseSpace.CurrencyEnum.Strength, value = 120 });
@@ -282,7 +275,7 @@ public class EconomyScreenTests : IDisposable
         TestGame.Tap(Main, "RoleInfo/RoleInfoFrame/Silver/button__silver_plus");
         Assert.Equal(MsgCode.CS_VIP_MONEY_TREE_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_VIP_MONEY_TREE_INFO, new SC_VipMoneyTree());
-        UI_Vip_SliverGet silver = Opened<UI_Vip_SliverGet>();
+        UI_Vip_SliverGet silver = TestGame.Opened<UI_Vip_SliverGet>();
         Assert.False(Shown(silver, "SilverCost"));
         TestGame.Tap(silver, "button__silverget");
         Assert.Equal(MsgCode.CS_VIP_MONEY_TREE, server.Receive().Code);
@@ -297,7 +290,7 @@ public class EconomyScreenTests : IDisposable
         // Diamonds: the VIP screen's draw, one a day at VIP 0 for 10 diamonds.
         TestGame.Tap(Main, "ActivityEntrance/ActivityMask/Grid_activity/Activity3/button__vip");
         server.Receive(MsgCode.CS_SHOP_LIST);
-        TestGame.Tap(Opened<UI_Vip>(), "CoinGet/button__getdiamond");
+        TestGame.Tap(TestGame.Opened<UI_Vip>(), "CoinGet/button__getdiamond");
         Assert.Equal(MsgCode.CS_VIP_DIAMOND_INFO, server.Receive().Code);
         server.Send(MsgCode.SC_VIP_DIAMOND_INFO, new SC_VipDiamondInfo());
         UI_Vip_DiamondGet draw = TestGame.Opened<UI_Vip_DiamondGet>();
