@@ -65,6 +65,17 @@ public class SocialScreenTests
         CS_LegionEvent help = server.Receive(MsgCode.CS_LEGION_HELP).ReadProtobuf<CS_LegionEvent>();
         Assert.Equal(1, help.dataEventId);
         Assert.Equal(1, help.dataEventNum);
+
+        // A building at its top level (ArmyBuilding.csv level 2) shows its output, its slots' time and no upgrade.
+        Click(army, "Toggle_group/toggle__armyBuilding");
+        server.Receive(MsgCode.CS_LEGION_BUILDING_INFO);
+        server.Send(MsgCode.SC_LEGION_BUILDING_INFO, new SC_LegionBuildingInfo { info = { new LegionBuildingInfo { buildingId = 1, buildingLv = 2 } } });
+        EngineLoop.RunFrames(3);
+        Click(army, "ArmyBuilding/OrcCity/button__gem");
+        UI_Army_Building_Function building = Screen<UI_Army_Building_Function>();
+        Assert.Equal("Highest level reached", TestGame.Find<Text>(building, "BuildingInfo/text__upgrade_condition").text);
+        Assert.Equal("Output now: Gems (Lv.2)", TestGame.Find<Text>(building, "BuildingInfo/text__produce_current").text);
+        Assert.Equal("Time: 00:30:00", TestGame.Find<Text>(building, "Grid_Position/1/text__time").text);
     }
 
     [Fact]
