@@ -119,6 +119,7 @@ public class EconomyScreenTests : IDisposable
         // The props shop, before the army shop, sells through the quick purchase: one or ten of
         // its first item (20001 at 20 diamonds), ten at a tenth off.
         HMTreeNode[] menu = shop.transform.Find("Menu/Viewport/Content").GetComponentsInChildren<HMTreeNode>();
+        Assert.Equal("Item shop", menu[menu.Length - 2].GetComponentsInChildren<Text>(true)[0].text);
         EngineLoop.Click(menu[menu.Length - 2].gameObject);
         TestGame.Tap(shop.transform.Find("Items/Viewport/Content").GetComponentsInChildren<HMScrollUIGroup>()[0], "button__buy");
         UI_Quick_Purchase quick = TestGame.Opened<UI_Quick_Purchase>();

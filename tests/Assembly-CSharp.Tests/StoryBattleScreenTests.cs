@@ -99,6 +99,7 @@ public class StoryBattleScreenTests
             UI_BattleField_boss boss = null;
             Assert.True(EngineLoop.RunUntil(() => (boss = UnityEngine.Object.FindObjectOfType<UI_BattleField_boss>()) != null && boss.isActiveAndEnabled, 10, false));
             Assert.Equal("Beast King", TestGame.Find<Text>(boss, "Scroll/BossInfo/text__boss_name").text);
+            Assert.Equal("Type: Warrior", TestGame.Find<Text>(boss, "Scroll/BossInfo/text__boss_type").text);
         });
         // The speed button switches the battle speed and stores it on the server (job 30).
         EngineLoop.Click(hud.transform.Find("BattleSetting/button__speed").gameObject);
