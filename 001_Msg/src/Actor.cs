@@ -161,6 +161,7 @@ public abstract class Actor<INFO> : NewAnimatorHelper
         {
             pathCallback = null;
             MC_StopMove();
+            is_moving = false;
             ClearPath();
             OnMoveEnd(false);
         }
