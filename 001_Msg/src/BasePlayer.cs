@@ -267,8 +267,8 @@ public abstract class BasePlayer<INFO>:NewAnimatorHelper
 		// The callback is stored before the early return, so a click on the current target still
 		// replaces the pending callback.
 		pathCallback = callback;
-		// Targets within 0.2 of the current one are ignored to avoid restarting the same path.
-		if(IsSamePosition(mTargetPosition, pos, 0.2f))return;
+		// While moving, targets within 0.2 of the current one are ignored to avoid restarting the same path.
+		if(is_moving && IsSamePosition(mTargetPosition, pos, 0.2f))return;
 		NavMeshHit NH;
        	if (NavMesh.SamplePosition(pos , out NH , 10000f , -1)) {
 			var _pos = NH.position;
