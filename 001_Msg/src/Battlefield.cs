@@ -1316,7 +1316,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
         else if (movePosType == 6)
         {
             type = true;//移动到对方后排
-			movePos = attacker.Info.side != strikePlayerID ? EnemyBeHitPosList[2] : SelfBeHitPosList[2];
+			movePos = attacker.Info.side == strikePlayerID ? EnemyBeHitPosList[5] : SelfBeHitPosList[5];
         }
         return movePos;
     }
