@@ -73,12 +73,12 @@ public class BlurEffect : MonoBehaviour
 			{
 				this.forward = false;
 			}
-			// totalTime of zero gives an infinite step; the ramp then ends within a frame or two.
-			this.curPercent += Time.deltaTime / this.totalTime;
+			// totalTime of zero jumps straight to the peak; the ramp then ends within a frame or two.
+			this.curPercent = (this.totalTime > 0f) ? this.curPercent + Time.deltaTime / this.totalTime : 1f;
 		}
 		else
 		{
-			this.curPercent -= Time.deltaTime / this.totalTime;
+			this.curPercent = (this.totalTime > 0f) ? this.curPercent - Time.deltaTime / this.totalTime : -1f;
 			// Reset to the start state so the next doEffect ramps up from zero again.
 			if (this.curPercent < 0f)
 			{
@@ -87,9 +87,10 @@ public class BlurEffect : MonoBehaviour
 				this.curPercent = 0f;
 				if (this.onComplete != null)
 				{
-					this.onComplete();
-					// Cleared after the call so a later disable cannot fire it twice.
+					Action callback = this.onComplete;
+					// Cleared before the call so a later disable cannot fire it twice.
 					this.onComplete = null;
+					callback();
 				}
 			}
 		}
