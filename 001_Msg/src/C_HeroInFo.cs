@@ -112,12 +112,13 @@ public class C_HeroInFo
     }
 
     /// <summary>
-    /// Expects HeroSkill to hold at least four ids. Skills are appended, so calling this again on
-    /// the same instance adds four more entries.
+    /// Expects HeroSkill to hold at least four ids. The skill list is rebuilt, so calling this again on
+    /// the same instance replaces the previous entries.
     /// </summary>
     public void InitHeroCVOData(int heroId)
     {
         heroCvo = LoaderManager.Instance.GetTable<HeroCTable>().Get(heroId);
+        SkillInfoList.Clear();
         for (int i = 0; i < 4; i++)
         {
             SkillInfo skill = new SkillInfo();
@@ -203,7 +204,7 @@ public class C_HeroInFo
     }
     /// <summary>
     /// Restores the unowned defaults: initial quality, level 1, zero experience and no runes. It
-    /// then reinitialises from config, which appends another set of skills.
+    /// then reinitialises from config, which rebuilds the skills.
     /// </summary>
     public void Reset()
     {
@@ -219,6 +220,11 @@ public class C_HeroInFo
         _heroRuneDate.ResetData();
         _runeDic.Clear();
         InitHeroCVOData(Id);
+        // An unowned hero's skills are at level 1, as HeroData.InitTheData sets them.
+        for (int i = 0; i < skillInfoList.Count; i++)
+        {
+            skillInfoList[i].SetSkillUpInfo(1, i);
+        }
     }
 
 
