@@ -27,6 +27,7 @@ public class C_SectioInfo
 
         // The id list is rebuilt on every call.
         _battleEventList.Clear();
+        _totalBattlePoint = 0;
         for (int i = 0; i < _sectioInfoCvo._eventList.Count; i ++)
         {
             C_StoryEventInfo csvStoryEvent = SingletonGeneric<ResMan>.Instance.LoadCsv_StoryEventInfo(_sectioInfoCvo._eventList[i]);
