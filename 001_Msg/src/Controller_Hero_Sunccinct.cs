@@ -103,24 +103,24 @@ public class Controller_Hero_Sunccinct : IbaseHeroController
         if (FunctionOpenUtil.JudeUI_HeroFuctionPanelCanUse(UI_Enum.Hero_EquipCanActivityEnum.SussinctNum1, _info))
         {
             isMaxList.Add(isMax1);
-            // Stores "closed" as a flag, so a closed slot counts as not max and keeps the
+            // Stores "open" as a flag, so a closed slot counts as not max and keeps the
             // refinement hint possible.
-            isMaxList.Add(!_info.EqpWashList[0].IsOpen);
+            isMaxList.Add(_info.EqpWashList[0].IsOpen);
         }
         if (FunctionOpenUtil.JudeUI_HeroFuctionPanelCanUse(UI_Enum.Hero_EquipCanActivityEnum.SussinctNum2, _info))
         {
             isMaxList.Add(isMax2);
-            isMaxList.Add(!_info.EqpWashList[1].IsOpen);
+            isMaxList.Add(_info.EqpWashList[1].IsOpen);
         }
         if (FunctionOpenUtil.JudeUI_HeroFuctionPanelCanUse(UI_Enum.Hero_EquipCanActivityEnum.SussinctNum3, _info))
         {
             isMaxList.Add(isMax3);
-            isMaxList.Add(!_info.EqpWashList[2].IsOpen);
+            isMaxList.Add(_info.EqpWashList[2].IsOpen);
         }
         if (FunctionOpenUtil.JudeUI_HeroFuctionPanelCanUse(UI_Enum.Hero_EquipCanActivityEnum.SussinctNum4, _info))
         {
             isMaxList.Add(isMax4);
-            isMaxList.Add(!_info.EqpWashList[3].IsOpen);
+            isMaxList.Add(_info.EqpWashList[3].IsOpen);
         }
         bool tempBool = true;
         for (int i = 0; i < isMaxList.Count; i++)
