@@ -1092,12 +1092,14 @@ namespace DataBaseSpace
         {
             ArmyMemeberData info = null;
             // The applicant is moved, not copied. The same ArmyMemeberData object goes into the
-            // member list with a normal position. If the role is not in the applicant list, info
-            // is null and the next line throws. If the role is already a member, Add throws.
-            WantJoinArmy__MemeberDictionnary.TryGetValue(data.roleId, out info);
-            info.Position = (int)LegionPosition.Normal; 
-            MemberDictionnary.Add(info.RoleId, info);
-            WantJoinArmy__MemeberDictionnary.Remove(data.roleId);
+            // member list with a normal position. If the role is not in the applicant list, no
+            // member is moved. If the role is already a member, Add throws.
+            if (WantJoinArmy__MemeberDictionnary.TryGetValue(data.roleId, out info))
+            {
+                info.Position = (int)LegionPosition.Normal; 
+                MemberDictionnary.Add(info.RoleId, info);
+                WantJoinArmy__MemeberDictionnary.Remove(data.roleId);
+            }
             // Incremented locally and not taken from the server. The accept reply's event is also
             // added, so its id must be new.
             armyMember++;
