@@ -173,9 +173,9 @@ namespace DataBaseSpace
 		public string ConvertSecondsToDateTime__NowToTimeSpan_StringForUIArena(long seconds)
 		{
 			DateTime t = ConvertSecondsToDateTime_From1970_1_1(seconds);
-			// ToLocalTime treats an Unspecified value as UTC, so this shifts t again by the
-			// device's UTC offset.
-			t = t.ToLocalTime();
+			// The value already carries the server timezone offset, so it is marked local
+			// without being shifted again.
+			t = DateTime.SpecifyKind(t, DateTimeKind.Local);
 			TimeSpan delta = GetRealSystemTime() - t;
 			string outstr_day = delta.Days <= 0 ? string.Empty : SingletonGeneric<ResMan>.Instance.LoadCSV_Language("Arena1006", false, false).Replace("%1", delta.Days.ToString());
 			string outstr_Hours = delta.Hours <= 0 ? string.Empty : SingletonGeneric<ResMan>.Instance.LoadCSV_Language("Arena1005", false, false).Replace("%1", delta.Hours.ToString());
