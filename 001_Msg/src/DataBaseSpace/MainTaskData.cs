@@ -310,13 +310,14 @@ namespace DataBaseSpace
             achievementDateList.Clear();
             guideTaskData.GuideDateList.Clear();
             #endregion
-            // Claimed quests go in first, then the open ones. The achievement tab lists are only
-            // rebuilt if at least one open achievement arrives.
+            // Claimed quests go in first, then the open ones. The achievement tab lists are
+            // rebuilt after all quests are added.
             AddHaveCompletedTask(data.selfInfo.completeAchievementQuest, achievementDateList);
             AddHaveCompletedTask(data.selfInfo.completeGuildeQuest, guideTaskData.GuideDateList);
             AddNewTaskInfo(data.selfInfo.mainQuest);
             AddNewTaskInfo(data.selfInfo.achievementQuest);
             AddNewTaskInfo(data.selfInfo.guildeQuest);
+            FliterAchieveMentDate();
             IsInIt = true;  
         }
         /// <summary>
@@ -328,6 +329,10 @@ namespace DataBaseSpace
             TaskInfo doneTask = SingletonGeneric<ResMan>.Instance.LoadCSV_TaskInfoByID(data.questId);
             // doneTask is only used for its type. The quest in memory is found by ID, so a quest
             // not held locally is just ignored.
+            if (doneTask == null)
+            {
+                return;
+            }
             switch (doneTask.TaskType)
             {
                 case (int)UI_Enum_Task_Tab.MainTask:
@@ -368,6 +373,11 @@ namespace DataBaseSpace
         public void GetTaskReward(Msg.SC_QuestAward data)
         {
             TaskInfo doneTask = SingletonGeneric<ResMan>.Instance.LoadCSV_TaskInfoByID(data.questId);
+            if (doneTask == null)
+            {
+                AddNewTaskInfo(data.newQuest);
+                return;
+            }
             switch (doneTask.TaskType)
             {
                 case (int)UI_Enum_Task_Tab.MainTask:
