@@ -871,6 +871,11 @@ public class FightHero : TweenActor<FightObject>
                         // Area mode reads one message batch per additional effect and plays the
                         // hit on every hero in that batch, without camera shake or sound.
                         Dictionary<int, List<MessageInfo>> receive_heroAll = msgChannel.Read<Dictionary<int, List<MessageInfo>>>();
+                        if (receive_heroAll == null)
+                        {
+                            Debug.LogError("[SkillShow] 伤害报文与AddtionEffect数量不匹配,ShowID:" + show.ID);
+                            continue;
+                        }
                         foreach (int command in receive_heroAll.Keys)
                         {
                             // The key is copied into a local so the delayed call is tied to this
@@ -902,13 +907,21 @@ public class FightHero : TweenActor<FightObject>
                         GameObject effectFly = SingletonGeneric<ResMan>.Instance.LoadEffect_FightHero(effectInfo_Add.EffectName);
                         Battlefield.Instance.PlayBishaEffect(Battlefield.Instance.specialCamera, effectFly);
                         Tool_Effect tool_Effect = TweenHelper.GetOrAddComponent<Tool_Effect>(effectFly);
-                        // The bouncing projectile is kept alive indefinitely; playPingPang
-                        // destroys it once the channel runs out.
+                        // The bouncing projectile is kept alive indefinitely; it is destroyed
+                        // once the channel runs out.
                         tool_Effect.delaySeconds = Int32.MaxValue;
                         if (msgChannel.Count > 0)
                         {
                             playPingPang(effectInfo_Add, effectInfo_Hit, music_Hit, effectFly, heroFrom, msgChannel,
                                 callback);
+                        }
+                        else
+                        {
+                            UnityEngine.Object.Destroy(effectFly);
+                            if (callback != null)
+                            {
+                                callback.Invoke();
+                            }
                         }
                     });
                     break;
@@ -953,10 +966,14 @@ public class FightHero : TweenActor<FightObject>
             foId = command;
             break;
         }
-        // An empty batch stops the chain without invoking the callback or destroying the
-        // projectile.
+        // An empty batch ends the chain: the projectile is destroyed and the callback invoked.
         if (foId<0)
         {
+            UnityEngine.Object.Destroy(effectFly);
+            if (callback != null)
+            {
+                callback.Invoke();
+            }
             return;
         }
         FightHero target = Battlefield.Instance.GetHero(foId);
