@@ -200,7 +200,8 @@ public class GridBox<T>
 	public bool ReplaceEntry(int index, T new_entry)
 	{
 		// Refuses a value that is already present, so replacing never creates a duplicate.
-		if (this.entryList.Count > index &&
+		if (index >= 0 &&
+			this.entryList.Count > index &&
 			!this.entryList.Contains(new_entry))
 		{
 			this.entryList[index] = new_entry;
@@ -211,7 +212,8 @@ public class GridBox<T>
 
 	public bool ReplaceSelectedEntry(T new_entry)
 	{
-		if (this.entryList.Count > this.selected_index &&
+		if (this.selected_index >= 0 &&
+			this.entryList.Count > this.selected_index &&
 			!this.entryList.Contains(new_entry))
 		{
 			this.entryList[this.selected_index] = new_entry;
@@ -464,8 +466,8 @@ public class GridBox<T>
 	{
 		if (!CheckOffsetCoord(col, row)) return Vector3.zero;
 
-		float box_width = grid_width * 3.5f;
-		float box_height = grid_width * 4.5f;
+		float box_width = grid_width * grid_num_col / 2f;
+		float box_height = grid_height * grid_num_row / 2f;
 
 		return new Vector3(
 			col * this.grid_width + this.grid_width / 2 - box_width,
@@ -528,8 +530,8 @@ public class GridBox<T>
 	{
 		if (!CheckPosition(x, y)) return OffsetCoord.invalid;
 
-		float box_width = grid_width * 3.5f;
-		float box_height = grid_width * 4.5f;
+		float box_width = grid_width * grid_num_col / 2f;
+		float box_height = grid_height * grid_num_row / 2f;
 
 		int col = (int)((x + box_width) / grid_width);
 		// Reverses the row flip done in coord_to_pivot.
