@@ -1227,7 +1227,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
         if (targetCanvas != null && targetCanvas.worldCamera != null && !targetCanvas.worldCamera.enabled)//Note:UI_3DRoot里面会关掉camera
         {
             GuideCanvas_SetCenterState(true);
-            DelayHelper.NextFrameDo(() => Todo());
+            DelayHelper.NextFrameDo(() => { if (this.info == info) todo_1_2_3_7_16_20_21_22_24_25(info); });
             return;
         }
 
@@ -1377,6 +1377,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
         GuideCanvas_Clean();
         //主摄像机可操控.
         GuideCanvas_SetCenterState(false);
+        info = null;
     }
 
     //之前的BattleFirstGuide
@@ -1401,6 +1402,7 @@ public class GuideMan : SingletonGeneric<GuideMan> {
         }
 		
         ResetData();
+        info = null;
     }
 
     //剧情重新触发引导
@@ -1498,7 +1500,9 @@ public class GuideMan : SingletonGeneric<GuideMan> {
             case 1:
                 return true;
             default:
-                return GameObject.Find(info.UI) != null;
+                bool found = GameObject.Find(info.UI) != null;
+                _isUiNeedReqGuideWhenReady = !found;
+                return found;
         }
     }
 
