@@ -459,8 +459,9 @@ public class EquipInFo
         }
         else
         {
-            // With different keys each call overwrites only its own property, so values left from
-            // an earlier equipment in other properties are not cleared here.
+            // With different keys each call overwrites only its own property, and the reset first
+            // clears values left from an earlier equipment in other properties.
+            EquipData.ResetData();
             EquipData.ResetAndupdataPeroperty(EquipPropertyMap[0].Key, EquipPropertyMap[0].Value + EquipStrengthenPropertyValueList[0] * StrengthenLv);
             EquipData.ResetAndupdataPeroperty(EquipPropertyMap[1].Key, EquipPropertyMap[1].Value + EquipStrengthenPropertyValueList[1] * StrengthenLv);
         }
