@@ -117,6 +117,7 @@ public class LaunchLoad : MonoBehaviour
 	System.Collections.IEnumerator CO_LoadTable()
 	{
 		//读去本地配表
+		tableTypeDict.Clear();
 		LoadTable<MailCTable>("Mail");
 		LoadTable<RuneCTable>("Rune");
 		LoadTable<RuneOpenCTable>("RuneOpen");
@@ -215,6 +216,7 @@ public class LaunchLoad : MonoBehaviour
 		// The run sound is requested before the preload assets; only the assets in assetList count
 		// toward completion.
 		AudioManager.Instance.LoadRunSound();
+		assetLoadedCount = 0;
 		int len = assetList.Count;
 		for (int i = 0; i < len; i++)
 		{
