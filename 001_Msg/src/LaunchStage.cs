@@ -19,6 +19,8 @@ public class LaunchStage : BaseStage
         // StreamingAssets is read through WWW because on some platforms that path lies inside the
         // app package and cannot be opened as a plain file.
         configPath = Application.streamingAssetsPath + "/" + fileName;
+        if (!configPath.Contains("://"))
+            configPath = "file://" + configPath;
 
         var www = new WWW(configPath);
         yield return www;
