@@ -117,15 +117,15 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
     public static Action Guiderewardaction;
 
     /// <summary>
-    /// The action is invoked twice in a row whenever it is set, and it is not cleared here.
+    /// The action is invoked once whenever it is set, and it is cleared here.
     /// </summary>
     void DoGuideSystenAction()
     {
         if (Guiderewardaction != null )
         {
-            Guiderewardaction();
-            
-            Guiderewardaction();
+            Action action = Guiderewardaction;
+            Guiderewardaction = null;
+            action();
         }
     }
 
