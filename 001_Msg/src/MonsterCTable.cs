@@ -115,12 +115,12 @@ public class MonsterCVO :  IRow
 	{
 		// Clearing first keeps a repeated call from appending the pairs twice.
 		_monsterSkillList.Clear ();
-		string[] skills = this.MonsterSkill.Split('|');
+		string[] skills = this.MonsterSkill.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < skills.Length; i++) 
         {
             Msg.IntMap skillItem = new Msg.IntMap();
             // A pair without ':' throws IndexOutOfRangeException, and a non-numeric part throws
-            // FormatException. An empty MonsterSkill splits into one empty item and fails here.
+            // FormatException. An empty MonsterSkill gives no items and adds no pairs.
             skillItem.key = int.Parse(skills[i].Split(':')[0]);
             skillItem.value = int.Parse(skills[i].Split(':')[1]);
             _monsterSkillList.Add(skillItem);
