@@ -134,13 +134,14 @@ public sealed class NavMeshHelper : MonoBehaviour
         Logger.Log("Update::play_navmesh_move-over");
         moving = false;
         still_count = 0;
-        if (callback != null)
-        {
-            callback();
-        }
-        // The callback is cleared after it runs. If the callback calls MoveTo again, the new
-        // callback it sets is lost too.
+        // The callback is cleared before it runs. If the callback calls MoveTo again, the new
+        // callback it sets is kept.
+        Action cb = callback;
         callback = null;
+        if (cb != null)
+        {
+            cb();
+        }
         last_target = position;
     }
 
