@@ -27,7 +27,7 @@ public class Setting_OrthographicSize :MonoBehaviour
 						GameObject cameraGo = transform.parent.gameObject;
 						cam = cameraGo.GetOrAddComponent<Camera> ();
 				}
-				cam.orthographic = false;
+				cam.orthographic = true;
 				cam.orthographicSize = orthographicSize;
 		}
 }
