@@ -43,18 +43,15 @@ public class ShoppingMsg : IMsgProcesser
     void ShopBuy(Packet pack)
     {
         SC_ShopBuy msg = pack.ReadProtobuf<SC_ShopBuy>();
-        int itemCount = -1;
         int itemDataId = -1;
-        // Only the first item sets the display count and ID. If the list is empty, both stay at
-        // -1.
+        // Only the first item sets itemDataId. If the list is empty, it stays at -1.
         if (msg.item.Count > 0 && msg.item[0] != null)
         {
-            // The gain is the new total minus what the bag holds now, so this must run before
-            // UpdateBagData. For example, a total of 12 with 10 held shows 2.
-            itemCount = msg.item[0].itemNum - ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(msg.item[0].itemDataId);
             itemDataId = msg.item[0].itemDataId;
 
             //获得物品UI显示  
+            // Each gain is the new total minus what the bag holds now, so this must run before
+            // UpdateBagData. For example, a total of 12 with 10 held shows 2.
             List<ItemInfo> itemInfos = new List<ItemInfo>();
             for (int i = 0; i < msg.item.Count; i++)
             {
@@ -62,7 +59,7 @@ public class ShoppingMsg : IMsgProcesser
                 {
                     itemDataId = msg.item[i].itemDataId,
                     itemId = msg.item[i].itemId,
-                    itemNum = itemCount
+                    itemNum = msg.item[i].itemNum - ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(msg.item[i].itemDataId)
                 };
                 itemInfos.Add(it);
             }
