@@ -44,6 +44,10 @@ public class SkillShowCVO : IRow
                 // Delays are matched by position in the raw cell, so skipped entries still use up
                 // their delay slot.
                 string delayStr = delay == null ? "0" : (delayArr.Length <= i ? "0" : delayArr[i].Trim());
+                if (delayStr == string.Empty)
+                {
+                    delayStr = "0";
+                }
                 EffectInfo effectInfo = new EffectInfo(str, delayStr);
 
                 // Invalid is true only when both a name and a dummy were read. Entries that fail
