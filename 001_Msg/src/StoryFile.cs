@@ -369,7 +369,7 @@ public class StoryFile {
             go.transform.position = new Vector3(todo.x1, todo.y1, todo.z1);
         }
         if (todo.bv2) {
-            go.transform.rotation = new Quaternion(todo.x1, todo.y1, todo.z1, 1f);
+            go.transform.rotation = Quaternion.Euler(todo.x1, todo.y1, todo.z1);
         }
         if (todo.bv3) {
             go.transform.localScale = new Vector3(todo.x1, todo.y1, todo.z1);
