@@ -183,6 +183,11 @@ public class Tool_Npc : MonoBehaviour
     void OnDestroy()
     {
         goNameLabel = null;
+        Tool_Npc registered;
+        if (mapNpc.TryGetValue(npcId, out registered) && registered == this)
+        {
+            mapNpc.Remove(npcId);
+        }
     }
     void OnDisable()
     {
@@ -213,6 +218,7 @@ public class Tool_Npc : MonoBehaviour
         if (tf == null)
         {
             Debug.LogError("[dummy] " + this.name + "找不到dummy点：" + path);
+            tf = transform;
         }
 
         this.nameLabel = label.SetInfo(tf.gameObject, "Label_NpcName", name);
