@@ -18,7 +18,7 @@ public class UI_Arena_RoleInfo_HeroController : UI_Behaviour
         image__StarArrary = transform.Find("Stars").GetComponentsInChildren<Image>(true);
         image__hero_icon = transform.Find("IconMask/image__hero_icon").GetComponent<Image>();
         // When image__hero_none is missing, the icon's enabled state is never changed here.
-        if(transform.Find("IconMask/image__hero_none").GetComponent<Image>()!=null)
+        if(transform.Find("IconMask/image__hero_none") != null && transform.Find("IconMask/image__hero_none").GetComponent<Image>()!=null)
         {
             image__hero_none = transform.Find("IconMask/image__hero_none").GetComponent<Image>();
         }
