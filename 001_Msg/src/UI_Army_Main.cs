@@ -263,8 +263,8 @@ public class UI_Army_Main : UI_Behaviour_Language
             ResetPopPanel();
             if (canPlaySound)
                 AudioManager.Instance.Play__Sound(MusicEnum.ToggleClick);
-            // The -1140 reply calls this handler again with true. By then the flag is set, so the
-            // handler opens the panel instead of sending another request.
+            // The -1140 reply opens the panel if this toggle is still on. Later opens find the flag
+            // set, so the handler opens the panel instead of sending another request.
             if (!bool__armyBuilding)
             {
                 Session.ShowSmallLoading__WhenSendRequestToSever();
@@ -436,14 +436,14 @@ public class UI_Army_Main : UI_Behaviour_Language
                 break;
             case -1140:  //军团建筑信息
                 // If the building function panel is open, only that panel is refreshed. Otherwise
-                // the tab handler is run directly to open the building tab.
+                // the building tab is opened if its toggle is still on.
                 if (_armyBuilding_Function != null && _armyBuilding_Function.isActiveAndEnabled)
                 {
                     Pop__BulidingFunctionPanel(_armyMain_Building.BulidingType);
                 }
-                else
+                else if (toggle__armyBuilding.isOn)
                 {
-                    toggle__armyBuilding.onValueChanged.Invoke(true);
+                    _armyMain_Building.OpenWindow();
                 }
                     break;
             case -1142:  //军团建筑升级
