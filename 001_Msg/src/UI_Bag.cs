@@ -119,7 +119,10 @@ public class UI_Bag : UI_Behaviour_Language,IGuideIsUiReady {
 
     private void RefreshBag(object obj)
     {
-        ToggleInvoke(UiBagTypeEnum);
+        isToggleRepeat = false;
+        canPlaySound = false;
+        BaseToggleValueChanged(true);
+        canPlaySound = true;
     }
 
     #region 生命周期调用
