@@ -43,10 +43,15 @@ public class UI_Bag_Item : UI_Behaviour {
         currentNeedLoadedIconPath = GamePathUtil.GetItemInfoIconPath(_itemInfo);
         UI_Behaviour_Helper.GetItemInfo__Sprite(_itemInfo, image__item_icon, (iconName) => {
                                                                                  // The slot may have been given another item while
-                                                                                 // loading, so an older load resets the display
-                                                                                 // without clearing the expected path.
+                                                                                 // loading. An older load has already put its sprite
+                                                                                 // in the image, so the current icon is loaded again,
+                                                                                 // or the image hidden when the slot is empty.
                                                                                  if (iconName != currentNeedLoadedIconPath) {
-                                                                                     Reset(false);
+                                                                                     if (string.IsNullOrEmpty(currentNeedLoadedIconPath))
+                                                                                         image__item_icon.enabled = false;
+                                                                                     else
+                                                                                         ResMan.Instance.LoadSpreiteAsync(currentNeedLoadedIconPath, image__item_icon);
+                                                                                     return;
                                                                                  }
                                                                                  else {
                                                                                      text__item_num.text = _itemInfo.Count.ToString();
