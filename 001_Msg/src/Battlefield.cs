@@ -491,7 +491,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 
 		// When auto-play is turned on during the local player's own turn, the turn is handed to
 		// the server with 786, and manual picking is closed.
-		if (Session.AUTO_TRUSTEE && ActionHero.Info.roleId == SceneSTable.Instance.SelfVO.playerId)
+		if (Session.AUTO_TRUSTEE && ActionHero != null && ActionHero.Info.roleId == SceneSTable.Instance.SelfVO.playerId)
 		{
 			Session.Send(786, null);
 			UseSkillEnd = true;

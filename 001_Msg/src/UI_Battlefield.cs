@@ -430,7 +430,7 @@ public class UI_Battlefield : MonoBehaviour, IGuideIsUiReady
             }
             SetSkillIcon(false);
         }
-        else
+        else if (Battlefield.Instance.ActionHero != null)
         {
             SetSkillIcon(false);
         }
