@@ -62,6 +62,7 @@ public class UI_Battlefield_Settle_CardItem : UI_Behaviour
             if(data != null)
                 this.OnOpenWindow(data.dropItem.itemDataId, data.dropItem.itemNum);
 
+            trans__card_face.localRotation = Quaternion.Euler(new Vector3(0, 90, 0));
             RotateFaceCard(() =>
             {
                 if (drawCardEndCallBack != null)
