@@ -266,11 +266,15 @@ public class UI_Battlefield_Settle_Win : UI_Behaviour_Language,IGuideIsUiReady
         bool isNormalFight = false;
         isNormalFight = date.CheckIsInFight();
         // Only normal story fights record stars and decide the card reward. canShowCard is
-        // assigned nowhere else.
+        // assigned only in this if/else.
         if (isNormalFight)
         {
             date.UpdateDataAfterFightWin(data.star);
             canShowCard = date.CheckNormalCardTotalTimes() > 0 || date.CheckVipCardCanReward();
+        }
+        else
+        {
+            canShowCard = false;
         }
         starIcon.Reset();
         starIcon.gameObject.SetActive(isNormalFight);
@@ -617,6 +621,7 @@ public class UI_Battlefield_Settle_Win : UI_Behaviour_Language,IGuideIsUiReady
                 Debug.LogError("Award Data Exception");
                 return;
             }
+            text__exp_num.transform.parent.gameObject.SetActive(true);
             itemLength = rewardInfo.SuccessReward.Count;
             text__coin_num.text = data.changeCurrency == null || data.changeCurrency.Count <= 0 ? "0" : data.changeCurrency[0].value.ToString();
             if (isArena)
