@@ -108,7 +108,7 @@ public class UI_Battlefield_SkillIcon : MonoBehaviour {
 			image__mana.gameObject.SetActive(true);
 		}
 		// Type 1 always makes the toggle non-interactive, while its overlay stays hidden by the
-		// check below; types outside 1 to 4 keep the previous label text.
+		// check below unless mana is short; types outside 1 to 4 keep the previous label text.
 		if(skillInfo.SkillType == 1)
 		{
 			toggle.interactable = false;
@@ -130,8 +130,8 @@ public class UI_Battlefield_SkillIcon : MonoBehaviour {
 
 		//技能按钮置灰(mp不足以释放技能的,非主动技能，非留有一口血)
 		if((Battlefield.Instance.mp >= skillInfo.CostMana)
-			&&((skillInfo.SkillType == 3 || skillInfo.SkillType == 4)&&hero.Info.ifSlay) ||
-			 (skillInfo.SkillType == 1 || skillInfo.SkillType == 2))
+			&&(((skillInfo.SkillType == 3 || skillInfo.SkillType == 4)&&hero.Info.ifSlay) ||
+			 (skillInfo.SkillType == 1 || skillInfo.SkillType == 2)))
 		{
 			image__disable.gameObject.SetActive(false);
 		}
