@@ -116,9 +116,9 @@ public class UI_Common_ExChange : UI_Behaviour_Language
             if ((useNumber + 10) <= MaxNumber && (useNumber + 10) <= ownNumber && cache_Shopiteminfo._costCoin[1] * (useNumber + 10) <= chnageHaveCurrencyValue)
                 useNumber += 10;
             else if (ownNumber > MaxNumber)
-                useNumber = maxChoice < MaxNumber ? maxChoice : MaxNumber;
+                useNumber = Math.Max(1, maxChoice < MaxNumber ? maxChoice : MaxNumber);
             else
-                useNumber = maxChoice < ownNumber ? maxChoice : ownNumber;
+                useNumber = Math.Max(1, maxChoice < ownNumber ? maxChoice : ownNumber);
             SetNumberTextUpdateShow();
         }
         else if (go == button__cancel.gameObject)
