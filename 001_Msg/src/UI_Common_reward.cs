@@ -179,10 +179,11 @@ public class UI_Common_reward : UI_Behaviour_Language
     List<int> numlist = new List<int>();
     private List<object> GetObjectDataList(int totalNum)
     {
-        // The list is built once and reused; later calls ignore totalNum even if Type has changed.
+        // The list is reused and rebuilt whenever totalNum differs from its current count.
         // For example, 50 gives places 1 to 50.
-        if (numlist.Count <= 0)
+        if (numlist.Count != totalNum)
         {
+            numlist.Clear();
             for (int i = 1; i <= totalNum; i++)
             {
                 numlist.Add(i);
