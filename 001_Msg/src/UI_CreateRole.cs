@@ -365,6 +365,8 @@ public class UI_CreateRole : UIWindow
         image__grunt_slected.transform.Find("image__selectedlight_small").GetComponent<Image>().DOFade(0, 1).From();
         // LocalAxisAdd with infinite loops keeps adding -180 degrees per second, so the glow spins
         // steadily and never snaps back.
+        image__grunt_slected.transform.Find("image__selectedlight_big").GetComponent<RectTransform>().DOKill();
+        image__grunt_slected.transform.Find("image__selectedlight_small").GetComponent<RectTransform>().DOKill();
         image__grunt_slected.transform.Find("image__selectedlight_big").GetComponent<RectTransform>().DOLocalRotate(new Vector3(0, 0, -180), 1, RotateMode.LocalAxisAdd)
             .SetLoops(-1).SetEase(Ease.Linear);
         image__grunt_slected.transform.Find("image__selectedlight_small").GetComponent<RectTransform>().DOLocalRotate(new Vector3(0, 0, -180), 1, RotateMode.LocalAxisAdd)
@@ -395,6 +397,8 @@ public class UI_CreateRole : UIWindow
         tween___grunt_normal.PlayForward();
         image__aimee_slected.transform.Find("image__selectedlight_big").GetComponent<Image>().DOFade(0, 1).From();
         image__aimee_slected.transform.Find("image__selectedlight_small").GetComponent<Image>().DOFade(0, 1).From();
+        image__aimee_slected.transform.Find("image__selectedlight_big").GetComponent<RectTransform>().DOKill();
+        image__aimee_slected.transform.Find("image__selectedlight_small").GetComponent<RectTransform>().DOKill();
         image__aimee_slected.transform.Find("image__selectedlight_big").GetComponent<RectTransform>().DOLocalRotate(new Vector3(0, 0, -180), 1, RotateMode.LocalAxisAdd)
         .SetLoops(-1).SetEase(Ease.Linear);
         image__aimee_slected.transform.Find("image__selectedlight_small").GetComponent<RectTransform>().DOLocalRotate(new Vector3(0, 0, -180), 1, RotateMode.LocalAxisAdd)
