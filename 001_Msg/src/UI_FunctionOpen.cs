@@ -96,6 +96,7 @@ public class UI_FunctionOpen : UI_Behaviour_Language
     {
         if (go == this.button__close.gameObject && canClick)
         {
+            canClick = false;
             BeginButtonTransferOnClick();
         }
     }
