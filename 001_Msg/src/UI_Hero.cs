@@ -816,6 +816,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
     /// never refilled, so this countdown works once per window instance.
     /// </summary>
     List<int> tempLoadCheckList = new List<int> { 0,0,0 };
+    private bool isRuneLoading = false;
     private void CheckLoadProgress()
     {
         // The three loads may finish in any order, so _uiRune can be assigned by its callback
@@ -824,6 +825,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
         tempLoadCheckList.Remove(0);
         if (tempLoadCheckList.Count <= 0)
         {
+            isRuneLoading = false;
             Transform uiInlayPanel = transform.Find("UI_Rune_InlayPanel");
             Transform uiRuneInfo = transform.Find("UI_Rune_InfoPanel");
             if (uiInlayPanel == null || uiRuneInfo == null)
@@ -850,8 +852,11 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
         }
         if (!FunctionOpenUtil.CheckFunctionCanOpen("Rune"))
             return;
+        if (isRuneLoading)
+            return;
         if (_uiRune == null)
         {
+            isRuneLoading = true;
             LoadRuneThenOpen();
         }
         else
