@@ -499,6 +499,7 @@ public class UI_HeroRecruit : UI_Behaviour_Language, IGuideIsUiReady, IShopCompo
             time = 0;
             freetimestamp = currentShowCamp == 1 ? ClientDateBase.Instance().HeroRecruitData.FreeTime : ClientDateBase.Instance().HeroRecruitData.FreeTime;
             freetimestamp = 0;
+            ClientDateBase.Instance().HeroRecruitData.FreeTime = 0;
             text_free.transform.parent.gameObject.SetActive(freetimestamp == 0);
             text__countdown_time.enabled = freetimestamp > 0;
             isCalculate = false;

@@ -48,6 +48,7 @@ namespace DataBaseSpace
         public int FreeTime
         {
             get { return _freeTime; }
+            set { _freeTime = value; }
         }
 
         public int HumitemCount
