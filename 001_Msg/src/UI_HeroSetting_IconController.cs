@@ -54,9 +54,10 @@ public class UI_HeroSetting_IconController : UI_Behaviour
             canPlaySound = true;
             isRepeat = false;
          
-            // For the same hero id the sprite is not reloaded and the frame is left as it is.
+            // For the same hero id the sprite is not reloaded; only the frame is refreshed.
             if (cache_Heroinfo != null && cache_Heroinfo.Id == heroInFo.Id)
             {           
+                UpdateImageFrame(true);
                 return;
             }
           
