@@ -122,6 +122,7 @@ public class UI_Hero_HeroEquipItem : UI_Behaviour
     public void Reset()
     {
         InitWindow();
+        _eqpInfo = null;
         image__equip_icon.sprite = defaultSprite;
         image__equippromote.enabled = false;
         image__equip_open.gameObject.SetActive(false);
