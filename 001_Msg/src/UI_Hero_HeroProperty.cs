@@ -207,7 +207,10 @@ public class UI_Hero_HeroProperty : UI_Behaviour_Language
     void OnClick(GameObject go)
     {
         // The tips window opens first, then the owning screen plays its opening tween.
-        _propertyTips.OpenWindow();
+        if (_propertyTips != null)
+        {
+            _propertyTips.OpenWindow();
+        }
 
         // Exactly one owner is expected: the hero screen, or, when that is null, the pokedex
         // screen set through SetPokeDex.
@@ -229,6 +232,11 @@ public class UI_Hero_HeroProperty : UI_Behaviour_Language
 		if (objects == null || objects.Length <= 1)
 		{
 			ResetToggles();
+		}
+
+		if (objects == null || objects.Length == 0)
+		{
+			return;
 		}
 
 		// The first argument must be a C_HeroInFo. Anything else leaves every label, icon and the
