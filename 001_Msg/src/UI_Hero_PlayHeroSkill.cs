@@ -184,6 +184,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
             onlyPlayHitEffect(show, callback);//播放受击的动画
             return;
         }
+        int remaining = show.AddtionEffect.Count;
         switch (show.AddtionEffectType)
         {
             case -1:
@@ -219,7 +220,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
                             Destroy(go);
                             playOneHitEffect(ei, (string)args[2]);
                             //播放结束
-                            if (callback != null)
+                            if (callback != null && --remaining == 0)
                             {
                                 callback();
                             }
@@ -241,7 +242,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
                         //目标的 特效受击
                         onlyPlayHitEffect(show);
                         //播放结束
-                        if (callback != null)
+                        if (callback != null && --remaining == 0)
                         {
                             callback();
                         }
@@ -262,7 +263,7 @@ public class UI_Hero_PlayHeroSkill : MonoBehaviour
                         EffectInfo ei = objs[0] as EffectInfo;
                         playOneHitEffect(ei, null);
                         //播放结束
-                        if (callback != null)
+                        if (callback != null && --remaining == 0)
                         {
                             callback();
                         }
