@@ -9,8 +9,8 @@ using UnityEngine.UI;
 public class UI_Hero_ProPertyScrollRect : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHandler
 {
     /// <summary>
-    /// Drag direction from the last OnDrag frame; OnEndDrag reads it to choose which neighbouring
-    /// panel to snap to.
+    /// Scroll direction from the last OnDrag frame (a finger moving left scrolls toward the right
+    /// page); OnEndDrag reads it to choose which neighbouring panel to snap to.
     /// </summary>
     private UI_Enum.ScrollDirectionEnum _enumCommon = UI_Enum.ScrollDirectionEnum.Left;
     private Text text__basicProperty;
@@ -75,7 +75,7 @@ public class UI_Hero_ProPertyScrollRect : MonoBehaviour, IDragHandler, IBeginDra
 
     public void OnDrag(PointerEventData eventData)
     {
-        if (eventData.delta.x > 0)
+        if (eventData.delta.x < 0)
         {
             _enumCommon = UI_Enum.ScrollDirectionEnum.Right;
         }
@@ -101,7 +101,7 @@ public class UI_Hero_ProPertyScrollRect : MonoBehaviour, IDragHandler, IBeginDra
         {
             case UI_Enum.ScrollDirectionEnum.Right:
             {
-                // Dragging right from the middle page goes to advanced; from another page inside
+                // Scrolling toward the right page from the middle page goes to advanced; from another page inside
                 // the middle band it returns to growth.
                 if (m_ScrollRect.horizontalNormalizedPosition > 0.3f && m_ScrollRect.horizontalNormalizedPosition < 0.6f)
                 {
@@ -126,7 +126,7 @@ public class UI_Hero_ProPertyScrollRect : MonoBehaviour, IDragHandler, IBeginDra
             }
             case UI_Enum.ScrollDirectionEnum.Left:
             {
-                // Mirror of the right case: a left drag from the middle page goes to basic.
+                // Mirror of the right case: scrolling toward the left page from the middle page goes to basic.
                 if (m_ScrollRect.horizontalNormalizedPosition > 0.3f && m_ScrollRect.horizontalNormalizedPosition < 0.6f)
                 {
                     if (type == 1)
