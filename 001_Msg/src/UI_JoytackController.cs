@@ -1,8 +1,9 @@
 using System;
 
 using UnityEngine;
+using UnityEngine.EventSystems;
 
-public class UI_JoytackController : MonoBehaviour
+public class UI_JoytackController : MonoBehaviour, IDragHandler
 {
 	static Channel callback_start = new Channel();
 	static Channel callback_stop = new Channel();
@@ -95,6 +96,10 @@ public class UI_JoytackController : MonoBehaviour
 		SingletonGeneric<GuideMan>.Instance.CheckTodo4_Draging(false);
 		RunStopCallback();
         LegacyLogger.Log("joy","joytack free");
+	}
+	public void OnDrag(PointerEventData eventData)
+	{
+		ev_OnDrag(gameObject, eventData.position);
 	}
 	void ev_OnDrag(GameObject go, Vector2 dragPos)
 	{
