@@ -113,6 +113,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
     {
         toolUiButtonController__mathch.Set__IsEnable(!isInPkTime);
         isInPkTime = !isInPkTime;
+        TryBeginCountDown();
     }
     #endregion
 
@@ -261,7 +262,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
 
         C_Common__Reward rewardItem = null;
         // Scans from the last entry down and stops at the first tier whose MaxScore is at least
-        // the score. rewardItem stays null if the score exceeds every MaxScore.
+        // the score. If the score exceeds every MaxScore, the tier with the highest MaxScore is used.
         for (int i = ClientDateBase.Instance().LadderData.LadderDanRewardList.Count - 1; i >= 0; i--)
         {
             if (ladderScore <= ClientDateBase.Instance().LadderData.LadderDanRewardList[i].MaxScore)
@@ -271,6 +272,21 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
                 break;
             }
 
+        }
+
+        if (rewardItem == null)
+        {
+            foreach (var item in ClientDateBase.Instance().LadderData.LadderDanRewardList)
+            {
+                if (rewardItem == null || item.MaxScore > rewardItem.MaxScore)
+                {
+                    rewardItem = item;
+                }
+            }
+            if (rewardItem != null)
+            {
+                ClientDateBase.Instance().LadderData.rankID = rewardItem.Id;
+            }
         }
 
         image__dan.overrideSprite = SingletonGeneric<ResMan>.Instance.LoadSprite("ArenaDan/" + rewardItem.Dan);
@@ -538,7 +554,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
     /// <summary>
     /// Returns the first Begin or End, in list order, that is still in the future. After the last
     /// window of the day nothing qualifies, so it logs an error and returns default(DateTime); the
-    /// countdown then receives a large negative span.
+    /// countdown is then not started.
     /// </summary>
     private DateTime GetTargetBegiTime(TimeType type)
     {
@@ -580,7 +596,13 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         // For example, at 12:30 inside the 11–13 window the target is End 13:00, giving 1800
         // seconds.
         var second = GetTargetBegiTime(type) - DataBaseSpace.ClientTimeData.GetRealSystemTime();
-        _calculateTime.SetData(this, second.TotalSeconds, CalculateType.StopWhenDisable);
+        // UI_CalculateTime counts whole seconds, so the span is rounded up and the timeout lands
+        // on or after the boundary.
+        double wait = Math.Ceiling(second.TotalSeconds);
+        if (wait > 0)
+        {
+            _calculateTime.SetData(this, wait, CalculateType.StopWhenDisable);
+        }
         // This overwrites the state set by UpdateTimesUiShow and ignores remaining challenges
         // until the next update.
         toolUiButtonController__mathch.Set__IsEnable(isInPkTime);
