@@ -793,10 +793,10 @@ public class UI_Main : UI_Behaviour_Language, IGuideIsUiReady, UI_Interface.IUiS
 
         if (_isBottomGroupClose)
         {
-            // When opening, the horizontal tween asks the guide to continue. The vertical tween
-            // flips the closed flag. The guide check may run before that flag changes.
-            bottom_horizontalRt.DOAnchorPos(new Vector2(-23, 3.81f), 0.35f).OnComplete(_callbackWhenCanReqGuideSys);
-            bottom_verticalRt.DOAnchorPos(new Vector2(0, 24), 0.35f).OnComplete(_callbackAfterBottomTweenDone);
+            // When opening, the vertical tween flips the closed flag and then asks the guide to
+            // continue.
+            bottom_horizontalRt.DOAnchorPos(new Vector2(-23, 3.81f), 0.35f);
+            bottom_verticalRt.DOAnchorPos(new Vector2(0, 24), 0.35f).OnComplete(() => { _callbackAfterBottomTweenDone(); _callbackWhenCanReqGuideSys(); });
             bottom_mainMenuRt.DOLocalRotate(new Vector3(0, 0, 0), 0.1f);
             uiMainTalking.SetPositionHeightAfterTween(false);
             UpdateStoryButtonState();
