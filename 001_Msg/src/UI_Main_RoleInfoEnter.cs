@@ -58,6 +58,7 @@ public class UI_Main_RoleInfoEnter : UI_Behaviour_Language
 		// Icon and name are set at once; the level text is written only in updateDisplay.
 		image__role_icon.overrideSprite = ResMan.Instance.LoadIcon_Hero (ResMan.Instance.LoadCSV_HeroInfo (playerVO.heroId).HeroIcon);
 		text__role_name.text = playerVO.playerName;
+		updateDisplay();
 	}
 
 	protected override void OnRegistWindow ()
