@@ -244,8 +244,11 @@ public class UI_PlayerTeam : UIWindow {
     }
     void OnMyTeamChange(object _param)
     {
-        // Any change to my team resyncs the shown target to the team's type before redrawing.
-        mSelectTargetInfo = ClientDateBase.Instance()._GroupData.GetTeamTargetInfo(ClientDateBase.Instance()._GroupData.GetMyTeam().teamType);
+        // While in a team, any change to my team resyncs the shown target to the team's type before redrawing.
+        if (ClientDateBase.Instance()._GroupData.IsInTeam)
+        {
+            mSelectTargetInfo = ClientDateBase.Instance()._GroupData.GetTeamTargetInfo(ClientDateBase.Instance()._GroupData.GetMyTeam().teamType);
+        }
         updateMyTeamState();
     }
     void OnTeamListChange(object _param)
