@@ -60,7 +60,7 @@ public class UI_Story_SweepReward : UI_Behaviour_Language
         {
             // Grid of 5 columns 75 apart starting at x 35, rows at y -35 and -108; item 6 (index
             // 5) lands at (35, -108). Only two rows are placed.
-            DelayHelper.DelayDo(i * interaveTime, index => uiCommonItemArrary[index].CacheTransform.DOAnchorPos(new Vector2(index%5==0?35+index*75:(index%5*75+35), (index<=4 ? -35 : -108)), interaveTime), i);
+            DelayHelper.DelayDo(i * interaveTime, index => uiCommonItemArrary[index].CacheTransform.DOAnchorPos(new Vector2(index%5==0?35:(index%5*75+35), (index<=4 ? -35 : -108)), interaveTime), i);
         }
         // Returns the total reveal time, e.g. 4 items take 0.8 s.
         return showAnimationItems * interaveTime;
