@@ -437,7 +437,7 @@ public class UI_Team : UI_Behaviour_Language, IGuideIsUiReady
     {
         // Group updates that arrive while the screen is hidden are ignored. OnOpenWindow rebuilds
         // the formation anyway when the screen opens.
-        if (!isActiveAndEnabled)
+        if (!isActiveAndEnabled || !isSecretField)
             return;
         OpenSecretFieldFormation(true);
     }
