@@ -142,7 +142,7 @@ public class UI_Team_HeroControllers : UI_Behaviour,IDragHandler,IPointerDownHan
 		// Decides the gesture once per drag. A vertical move over 30 px scrolls the list. A
 		// horizontal move over 20 px that is larger than the vertical one pulls the hero out. If
 		// both match in one frame, the later HeroScrollOut wins.
-		if(canJudg && !_isDragOperate)
+		if(canJudg)
 		{
 			if(_endPoint != Vector2.zero)
 			{
@@ -199,6 +199,7 @@ public class UI_Team_HeroControllers : UI_Behaviour,IDragHandler,IPointerDownHan
     {
 		if(SingletonGeneric<GuideMan>.Instance.IsTeamGuiding() || OriginInfo == null || OriginInfo.CHeroInFo.IsDead)
 		{
+			_isDragOperate = false;
 			return;
 		}
 
@@ -212,8 +213,7 @@ public class UI_Team_HeroControllers : UI_Behaviour,IDragHandler,IPointerDownHan
 		{
 			_scrollrect.OnEndDrag(eventData);
 		}
-		// Not reset when the early return is taken, so later clicks stay blocked until a drag ends
-		// normally.
+		// Also reset when the early return is taken, so later clicks are not blocked.
 		_isDragOperate = false;
     }
 
