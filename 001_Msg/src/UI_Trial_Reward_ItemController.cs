@@ -50,7 +50,7 @@ public class UI_Trial_Reward_ItemController : UI_Behaviour_Language
             }
             else
             {
-                if (!uiCommonItems[i].transform.gameObject)
+                if (!uiCommonItems[i].transform.gameObject.activeSelf)
                 {
                     uiCommonItems[i].transform.gameObject.SetActive(true);
                 }
