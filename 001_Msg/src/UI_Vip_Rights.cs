@@ -94,6 +94,7 @@ public class UI_Vip_Rights : UI_Behaviour_Language
 				rightText = SingletonGeneric<ResMan>.Instance.LoadCSV_Language ("VipRights" + (1000 + i - 5));
 			}
 
+			rightValue = 0;
 			switch (i) {
 			case 0:
 			case 1:
