@@ -88,8 +88,8 @@ public class UI_Vip_VipShop_Item : UI_Behaviour_Language
 		text__item_price.text = (shopItemInFo._costCoin[1] * shopItemInFo.MaxTime).ToString ();
 		text_condition.text = SingletonGeneric<ResMan>.Instance.LoadCSV_Language ("Vip1004").Replace("%1",shopItemInFo.ConditionValue.ToString());
 
-		// A Discount of exactly 1 means no discount, so the badge is hidden.
-		if (shopItemInFo.Discount == 1f) {
+		// A Discount of exactly 10 means no discount, so the badge is hidden.
+		if (shopItemInFo.Discount == 10f) {
 			text__discount_value.enabled=false;
 		} else {
 			text__discount_value.enabled=true;
