@@ -92,9 +92,9 @@ public class UI_WelfareHall_Carnival : UI_Behaviour_Language, ICalculateTime
         else
         {
             // Day numbers count from the server start date, so the start day is day 1; dates past
-            // day 7 are ignored by the Day setter.
+            // day 7 show day 7.
             TimeSpan span = DateTime.Today - BeginDay;
-            Day = span.Days + 1;//第几天
+            Day = Math.Min(span.Days + 1, 7);//第几天
         }
 
         this.hmScrollView.SetDataList(new List<object>() { 1, 2, 3, 4, 5, 6, 7 });
