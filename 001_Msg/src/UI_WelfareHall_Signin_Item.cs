@@ -15,7 +15,7 @@ public class UI_WelfareHall_Signin_Item : UI_Behaviour_Language
 
     /// <summary>
     /// This field is static, so there is only one highlight effect shared by all sign-in items; it
-    /// stays on the item that first created it.
+    /// is moved to the item that can currently be signed.
     /// </summary>
     public static GameObject uieffectGameObject = null;
 
@@ -114,6 +114,10 @@ public class UI_WelfareHall_Signin_Item : UI_Behaviour_Language
                     {
                         uieffectGameObject = effectSys.ShowUiEffect("UI_effect_014",
                             new Vector3(0, 5f, 0), gameObject, 10);
+                    }
+                    else
+                    {
+                        uieffectGameObject.transform.SetParent(gameObject.transform, false);
                     }
 
                     uieffectGameObject.SetActive(true);
