@@ -98,7 +98,7 @@ public class TownStage : BaseStage
         yield return new WaitForSeconds(0.1f);
 
         // Raised only after the bar reaches 100 and a 0.1 second wait.
-        UIEventManager.DispatchEvent(9, null);
+        UIEventManager.DispatchEvent(UIDefine.Event_SceneProgressSmoonthClose, null);
         mIsStageLoaded = true;
     }
 

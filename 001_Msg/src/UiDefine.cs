@@ -9,7 +9,7 @@ public class UIDefine
 {
     //UiEvent define
     public const int Event_SceneProgress = 1;
-    public const int Event_SceneProgressSmoonthClose = 9;
+    public const int Event_SceneProgressSmoonthClose = 23;
     public const int Event_ShowMainUIName = 2;
     public const int Event_OpenBattleFieldScene = 3;
     public const int Event_BattleBackToCurrentScene = 4;
