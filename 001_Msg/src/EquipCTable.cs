@@ -82,7 +82,7 @@ public class EquipCVO : IRow
         {
             string[] temp = stringSplit[i].Split(':');
             EquipStrengthenPropertyIDList.Add(int.Parse(temp[0]));
-            EquipStrengthenPropertyValueList.Add(float.Parse(temp[1]));
+            EquipStrengthenPropertyValueList.Add(float.Parse(temp[1], System.Globalization.CultureInfo.InvariantCulture));
         }
 
         stringSplit = ForgeNeed.Split('|');

@@ -51,7 +51,7 @@ public class SkillInFoCVO : IRow
                 List<float> list = new List<float>();
                 for (int j = 0; j < vec1.Length; j++)
                 {
-                    list.Add(float.Parse(vec1[j]));
+                    list.Add(float.Parse(vec1[j], System.Globalization.CultureInfo.InvariantCulture));
                 }
                 skillValueList.Add(list);
             }

@@ -140,7 +140,7 @@ public class EffectInfo
         }
         EffectName = tmpElement[0];
         DummyName = tmpElement[1];
-        delay = float.Parse(delayInfo);
+        delay = float.Parse(delayInfo, System.Globalization.CultureInfo.InvariantCulture);
 
 
         isInvalid = true;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -38,9 +39,9 @@ namespace UnityEngine
             if (!sheet.HeadsMap.ContainsKey (field.ToUpper ()))
 				LegacyLogger.LogError ("csv", "字段不存在: \"" + field + "\" | CSV File:" + sheet.FullPathName);
 
-            // Rows with fewer fields than headers throw here for the trailing columns.
+            // Rows with fewer fields than headers yield an empty string for the trailing columns.
             var index = sheet.HeadsMap [field.ToUpper ()];
-            return data[index];
+            return index < data.Length ? data[index] : string.Empty;
         }
 		//获取整形数据
 		public int GetInt(string field)
@@ -51,12 +52,12 @@ namespace UnityEngine
 		//获取浮点数据
 		public float GetFloat(string field)
 		{
-			return float.Parse(Get(field) );
+			return float.Parse(Get(field), CultureInfo.InvariantCulture);
 		}
 		//获取双精度属性
 		public double GetDouble(string field)
 		{
-			return double.Parse(Get(field) );
+			return double.Parse(Get(field), CultureInfo.InvariantCulture);
 		}
 
 		public string[] GetArray(string field,char sep)
@@ -77,13 +78,13 @@ namespace UnityEngine
 		public float[] GetFloatArray(string field,char sep=',')
 		{
 			string[] dataList=GetArray(field,sep);    
-			float[] floatData=Array.ConvertAll(dataList, new Converter<string, float>(float.Parse));
+			float[] floatData=Array.ConvertAll(dataList, s => float.Parse(s, CultureInfo.InvariantCulture));
 			return floatData;
 		}
 		public double[] GetDoubleArray(string field,char sep=',')
 		{
 			string[] dataList=GetArray(field,sep);  
-			double[] doubData=Array.ConvertAll(dataList, new Converter<string, double>(double.Parse));
+			double[] doubData=Array.ConvertAll(dataList, s => double.Parse(s, CultureInfo.InvariantCulture));
 			return doubData;
 		}
 
@@ -95,13 +96,13 @@ namespace UnityEngine
 		public List<float> GetFloatList(string field,char sep=',')
 		{
 			string[] dataList=GetArray(field,sep);      
-			float[] floatData=Array.ConvertAll(dataList, new Converter<string, float>(float.Parse));
+			float[] floatData=Array.ConvertAll(dataList, s => float.Parse(s, CultureInfo.InvariantCulture));
 			return floatData.ToList();
 		}
 		public List<double> GetDoubleList(string field,char sep=',')
 		{
 			string[] dataList=GetArray(field,sep);   
-			double[] doubData=Array.ConvertAll(dataList, new Converter<string, double>(double.Parse));
+			double[] doubData=Array.ConvertAll(dataList, s => double.Parse(s, CultureInfo.InvariantCulture));
 			return doubData.ToList();
 		}
 		//格式化输出方法,生成CSV文件
