@@ -12,7 +12,7 @@ public class Widgt_UI_WelfareHall_Carnival_DayReward_Item : UI_Behaviour_Languag
     private GameObject gameObject_image__recevied;//已领取图片
 
     private C_Welfare_CarnivalInfo _cacheCWelfareCarnivalInfo;//缓存每个奖励Id的详细数据
-    private string str_condition;
+    private string str_condition = string.Empty;
     private TimeSpan span;
 
     private Text text__Language_recieved;
