@@ -29,6 +29,7 @@ public class tabCircle : MonoBehaviour
 	
 	public GameObject Get(int index)
 	{
+		Init();
 		// Only the upper bound is checked here.
 		if(index >= tabCircleIcons.Length){
             Logger.LogError("Arrary Index Out");
