@@ -118,16 +118,13 @@ public class Monster : NaveMeshActor<MonsterVO>
             ui_name_label = SingletonGeneric<ResMan>.Instance.Load_NameLabel("Label_MonsterName").GetComponent<Label_MonsterName>();
             string dummyPath = DummyHelper.GetDummyPath("Dummy0", dummyType);
             Transform t = Figure.transform.Find(dummyPath);
-            // With the dummy missing no label is attached, yet NameLabel.SetActive still runs
-            // next.
+            // With the dummy missing the label is attached to the figure itself.
             if (t == null)
             {
                 UnityEngine.Debug.LogError("[Dummy] Dummy0找不到：" + name);
+                t = Figure.transform;
             }
-            else
-            {
-                SetNameLabel(ui_name_label.gameObject, t.gameObject);
-            }
+            SetNameLabel(ui_name_label.gameObject, t.gameObject);
             NameLabel.SetActive(true);
         }    
 

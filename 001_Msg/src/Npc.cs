@@ -63,8 +63,13 @@ public class Npc : NaveMeshActor<NpcInfo>
             ui_name_label = SingletonGeneric<ResMan>.Instance.Load_NameLabel("Label_NpcName").GetComponent<Label_NpcName>();
             var scenceVo = SingletonGeneric<ResMan>.Instance.LoadCSV_NpcInfo(Info.npcId);
             string dummyPath = DummyHelper.GetDummyPath("Dummy0", scenceVo.DummyType);
-            // No null check here: a figure without the dummy path fails on t.gameObject.
+            // A figure without the dummy path gets the label on the figure itself.
             Transform t = Figure.transform.Find(dummyPath);
+            if (t == null)
+            {
+                UnityEngine.Debug.LogError("[Dummy] Dummy0找不到：" + name);
+                t = Figure.transform;
+            }
 
             SetNameLabel(ui_name_label.gameObject, t.gameObject);
             NameLabel.SetActive(true);
