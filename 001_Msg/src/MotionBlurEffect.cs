@@ -97,8 +97,9 @@ public class MotionBlurEffect : MonoBehaviour
 			this.curPercent = 0f;
 			if (this.onComplete != null)
 			{
-				this.onComplete();
+				Action callback = this.onComplete;
 				this.onComplete = null;
+				callback();
 			}
 		}
 	}

@@ -66,8 +66,9 @@ public class SwirlEffect : MonoBehaviour
 				this.forward = false;
 				if (this.onMiddle != null)
 				{
-					this.onMiddle();
+					Action callback = this.onMiddle;
 					this.onMiddle = null;
+					callback();
 				}
 			}
 		}
@@ -80,8 +81,9 @@ public class SwirlEffect : MonoBehaviour
 				this.curPercent = 0f;
 				if (this.onComplete != null)
 				{
-					this.onComplete();
+					Action callback = this.onComplete;
 					this.onComplete = null;
+					callback();
 				}
 			}
 		}
