@@ -80,11 +80,11 @@ public class UI_Bag_Batchuse : UI_Behaviour_Language{
         text__item_num.text = ownNumber.ToString ();
         text__use_num.text = useNumber.ToString ();
         // A key of -1 means using the item costs nothing; otherwise the cap is the cost item's
-        // count times the value. Example: 3 owned times 2 gives 6, used only when below the item's
-        // own count.
+        // count divided by the value, the cost of one use. Example: 6 owned at 2 a use gives 3,
+        // used only when below the item's own count.
         if (_currentInfo._UseCostItem.Key!=-1)
         {
-            int cost = ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(_currentInfo._UseCostItem.Key) * _currentInfo._UseCostItem.Value;
+            int cost = ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(_currentInfo._UseCostItem.Key) / _currentInfo._UseCostItem.Value;
             if (cost < _currentInfo.Count )
             {
                 ownNumber=cost;

@@ -221,7 +221,7 @@ namespace DataBaseSpace
 			// A Key of -1 means the item has no use cost, so the check passes.
 			if (CostItem.Key != -1)
 			{
-				if (ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(itemInFo._UseCostItem.Key) * itemInFo._UseCostItem.Value < itemInFo._UseCostItem.Value)
+				if (ClientDateBase.Instance().BagData.CompareItemIDGetItemCount(itemInFo._UseCostItem.Key) < itemInFo._UseCostItem.Value)
 				{
 					return false;
 				}
