@@ -420,14 +420,14 @@ public class UI_Talking : UI_Behaviour_Language
                 }
                 if (lengthofstr != 0)
                 {
-                    string Normalstr = str__text.Replace("%1", s1[i]);
+                    string Normalstr = str__text.Replace("%1", EscapeLabText(s1[i]));
                     s2 = s2 + Normalstr;
                 }
                 else
                 {
                     if (int.Parse(s1[i].Replace("#", string.Empty)) > emojinum__Max)
                     {
-                        string Normalstr = str__text.Replace("%1", s1[i]);
+                        string Normalstr = str__text.Replace("%1", EscapeLabText(s1[i]));
                         s2 = s2 + Normalstr;
                     }
                     else
@@ -441,12 +441,16 @@ public class UI_Talking : UI_Behaviour_Language
             {
                 if (s1[i] != String.Empty)
                 {
-                    string Normalstr = str__text.Replace("%1", s1[i]);
+                    string Normalstr = str__text.Replace("%1", EscapeLabText(s1[i]));
                     s2 = s2 + Normalstr;
                 }
             }
         }
         return s2;
+    }
+    private static string EscapeLabText(string s)
+    {
+        return s.Replace("\"", "\uFF02").Replace("<", "\uFF1C").Replace(">", "\uFF1E");
     }
     protected override void UpdateShowLanguage()
     {
