@@ -38,7 +38,7 @@ public class CreateRoleStage : BaseStage
         {
             // The scene load fills 0 to 98 of the loading bar; progress 0.5 shows 49. The UI asset
             // load then adds p * 10 on top of 98.
-            UIEventManager.DispatchEvent(1, (int)(ao.progress * 98));
+            UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, (int)(ao.progress * 98));
             yield return null;
         }
 
@@ -49,6 +49,6 @@ public class CreateRoleStage : BaseStage
 
             UINewManager.CloseWindow<UI_SceneLoading>();
         },
-            (float p, object extraParam) => { UIEventManager.DispatchEvent(1, 98 + p * 10); }, CacheType.Scene);
+            (float p, object extraParam) => { UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, 98 + p * 10); }, CacheType.Scene);
     }
 }

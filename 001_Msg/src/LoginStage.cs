@@ -26,7 +26,7 @@ public class LoginStage : BaseStage
         {
             // The scene load fills 0 to 90 and the UI_Login asset fills 90 to 100; progress 0.5
             // shows 45, half the asset shows 95.
-            UIEventManager.DispatchEvent(1, (int)(ao.progress * 90));
+            UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, (int)(ao.progress * 90));
             yield return null;
         }
 
@@ -44,7 +44,7 @@ public class LoginStage : BaseStage
                     UI_Loading.Instance.Destory();
                 }
             },
-            (float p, object extraParam) => { UIEventManager.DispatchEvent(1, 90 + p * 10); }, CacheType.Scene);
+            (float p, object extraParam) => { UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, 90 + p * 10); }, CacheType.Scene);
     }
 
     protected override void OnInitScene()

@@ -35,10 +35,10 @@ public class TownStage : BaseStage
 
         // Event 2 toggles the name labels, 3 opens a battle, 4 returns from one. All three must be
         // removed in OnLeaveStage.
-        UIEventManager.AddListener(2, OnMainUINameChange);//左上角的名字标签
+        UIEventManager.AddListener(UIDefine.Event_ShowMainUIName, OnMainUINameChange);//左上角的名字标签
 
-        UIEventManager.AddListener(3, OnOpenBattleFieldScene);
-        UIEventManager.AddListener(4, OnBattleBackToScene);
+        UIEventManager.AddListener(UIDefine.Event_OpenBattleFieldScene, OnOpenBattleFieldScene);
+        UIEventManager.AddListener(UIDefine.Event_BattleBackToCurrentScene, OnBattleBackToScene);
             
     }
 
@@ -53,7 +53,7 @@ public class TownStage : BaseStage
     IEnumerator start_loading_scene(string sceneName)
     {
         // Sets the bar back to 0 before loading.
-        UIEventManager.DispatchEvent(1, 0);
+        UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, 0);
 
         AsyncOperation async = Application.LoadLevelAsync(sceneName);
 
@@ -64,7 +64,7 @@ public class TownStage : BaseStage
             // The bar rises at most 5 per frame and stops at 90 while loading. If progress jumps
             // to 0.9, it shows 5, 10, 15 and so on, not 81 at once.
             fakeProgress = Math.Min(newprogress, fakeProgress + 5);
-            UIEventManager.DispatchEvent(1, fakeProgress);
+            UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, fakeProgress);
             yield return null;
         }
 
@@ -89,11 +89,11 @@ public class TownStage : BaseStage
             {
                 fakeProgress += 1;
             }
-            UIEventManager.DispatchEvent(1, fakeProgress);
+            UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, fakeProgress);
             yield return new WaitForEndOfFrame();
         }
 
-        UIEventManager.DispatchEvent(1, 100);
+        UIEventManager.DispatchEvent(UIDefine.Event_SceneProgress, 100);
 
         yield return new WaitForSeconds(0.1f);
 
@@ -145,10 +145,10 @@ public class TownStage : BaseStage
     {
         // Removes exactly the three handlers added in OnInitStage, before the base step and
         // ClearEvent.
-        UIEventManager.RemoveListener(2, OnMainUINameChange);
+        UIEventManager.RemoveListener(UIDefine.Event_ShowMainUIName, OnMainUINameChange);
 
-        UIEventManager.RemoveListener(3, OnOpenBattleFieldScene);
-        UIEventManager.RemoveListener(4, OnBattleBackToScene);
+        UIEventManager.RemoveListener(UIDefine.Event_OpenBattleFieldScene, OnOpenBattleFieldScene);
+        UIEventManager.RemoveListener(UIDefine.Event_BattleBackToCurrentScene, OnBattleBackToScene);
         base.OnLeaveStage();
         UIEventManager.ClearEvent();
     }

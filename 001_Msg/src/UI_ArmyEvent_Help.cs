@@ -131,7 +131,7 @@ public class UI_ArmyEvent_Help : UI_Behaviour_Language, ICalculateTime
 				return;
 			}
 			ArmyExchangeInfo exchangeInfo = new ArmyExchangeInfo(2, helpinfo.price.Key, helpinfo.price.Value, eventid, currentCount, helpinfo.Iteminfo.Id);
-			UIEventManager.DispatchEvent(6, exchangeInfo);
+			UIEventManager.DispatchEvent(UIDefine.Event_ArmyHelpExchange, exchangeInfo);
 		}
 	}
 

@@ -102,8 +102,8 @@ public class UI_Bag_Item : UI_Behaviour {
             if (canPlaySound) {
                 AudioManager.Instance.Play__Sound(MusicEnum.ToggleClick);
             }
-            // Event 14 carries the selected item; it fires only when the toggle turns on.
-            UIEventManager.DispatchEvent(14, _itemInfo);
+            // Event_UIBag_UpdateCurrentSelectItem carries the selected item; it fires only when the toggle turns on.
+            UIEventManager.DispatchEvent(UIDefine.Event_UIBag_UpdateCurrentSelectItem, _itemInfo);
         }
     }
     /// <summary>

@@ -205,7 +205,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
         mMenuTree.OnClickPreHandle = OnMenuClickPreHandle;
         mItemScrollView.actionElementClick = OnItemClick;
         ClientDateBase.Instance().CurrencyData.Add( this);
-        UIEventManager.AddListener(5, OnArmyShopChange);
+        UIEventManager.AddListener(UIDefine.Event_OpenArmyShop, OnArmyShopChange);
     }
 
     protected override void OnUnRegistWindow()
@@ -214,7 +214,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
         mItemScrollView.actionElementClick = null;
         mMenuTree.OnClickPreHandle = null;
         ClientDateBase.Instance().CurrencyData.Remove(this);
-        UIEventManager.RemoveListener(5, OnArmyShopChange);
+        UIEventManager.RemoveListener(UIDefine.Event_OpenArmyShop, OnArmyShopChange);
 
     }
 

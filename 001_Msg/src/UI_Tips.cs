@@ -231,11 +231,11 @@ public class UI_Tips : UI_Tips_NoOrigin
             #endregion 寻路NPC
         }
 
-        // While UI_Hero is open the action goes out through event 7 instead of running here. It
+        // While UI_Hero is open the action goes out through Event_heroTipsCallBack instead of running here. It
         // may be null when nothing matched.
         if (UIManager.Instance.IsUiActivity<UI_Hero>())
         {
-            UIEventManager.DispatchEvent(7, action);
+            UIEventManager.DispatchEvent(UIDefine.Event_heroTipsCallBack, action);
         }
         else
         {
