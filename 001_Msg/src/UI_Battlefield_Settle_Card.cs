@@ -123,7 +123,7 @@ public class UI_Battlefield_Settle_Card : UI_Behaviour, ICalculateTime
             cardItemArrary[i].SetPosition(i);
         }
 
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode.CS_DUPLICATE_EXTRACT, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_DUPLICATE_EXTRACT, this);
     }
 
     protected override void OnOpenWindow(params object[] objects)

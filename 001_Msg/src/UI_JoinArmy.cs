@@ -89,10 +89,9 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
 
     protected override void OnOpenWindow(params object[] objects)
     {
-        // Replies arrive as the negated request code, so the callbacks are keyed on -(short) of
-        // each MsgCode.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode.CS_LEGION_LIST, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(short)MsgCode.CS_LEGION_CREATE, this);
+        // Replies arrive as the negated request code, so the callbacks are keyed on the SC codes.
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_CREATE, this);
 
         // Guide requests run only after the opening tween ends, so guide steps find the screen
         // fully shown.
@@ -192,10 +191,10 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
         {
             // A successful create hides this whole screen, including the create panel parented
             // under it.
-            case -(short)MsgCode.CS_LEGION_CREATE:
+            case MsgCode.SC_LEGION_CREATE:
                 CacheGameObject.SetActive(false);
                 break;
-            case -(short)MsgCode.CS_LEGION_LIST:
+            case MsgCode.SC_LEGION_LIST:
                 JoinArmy();
                 break;
         }

@@ -77,9 +77,8 @@ public class UI_WelfareHall_SevenDayGift : UI_Behaviour_Language, IUIGesture
         uiGesture = transform.Find("RasyCastArea").GetOrAddComponent<UI_Gesture>();
         transform.Find("RasyCastArea").GetOrAddComponent<EmptyRayCast>();
         uiGesture.SetAction(this);
-        // The callback is registered under the negated login code, which this screen uses for
-        // server replies.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(int)MsgCode.CS_ACTIVITY_LOGIN_GET, this);
+        // The callback is registered under the reply code, the negated login code.
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ACTIVITY_LOGIN_GET, this);
     }
     public void Btn__RecieveReward()
     {

@@ -59,7 +59,7 @@ public class UI_WelfareHall_Signin : UI_Behaviour_Language
         _parentTransform= transform.Find("ScrollRect_reward/Grid_reward");
         text__signwords = transform.Find("text__signwords").GetComponent<Text>();
         _uiWelfareHall = transform.parent.GetComponent<UI_WelfareHall>();
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-(int)MsgCode.CS_ACTIVITY_SIGN, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ACTIVITY_SIGN, this);
 
     }
 
