@@ -29,7 +29,7 @@ public class ArenaProxy : BaseuiProxy
          {
              int type = (int)MsgCode.CS_RANK_INFO;
              CS_RankInfo gameMessage = new CS_RankInfo();
-             gameMessage.rankId = 1;
+             gameMessage.rankId = Client_Define.Rank__ArenaID;
              Session.Send((short)type, gameMessage);
 
              Session.Send((short)MsgCode.CS_ARENA_LOCAL_INFO);

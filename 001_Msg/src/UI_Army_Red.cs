@@ -93,7 +93,7 @@ public class UI_Army_Red : UI_Behaviour_Language
 
         // Rank list 6 is the envelope donor ranking; without it the list keeps whatever it showed
         // before.
-        RankDate data = ClientDateBase.Instance()._totalRankData.GetRankDate(6);
+        RankDate data = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArmyRedID);
         if (data == null) return;
         System.Collections.Generic.List<C_RankInfo> li = data.GetRankList();
         System.Collections.Generic.List<object> liGo = ConvertHelper.ConverDataToObjList(li);

@@ -178,9 +178,9 @@ public class UI_Battlefield_Settle_Lose : UI_Behaviour_Language
             value = rewardInfo.FailReward.Count;
             // The score is always shown as a loss, e.g. old 1200 and new 1180 gives "-20"; a rise
             // would also show with a minus.
-            this.text__score_change.text = "-" + UnityEngine.Mathf.Abs(data.arenaScore - ClientDateBase.Instance()._totalRankData.GetRankDate(1).RankValue).ToString();
+            this.text__score_change.text = "-" + UnityEngine.Mathf.Abs(data.arenaScore - ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID).RankValue).ToString();
             //更新积分
-            ClientDateBase.Instance()._totalRankData.GetRankDate(1).SetRankValue(data.arenaScore);
+            ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID).SetRankValue(data.arenaScore);
             //更新金币数量
             for (int i = 0; i < data.currency.Count; i++)
             {

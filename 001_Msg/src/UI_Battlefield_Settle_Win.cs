@@ -626,7 +626,7 @@ public class UI_Battlefield_Settle_Win : UI_Behaviour_Language,IGuideIsUiReady
             text__coin_num.text = data.changeCurrency == null || data.changeCurrency.Count <= 0 ? "0" : data.changeCurrency[0].value.ToString();
             if (isArena)
             {
-                rankDateInfo = ClientDateBase.Instance()._totalRankData.GetRankDate(1);
+                rankDateInfo = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID);
                 if (rankDateInfo != null)
                 {
                     // Shows the absolute difference with a plus sign. For example, 1200 against a

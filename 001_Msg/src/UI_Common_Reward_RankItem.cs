@@ -34,14 +34,14 @@ public class UI_Common_Reward_RankItem : UI_Behaviour
         switch (UI_Common_reward.Type)
         {
             case 1:
-                rankInfoList = ClientDateBase.Instance()._totalRankData.GetRankDate(1).GetRankList();
+                rankInfoList = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__ArenaID).GetRankList();
                 rankRewardInfo = ClientDateBase.Instance().RankRewardData.GetRankReward(DataBaseSpace.RewardEnum.Arena, rank_num);
                 break;
 
             case 2:
                 // Ladder rank data may be absent, in which case the name falls back to the
                 // no-player text below.
-                rankInfoList = ClientDateBase.Instance()._totalRankData.GetRankDate(2) != null ? ClientDateBase.Instance()._totalRankData.GetRankDate(2).GetRankList() : null;
+                rankInfoList = ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__LadderID) != null ? ClientDateBase.Instance()._totalRankData.GetRankDate(Client_Define.Rank__LadderID).GetRankList() : null;
                 rankRewardInfo = ClientDateBase.Instance().RankRewardData.GetRankReward(DataBaseSpace.RewardEnum.Ladder, rank_num);
                 break;
         }

@@ -351,7 +351,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         {
             SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_RANK_INFO, this);
             var pkg = new CS_RankInfo();
-            pkg.rankId = 2;
+            pkg.rankId = Client_Define.Rank__LadderID;
             Session.Send((short)MsgCode.CS_RANK_INFO, pkg);
         }
 
