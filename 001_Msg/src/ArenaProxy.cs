@@ -27,10 +27,9 @@ public class ArenaProxy : BaseuiProxy
          bool needRequestFromSever = ClientDateBase.Instance()._totalRankData.CanRequestRankDataFromSever(1);
          if (needRequestFromSever)
          {
-             int type = (int)MsgCode.CS_RANK_INFO;
              CS_RankInfo gameMessage = new CS_RankInfo();
              gameMessage.rankId = Client_Define.Rank__ArenaID;
-             Session.Send((short)type, gameMessage);
+             Session.Send(MsgCode.CS_RANK_INFO, gameMessage);
 
              Session.Send((short)MsgCode.CS_ARENA_LOCAL_INFO);
              Session.Send( (short)(MsgCode.CS_ARENA_LOCAL_BATTLE_LOG));

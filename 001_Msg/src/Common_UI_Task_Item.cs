@@ -64,10 +64,9 @@ public class Common_UI_Task_Item : UI_Behaviour_Language
         {
             // Sends the claim to the server; the row is not updated here and waits for new data in
             // OnOpenWindow.
-            const int id = (int)MsgCode.CS_QUEST_AWARD;
             Msg.CS_QuestAward msgInstacne = new Msg.CS_QuestAward();
             msgInstacne.questId = cacheTaskInfo.ID;
-            Session.Send(id, msgInstacne);
+            Session.Send(MsgCode.CS_QUEST_AWARD, msgInstacne);
         }
     }
 

@@ -44,10 +44,9 @@ public class GlobalMsg : IMsgProcesser
         // Not enough VIP experience requests the gold shop items instead of showing a tip.
         if (errCode == (int)ERROR_CODE.ERR_VIP_EXP_INSUFFICIENT)
         {
-            int sendCode = (short)MsgCode.CS_SHOP_LIST;
             Msg.CS_ShopItems send = new CS_ShopItems();
             send.shopId = Client_Define.ShopID_Vip;
-            Session.Send((short)sendCode, send);
+            Session.Send(MsgCode.CS_SHOP_LIST, send);
             return true;
         }
 		// Stamina and coin shortages stop auto play but still fall through to the generic tip.

@@ -231,11 +231,10 @@ public class Session : MapManager<Session, int, Player>
         ShopbBoughtInfo shopbBought = new ShopbBoughtInfo(shopTypeId, Itemid, useNumber);
         // The purchase is recorded locally before the request is sent.
         ClientDateBase.Instance().TotalShopData.RegisterShoppingInfo(shopbBought);
-        int code = (int)MsgCode.CS_SHOP_BUY;
         CS_ShopBuy pb = new CS_ShopBuy();
         pb.num = useNumber;
         pb.shopId = shopTypeId;
         pb.shopItemId = ShopitemId;
-        Session.Send(((short)code), pb);      
+        Session.Send(MsgCode.CS_SHOP_BUY, pb);      
     }
 }

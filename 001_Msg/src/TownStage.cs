@@ -237,10 +237,9 @@ public class TownStage : BaseStage
 
         #region Scene loaded
         // Tells the server the town is loaded again, with the player's area index.
-        var prot = (int)MsgCode.CS_SCENE_LOADED;
         var sceneLoadedMsg = new Msg.CS_Scene_Loaded();
         sceneLoadedMsg.areaId = Session.Self.Index;
-        Session.Send((short)prot, sceneLoadedMsg);
+        Session.Send(MsgCode.CS_SCENE_LOADED, sceneLoadedMsg);
         #endregion
     }
 

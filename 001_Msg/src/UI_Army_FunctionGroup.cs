@@ -111,10 +111,9 @@ public class UI_Army_FunctionGroup : UI_Behaviour_Language
         {
             // The ranking button only requests legion rank data; the ranking window opens
             // elsewhere through OpenArmyRed.
-            int sendCode = (int)MsgCode.CS_RANK_INFO;
             Msg.CS_RankInfo info = new Msg.CS_RankInfo();
             info.rankId = Client_Define.Rank__ArmyRedID;
-            Session.Send((short)sendCode, info);
+            Session.Send(MsgCode.CS_RANK_INFO, info);
         }
         else if (go == button__shop.gameObject)
         {

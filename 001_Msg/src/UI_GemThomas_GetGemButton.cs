@@ -35,10 +35,9 @@ public class UI_GemThomas_GetGemButton : UI_Behaviour_Language
             {
                 return;
             }
-            int protocol = (int)MsgCode.CS_GEM_THOMAS;
             CS_GemThomas msg = new CS_GemThomas();
             msg.type = _type;
-            Session.Send((short)protocol, msg);
+            Session.Send(MsgCode.CS_GEM_THOMAS, msg);
         }
     }
 

@@ -52,10 +52,9 @@ public class UI_Hero_Decompose : UIWindow
     }
     private void OnConfirmClick(GameObject go)
     {
-        int msgId = (int)MsgCode.CS_HERO_DECOMPOSE;
         CS_DecomposeHero pack = new CS_DecomposeHero();
         pack.heroId = mHeroId;
-        Session.Send((short)msgId, pack);
+        Session.Send(MsgCode.CS_HERO_DECOMPOSE, pack);
     }
 
     private List<int> getDecomposeItem(int heroId)

@@ -46,9 +46,8 @@ public class UI_Hero_HeroEquip : UI_Behaviour_Language
         // The click only counts while the controller has the button enabled.
         if (go == button__strengthen.gameObject && button__strengthen.enabled)
         {
-            const int msgId = (int)MsgCode.CS_EQUIP_ALL_UPGRADE;
             CS_EquipAllUpgrade pack = new CS_EquipAllUpgrade { heroId = uihero.CurrentHero.Id };
-            Session.Send((short)msgId, pack);
+            Session.Send(MsgCode.CS_EQUIP_ALL_UPGRADE, pack);
         }
     }
     #endregion

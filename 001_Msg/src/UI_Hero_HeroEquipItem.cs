@@ -86,9 +86,8 @@ public class UI_Hero_HeroEquipItem : UI_Behaviour
         // the server reply can find it and call EquipItem_SeverCallBack.
         if (ClientControllerCenter.Instance().ClientControllerHero.GetEquipItemCanOpenController().judgeEquipCanOpen(_uiHero.CurrentHero, _eqpInfo))
         {
-            const int msgId = (int)MsgCode.CS_HERO_EQUIP_OPEN;
             CS_HeroEquipOpen pack = new CS_HeroEquipOpen { heroId = _uiHero.CurrentHero.Id, equipId = _eqpInfo.EqpSeverID };
-            Session.Send((short)msgId, pack);
+            Session.Send(MsgCode.CS_HERO_EQUIP_OPEN, pack);
             ClientDateBase.Instance().HeroData.OpenEquipQueue.Enqueue(this);
             Session.ShowSmallLoading__WhenSendRequestToSever();
         }

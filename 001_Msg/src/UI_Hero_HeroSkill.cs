@@ -124,11 +124,10 @@ public class UI_Hero_HeroSkill : UI_Hero_BaseSKillDes
             // when the panel is drawn.
             if (!FunctionOpenUtil.CheckFunctionCanOpen("HeroSkill"))
                 return;
-            const int msgId = (int)MsgCode.CS_SKILL_UP;
             CS_SkillUpgrade pack = new CS_SkillUpgrade();
             pack.heroId = _heroinfo.Id;
             pack.skillIndex = skillIndex;
-            Session.Send((short)msgId, pack);
+            Session.Send(MsgCode.CS_SKILL_UP, pack);
         }
     }
 

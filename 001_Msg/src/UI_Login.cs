@@ -266,12 +266,11 @@ public class UI_Login : UIWindow ,IMsgCallBack
             PlayerPrefs.SetString("username", input__frame.text);
             PlayerPrefs.Save();
 
-            short id = (short)MsgCode.CS_LOGIN;
             Msg.CS_Login protoBody = new Msg.CS_Login();
             protoBody.password = "123456";
             protoBody.username = input__frame.text;
             protoBody.version = SingletonGeneric<VersionManager>.Instance.LocalVersion;
-            Session.Send(id, protoBody);
+            Session.Send(MsgCode.CS_LOGIN, protoBody);
         }
     }
 

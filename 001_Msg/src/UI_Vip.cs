@@ -149,10 +149,9 @@ public class UI_Vip : UI_Behaviour_Language, IGuideIsUiReady
     {
         // Asks the server for fresh tier-shop contents on every open, before the local views
         // refresh.
-        int id = (int)MsgCode.CS_SHOP_LIST;
         CS_ShopItems request = new CS_ShopItems();
         request.shopId = Client_Define.ShopID_Vip;
-        Session.Send((short)id, request);
+        Session.Send(MsgCode.CS_SHOP_LIST, request);
 
         UpdateVipData();
         // Reset must come before UpdateCoinGet: it closes the diamond panel and puts the tabs back

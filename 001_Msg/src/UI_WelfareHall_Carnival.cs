@@ -124,10 +124,9 @@ public class UI_WelfareHall_Carnival : UI_Behaviour_Language, ICalculateTime
         // The reward id is kept so that the reply handler knows which reward's items to show.
         int _ccWelfareCarnivalInfoId = (int)obj;
         this.reQuestId = _ccWelfareCarnivalInfoId;
-        int msgId = (int)MsgCode.CS_ACTIVITY_CARNIVAL_GET;
         Msg.CS_ActivitySeven msg = new Msg.CS_ActivitySeven();
         msg.rewardId = this.reQuestId;
-        Session.Send((short)msgId, msg);
+        Session.Send(MsgCode.CS_ACTIVITY_CARNIVAL_GET, msg);
         Session.ShowSmallLoading__WhenSendRequestToSever();
     }
 

@@ -82,11 +82,10 @@ public class UI_WelfareHall_SevenDayGift : UI_Behaviour_Language, IUIGesture
     }
     public void Btn__RecieveReward()
     {
-        int code = (int)MsgCode.CS_ACTIVITY_LOGIN_GET;
         Msg.CS_ActivityLogin csActivityLogin = new Msg.CS_ActivityLogin();
         // The request claims the currently viewed day, which may differ from today's day number.
         csActivityLogin.day = _currentDate;
-        Session.Send((short)code, csActivityLogin);
+        Session.Send(MsgCode.CS_ACTIVITY_LOGIN_GET, csActivityLogin);
         Session.ShowSmallLoading__WhenSendRequestToSever();
     }
 

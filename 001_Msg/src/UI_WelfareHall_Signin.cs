@@ -104,11 +104,10 @@ public class UI_WelfareHall_Signin : UI_Behaviour_Language
         }
         _teampinfo = info;
         _canSent = false;
-        int code = (int)MsgCode.CS_ACTIVITY_SIGN;
         Msg.CS_ActivitySign csActivitySign = new Msg.CS_ActivitySign();
         // The request always sends day 1, whichever item was clicked.
         csActivitySign.day = 1;
-        Session.Send((short)code, csActivitySign);
+        Session.Send(MsgCode.CS_ACTIVITY_SIGN, csActivitySign);
 
         Session.ShowSmallLoading__WhenSendRequestToSever();
 

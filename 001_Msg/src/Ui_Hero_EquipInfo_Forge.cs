@@ -306,11 +306,10 @@ public class Ui_Hero_EquipInfo_Forge : UI_Behaviour_Language {
     /// </summary>
     void SendForgeRequestToSever() {
 
-        int messageID = (int)MsgCode.CS_EQUIP_FORGE;
         var request = new Msg.CS_EquipUpgradeQuality();
         request.equipId = _equipInfo.EqpSeverID;
         request.heroId = _equipInfo.HeroID;
-        Session.Send((short)messageID, request);
+        Session.Send(MsgCode.CS_EQUIP_FORGE, request);
         // Shows the small loading indicator while waiting for the server's reply.
         Session.ShowSmallLoading__WhenSendRequestToSever();
 

@@ -273,7 +273,6 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
 
     void SendStrengthenRequestToSever(int number)
     {
-        int messageID = (int)MsgCode.CS_EQUIP_STRENGTHEN;
         var request = new Msg.CS_EquipUpgrade();
         // The currency choice reaches the server only as this flag. Every other type counts as
         // non-diamond.
@@ -281,7 +280,7 @@ public class Ui_Hero_EquipInfo_Strengthen : UI_Behaviour_Language
         request.equipId = _equipInfo.EqpSeverID;
         request.num = number;
         request.heroId = _equipInfo.HeroID;
-        Session.Send((short)messageID, request);
+        Session.Send(MsgCode.CS_EQUIP_STRENGTHEN, request);
         Session.ShowSmallLoading__WhenSendRequestToSever();
 
     }
