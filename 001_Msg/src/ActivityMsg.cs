@@ -14,14 +14,14 @@ public class ActivityMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_SIGN_LIST,SignList),//签到列表
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_LOGIN_LIST,LoginList),//登录有礼
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_CARNIVAL_LIST,CarnivalList),//狂欢七日
-            new MsgRegistInfo((short)MsgCode.SC_VIP_GIFT,VipGift),//vip礼包
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_TOTALRECHARGE,TotalRecharge),//累计充值
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_SIGN,Sign),//签到
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_CARNIVAL_GET,CarnivalGet),//狂欢七日领奖
-            new MsgRegistInfo((short)MsgCode.SC_ACTIVITY_LOGIN_GET,sevenDayGiftGet),//登录有礼
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_SIGN_LIST,SignList),//签到列表
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_LOGIN_LIST,LoginList),//登录有礼
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_CARNIVAL_LIST,CarnivalList),//狂欢七日
+            new MsgRegistInfo(MsgCode.SC_VIP_GIFT,VipGift),//vip礼包
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_TOTALRECHARGE,TotalRecharge),//累计充值
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_SIGN,Sign),//签到
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_CARNIVAL_GET,CarnivalGet),//狂欢七日领奖
+            new MsgRegistInfo(MsgCode.SC_ACTIVITY_LOGIN_GET,sevenDayGiftGet),//登录有礼
 
         };
     }

@@ -15,10 +15,10 @@ public class ArenaMsg : IMsgProcesser
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[] { 
-            new MsgRegistInfo((short)MsgCode.SC_ARENA_LOCAL_INFO, Info),//竞技场玩家信息
-            new MsgRegistInfo((short)MsgCode.SC_ARENA_LOCAL_OPPONENT_INFO, OpponentInfo),//对手信息
-            new MsgRegistInfo((short)MsgCode.SC_ARENA_LOCAL_BATTLE_LOG, BattleLog),//战报信息
-            new MsgRegistInfo((short)MsgCode.SC_ARENA_LOCAL_PAY_COUNT, PayCount),//购买次数
+            new MsgRegistInfo(MsgCode.SC_ARENA_LOCAL_INFO, Info),//竞技场玩家信息
+            new MsgRegistInfo(MsgCode.SC_ARENA_LOCAL_OPPONENT_INFO, OpponentInfo),//对手信息
+            new MsgRegistInfo(MsgCode.SC_ARENA_LOCAL_BATTLE_LOG, BattleLog),//战报信息
+            new MsgRegistInfo(MsgCode.SC_ARENA_LOCAL_PAY_COUNT, PayCount),//购买次数
 
         };
     }

@@ -19,7 +19,7 @@ public class ArenaProxy : BaseuiProxy
      public override void Reister(UIProxy proxy)
      {
          base.Reister(proxy);
-         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ARENA_LOCAL_INFO, this);
+         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ARENA_LOCAL_INFO, this);
      }
      public override void TryOpen(params object[] objects)
      {
@@ -31,8 +31,8 @@ public class ArenaProxy : BaseuiProxy
              gameMessage.rankId = Client_Define.Rank__ArenaID;
              Session.Send(MsgCode.CS_RANK_INFO, gameMessage);
 
-             Session.Send((short)MsgCode.CS_ARENA_LOCAL_INFO);
-             Session.Send( (short)(MsgCode.CS_ARENA_LOCAL_BATTLE_LOG));
+             Session.Send(MsgCode.CS_ARENA_LOCAL_INFO);
+             Session.Send( MsgCode.CS_ARENA_LOCAL_BATTLE_LOG);
              // Only loads the screen; it opens once NTF_FightArenaInfo arrives.
              uiproxy.TryJustLoadUi(GetUiName());
          }

@@ -22,15 +22,15 @@ public class ArmyProxy : BaseuiProxy
     public override void Reister(UIProxy proxy)
     {
         base.Reister(proxy);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_LEGION_INFO, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_LEGION_NOT_ADD, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_NOT_ADD, this);
     }
     public override void TryOpen(params object[] objects)
     {
         base.TryOpen();
         // Always requests guild info; the screen opens in OnCheck when an army notification
         // arrives.
-        Session.Send( (short)(MsgCode.CS_LEGION_INFO));
+        Session.Send( MsgCode.CS_LEGION_INFO);
         Session.ShowSmallLoading__WhenSendRequestToSever();
     }
 }

@@ -19,11 +19,11 @@ public class BagMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_ITEM_PACK,GetBagData),
-            new MsgRegistInfo((short)MsgCode.SC_ITEM_USE,ItemUse),
-            new MsgRegistInfo((short)MsgCode.SC_ITEM_COMPOUND,ItemCompound),
-            new MsgRegistInfo((short)MsgCode.SC_GEM_RESOLVE,Gemresolve),
-            new MsgRegistInfo((short)MsgCode.SC_GEM_UPGRADE,GemUpgrade),
+            new MsgRegistInfo(MsgCode.SC_ITEM_PACK,GetBagData),
+            new MsgRegistInfo(MsgCode.SC_ITEM_USE,ItemUse),
+            new MsgRegistInfo(MsgCode.SC_ITEM_COMPOUND,ItemCompound),
+            new MsgRegistInfo(MsgCode.SC_GEM_RESOLVE,Gemresolve),
+            new MsgRegistInfo(MsgCode.SC_GEM_UPGRADE,GemUpgrade),
         };
     }
 

@@ -250,7 +250,7 @@ public abstract class BasePlayer<INFO>:NewAnimatorHelper
 				Logic_Main.Ui_main.SetUIMainState(true);
 				Msg.CS_Scene_Loaded dd = new Msg.CS_Scene_Loaded();
 				dd.areaId = Session.Self.Index;
-				Session.Send((short)MsgCode.CS_SCENE_LOADED ,dd);
+				Session.Send(MsgCode.CS_SCENE_LOADED ,dd);
 			});
 		}else{
 			mNavAgent.enabled = false;

@@ -180,7 +180,7 @@ public class ChatRoom
 		dd.vipLv = SceneSTable.Instance.SelfVO.vipLv;
 		dd.time = ClientTimeData.GetServerTime();
 		dd.targetId = player_id;
-		ChatTcpManager.Instance.Send((short)MsgCode.CS_CHAT_SEND_MESSAGE, dd);
+		ChatTcpManager.Instance.Send(MsgCode.CS_CHAT_SEND_MESSAGE, dd);
 		ClientDateBase.Instance().TalkingData.AddTalkingData__Text(dd);
 	}
 	public static void SendMessage(string text, int channel)
@@ -192,7 +192,7 @@ public class ChatRoom
 		dd.isVoice = false;
 		dd.nickName = SceneSTable.Instance.SelfVO.playerName;
 		dd.vipLv = SceneSTable.Instance.SelfVO.vipLv;
-		ChatTcpManager.Instance.Send((short)MsgCode.CS_CHAT_SEND_MESSAGE, dd);
+		ChatTcpManager.Instance.Send(MsgCode.CS_CHAT_SEND_MESSAGE, dd);
 	}
 	public static void SendAudioMessage(string fileUrl, int channel, int toPlayerId, int fileTime)
 	{
@@ -207,6 +207,6 @@ public class ChatRoom
 		dd.vipLv = SceneSTable.Instance.SelfVO.vipLv;
 		dd.targetId = toPlayerId;
 		dd.voiceLength = fileTime;
-		ChatTcpManager.Instance.Send((short)MsgCode.CS_CHAT_SEND_MESSAGE, dd);
+		ChatTcpManager.Instance.Send(MsgCode.CS_CHAT_SEND_MESSAGE, dd);
 	}
 }

@@ -13,8 +13,8 @@ public class DungeonMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
 		{
-			new MsgRegistInfo((short)MsgCode.SC_DUNGEON_LIST,DungeonList),
-			new MsgRegistInfo((short)MsgCode.SC_LIVENESS_INFO,LivenessInfo)
+			new MsgRegistInfo(MsgCode.SC_DUNGEON_LIST,DungeonList),
+			new MsgRegistInfo(MsgCode.SC_LIVENESS_INFO,LivenessInfo)
 		};
     }
 

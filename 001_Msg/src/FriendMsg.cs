@@ -16,14 +16,14 @@ public class FriendMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_FRIEND_LIST,FriendList),
-            new MsgRegistInfo((short)MsgCode.SC_REMOVE_FIREND,Remove),
-           new MsgRegistInfo((short)MsgCode.SC_BLOCK_FIREND,Block),
-            new MsgRegistInfo((short)MsgCode.SC_RANDOM_FRIEND,Random),
-            new MsgRegistInfo((short)MsgCode.SC_FRIEND_FIND,Find),
-            new MsgRegistInfo((short)MsgCode.S_ADD_FIREND_REQUEST,RequestAdd),
-            new MsgRegistInfo((short)MsgCode.S_FRIEND_ADD_CONFIRM,S_AddConfirm),
-            new MsgRegistInfo((short)MsgCode.SC_FRIEND_ADD_CONFIRM,SC_Addconfirom),
+            new MsgRegistInfo(MsgCode.SC_FRIEND_LIST,FriendList),
+            new MsgRegistInfo(MsgCode.SC_REMOVE_FIREND,Remove),
+           new MsgRegistInfo(MsgCode.SC_BLOCK_FIREND,Block),
+            new MsgRegistInfo(MsgCode.SC_RANDOM_FRIEND,Random),
+            new MsgRegistInfo(MsgCode.SC_FRIEND_FIND,Find),
+            new MsgRegistInfo(MsgCode.S_ADD_FIREND_REQUEST,RequestAdd),
+            new MsgRegistInfo(MsgCode.S_FRIEND_ADD_CONFIRM,S_AddConfirm),
+            new MsgRegistInfo(MsgCode.SC_FRIEND_ADD_CONFIRM,SC_Addconfirom),
         };
     }
 

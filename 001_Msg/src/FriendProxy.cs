@@ -14,7 +14,7 @@ public class FriendProxy : BaseuiProxy
     public override void Reister(UIProxy _uiproxy)
     {
         base.Reister(_uiproxy);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_FRIEND_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_FRIEND_LIST, this);
     }
     public override string GetUiName()
     {
@@ -26,7 +26,7 @@ public class FriendProxy : BaseuiProxy
         // Once the friend data is loaded, later opens skip the request.
         if (!ClientDateBase.Instance()._FriendData.IsInit)
         {
-            Session.Send( (short)(MsgCode.CS_FIREND_LIST));
+            Session.Send( MsgCode.CS_FIREND_LIST);
             uiproxy.TryJustLoadUi(GetUiName());
         }
         else

@@ -11,8 +11,8 @@ public class GemMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_GEM_THOMAS_INFO,Info),
-            new MsgRegistInfo((short)MsgCode.SC_GEM_THOMAS,GetGem),
+            new MsgRegistInfo(MsgCode.SC_GEM_THOMAS_INFO,Info),
+            new MsgRegistInfo(MsgCode.SC_GEM_THOMAS,GetGem),
         };
     }
 

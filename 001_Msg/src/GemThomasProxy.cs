@@ -17,7 +17,7 @@ public class GemThomasProxy : BaseuiProxy
      public override void Reister(UIProxy proxy)
      {
          base.Reister(proxy);
-         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_GEM_THOMAS_INFO, this);
+         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_GEM_THOMAS_INFO, this);
      }
      public override void TryOpen(params object[] objects)
      {
@@ -25,7 +25,7 @@ public class GemThomasProxy : BaseuiProxy
          // After the first load, cached shop data is used and no request is sent.
          if (!ClientDateBase.Instance().GemThomasData.IsInit)
          {
-             Session.Send((short)MsgCode.CS_GEM_THOMAS_INFO);
+             Session.Send(MsgCode.CS_GEM_THOMAS_INFO);
              uiproxy.TryJustLoadUi(GetUiName());
          }
          else

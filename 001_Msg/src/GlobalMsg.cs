@@ -13,10 +13,10 @@ public class GlobalMsg : IMsgProcesser
         // failure.
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_ERROR,OnMessage_ERROR),//主要的错误处理
+            new MsgRegistInfo(MsgCode.SC_ERROR,OnMessage_ERROR),//主要的错误处理
             new MsgRegistInfo(-1,OnMessage_DISCONNECT),
             new MsgRegistInfo(-3,OnMessage_CANNOTCONNECT),
-            new MsgRegistInfo((short)MsgCode.S_VIP_FREE_TIME,OnMessage_FreeVipTimeEnd),
+            new MsgRegistInfo(MsgCode.S_VIP_FREE_TIME,OnMessage_FreeVipTimeEnd),
         };
     }
 
@@ -38,7 +38,7 @@ public class GlobalMsg : IMsgProcesser
 		// This error answers with a guild join request instead of a tip.
 		if (errCode == (int)ERROR_CODE.ERR_PLAYER_STATUS_IS_VIP) 
 		{
-			Session.Send ((short)MsgCode.CS_LEGION_APPLY,null);
+			Session.Send (MsgCode.CS_LEGION_APPLY,null);
 			return true;
 		}
         // Not enough VIP experience requests the gold shop items instead of showing a tip.

@@ -14,13 +14,13 @@ public class GroupMsg :IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.S_TEAM_REQ,RequestJoin),
-            new MsgRegistInfo((short)MsgCode.S_TEAM_INFO,TeamInfo),
-            new MsgRegistInfo((short)MsgCode.S_TEAM_ADD_INFO,NewTeamMemberJoin),
-            new MsgRegistInfo((short)MsgCode.S_TEAM_NOTIFY,TeamNotify),
-            new MsgRegistInfo((short)MsgCode.SC_TEAM_EXIT,ExitTeam),
-            new MsgRegistInfo((short)MsgCode.SC_TEAM_LIST,GetTeamListCallback),
-            new MsgRegistInfo((short)MsgCode.SC_TEAM_CHANGE_TYPE,ChangeTeamType)
+            new MsgRegistInfo(MsgCode.S_TEAM_REQ,RequestJoin),
+            new MsgRegistInfo(MsgCode.S_TEAM_INFO,TeamInfo),
+            new MsgRegistInfo(MsgCode.S_TEAM_ADD_INFO,NewTeamMemberJoin),
+            new MsgRegistInfo(MsgCode.S_TEAM_NOTIFY,TeamNotify),
+            new MsgRegistInfo(MsgCode.SC_TEAM_EXIT,ExitTeam),
+            new MsgRegistInfo(MsgCode.SC_TEAM_LIST,GetTeamListCallback),
+            new MsgRegistInfo(MsgCode.SC_TEAM_CHANGE_TYPE,ChangeTeamType)
         };
     }
 

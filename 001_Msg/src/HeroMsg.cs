@@ -17,19 +17,19 @@ public class HeroMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_HERO_LIST,HeroList),
-            new MsgRegistInfo((short)MsgCode.SC_HERO_UPGRADE_QUALITY,HeroRising),
-            new MsgRegistInfo((short)MsgCode.SC_HERO_RUNE_INLAY,HeroRuneInlay),
-            new MsgRegistInfo((short)MsgCode.SC_HERO_EQUIP_OPEN,HeroEquipOpen),
-            new MsgRegistInfo((short)MsgCode.SC_HERO_ADD_EXP,HeroAddExp),
-            new MsgRegistInfo((short)MsgCode.SC_EQUIP_STRENGTHEN,HeroEquipStrength),
-            new MsgRegistInfo((short)MsgCode.SC_EQUIP_FORGE,HeroEquipForge),
-            new MsgRegistInfo((short)MsgCode.SC_GEM_HERO_UPGRADE,HeroGemUpgrade),
-            new MsgRegistInfo((short)MsgCode.SC_EQUIP_WASH, HeroEquipWash),
-            new MsgRegistInfo((short)MsgCode.SC_GEM_INLAY, HeroGemInlay),
-            new MsgRegistInfo((short)MsgCode.SC_SKILL_UP,HeroSkillUp),
-            new MsgRegistInfo((short)MsgCode.SC_HERO_DECOMPOSE,HeroDecomposeHandler),
-            new MsgRegistInfo((short)MsgCode.SC_EQUIP_ALL_UPGRADE,HeroEquipAllUpgrade),
+            new MsgRegistInfo(MsgCode.SC_HERO_LIST,HeroList),
+            new MsgRegistInfo(MsgCode.SC_HERO_UPGRADE_QUALITY,HeroRising),
+            new MsgRegistInfo(MsgCode.SC_HERO_RUNE_INLAY,HeroRuneInlay),
+            new MsgRegistInfo(MsgCode.SC_HERO_EQUIP_OPEN,HeroEquipOpen),
+            new MsgRegistInfo(MsgCode.SC_HERO_ADD_EXP,HeroAddExp),
+            new MsgRegistInfo(MsgCode.SC_EQUIP_STRENGTHEN,HeroEquipStrength),
+            new MsgRegistInfo(MsgCode.SC_EQUIP_FORGE,HeroEquipForge),
+            new MsgRegistInfo(MsgCode.SC_GEM_HERO_UPGRADE,HeroGemUpgrade),
+            new MsgRegistInfo(MsgCode.SC_EQUIP_WASH, HeroEquipWash),
+            new MsgRegistInfo(MsgCode.SC_GEM_INLAY, HeroGemInlay),
+            new MsgRegistInfo(MsgCode.SC_SKILL_UP,HeroSkillUp),
+            new MsgRegistInfo(MsgCode.SC_HERO_DECOMPOSE,HeroDecomposeHandler),
+            new MsgRegistInfo(MsgCode.SC_EQUIP_ALL_UPGRADE,HeroEquipAllUpgrade),
         };
     }
     //英雄列表请求返回

@@ -19,12 +19,12 @@ public class HeroRecruitProxy : BaseuiProxy
     public override void Reister(UIProxy proxy)
     {
         base.Reister(proxy);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_HERO_TAVERN_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_HERO_TAVERN_INFO, this);
     }
     public override void TryOpen(params object[] objects)
     {
         base.TryOpen(objects);
-        Session.Send((short)(MsgCode.CS_HERO_TAVERN_INFO));
+        Session.Send(MsgCode.CS_HERO_TAVERN_INFO);
         uiproxy.TryJustLoadUi(GetUiName());
     }
 }

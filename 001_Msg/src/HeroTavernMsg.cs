@@ -17,8 +17,8 @@ public class HeroTavernMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((short)MsgCode.SC_HERO_TAVERN_INFO,HeroTvaernInfo),
-            new MsgRegistInfo((short)MsgCode.SC_HERO_TAVERN_EXTRACT,HeroTavernExtract),
+            new MsgRegistInfo(MsgCode.SC_HERO_TAVERN_INFO,HeroTvaernInfo),
+            new MsgRegistInfo(MsgCode.SC_HERO_TAVERN_EXTRACT,HeroTavernExtract),
         };
     }
 

@@ -17,11 +17,11 @@ public class LadderMsg : IMsgProcesser
 	{
 		return new MsgRegistInfo[] {
 			
-			new MsgRegistInfo((short)MsgCode.SC_LADDER_INFO,Info),
-			new MsgRegistInfo((short)MsgCode.SC_LADDER_BOX_LIST,BoxList),
-			new MsgRegistInfo((short)MsgCode.SC_LADDER_BOX_AWARD,BoxAward),
-            new MsgRegistInfo((short)MsgCode.SC_LADDER_PAY_COUNT,PayCount),
-            new MsgRegistInfo((short)MsgCode.SC_LADDER_CANCEL_MATCHING,CancelMatch),
+			new MsgRegistInfo(MsgCode.SC_LADDER_INFO,Info),
+			new MsgRegistInfo(MsgCode.SC_LADDER_BOX_LIST,BoxList),
+			new MsgRegistInfo(MsgCode.SC_LADDER_BOX_AWARD,BoxAward),
+            new MsgRegistInfo(MsgCode.SC_LADDER_PAY_COUNT,PayCount),
+            new MsgRegistInfo(MsgCode.SC_LADDER_CANCEL_MATCHING,CancelMatch),
             
 		};
 	}

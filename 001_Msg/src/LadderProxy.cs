@@ -17,7 +17,7 @@ public class LadderProxy : BaseuiProxy
     public override void Reister(UIProxy proxy)
     {
         base.Reister(proxy);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_LADDER_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LADDER_INFO, this);
     }
     public override void TryOpen(params object[] objects)
     {
@@ -30,7 +30,7 @@ public class LadderProxy : BaseuiProxy
             OnCheck(objects);
             return;
         }
-        Session.Send((short)(MsgCode.CS_LADDER_INFO));
+        Session.Send(MsgCode.CS_LADDER_INFO);
         uiproxy.TryJustLoadUi(GetUiName());
     }
 }

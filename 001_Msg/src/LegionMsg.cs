@@ -83,7 +83,7 @@ public class LegionMsg : IMsgProcesser
         ClientDateBase.Instance().CurrencyData.UpdateCurrency(create.currency);
         // The create reply carries no guild details, so the client asks for them; LegionInfo then
         // fills ArmyData when the answer arrives.
-        Session.Send((short)MsgCode.CS_LEGION_INFO);
+        Session.Send(MsgCode.CS_LEGION_INFO);
     }
 
     /// <summary>
@@ -314,7 +314,7 @@ public class LegionMsg : IMsgProcesser
         // to the new guild; otherwise only the name is stored.
         if (UIManager.Instance.IsUiActivity<UI_JoinArmy>())
         {
-            Session.Send((short)MsgCode.CS_LEGION_INFO);
+            Session.Send(MsgCode.CS_LEGION_INFO);
         }
         // %1 in the language text is replaced by the guild name.
         ErrorDialog.ShowTips(ResMan.Instance.LoadCSV_Language("Army1062").Replace("%1", ret.legionName));

@@ -21,7 +21,7 @@ public class RankMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MsgCode.SC_RANK_INFO, Rank),
+            new MsgRegistInfo(MsgCode.SC_RANK_INFO, Rank),
         };
     }
 

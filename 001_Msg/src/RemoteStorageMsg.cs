@@ -13,7 +13,7 @@ public class RemoteStorageMsg : IMsgProcesser
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[]{
-        new MsgRegistInfo((int)MsgCode.SC_KV_GET, onResult),
+        new MsgRegistInfo(MsgCode.SC_KV_GET, onResult),
         };
     }
     private void onResult(Packet pack)

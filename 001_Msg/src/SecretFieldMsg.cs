@@ -22,12 +22,12 @@ public class SecretFieldMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MsgCode.S_SECRET_ENTER, OnEnterSecretField),
-            new MsgRegistInfo((int) MsgCode.SC_SECRET_EVENT_INFO, OnGetEventInfo),
-            new MsgRegistInfo((int) MsgCode.SC_SECRET_HANDLE_EVENT, OnGetHandleInfo),
-            new MsgRegistInfo((int) MsgCode.S_SECRET_LAVER, OnGetLeaveInfo),
-            new MsgRegistInfo((int) MsgCode.S_SECRET_FORMATION_INFO, OnGetSecretFormationInfo),
-            new MsgRegistInfo((int) MsgCode.S_SECRET_FORMATION_CHANGE, OnGetSecretFormationChange),
+            new MsgRegistInfo(MsgCode.S_SECRET_ENTER, OnEnterSecretField),
+            new MsgRegistInfo(MsgCode.SC_SECRET_EVENT_INFO, OnGetEventInfo),
+            new MsgRegistInfo(MsgCode.SC_SECRET_HANDLE_EVENT, OnGetHandleInfo),
+            new MsgRegistInfo(MsgCode.S_SECRET_LAVER, OnGetLeaveInfo),
+            new MsgRegistInfo(MsgCode.S_SECRET_FORMATION_INFO, OnGetSecretFormationInfo),
+            new MsgRegistInfo(MsgCode.S_SECRET_FORMATION_CHANGE, OnGetSecretFormationChange),
         };
     }
 

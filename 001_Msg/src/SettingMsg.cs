@@ -13,9 +13,9 @@ public class SettingMsg : IMsgProcesser
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[]{
-           new MsgRegistInfo((int)MsgCode.SC_RANDOM_NAME, RandomName),
-           new MsgRegistInfo((int)MsgCode.SC_RENAME, Rename),
-           new MsgRegistInfo((int)MsgCode.SC_GMCMD, GM)};
+           new MsgRegistInfo(MsgCode.SC_RANDOM_NAME, RandomName),
+           new MsgRegistInfo(MsgCode.SC_RENAME, Rename),
+           new MsgRegistInfo(MsgCode.SC_GMCMD, GM)};
     }
 
     void RandomName(Packet pack)

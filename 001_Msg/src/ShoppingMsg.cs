@@ -20,13 +20,13 @@ public class ShoppingMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MsgCode.SC_SHOP_LIST, ShopList),
-            new MsgRegistInfo((int) MsgCode.SC_SHOP_BUY, ShopBuy),
-            new MsgRegistInfo((int) MsgCode.SC_DUPLICATE_PAY_COUNT, ShopDuplicateTimes),
-            new MsgRegistInfo((int) MsgCode.SC_ROLE_BUY_ENERGY, ShopEnergy),
-            new MsgRegistInfo((int) MsgCode.SC_PAY_BUY_SHOP, ShopRMB_Item),
-            new MsgRegistInfo((int) MsgCode.SC_GetMonth_Lif_AWARD, ShopRMB_GetLifeMonthCard_Reward),
-            new MsgRegistInfo((int) MsgCode.SC_PAY_CLIENT_BUY_SHOP, ShopRMB_password),
+            new MsgRegistInfo(MsgCode.SC_SHOP_LIST, ShopList),
+            new MsgRegistInfo(MsgCode.SC_SHOP_BUY, ShopBuy),
+            new MsgRegistInfo(MsgCode.SC_DUPLICATE_PAY_COUNT, ShopDuplicateTimes),
+            new MsgRegistInfo(MsgCode.SC_ROLE_BUY_ENERGY, ShopEnergy),
+            new MsgRegistInfo(MsgCode.SC_PAY_BUY_SHOP, ShopRMB_Item),
+            new MsgRegistInfo(MsgCode.SC_GetMonth_Lif_AWARD, ShopRMB_GetLifeMonthCard_Reward),
+            new MsgRegistInfo(MsgCode.SC_PAY_CLIENT_BUY_SHOP, ShopRMB_password),
         };
     }
 

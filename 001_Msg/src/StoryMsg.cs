@@ -18,12 +18,12 @@ public class StoryMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MsgCode.SC_STORY_INFO, StoryInfo),
-            new MsgRegistInfo((int) MsgCode.SC_STORY_NODE_BOX, StoryNodeBox),
-            new MsgRegistInfo((int) MsgCode.SC_STORY_BOX_AWARD, StoryBoxAward),
-            new MsgRegistInfo((int) MsgCode.SC_STORY_SWEEP, StorySweep),
-            new MsgRegistInfo((int) MsgCode.SC_DUPLICATE_EXTRACT, BattleCard),
-            new MsgRegistInfo((int) MsgCode.S_STORYNODE_COMPLETE, StoryNodeComplete),
+            new MsgRegistInfo(MsgCode.SC_STORY_INFO, StoryInfo),
+            new MsgRegistInfo(MsgCode.SC_STORY_NODE_BOX, StoryNodeBox),
+            new MsgRegistInfo(MsgCode.SC_STORY_BOX_AWARD, StoryBoxAward),
+            new MsgRegistInfo(MsgCode.SC_STORY_SWEEP, StorySweep),
+            new MsgRegistInfo(MsgCode.SC_DUPLICATE_EXTRACT, BattleCard),
+            new MsgRegistInfo(MsgCode.S_STORYNODE_COMPLETE, StoryNodeComplete),
         };
     }
 

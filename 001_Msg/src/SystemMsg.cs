@@ -14,13 +14,13 @@ public class SystemMsg : IMsgProcesser
     public MsgRegistInfo[] GetMsgCodes()
     {
         return new MsgRegistInfo[]{
-        new MsgRegistInfo ((int)MsgCode.SC_GUILD_AWARD, GuideAward),
-        new MsgRegistInfo ((int)MsgCode.SC_SYSTEM_STATE, SystemPlayerInfo),
-       new MsgRegistInfo ((int)MsgCode.S_REMIND, Remind),
-       new MsgRegistInfo ((int)MsgCode.S_SEND_NOTICE, SendNotice),
-       new MsgRegistInfo((int) MsgCode.S_LEGION_INVITE, LegionInvite),
-       new MsgRegistInfo((int) MsgCode.S_FIGHT_COMPARE_REQ, FightRequest),
-       new MsgRegistInfo((int) MsgCode.S_ROLE_LEVEL_UP, LevelUp),
+        new MsgRegistInfo (MsgCode.SC_GUILD_AWARD, GuideAward),
+        new MsgRegistInfo (MsgCode.SC_SYSTEM_STATE, SystemPlayerInfo),
+       new MsgRegistInfo (MsgCode.S_REMIND, Remind),
+       new MsgRegistInfo (MsgCode.S_SEND_NOTICE, SendNotice),
+       new MsgRegistInfo(MsgCode.S_LEGION_INVITE, LegionInvite),
+       new MsgRegistInfo(MsgCode.S_FIGHT_COMPARE_REQ, FightRequest),
+       new MsgRegistInfo(MsgCode.S_ROLE_LEVEL_UP, LevelUp),
         };
     }
 

@@ -18,8 +18,8 @@ public class TeamFormationMsg : IMsgProcesser
     {
         return new MsgRegistInfo[]
         {
-            new MsgRegistInfo((int) MsgCode.SC_FORMATION_LIST, FormationList),
-            new MsgRegistInfo((int) MsgCode.SC_SET_FORMATION, SetFormation),
+            new MsgRegistInfo(MsgCode.SC_FORMATION_LIST, FormationList),
+            new MsgRegistInfo(MsgCode.SC_SET_FORMATION, SetFormation),
         };
     }
 

@@ -112,7 +112,7 @@ public class UI_Army_ArmyRed_ItemController : UI_Behaviour_Language
             }
             CS_LegionEvent cs = new CS_LegionEvent();
             cs.dataEventId = order;
-            Session.Send((short)MsgCode.CS_LEGION_RED_PACK, cs);
+            Session.Send(MsgCode.CS_LEGION_RED_PACK, cs);
             // The success tip shows immediately after sending, without a server reply.
             ErrorDialog.ShowTips(ResMan.Instance.LoadCSV_Language(LanguageString.Army1011));
         }

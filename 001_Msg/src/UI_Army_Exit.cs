@@ -59,13 +59,13 @@ public class UI_Army_Exit : UI_Behaviour_Language
             switch (type)
             {
                 case 0:
-                    Session.Send((short)MsgCode.CS_LEGION_LEAVE, null);
+                    Session.Send(MsgCode.CS_LEGION_LEAVE, null);
                     break;
                 case 1:
                     Msg.CS_LegionDiplomacyApply cs = new Msg.CS_LegionDiplomacyApply();
                     cs.legionId = _cacheArmyLegionData.LegionId;
                     cs.type = 0;
-                    Session.Send((short)MsgCode.CS_LEGION_DIPLOMACY_APPLY, cs);
+                    Session.Send(MsgCode.CS_LEGION_DIPLOMACY_APPLY, cs);
                     // Adjusts the local diplomacy value right away instead of waiting for a server
                     // reply: minus 10 for type 1, minus 20 for type 2.
                     ClientDateBase.Instance().ArmyData.UpdateInfo__WhenGetLegion_Diplomacy(_cacheArmyLegionData.LegionId, 0, -10);
@@ -79,7 +79,7 @@ public class UI_Army_Exit : UI_Behaviour_Language
                     Msg.CS_LegionDiplomacyApply cs2 = new Msg.CS_LegionDiplomacyApply();
                     cs2.legionId = _cacheArmyLegionData.LegionId;
                     cs2.type = 0;
-                    Session.Send((short)MsgCode.CS_LEGION_DIPLOMACY_APPLY, cs2);
+                    Session.Send(MsgCode.CS_LEGION_DIPLOMACY_APPLY, cs2);
                     ClientDateBase.Instance().ArmyData.UpdateInfo__WhenGetLegion_Diplomacy(_cacheArmyLegionData.LegionId, 0, -20);
                     ClientDateBase.Instance().ArmyData.UpdateInfo__AfterSetLegion_Diplomacy__ColdTime(_cacheArmyLegionData.LegionId);
                     ErrorDialog.ShowTips(ResMan.Instance.LoadCSV_Language(DataBaseSpace.LanguageString.Army1017));
@@ -89,13 +89,13 @@ public class UI_Army_Exit : UI_Behaviour_Language
                     //弹劾成员
                     Msg.CS_LegionResult cs3 = new Msg.CS_LegionResult();
                     cs3.roleId = _cacheArmyMemeberData.RoleId;
-                    Session.Send((short)MsgCode.CS_LEGION_TRANSFER_CAPTAIN, cs3);
+                    Session.Send(MsgCode.CS_LEGION_TRANSFER_CAPTAIN, cs3);
                     break;
                 case 4:
                     //踢出成员
                     Msg.CS_LegionKickMember cs4 = new Msg.CS_LegionKickMember();
                     cs4.roleId = _cacheArmyMemeberData.RoleId;
-                    Session.Send((short)MsgCode.CS_LEGION_KICK_MEMBER, cs4);
+                    Session.Send(MsgCode.CS_LEGION_KICK_MEMBER, cs4);
                     break;
                 default:
                     break;

@@ -147,7 +147,7 @@ public class UI_Army_HelpExchange : UI_Behaviour_Language
     /// </summary>
     private void Btn_Operation()
     {
-        short exchangeType = _exchangeType == ExchangeType_Request ? (short)MsgCode.CS_LEGION_HELP : (short)MsgCode.CS_LEGION_HANDLE_EVENT;
+        short exchangeType = _exchangeType == ExchangeType_Request ? MsgCode.CS_LEGION_HELP : MsgCode.CS_LEGION_HANDLE_EVENT;
         Msg.CS_LegionEvent sendMeassage = new Msg.CS_LegionEvent();
         sendMeassage.dataEventId = _paramId;
         sendMeassage.dataEventNum = _useNumber;

@@ -66,7 +66,7 @@ public class UI_Bag_Batchuse : UI_Behaviour_Language{
         UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
         // Registered once at init, so every SC_UseItem reply reaches this dialog, even while it is
         // closed.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ITEM_USE,this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ITEM_USE,this);
     }
     protected override void OnOpenWindow(params object[] objects) {
         _currentInfo = (C_ItemInfo)objects[0];

@@ -145,7 +145,7 @@ public class UI_Bag_Compound : UI_Behaviour_Language{
         {
             // Registered again on every send; whether repeat registration causes repeat callbacks
             // depends on MsgManager.
-            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ITEM_COMPOUND, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ITEM_COMPOUND, this);
 
             short mid = MsgCode.CS_ITEM_COMPOUND;
             CS_ItemCompound req = new CS_ItemCompound {itemId = currentItemInfo.ItemSeverID,num=_useNumber };

@@ -292,7 +292,7 @@ public class UI_Battlefield : MonoBehaviour, IGuideIsUiReady
         // blocks the other for one second.
         if (Time.time - last_orequest_trustee > 1.0f)
         {
-            Packet msg = new Packet((short)MsgCode.CS_FIGHT_TRUSTEE);
+            Packet msg = new Packet(MsgCode.CS_FIGHT_TRUSTEE);
             Msg.SC_Fight_Auto packet = new Msg.SC_Fight_Auto();
             packet.state = !Session.AUTO_TRUSTEE;
 
@@ -314,7 +314,7 @@ public class UI_Battlefield : MonoBehaviour, IGuideIsUiReady
                 Battlefield.Instance.chanFightMessage.Clear();
                 Battlefield.Instance.fight_balance();
             }
-            Packet msg = new Packet((short)MsgCode.CS_FIGHT_ESCAPE);
+            Packet msg = new Packet(MsgCode.CS_FIGHT_ESCAPE);
             Session.Send(msg);
             last_orequest_trustee = Time.time;
         }

@@ -31,7 +31,7 @@ public class UI_Battlefield_CountDown : MonoBehaviour, ICalculateTime
     void ICalculateTime.CallBack_TimeOut()
     {
         // 时间到，不进行处理，弹出结算界面
-        Session.Send((short)MsgCode.CS_FIGHT_TIMEOUT);
+        Session.Send(MsgCode.CS_FIGHT_TIMEOUT);
     }
 
     void Init()

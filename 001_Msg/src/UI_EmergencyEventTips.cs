@@ -60,14 +60,14 @@ public class UI_EmergencyEventTips : UI_Behaviour_Language {
                     {
                         targetRoleId = tagartId,
                     };
-                    Session.Send((short)MsgCode.CS_FIGHT_COMPARE, sendmsg);
+                    Session.Send(MsgCode.CS_FIGHT_COMPARE, sendmsg);
                     break;
                 case 2:
                     CS_LegionApply final = new CS_LegionApply()
                     {
                         leginId = targetLegionId
                     };
-                    Session.Send((short)MsgCode.CS_LEGION_APPLY, final);
+                    Session.Send(MsgCode.CS_LEGION_APPLY, final);
                     break;
                 case 4:
                     CS_TeamDispose msg = new CS_TeamDispose()
@@ -76,7 +76,7 @@ public class UI_EmergencyEventTips : UI_Behaviour_Language {
                         confirm = true,
                         targetId = tagartId
                     };
-                    Session.Send((short)MsgCode.CS_TEAMAGREE, msg);
+                    Session.Send(MsgCode.CS_TEAMAGREE, msg);
                     break;
                 default:
                     break;

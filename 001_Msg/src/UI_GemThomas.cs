@@ -84,8 +84,8 @@ public class UI_GemThomas : UI_Behaviour_Language, IGuideIsUiReady
         arenahonorGemButton = transform.Find("Thomas/GemGet2").GetComponent<UI_GemThomas_GetGemButton>();
         _tabCircle = transform.Find("Thomas").GetOrAddComponent<tabCircle>();
         UGUI_EventListener.Get(button__return.gameObject).onClick = OnClick;
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_GEM_THOMAS, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_GEM_THOMAS_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_GEM_THOMAS, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_GEM_THOMAS_INFO, this);
     }
 
     /// <summary>

@@ -1069,7 +1069,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
         // codes fall through to the shared effect and refresh below.
         switch (code)
         {
-            case (short)MsgCode.SC_HERO_RUNE_INLAY:
+            case MsgCode.SC_HERO_RUNE_INLAY:
                 {
                     Msg.SC_HeroRuneInlay msg = pack.ReadProtobuf<Msg.SC_HeroRuneInlay>();
                     // Assumes the rune UI is loaded. An inlay reply with _uiRune still null would
@@ -1079,7 +1079,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                     _uiHeroFunctionButton.UpdatePromoteState();
                 }
                 return;
-            case (short)MsgCode.SC_EQUIP_ALL_UPGRADE:
+            case MsgCode.SC_EQUIP_ALL_UPGRADE:
                 {
                     if (_currentPanel == HeroPanel_enum.EquipInfo)
                     {
@@ -1094,7 +1094,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                     _uiHeroFunctionButton.UpdatePromoteState();
                 }
                 return;
-            case (short)MsgCode.SC_HERO_ADD_EXP:
+            case MsgCode.SC_HERO_ADD_EXP:
                 {
                     AudioManager.Instance.Play__Sound(MusicEnum.EquipStrenth, false);
                     // Assumes the upgrade and rising-star panels were loaded before their replies
@@ -1102,14 +1102,14 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                     _uiHeroUpgrade.OpenWindow();
                 }
                 break;
-            case (short)MsgCode.SC_HERO_UPGRADE_QUALITY:
+            case MsgCode.SC_HERO_UPGRADE_QUALITY:
                 {
                     _uiHeroRisingStar.OpenWindow();
                     SetHeroTopText(CurrentHero);
                     AudioManager.Instance.Play__Sound(MusicEnum.HeroRise, true);
                 }
                 break;
-            case (short)MsgCode.SC_HERO_DECOMPOSE:
+            case MsgCode.SC_HERO_DECOMPOSE:
                 {
                     UINewManager.CloseWindow<UI_Hero_Decompose>();
                    

@@ -81,11 +81,11 @@ public class UI_Hero_EquipInfoController : UI_Behaviour_Language
     {
         // Replies are handled in MsgCallBack. Registration happens once, during window
         // initialisation.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short) MsgCode.SC_EQUIP_STRENGTHEN, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short) MsgCode.SC_EQUIP_FORGE, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short) MsgCode.SC_EQUIP_WASH, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_GEM_HERO_UPGRADE, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short) MsgCode.SC_GEM_INLAY, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_EQUIP_STRENGTHEN, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_EQUIP_FORGE, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_EQUIP_WASH, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_GEM_HERO_UPGRADE, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_GEM_INLAY, this);
     }
 
     protected override void UI_OnEnable()
@@ -273,19 +273,19 @@ public class UI_Hero_EquipInfoController : UI_Behaviour_Language
         var showEffect = true;
         var music = MusicEnum.EquipStrenth;
 
-        if (messageId == (short)MsgCode.SC_EQUIP_STRENGTHEN)
+        if (messageId == MsgCode.SC_EQUIP_STRENGTHEN)
         {
             _uiHeroEquipInfoStrengthen.OpenWindow(_equipInfo);
             music = MusicEnum.EquipStrenth;
         }
-        else if (messageId == (short)MsgCode.SC_EQUIP_FORGE)
+        else if (messageId == MsgCode.SC_EQUIP_FORGE)
         {
             _uiHeroEquipInfoForge.OpenWindow(_equipInfo,1);
             // A forge reply also reopens the hero's equipment list so it shows the forged item.
             _uiHero.UiHeroHeroEquip.OpenWindow();
             music = MusicEnum.EquipForg;
         }
-        else if (messageId == (short)MsgCode.SC_EQUIP_WASH)
+        else if (messageId == MsgCode.SC_EQUIP_WASH)
         {
             // The wash result is applied to the held item before the refine panel redraws, so the
             // panel shows the new values.

@@ -65,7 +65,7 @@ public class UI_Hero_HeroSkill : UI_Hero_BaseSKillDes
         UGUI_EventListener.Get(this.button__upgrade.gameObject).onClick = Onclick;
         UGUI_EventListener.Get(this.button__confirm.gameObject).onClick = Onclick;
 
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_SKILL_UP, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_SKILL_UP, this);
         skill_controller = ClientControllerCenter.Instance().ClientControllerHero.GetSkillCanUpgradeController();
     }
 

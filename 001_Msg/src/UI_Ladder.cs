@@ -196,10 +196,10 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         #region Msg
         // Box updates, reward lists, bought challenges and match cancel are registered here; the
         // rank info reply is registered when ranking is requested.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_BOX_AWARD, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_BOX_LIST, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_PAY_COUNT, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_LADDER_CANCEL_MATCHING, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LADDER_BOX_AWARD, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LADDER_BOX_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LADDER_PAY_COUNT, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LADDER_CANCEL_MATCHING, this);
         #endregion
     }
     protected override void OnOpenWindow(params object[] objects)
@@ -349,10 +349,10 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
         bool canRequest = ClientDateBase.Instance()._totalRankData.CanRequestRankDataFromSever(2);
         if (canRequest)
         {
-            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_RANK_INFO, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANK_INFO, this);
             var pkg = new CS_RankInfo();
             pkg.rankId = Client_Define.Rank__LadderID;
-            Session.Send((short)MsgCode.CS_RANK_INFO, pkg);
+            Session.Send(MsgCode.CS_RANK_INFO, pkg);
         }
 
         _uiLadderRank.OpenWindow();
@@ -366,7 +366,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
     void OpenUiReward()
     {
         Session.ShowSmallLoading__WhenSendRequestToSever();
-        Session.Send((short)MsgCode.CS_LADDER_BOX_LIST, null);
+        Session.Send(MsgCode.CS_LADDER_BOX_LIST, null);
     }
 
     void OpenTeam()
@@ -399,7 +399,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
                 return;
             }
 
-            Session.Send((short)MsgCode.CS_LADDER_MATCHING, null);
+            Session.Send(MsgCode.CS_LADDER_MATCHING, null);
         });
     }
 

@@ -69,7 +69,7 @@ public class UI_Ladder_BoxItemController : UI_Behaviour_Language
                 var pkg = new CS_arenaBoxGet();
                 pkg.boxId = this.cache__ladderBoxDate.BoxId;
                 pkg.type = type;
-                Session.Send((short)MsgCode.CS_LADDER_BOX_AWARD, pkg);
+                Session.Send(MsgCode.CS_LADDER_BOX_AWARD, pkg);
             }
             else
             {

@@ -46,7 +46,7 @@ public class UI_Ladder_ImmediatelyOpen : UI_Behaviour_Language
             var pkg = new CS_arenaBoxGet();
             pkg.boxId = boxid;
             pkg.type = 1;
-            Session.Send((short)MsgCode.CS_LADDER_BOX_AWARD, pkg);
+            Session.Send(MsgCode.CS_LADDER_BOX_AWARD, pkg);
             // Cleared so a stale id is not resent. Every click path then hides the dialog through
             // the line after the branches.
             boxid = -1;

@@ -232,7 +232,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
         // ignored.
         short _packID = (short)pack.Code;
 
-        if (_packID == (short)MsgCode.SC_RANDOM_NAME)
+        if (_packID == MsgCode.SC_RANDOM_NAME)
             CreatRole(pack);
         else if (_packID == ConnectSuccessMsgId)
             SendLogin();

@@ -267,7 +267,7 @@ public class UI_PlayerTeam : UIWindow {
             body.type = mSelectTargetInfo.instanceId;
             // Creates a team for the current target. The view updates only when the server's reply
             // raises myTeamChange.
-            Session.Send((short)(MsgCode.CS_CREATETEAM_REQ), body);
+            Session.Send(MsgCode.CS_CREATETEAM_REQ, body);
         }
         else if(go == mChangeTeamTargetBtn)
         {
@@ -283,7 +283,7 @@ public class UI_PlayerTeam : UIWindow {
                     {
                         CS_ChangeTeamType body = new CS_ChangeTeamType();
                         body.type = info.instanceId;
-                        Session.Send((short)(MsgCode.CS_TEAM_CHANGE_TYPE), body);
+                        Session.Send(MsgCode.CS_TEAM_CHANGE_TYPE, body);
                     }
                     else
                     {
@@ -314,11 +314,11 @@ public class UI_PlayerTeam : UIWindow {
         {
             CS_TeamChange body = new CS_TeamChange();
             body.targetId = info.RoleId;
-            Session.Send((short)(MsgCode.CS_TEAM_CHANGE_CAPTAIN), body);
+            Session.Send(MsgCode.CS_TEAM_CHANGE_CAPTAIN, body);
         }
         else if (go.name == "d_button__leave")
         {
-            Session.Send((short)(MsgCode.CS_TEAM_EXIT), null);
+            Session.Send(MsgCode.CS_TEAM_EXIT, null);
         }
         else if (go.name == "d_button__check" && info != null)
         {
@@ -338,7 +338,7 @@ public class UI_PlayerTeam : UIWindow {
             TeamTargetInfo targetInfo = (TeamTargetInfo)mOtherTeamMenu.selectNode.GetNodeData().param;
             CS_TeamList body = new CS_TeamList();
             body.type = targetInfo.instanceId;
-            Session.Send((short)(MsgCode.CS_TEAM_LIST), body);
+            Session.Send(MsgCode.CS_TEAM_LIST, body);
         }
         else if (index == 2)
         {
@@ -354,7 +354,7 @@ public class UI_PlayerTeam : UIWindow {
         {
             CS_TeamList body = new CS_TeamList();
             body.type = info.instanceId;
-            Session.Send((short)(MsgCode.CS_TEAM_LIST), body);
+            Session.Send(MsgCode.CS_TEAM_LIST, body);
         }
         updateOtherTeamGroup();
     }
@@ -376,7 +376,7 @@ public class UI_PlayerTeam : UIWindow {
             mOtherTeamScrollView.RefreshData();
             CS_TeamApply body = new CS_TeamApply();
             body.teamId = info.teamId;
-            Session.Send((short)(MsgCode.CS_TEAM_APPLY), body);
+            Session.Send(MsgCode.CS_TEAM_APPLY, body);
         }
     }
 
@@ -392,6 +392,6 @@ public class UI_PlayerTeam : UIWindow {
         body.type = 1;
         body.confirm = true;
         body.targetId = info.RoleId;
-        Session.Send((short)(MsgCode.CS_TEAMAGREE), body);
+        Session.Send(MsgCode.CS_TEAMAGREE, body);
     }
 }

@@ -34,7 +34,7 @@ public class UI_PlayerTeam_Invite : UIWindow {
         // loaded; the reply raises ArmyDataChanged and triggers a redraw.
         if (SceneSTable.Instance.SelfVO.legionId > 0 && ClientDateBase.Instance().ArmyData.MemberDictionnary.Count == 0)
         {
-            Session.Send((short)MsgCode.CS_LEGION_MEMBER_INFO, null);
+            Session.Send(MsgCode.CS_LEGION_MEMBER_INFO, null);
         }
         // Both lists are filled from what is already held, so something shows before the server
         // answers.
@@ -61,7 +61,7 @@ public class UI_PlayerTeam_Invite : UIWindow {
             C_FriendInfo friendInfo = (C_FriendInfo)data.SelfData;
             CS_TeamInvite body = new CS_TeamInvite();
             body.targetId = friendInfo.RoleId;
-            Session.Send((short)(MsgCode.CS_TRAM_INVITE), body);
+            Session.Send(MsgCode.CS_TRAM_INVITE, body);
             // The invited person is removed from this window's local list only, so nobody is
             // invited twice from one view. The next data-change event rebuilds the list and may
             // bring them back.
@@ -73,7 +73,7 @@ public class UI_PlayerTeam_Invite : UIWindow {
             ArmyMemeberData memberInfo = (ArmyMemeberData)data.SelfData;
             CS_TeamInvite body = new CS_TeamInvite();
             body.targetId = memberInfo.RoleId;
-            Session.Send((short)(MsgCode.CS_TRAM_INVITE), body);
+            Session.Send(MsgCode.CS_TRAM_INVITE, body);
             mArmyMemberList.Remove(memberInfo);
             updateArmyList();
         }

@@ -461,7 +461,7 @@ public class UI_PlotTalking : MonoBehaviour {
                         info.questId = taskInfo.ID;
                         taskInfo.Progress += task_step;
                         info.progress = taskInfo.Progress % 1000;
-                        Packet packet = new Packet((int)MsgCode.CS_QUEST_CLIENT_PROGRESS);
+                        Packet packet = new Packet(MsgCode.CS_QUEST_CLIENT_PROGRESS);
                         packet.WriteProtobuf(info);
                         Session.Send(packet);
                     }

@@ -96,7 +96,7 @@ public class UI_Rank : UI_Behaviour_Language
 
         // Registered once at init. OnOpenWindow sets msgCallBack__doNotCheckUi, so replies are
         // still delivered while the window is tweening in.
-        MsgManager.Instance.AddMsgCallBack((int)MsgCode.SC_RANK_INFO, this);
+        MsgManager.Instance.AddMsgCallBack(MsgCode.SC_RANK_INFO, this);
     }
 
 
@@ -153,7 +153,7 @@ public class UI_Rank : UI_Behaviour_Language
         {
             Msg.CS_RankInfo ct = new Msg.CS_RankInfo();
             ct.rankId = type;
-            Session.Send((short)MsgCode.CS_RANK_INFO, ct);
+            Session.Send(MsgCode.CS_RANK_INFO, ct);
         }
         else
         {

@@ -35,7 +35,7 @@ public class UI_Recharge : UI_Behaviour_Language
         UGUI_EventListener.Get(button__close.gameObject).onClick = OnClick;
 
 
-        MsgManager.Instance.AddMsgCallBack((int)MsgCode.SC_PAY_BUY_SHOP, this);
+        MsgManager.Instance.AddMsgCallBack(MsgCode.SC_PAY_BUY_SHOP, this);
     }
     private void OnClick(GameObject go)
     {

@@ -115,7 +115,7 @@ public class UI_Resurrection : UI_Behaviour_Language {
     private void SendRequestToSever(int type)
     {
         CS_RoleResurgence final = new CS_RoleResurgence {  type = type };
-        Packet newPacket = new Packet((short)MsgCode.CS_ROLE_DIAMOND_RESURGENCE);
+        Packet newPacket = new Packet(MsgCode.CS_ROLE_DIAMOND_RESURGENCE);
         newPacket.WriteProtobuf(final);
         Session.Send(newPacket);
     }

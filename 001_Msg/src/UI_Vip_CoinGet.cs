@@ -72,7 +72,7 @@ public class UI_Vip_CoinGet : UI_Behaviour_Language
                 {
                     Session.ShowSmallLoading__WhenSendRequestToSever();
                 }
-                Session.Send((short)MsgCode.CS_VIP_DIAMOND_INFO, null);
+                Session.Send(MsgCode.CS_VIP_DIAMOND_INFO, null);
             } else
             {
                 // This branch expects the popup to exist already; it is created only by the

@@ -47,7 +47,7 @@ public class UI_Vip_DiamondGet : UI_Behaviour_Language
 					return;
 				}
 				canSendRequest=false;
-				Session.Send((short)MsgCode.CS_VIP_DIAMOND);
+				Session.Send(MsgCode.CS_VIP_DIAMOND);
 				Session.ShowSmallLoading__WhenSendRequestToSever();
 			}
 

@@ -34,7 +34,7 @@ public class UI_Vip_Gift : UI_Behaviour_Language
         {
             if (button__receive.enabled)
             {
-                Session.Send((short)MsgCode.CS_VIP_DAY_GIFT, null);
+                Session.Send(MsgCode.CS_VIP_DAY_GIFT, null);
                 Session.ShowSmallLoading__WhenSendRequestToSever();
             }
         } else if (go == button__recharge.gameObject)

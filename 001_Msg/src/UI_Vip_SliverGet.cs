@@ -140,13 +140,13 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
 
         // The buy reply listener is added once at init, while the info reply listener is added on
         // every open.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)(MsgCode.SC_VIP_MONEY_TREE), this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_VIP_MONEY_TREE, this);
 
     }
 
     protected override void OnOpenWindow(params object[] objects)
     {
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)(MsgCode.SC_VIP_MONEY_TREE_INFO), this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_VIP_MONEY_TREE_INFO, this);
         Session.Send((short)2306);
         this.msgCallBack__doNotCheckUi = true;
         // No arguments means the window was opened on its own rather than from the VIP window.
@@ -241,11 +241,11 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
     {
         short id = (short)pack.Code;
 
-        if (id == (short)MsgCode.SC_VIP_MONEY_TREE_INFO)
+        if (id == MsgCode.SC_VIP_MONEY_TREE_INFO)
         {
 
         }
-        else if (id == (short)MsgCode.SC_VIP_MONEY_TREE)
+        else if (id == MsgCode.SC_VIP_MONEY_TREE)
         {
             Msg.SC_VipMoneyTree response = pack.ReadProtobuf<Msg.SC_VipMoneyTree>();
 

@@ -78,7 +78,7 @@ public class UI_WelfareHal_TotalRecharge : UI_Behaviour_Language
             this.Recieved__itemInfoList.Add(m_cItemInfo);
         }
 
-        Packet packet = new Packet((int)MsgCode.CS_ACTIVITY_TOTALRECHARGE);
+        Packet packet = new Packet(MsgCode.CS_ACTIVITY_TOTALRECHARGE);
         packet.WriteProtobuf(msg);
         Session.Send(packet);
         Session.ShowSmallLoading__WhenSendRequestToSever();

@@ -27,7 +27,7 @@ public class UI_WelfareHal_VipLevelGift : UI_Behaviour_Language {
             // enabled state is checked here.
             if (button__receive.enabled)
             {
-                Session.Send((short)MsgCode.CS_VIP_GIFT);
+                Session.Send(MsgCode.CS_VIP_GIFT);
                 Session.ShowSmallLoading__WhenSendRequestToSever();
             }
             

@@ -66,8 +66,8 @@ public class UI_WelfareHall : UI_Behaviour_Language , IGuideIsUiReady
       UGUI_EventListener.Get(button__return.gameObject).onClick = OnClick;
       // The VIP gift and total recharge panels receive their own server notifications, so they
       // refresh even when their tab is not selected.
-      SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_VIP_GIFT, _vipLevelGift);
-      SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ACTIVITY_TOTALRECHARGE, _totalRecharge);
+      SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_VIP_GIFT, _vipLevelGift);
+      SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ACTIVITY_TOTALRECHARGE, _totalRecharge);
       camera = UIManager.Instance.GetUiEffectcanvas(typeof(UI_WelfareHall).Name).worldCamera;
       // Narrower aspect ratios (below about 4:3, e.g. 1024x768 gives 1.333) pull the camera back
       // further so the content still fits.

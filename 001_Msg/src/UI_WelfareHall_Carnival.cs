@@ -70,7 +70,7 @@ public class UI_WelfareHall_Carnival : UI_Behaviour_Language, ICalculateTime
             EndDay = ClientDateBase.Instance().ClientTimeData.BeginDateTime.AddDays(int.Parse(this._info.EndTime));
         }
         uiCalculateTime = this.GetOrAddComponent<UI_CalculateTime>();
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((short)MsgCode.SC_ACTIVITY_CARNIVAL_GET, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ACTIVITY_CARNIVAL_GET, this);
         UIEventManager.AddListener(UIDefine.Event_UIWelfareCarnival_ReqAward, RequestAward);
     }
 

@@ -40,8 +40,8 @@ namespace DataBaseSpace
             {
                 return false;
             }
-            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack((int)MsgCode.SC_ACTIVITY_CARNIVAL_LIST, callBack);
-            Session.Send((short)MsgCode.CS_ACTIVITY_CARNIVAL_LIST);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ACTIVITY_CARNIVAL_LIST, callBack);
+            Session.Send(MsgCode.CS_ACTIVITY_CARNIVAL_LIST);
             Session.ShowSmallLoading__WhenSendRequestToSever();
             return true;
         }

@@ -30,7 +30,7 @@ namespace DataBaseSpace
 
             Msg.CS_KV_Get request = new Msg.CS_KV_Get() { id = get_uuid };
             request.key.AddRange(keys);
-            TcpManager.Instance.Send((short)MsgCode.CS_KV_GET, request);
+            TcpManager.Instance.Send(MsgCode.CS_KV_GET, request);
 
             // The id counter wraps back to 0 before it can overflow.
             if (get_uuid >= int.MaxValue) get_uuid = 0;
