@@ -389,7 +389,7 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
     /// </summary>
     public void MsgCallBack(Packet pack)
     {        
-        var msgName = (short)pack.Code;
+        var msgName = pack.Code;
         switch (msgName)
         {
             case MsgCode.SC_SCENE_LOADED:

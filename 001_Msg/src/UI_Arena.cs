@@ -409,7 +409,7 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
     public override void MsgCallBack(Packet pack)
     {
         // The code is cast to short before the switch, so the negative case labels match.
-        short code = (short)pack.Code;
+        short code = pack.Code;
         switch (code)
         {
             case -2569:

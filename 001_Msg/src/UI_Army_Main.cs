@@ -386,7 +386,7 @@ public class UI_Army_Main : UI_Behaviour_Language
     public override void MsgCallBack(Packet pack)
     {
         // Server replies use negative codes. Each one matches a request code or a server push.
-        short code = (short)pack.Code;
+        short code = pack.Code;
         switch (code)
         {
             case -1107:    //_armyMember 开启

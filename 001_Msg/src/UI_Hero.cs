@@ -1064,7 +1064,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
 
     public override void MsgCallBack(Packet pack)
     {
-        short code = (short)pack.Code;
+        short code = pack.Code;
         // Rune-inlay and take-off replies return early and do their own refresh. The other handled
         // codes fall through to the shared effect and refresh below.
         switch (code)

@@ -589,7 +589,7 @@ public class UI_HeroRecruit : UI_Behaviour_Language, IGuideIsUiReady, IShopCompo
     /// </summary>
     public override void MsgCallBack(Packet pack)
     {
-        short msgCode = (short)pack.Code;
+        short msgCode = pack.Code;
 
         switch (msgCode)
         {

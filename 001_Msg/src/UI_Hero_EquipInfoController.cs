@@ -268,7 +268,7 @@ public class UI_Hero_EquipInfoController : UI_Behaviour_Language
     /// </summary>
     public override void MsgCallBack(Packet pack)
     {
-        var messageId = (short)pack.Code;
+        var messageId = pack.Code;
 
         var showEffect = true;
         var music = MusicEnum.EquipStrenth;

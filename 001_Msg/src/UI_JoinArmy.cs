@@ -187,7 +187,7 @@ public class UI_JoinArmy : UI_Behaviour_Language, IGuideIsUiReady
 
     public override void MsgCallBack(Packet pack)
     {
-        switch ((short)pack.Code)
+        switch (pack.Code)
         {
             // A successful create hides this whole screen, including the create panel parented
             // under it.

@@ -406,7 +406,7 @@ public class UI_Ladder : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer, 
     private int lastDayOfWeek;
     public override void MsgCallBack(Packet pack)
     {
-        switch ((short)pack.Code)
+        switch (pack.Code)
         {
             case MsgCode.SC_LADDER_BOX_LIST:
                 // The reward list comes from local data; the server message only triggers the

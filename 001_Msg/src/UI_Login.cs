@@ -230,7 +230,7 @@ public class UI_Login : UIWindow ,IMsgCallBack
     {
         // Only the connect signal and the RandomName reply are routed here; any other code is
         // ignored.
-        short _packID = (short)pack.Code;
+        short _packID = pack.Code;
 
         if (_packID == MsgCode.SC_RANDOM_NAME)
             CreatRole(pack);

@@ -430,7 +430,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
     #region Net
     public override void MsgCallBack(Packet pack)
     {
-        switch ((short)pack.Code)
+        switch (pack.Code)
         {
             case MsgCode.SC_STORY_NODE_BOX:
                 {

@@ -247,7 +247,7 @@ public class UI_Trial : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer
     }
     public override void MsgCallBack(Packet pack)
     {
-        short Code = (short)pack.Code;
+        short Code = pack.Code;
         if (Code == -354)
         {
             // The rank window opens only after the server reply has arrived, so it reads fresh

@@ -239,7 +239,7 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
     /// </summary>
     public override void MsgCallBack(Packet pack)
     {
-        short id = (short)pack.Code;
+        short id = pack.Code;
 
         if (id == MsgCode.SC_VIP_MONEY_TREE_INFO)
         {
