@@ -109,7 +109,7 @@ public class BlurEffect : MonoBehaviour
 		for (int i = 0; i < this.blurIterations; i++)
 		{
 			// Each iteration widens the offset by one more unit, e.g. 0, 1, 2.
-			float num3 = (float)i * 1f;
+			float num3 = i;
 			this.mat.SetVector("_Parameter", new Vector4(this.curBlurSize * num + num3, -this.curBlurSize * num - num3, 0f, 0f));
 			RenderTexture dest = RenderTexture.GetTemporary(width, height, 0, source.format);
 			dest.filterMode = FilterMode.Bilinear;

@@ -349,7 +349,7 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
         }
         else
         {
-            rankStr = rankDate.Rank > 0 ? (((int)rankDate.Rank).ToString()) : SingletonGeneric<ResMan>.Instance.LoadCSV_Language("Rank1001");
+            rankStr = rankDate.Rank > 0 ? (rankDate.Rank.ToString()) : SingletonGeneric<ResMan>.Instance.LoadCSV_Language("Rank1001");
             text__score.text = rankDate.RankValue.ToString();
         }
         text__ownrank.text = rankStr;

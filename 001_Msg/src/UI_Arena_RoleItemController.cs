@@ -56,7 +56,7 @@ public class UI_Arena_RoleItemController : UI_Behaviour_Language
                     continue;
                 }
                 // Robots list monster ids, so their slots use monster data.
-                C_MonsterInfo heroInFo = SingletonGeneric<ResMan>.Instance.LoadCSV_MonsterInfo((int)rankInfo.HeroIdList[i]);
+                C_MonsterInfo heroInFo = SingletonGeneric<ResMan>.Instance.LoadCSV_MonsterInfo(rankInfo.HeroIdList[i]);
                 uiArenaRoleInfoHeroControllerArrary[i].OpenWindow(rankInfo.Robot, heroInFo);
             }
         }
@@ -73,7 +73,7 @@ public class UI_Arena_RoleItemController : UI_Behaviour_Language
                 // Quality[i] is read at the same index as HeroIdList, so both lists must be the
                 // same length.
                 C_HeroInFo heroInFo = new C_HeroInFo();
-                heroInFo = SingletonGeneric<ResMan>.Instance.LoadCSV_HeroInfo((int)rankInfo.HeroIdList[i]);
+                heroInFo = SingletonGeneric<ResMan>.Instance.LoadCSV_HeroInfo(rankInfo.HeroIdList[i]);
                 // The table entry is changed in place to this player's quality.
                 heroInFo.UpdateHeroQulity(rankInfo.Quality[i]);
                 uiArenaRoleInfoHeroControllerArrary[i].OpenWindow(rankInfo.Robot, heroInFo);

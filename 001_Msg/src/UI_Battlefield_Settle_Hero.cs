@@ -23,6 +23,6 @@ public class UI_Battlefield_Settle_Hero: MonoBehaviour
 		this.image__hero_icon.overrideSprite = ResMan.Instance.LoadSprite("Icon/HeroIcon/" + cHeroInFo.HeroIcon);
 		// Fill is current exp over the level's requirement, e.g. 150 of 600 gives 0.25; a
 		// requirement of zero gives infinity or NaN.
-		this.slider__hero_exp.value = ((float)cHeroInFo.HeroEXP / (float)ResMan.Instance.LoadCSV_HeroExp((int)cHeroInFo.HeroLv));
+		this.slider__hero_exp.value = ((float)cHeroInFo.HeroEXP / (float)ResMan.Instance.LoadCSV_HeroExp(cHeroInFo.HeroLv));
 	}
 }

@@ -116,8 +116,7 @@ public class UI_EmergencyEventTips : UI_Behaviour_Language {
                 break;
             case 4:
                 S_TeamREQ valueteam = (S_TeamREQ)objects[1];
-                // The team id is narrowed from a wider type to int before being stored.
-                tagartId = (int)valueteam.info.teamId;
+                tagartId = valueteam.info.teamId;
                 // Shows only the first entry of the name list; an empty list throws here.
                 string stringname = valueteam.info.name[0];
                 // A non-agree request type uses text Main1019, an agree uses Main1018.

@@ -144,7 +144,7 @@ public class UI_Vip_DiamondGet : UI_Behaviour_Language
 		}
 		
 		int num=UnityEngine.Random.Range (0, _fliterlist.Count);
-		return _fliterlist[(int)num];
+		return _fliterlist[num];
 	}
 
 	private int _lastSelectPostion;

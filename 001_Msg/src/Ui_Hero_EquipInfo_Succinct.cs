@@ -131,11 +131,11 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 		toolTextColour__Item.Register(text__consumenum);
 		toolTextColour__Coin.Register(text__coin__ownnum);
 		_buttonController.Register(button__succinct);
-		UGUI_EventListener.Get(((Component)(object)button__property1).gameObject).onClick = OnClick;
-		UGUI_EventListener.Get(((Component)(object)button__property2).gameObject).onClick = OnClick;
-		UGUI_EventListener.Get(((Component)(object)button__property3).gameObject).onClick = OnClick;
-		UGUI_EventListener.Get(((Component)(object)button__property4).gameObject).onClick = OnClick;
-		UGUI_EventListener.Get(((Component)(object)button__succinct).gameObject).onClick = OnClick;
+		UGUI_EventListener.Get(button__property1.gameObject).onClick = OnClick;
+		UGUI_EventListener.Get(button__property2.gameObject).onClick = OnClick;
+		UGUI_EventListener.Get(button__property3.gameObject).onClick = OnClick;
+		UGUI_EventListener.Get(button__property4.gameObject).onClick = OnClick;
+		UGUI_EventListener.Get(button__succinct.gameObject).onClick = OnClick;
 		controller = ClientControllerCenter.Instance().ClientControllerHero.GetSunccinctController();
 	}
 
@@ -166,7 +166,7 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 	/// </summary>
 	private void OnClick(GameObject go)
 	{
-		if (go == ((Component)(object)button__property1).gameObject && ((Behaviour)(object)button__property1).enabled)
+		if (go == button__property1.gameObject && button__property1.enabled)
 		{
 			_info.EqpWashList[0].SetIsOpenState(!_info.EqpWashList[0].IsOpen);
 			SetButtonAnimationCondition(0, _info.EqpWashList[0].IsOpen);
@@ -179,7 +179,7 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 				SeverLockInfo.Add(0);
 			}
 		}
-		else if (go == ((Component)(object)button__property2).gameObject && ((Behaviour)(object)button__property2).enabled)
+		else if (go == button__property2.gameObject && button__property2.enabled)
 		{
 			_info.EqpWashList[1].SetIsOpenState(!_info.EqpWashList[1].IsOpen);
 			SetButtonAnimationCondition(1, _info.EqpWashList[1].IsOpen);
@@ -192,7 +192,7 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 				SeverLockInfo.Add(1);
 			}
 		}
-		else if (go == ((Component)(object)button__property3).gameObject && ((Behaviour)(object)button__property3).enabled)
+		else if (go == button__property3.gameObject && button__property3.enabled)
 		{
 			_info.EqpWashList[2].SetIsOpenState(!_info.EqpWashList[2].IsOpen);
 			SetButtonAnimationCondition(2, _info.EqpWashList[2].IsOpen);
@@ -205,7 +205,7 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 				SeverLockInfo.Add(2);
 			}
 		}
-		else if (go == ((Component)(object)button__property4).gameObject && ((Behaviour)(object)button__property4).enabled)
+		else if (go == button__property4.gameObject && button__property4.enabled)
 		{
 			_info.EqpWashList[3].SetIsOpenState(!_info.EqpWashList[3].IsOpen);
 			SetButtonAnimationCondition(3, _info.EqpWashList[3].IsOpen);
@@ -218,7 +218,7 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 				SeverLockInfo.Add(3);
 			}
 		}
-		else if (go == ((Component)(object)button__succinct).gameObject && controller.JudgeEquipCanSunccinct(_info))
+		else if (go == button__succinct.gameObject && controller.JudgeEquipCanSunccinct(_info))
 		{
 			SendSuccinctRequestToSever();
 		}
@@ -258,16 +258,16 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 		switch (number)
 		{
 		case 0:
-			((Transform)((Component)(object)button__property1).GetComponent<RectTransform>()).DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
+			button__property1.GetComponent<RectTransform>().DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
 			break;
 		case 1:
-			((Transform)((Component)(object)button__property2).GetComponent<RectTransform>()).DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
+			button__property2.GetComponent<RectTransform>().DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
 			break;
 		case 2:
-			((Transform)((Component)(object)button__property3).GetComponent<RectTransform>()).DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
+			button__property3.GetComponent<RectTransform>().DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
 			break;
 		case 3:
-			((Transform)((Component)(object)button__property4).GetComponent<RectTransform>()).DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
+			button__property4.GetComponent<RectTransform>().DOLocalMoveX(_buttonAnimationTargetPosition, 0.05f);
 			break;
 		}
 	}
