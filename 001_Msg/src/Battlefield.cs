@@ -189,7 +189,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
     void OnResLoadComplete()
     {
         //发送开始战斗协议
-        Packet packet = new Packet(770);
+        Packet packet = new Packet(MsgCode.CS_FIGHT_READY);
         Logger.Log("战场初始化完毕");
         Session.Send(packet);
     }
@@ -456,16 +456,16 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 	{
 		MsgRegistInfo[] mris = new MsgRegistInfo[] 
 		{
-			new MsgRegistInfo(-801, OnMessage__FRESHROUND_SETTURN_MESSAGE),
-			new MsgRegistInfo(-802, OnMessage__FRESHROUND_SETTURN_MESSAGE),
-			new MsgRegistInfo(-785, OnMessage__FRESHROUND_SETTURN_MESSAGE),
+			new MsgRegistInfo(MsgCode.S_FIGHT_SET_TURN, OnMessage__FRESHROUND_SETTURN_MESSAGE),
+			new MsgRegistInfo(MsgCode.S_FIGHT_FRESH_ROUND, OnMessage__FRESHROUND_SETTURN_MESSAGE),
+			new MsgRegistInfo(MsgCode.S_FIGHT_MESSAGE, OnMessage__FRESHROUND_SETTURN_MESSAGE),
 
-			new MsgRegistInfo(-771,OnMessage__FIGHT_TRUSTEE),
-			new MsgRegistInfo(-819,OnMessage__FightBalace),
-			new MsgRegistInfo(-822,OnMessage__FIGHT_SLAY),
+			new MsgRegistInfo(MsgCode.SC_FIGHT_TRUSTEE,OnMessage__FIGHT_TRUSTEE),
+			new MsgRegistInfo(MsgCode.S_FIGHT_BALANCE,OnMessage__FightBalace),
+			new MsgRegistInfo(MsgCode.SC_FIGHT_SLAY,OnMessage__FIGHT_SLAY),
 
 
-			new MsgRegistInfo(-770,OnMessage__FIGHT_READY)
+			new MsgRegistInfo(MsgCode.S_FIGHT_READY,OnMessage__FIGHT_READY)
 		};
 		return mris;
 	}
@@ -493,7 +493,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 		// the server with 786, and manual picking is closed.
 		if (Session.AUTO_TRUSTEE && ActionHero != null && ActionHero.Info.roleId == SceneSTable.Instance.SelfVO.playerId)
 		{
-			Session.Send(786, null);
+			Session.Send(MsgCode.CS_FIGHT_AI, null);
 			UseSkillEnd = true;
 			ActionHero.targetList = null;
 		}
@@ -609,7 +609,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
         // CO_LoadBattleRes turns auto-play on.
         if (Session.AUTO_TRUSTEE && ActionHero.Info.roleId == SceneSTable.Instance.SelfVO.playerId && !battleGuideCheck)
 		{
-			Session.Send(786, null);
+			Session.Send(MsgCode.CS_FIGHT_AI, null);
 			UseSkillEnd = true;
 			ActionHero.targetList = null;
 		}
@@ -1057,7 +1057,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
     /// <param name="target"></param>
     public void request_useSkill(FightHero target)
     {
-        Packet request = new Packet(785);
+        Packet request = new Packet(MsgCode.CS_FIGHT_ATK);
         CS_Fight_Message useSkill = new CS_Fight_Message();
         useSkill.foId = target.Info.foId;
         useSkill.skillId = selectSkillId;
@@ -1067,7 +1067,7 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
 	//请求是否自动释放必杀
 	public void request_SetSlay(FightHero hero ,bool slay)
 	{
-		Packet packet = new Packet(822);
+		Packet packet = new Packet(MsgCode.CS_FIGHT_SLAY);
 		CS_Fight_Slay data = new CS_Fight_Slay();
 		data.foId = hero.Info.foId;
 		data.slay = slay;

@@ -144,7 +144,7 @@ public class Label_PlayerName :MonoBehaviour
 						// Player id 1 always sends message 353, even when it is the local player
 						// or is fighting.
 						if (player.Info.playerId == 1) {
-								Session.Send (353, null);
+								Session.Send (MsgCode.CS_LOOT_CREATURES, null);
 						} else if (this.player == Session.Self || this._isFighting) {
 								return; 
 						} else {

@@ -54,7 +54,7 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
 
         CS_Scene_Loaded sceneLoaded = new CS_Scene_Loaded();
         sceneLoaded.areaId = Session.Self.Index;
-        Session.Send(513, sceneLoaded);
+        Session.Send(MsgCode.CS_SCENE_LOADED, sceneLoaded);
         
         RequestBasicDataFromSever();
     }
@@ -138,12 +138,12 @@ public class Logic_Main : MonoBehaviour,IMsgCallBack {
         if (ClientDateBase.Instance().BagData.isInit)
             return;
         
-        Session.Send(1025, null);
-        Session.Send(341, null);
+        Session.Send(MsgCode.CS_ITEM_PACK, null);
+        Session.Send(MsgCode.CS_SYSTEM_STATE, null);
         
         // The team request is sent only when the player is in a team.
         if(ClientDateBase.Instance().PlayerInfoData.IsInTeam)
-            Session.Send(2665, null);
+            Session.Send(MsgCode.CS_TEAM_INFO, null);
         
         if (Application.platform == RuntimePlatform.Android)
         {

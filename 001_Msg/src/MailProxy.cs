@@ -19,7 +19,7 @@ public class MailProxy : BaseuiProxy
 	{
 		base.Reister(proxy);
 		// Listens on -593 for the reply to the 593 request sent in TryOpen.
-		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-593, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_MAIL_INFO, this);
 	}
 
 	public override void TryOpen(params object[] objects)
@@ -29,7 +29,7 @@ public class MailProxy : BaseuiProxy
 		{
 			// Sends an empty body. The reply arrives through MsgCallBack, and the screen opens in
 			// OnCheck.
-			Session.Send((short)593, (ProtoBuf.IExtensible)null);
+			Session.Send(MsgCode.CS_MAIL_INFO, null);
 			// Only loads the screen. It opens after both the load and the reply have arrived.
 			uiproxy.TryJustLoadUi(GetUiName());
 		}

@@ -223,7 +223,7 @@ public class Session : MapManager<Session, int, Player>
             pb.value.Add(kv);
         }
 
-        TcpManager.Instance.Send((short)4369, pb);
+        TcpManager.Instance.Send(MsgCode.CS_KV_SET, pb);
     }
 
     public static void SendShoppingRequest(int useNumber, int shopTypeId, int ShopitemId, int Itemid)

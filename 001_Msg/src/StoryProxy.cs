@@ -19,7 +19,7 @@ public class StoryProxy : BaseuiProxy
 	{
 		base.Reister(proxy);
 		// Listens on -1617 for the reply to the 1617 request sent in TryOpen.
-		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1617, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_STORY_INFO, this);
 	}
 
 	public override void TryOpen(params object[] objects)
@@ -29,7 +29,7 @@ public class StoryProxy : BaseuiProxy
 		{
 			// Sends an empty body. The screen opens in OnCheck once both the reply and the load
 			// are done.
-			Session.Send((short)1617, (ProtoBuf.IExtensible)null);
+			Session.Send(MsgCode.CS_STORY_INFO, null);
 			uiproxy.TryJustLoadUi(GetUiName());
 		}
 		else

@@ -13,7 +13,7 @@ public class TaskProxy : BaseuiProxy
 	{
 		base.Reister(_uiproxy);
 		// Listens on -2072 for the reply to the 2072 request.
-		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-2072, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LIVENESS_INFO, this);
 	}
 
 	public override string GetUiName()
@@ -24,7 +24,7 @@ public class TaskProxy : BaseuiProxy
 	public override void TryOpen(params object[] objects)
 	{
 		base.TryOpen();
-		Session.Send((short)2072, (ProtoBuf.IExtensible)null);
+		Session.Send(MsgCode.CS_LIVENESS_INFO, null);
 		// Only loads the screen. It opens in OnCheck after the reply arrives.
 		uiproxy.TryJustLoadUi(GetUiName());
 	}

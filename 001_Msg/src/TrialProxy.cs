@@ -18,13 +18,13 @@ public class TrialProxy : BaseuiProxy
 	{
 		base.Reister(proxy);
 		// Listens on -355 for the reply to the 355 request.
-		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-355, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_SHINTOWER_INFO, this);
 	}
 
 	public override void TryOpen(params object[] objects)
 	{
 		base.TryOpen();
-		Session.Send((short)355, (ProtoBuf.IExtensible)null);
+		Session.Send(MsgCode.CS_SHINTOWER_INFO, null);
 		// Loads the screen now. It opens only after the reply also arrives.
 		uiproxy.TryJustLoadUi(GetUiName());
 	}

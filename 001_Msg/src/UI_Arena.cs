@@ -150,7 +150,7 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
         }
         // The reply arrives as -2565 in MsgCallBack, which opens the opponent list.
         Session.ShowSmallLoading__WhenSendRequestToSever();
-        Session.Send(2565, null);
+        Session.Send(MsgCode.CS_ARENA_LOCAL_OPPONENT_INFO, null);
     }
     void OpenUiReport(object obj)
     {
@@ -236,8 +236,8 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
         UGUI_EventListener.Get(button__return.gameObject).onClick = OnClick;
         // Negative codes are the server replies: -2565 answers the challenge request sent as 2565,
         // and -2569 refreshes the challenge count.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-2565, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-2569, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ARENA_LOCAL_OPPONENT_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ARENA_LOCAL_PAY_COUNT, this);
     }
 
     #endregion

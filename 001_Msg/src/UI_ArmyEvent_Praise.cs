@@ -65,7 +65,7 @@ public class UI_ArmyEvent_Praise : UI_Behaviour_Language, ICalculateTime
 			{
 				return;
 			}
-			Session.Send(1137, new CS_LegionEvent
+			Session.Send(MsgCode.CS_LEGION_HANDLE_EVENT, new CS_LegionEvent
 			{
 				dataEventId = eventid
 			});

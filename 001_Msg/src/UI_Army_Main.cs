@@ -111,8 +111,8 @@ public class UI_Army_Main : UI_Behaviour_Language
         
         text__army_name.text = ClientDateBase.Instance().ArmyData.ArmyName;
         //添加消息的注冊
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-354, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1111, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANK_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_LIST, this);
         Logic_Main.Ui_main.ActiveUI_AfterTween(this);
     }
     protected override void OnCloseWindow(bool canDeactive = true)
@@ -143,22 +143,22 @@ public class UI_Army_Main : UI_Behaviour_Language
     {
         #region 添加了各种消息回调显示信息
 
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1107, this);//_armyMember 开启
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1108, this);//军队解散被退出
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1109, this);//_armyMember 更新
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1112, this);//审批申请通过
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1113, this);//_armyMemberApply 更新 最高层推荐
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1120, this);//_armyMemberApply 更新 非最高层推荐
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1128, this);//军团元宝红包捐赠
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1129, this);//求助成功
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1136, this);//发红包成功
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1137, this);//抢红包成功
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1140, this);//打开军团建筑
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1142, this);//建筑升级
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1141, this);//军建降级
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1110, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1144, this);//操作成功
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1138, this);//军领被解散
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_MEMBER_INFO, this);//_armyMember 开启
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_LEAVE, this);//军队解散被退出
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_KICK_MEMBER, this);//_armyMember 更新
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_APPLY, this);//审批申请通过
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_APPLY_ALLOW, this);//_armyMemberApply 更新 最高层推荐
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_APPLY_REFUSE, this);//_armyMemberApply 更新 非最高层推荐
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_DONATE, this);//军团元宝红包捐赠
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_HELP, this);//求助成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_RED_PACK, this);//发红包成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_HANDLE_EVENT, this);//抢红包成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_BUILDING_INFO, this);//打开军团建筑
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_BUILDING_POS, this);//建筑升级
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_BUILDING_UP, this);//军建降级
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_LEGION_APPLY_INFO, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_LEGION_REQ_NOTICE, this);//操作成功
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_LEGION_KICK_NOTICE, this);//军领被解散
         #endregion
     }
 

@@ -145,7 +145,7 @@ public class UI_Army_Main_ArmyList_ArmyRelation_PopPanel : UI_Behaviour_Language
 		}
 		else
 		{
-			Session.Send(1123, new CS_LegionDiplomacyApply
+			Session.Send(MsgCode.CS_LEGION_DIPLOMACY_APPLY, new CS_LegionDiplomacyApply
 			{
 				legionId = _cacheArmyLegionData.LegionId,
 				type = 1
@@ -188,7 +188,7 @@ public class UI_Army_Main_ArmyList_ArmyRelation_PopPanel : UI_Behaviour_Language
 		}
 		else
 		{
-			Session.Send(1123, new CS_LegionDiplomacyApply
+			Session.Send(MsgCode.CS_LEGION_DIPLOMACY_APPLY, new CS_LegionDiplomacyApply
 			{
 				legionId = _cacheArmyLegionData.LegionId,
 				type = 2

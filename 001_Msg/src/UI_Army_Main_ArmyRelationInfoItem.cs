@@ -52,7 +52,7 @@ public class UI_Army_Main_ArmyRelationInfoItem : UI_Behaviour_Language
 			// RelationType 1 only agree and refuse are visible, and for 2 only ignore and oppose.
 			if (button__agree.IsActive() || button__oppose.IsActive())
 			{
-				Session.Send(1124, new CS_LegionDiplomacyResult
+				Session.Send(MsgCode.CS_LEGION_DIPLOMACY_ALLOW, new CS_LegionDiplomacyResult
 				{
 					legionId = _cacheArmyLegionDiplomacyData.LegionID
 				});
@@ -71,7 +71,7 @@ public class UI_Army_Main_ArmyRelationInfoItem : UI_Behaviour_Language
 		}
 		else if ((go == button__refuse.gameObject || go == button__ignore.gameObject) && (button__refuse.IsActive() || button__ignore.IsActive()))
 		{
-			Session.Send(1125, new CS_LegionDiplomacyResult
+			Session.Send(MsgCode.CS_LEGION_DIPLOMACY_REFUSE, new CS_LegionDiplomacyResult
 			{
 				legionId = _cacheArmyLegionDiplomacyData.LegionID
 			});

@@ -233,12 +233,12 @@ public class UI_Bag_ItemInfo : UI_Behaviour_Language
         {
             // The callback must be registered before sending, so the reply to 1027 reaches
             // MsgCallBack. It is registered under -1027.
-            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1027, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ITEM_COMPOUND, this);
             Msg.CS_ItemCompound msg = new Msg.CS_ItemCompound();
             msg.itemId = _itemInfo.ItemSeverID;
             // Shard recruiting always compounds exactly one hero.
             msg.num = 1;
-            Session.Send(1027, msg);
+            Session.Send(MsgCode.CS_ITEM_COMPOUND, msg);
             Session.ShowSmallLoading__WhenSendRequestToSever();
         }
     }

@@ -306,14 +306,14 @@ public class UI_Bag_RuneCompound :  UI_Behaviour_Language
             }
             else
             {
-                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1027, this);
+                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ITEM_COMPOUND, this);
                 Msg.CS_ItemCompound msg = new Msg.CS_ItemCompound();
                 msg.itemId = currentItemInfo.ItemSeverID;
                 msg.num = _useNumber;
 				// This is set before the send, so the reply's refresh can reselect the item.
 				_lastCompoundId = currentItemInfo.Id;
 				
-                Packet pack = new Packet(1027);
+                Packet pack = new Packet(MsgCode.CS_ITEM_COMPOUND);
                 pack.WriteProtobuf(msg);
 
                 Session.Send(pack);

@@ -223,7 +223,7 @@ public class UI_CreateRole : UIWindow
                 ErrorDialog.ShowTips_Language("CreateRole1007");
                 return;
             }
-            var packet = new Packet(257);
+            var packet = new Packet(MsgCode.CS_CREATE_ROLE);
             var info = new CS_CreateRole();
             info.name = input__name.text;
             // camp is 1 for Grunt and 0 for Aimee.

@@ -111,14 +111,14 @@ public class UI_Friend : UI_Behaviour_Language
 
         UIEventManager.AddListener(UIDefine.Event_UiFriend_Operate, DoFriendOperation);
 
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-361, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-368, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-369, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-370, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-371, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-373, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-372, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-374, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_FRIEND_LIST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_ADD_FIREND_REQUEST, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_REMOVE_FIREND, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_BLOCK_FIREND, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANDOM_FRIEND, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.S_FRIEND_ADD_CONFIRM, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_FRIEND_ADD_CONFIRM, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_FRIEND_FIND, this);
     }
 
     private void OnToggleIsClick()
@@ -170,7 +170,7 @@ public class UI_Friend : UI_Behaviour_Language
             List<C_FriendInfo> listTemp = ClientDateBase.Instance()._FriendData.GetNeedShowList(_currentFriendToggleEnum);
             if (listTemp.Count <= 0)
             {
-                Session.Send(371, null);
+                Session.Send(MsgCode.CS_RANDOM_FRIEND, null);
             }
             OnToggleIsClick();
         }
@@ -200,7 +200,7 @@ public class UI_Friend : UI_Behaviour_Language
         }
         else if (go == button__change.gameObject)
         {
-            Session.Send(371, null);
+            Session.Send(MsgCode.CS_RANDOM_FRIEND, null);
         }
         else if (go == button__search.gameObject)
         {
@@ -209,7 +209,7 @@ public class UI_Friend : UI_Behaviour_Language
                 return;
             CS_FriendFind sendMsg = new CS_FriendFind();
             sendMsg.find = input__search_name.text;
-            Session.Send(374, sendMsg);
+            Session.Send(MsgCode.CS_FRIEND_FIND, sendMsg);
         }
         else if (go == button__agreeAll.gameObject)
         {
@@ -226,7 +226,7 @@ public class UI_Friend : UI_Behaviour_Language
             // type 0 is used for agree and type 1 for refuse. The message and the role list are
             // otherwise the same.
             sendMsg1.type = 0;
-            Session.Send(372, sendMsg1);
+            Session.Send(MsgCode.CS_FRIEND_ADD_CONFIRM, sendMsg1);
         }
         else if (go == button__refuseAll.gameObject)
         {
@@ -236,7 +236,7 @@ public class UI_Friend : UI_Behaviour_Language
 
             sendMsg2.roleId.AddRange(ClientDateBase.Instance()._FriendData.GetAllRequestFriendRoleIdList());
             sendMsg2.type = 1;
-            Session.Send(372, sendMsg2);
+            Session.Send(MsgCode.CS_FRIEND_ADD_CONFIRM, sendMsg2);
         }
         else if (go == m_scrollrect.gameObject)
         {

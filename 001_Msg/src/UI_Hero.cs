@@ -221,10 +221,10 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
 
         InitlanguageImageComponent();
 
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1298, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1299, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1296, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1300, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_HERO_ADD_EXP, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_HERO_DECOMPOSE, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_HERO_RUNE_INLAY, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_EQUIP_ALL_UPGRADE, this);
 
         _uiHeroHeroEquip = transform.Find(HeroEquip).GetComponent<UI_Hero_HeroEquip>();
         _heroProperty = transform.Find(HeroProperty).GetComponent<UI_Hero_HeroProperty>();
@@ -900,7 +900,7 @@ public class UI_Hero : UI_Behaviour_Language, IGuideIsUiReady
                 // The sibling index fixes the draw order among the window's child panels.
                 _uiHeroRisingStar.CacheTransform.SetSiblingIndex(6);
                 _uiHeroRisingStar.SetUiHero(this);
-                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1282,this);
+                SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_HERO_UPGRADE_QUALITY,this);
                 OpenRiseStar();
             }, false);
         }else{

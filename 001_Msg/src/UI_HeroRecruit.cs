@@ -225,7 +225,7 @@ public class UI_HeroRecruit : UI_Behaviour_Language, IGuideIsUiReady, IShopCompo
 
         // -1289 is the reply to request code 1289 sent by SendTavren_ExtractRequestToSever.
         // MsgCallBack handles only this code.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1289, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_HERO_TAVERN_EXTRACT, this);
         // Shop id 2 must match the id passed to RemoveShop in UI_OnDestroy. After a purchase,
         // RefeshAfterShopping redraws the token counts.
         ClientSystem.Instance.GetSystem<System_Shop>().RegisterShop(2, this);

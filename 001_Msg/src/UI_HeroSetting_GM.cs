@@ -23,7 +23,7 @@ public class UI_HeroSetting_GM : UI_Behaviour_Language
 		base.UI_Awake ();
 		// Subscribes to message id -152; MsgCallBack then writes into the fields found in
 		// OnInitWindow.
-		MsgManager.Instance.AddMsgCallBack (-152, this);
+		MsgManager.Instance.AddMsgCallBack (MsgCode.SC_GMCMD, this);
 	}
 
 

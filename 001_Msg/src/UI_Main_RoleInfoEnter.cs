@@ -48,7 +48,7 @@ public class UI_Main_RoleInfoEnter : UI_Behaviour_Language
         // object is not complete yet.
         if (!playerVO.IsFullInfo)
         {
-            Packet pack = new Packet(533);
+            Packet pack = new Packet(MsgCode.CS_GET_PLAYERINFO);
             CS_GetPlayerInfo info = new CS_GetPlayerInfo();
             info.roleId = playerVO.playerId;
             pack.WriteProtobuf(info);

@@ -127,7 +127,7 @@ public class UI_Matching_Loading : UI_Behaviour_Language
 		CancelInvoke("SetEnemyDateBeforeMatched");
 		
 		// Tells the server to stop matching before the local screen returns to the main menu.
-		Session.Send((short)2563);
+		Session.Send(MsgCode.CS_LADDER_CANCEL_MATCHING);
 		
 		gameObject.SetActive (false);
 		Reset ();

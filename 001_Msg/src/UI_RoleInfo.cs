@@ -42,7 +42,7 @@ public class UI_RoleInfo : UIWindow
         if (!playerVO.IsFullInfo)
         {
             Debug.Log("[Msg] MsgCode.CS_GET_PLAYERINFO, playerId:" + playerVO.playerId);
-            Packet packet = new Packet(533);
+            Packet packet = new Packet(MsgCode.CS_GET_PLAYERINFO);
             Msg.CS_GetPlayerInfo cS_GetPlayerInfo = new Msg.CS_GetPlayerInfo();
             cS_GetPlayerInfo.roleId = playerVO.playerId;
             packet.WriteProtobuf(cS_GetPlayerInfo);

@@ -402,7 +402,7 @@ public class UI_Rune : UI_Behaviour
             //如果是ONLY UNLOAD 的请求，发送其实位置的pos    如果是UNLOADALL 的请求 发送-1
             pos = !isUnLoad || runeId != UI_RuneController.UNLOADALL ? pos : -1
         };
-        Session.Send((short)1296, msg);
+        Session.Send(MsgCode.CS_HERO_RUNE_INLAY, msg);
     }
 
     /// <summary>

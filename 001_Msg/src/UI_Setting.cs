@@ -462,7 +462,7 @@ public class UI_Setting : UI_Behaviour_Language, IGuideIsUiReady
     {
         // Requests a random name with one byte of value 1. The -258 reply writes the name into the
         // input field.
-        Packet pack = new Packet(258);
+        Packet pack = new Packet(MsgCode.CS_RANDOM_NAME);
         pack.WriteInt8(1);
         Session.Send(pack);
     }

@@ -86,7 +86,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
 			{
 				Msg.CS_ShopItems shopItem = new Msg.CS_ShopItems();
 				shopItem.shopId = 4;
-				Session.Send(1793, shopItem);
+				Session.Send(MsgCode.CS_SHOP_LIST, shopItem);
 			}
 			tmpList = data.ShopItemList;
                 // Passed along with each item so the cell can tell this shop's items apart from
@@ -264,7 +264,7 @@ public class UI_Shop : UIWindow,UI_Interface.ICurrencyObserver
 			isInvoke = false;
 			Msg.CS_ShopItems shopItem = new Msg.CS_ShopItems ();
 			shopItem.shopId = 4;
-			Session.Send (1793, shopItem);
+			Session.Send (MsgCode.CS_SHOP_LIST, shopItem);
 		}
 		TimeSpan chazhi = new System.TimeSpan(0,0,0,currenSeconds);
 		// Only hours, minutes and seconds are shown, so any whole days in the remaining time are

@@ -215,8 +215,8 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
         UGUI_EventListener.Get(button_right.gameObject).onClick = OnClick;
 
         // Subscribes this screen to these two message codes; MsgCallBack handles the replies.
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1620, this);
-        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-1619, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_STORY_BOX_AWARD, this);
+        SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_STORY_NODE_BOX, this);
 
         m_scrollrect = mHmScrollView.GetComponent<ScrollRect>();
         mHmScrollView.actionMoveStart += this.Update_OnEndDrag_CallBack;

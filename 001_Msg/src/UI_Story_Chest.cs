@@ -68,7 +68,7 @@ public class UI_Story_Chest : UI_Common_Chest ,IGuideIsUiReady
 			}
 			Msg.CS_DuplicateBoxAward sendData = new Msg.CS_DuplicateBoxAward();
 			sendData.boxId = this._boxId;
-			Session.Send(1620, sendData);
+			Session.Send(MsgCode.CS_STORY_BOX_AWARD, sendData);
 		}
 	}
 }

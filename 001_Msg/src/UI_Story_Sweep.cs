@@ -225,7 +225,7 @@ public class UI_Story_Sweep : UI_Behaviour_Language
 			sendData.count=1;
 			sendData.nodeId=UI_Story.Nodeid;
 			sendData.sectionId=UI_Story.StoryId;
-            Session.Send(1621, sendData);
+            Session.Send(MsgCode.CS_STORY_SWEEP, sendData);
 			
         }
         else if (go == button__five.gameObject)
@@ -238,7 +238,7 @@ public class UI_Story_Sweep : UI_Behaviour_Language
 			sendData.count=count;
 			sendData.nodeId=UI_Story.Nodeid;
 			sendData.sectionId=UI_Story.StoryId;
-			Session.Send(1621, sendData);
+			Session.Send(MsgCode.CS_STORY_SWEEP, sendData);
         }
         else if (go == button__close.gameObject)
         {

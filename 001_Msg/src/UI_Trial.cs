@@ -221,7 +221,7 @@ public class UI_Trial : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer
         }
         else if (go == this.button__challenge.gameObject)
         {
-            Session.Send(849);
+            Session.Send(MsgCode.CS_SHINTOWER);
         }
         else if (go == this.button__reward.gameObject)
         {
@@ -232,12 +232,12 @@ public class UI_Trial : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer
             Session.ShowSmallLoading__WhenSendRequestToSever();
             // The callback is registered before sending, so the reply code -354 is routed to
             // MsgCallBack.
-            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(-354, this);
+            SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_RANK_INFO, this);
             Msg.CS_RankInfo cs = new Msg.CS_RankInfo()
             {
                 rankId = Client_Define.Rank__TowerID,
             };
-            Session.Send(354, cs);
+            Session.Send(MsgCode.CS_RANK_INFO, cs);
 
         }
         else if (go == this.button__team.gameObject)

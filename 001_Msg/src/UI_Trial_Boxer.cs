@@ -23,7 +23,7 @@ public class UI_Trial_Boxer : MonoBehaviour
         {
             if (!this.hassend)
             {
-                Session.Send(356);
+                Session.Send(MsgCode.CS_SHINTOWER_AWARD);
                 this.hassend = true;
             }
         });

@@ -84,7 +84,7 @@ public class UI_Vip_DiamondGet : UI_Behaviour_Language
 		UGUI_EventListener.Get (button__diamondget.gameObject).onClick = OnClick;
 		UGUI_EventListener.Get (button__close.gameObject).onClick = OnClick;
 		// Registers for message -2309, which MsgCallBack handles to start the spin.
-		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack (-2309, this);
+		SingletonGeneric<MsgManager>.Instance.AddMsgCallBack (MsgCode.SC_VIP_DIAMOND, this);
 		sb = new StringBuilder ();
 	}
 	private StringBuilder sb;

@@ -85,7 +85,7 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
 
 
 
-                Session.Send((short)2307);
+                Session.Send(MsgCode.CS_VIP_MONEY_TREE);
                 Session.ShowSmallLoading__WhenSendRequestToSever();
                 // Set after the buy request; OnOpenWindow sets it to true after the info request.
                 this.msgCallBack__doNotCheckUi = false;
@@ -147,7 +147,7 @@ public class UI_Vip_SliverGet : UI_Behaviour_Language
     protected override void OnOpenWindow(params object[] objects)
     {
         SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_VIP_MONEY_TREE_INFO, this);
-        Session.Send((short)2306);
+        Session.Send(MsgCode.CS_VIP_MONEY_TREE_INFO);
         this.msgCallBack__doNotCheckUi = true;
         // No arguments means the window was opened on its own rather than from the VIP window.
         this.isDirectOpen = objects == null || objects.Length == 0;

@@ -110,13 +110,13 @@ public class UI_common_PurchaseTimes : UI_Behaviour_Language
                     Debug.LogError("数据异常  【UI_common_PurchaseTimes】");
                     return;
                 case 2:
-                    Session.Send((short)2569, null);
+                    Session.Send(MsgCode.CS_ARENA_LOCAL_PAY_COUNT, null);
                     break;
                 case 3:
-                    Session.Send((short)2568, null);
+                    Session.Send(MsgCode.CS_LADDER_PAY_COUNT, null);
                     break;
                 case 4:
-                    Session.Send((short)357, null);
+                    Session.Send(MsgCode.CS_ROLE_BUY_ENERGY, null);
                     break;
                 // An unknown type sends nothing and leaves the window open.
                 default:

@@ -285,7 +285,7 @@ public class Ui_Hero_EquipInfo_Succinct : UI_Behaviour_Language
 		cS_EquipWash.changeLock.AddRange(SeverLockInfo);
 		SeverLockInfo.Clear();
 		// Packet id 1285 must match the id the server expects for this message type.
-		Packet packet = new Packet(1285);
+		Packet packet = new Packet(MsgCode.CS_EQUIP_WASH);
 		packet.WriteProtobuf(cS_EquipWash);
 		Session.Send(packet);
 		Session.ShowSmallLoading__WhenSendRequestToSever();

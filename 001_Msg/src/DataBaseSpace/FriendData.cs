@@ -303,7 +303,7 @@ namespace DataBaseSpace
         {
             if (!isInit)
             {
-                Session.Send(361, null);
+                Session.Send(MsgCode.CS_FIREND_LIST, null);
             }
         }
         /// <summary>

@@ -84,7 +84,7 @@ namespace DataBaseSpace
                     data.info.formation.Add(pos);
                 }
             }
-            Session.Send((short)339, data);
+            Session.Send(MsgCode.CS_SET_FORMATION, data);
 
         }
 
