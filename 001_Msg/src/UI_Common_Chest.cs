@@ -20,9 +20,9 @@ public class UI_Common_Chest : UI_Behaviour_Language
     protected override void OnInitWindow()
     {
         // Prefabs name the count label either text__condition or text__times_num.
-        var test = transform.Find("Reward/text__condition");
-		if(test)
-			text__times_num = test.GetComponent<Text>();
+        var conditionLabel = transform.Find("Reward/text__condition");
+		if(conditionLabel)
+			text__times_num = conditionLabel.GetComponent<Text>();
 		else
 	        text__times_num = transform.Find("Reward/text__times_num").GetComponent<Text>();
 
