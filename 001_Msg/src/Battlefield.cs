@@ -567,19 +567,18 @@ public class Battlefield : MonoBehaviour, IMsgProcesser
             return;
         }
         Packet pack = chanPacket.Read<Packet>();
-		int code = pack.Code;
-		switch (code)
+		switch (pack.Code)
         {
-            case -801:
+            case MsgCode.S_FIGHT_SET_TURN:
                 fight_SetTurn(pack);
                 break;
-            case -802:
+            case MsgCode.S_FIGHT_FRESH_ROUND:
                 fight_FreshRount(pack);
                 break;
-            case -785:
+            case MsgCode.S_FIGHT_MESSAGE:
                 fight_Message(pack);
                 break;
-            case -819:
+            case MsgCode.S_FIGHT_BALANCE:
                 fight_balance();
                 break;
         }

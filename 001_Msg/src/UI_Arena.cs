@@ -412,10 +412,10 @@ public class UI_Arena : UI_Behaviour_Language, IGuideIsUiReady,UI_Interface.ITea
         short code = pack.Code;
         switch (code)
         {
-            case -2569:
+            case MsgCode.SC_ARENA_LOCAL_PAY_COUNT:
                 UpdateTimesUiShow();
                 break;
-            case -2565:
+            case MsgCode.SC_ARENA_LOCAL_OPPONENT_INFO:
                 // Sets the guide flag and pings the guide system after the list opens, so a guide
                 // step can rely on the list being visible.
                 uiArenaChooseOpponent.OpenWindow();

@@ -389,52 +389,52 @@ public class UI_Army_Main : UI_Behaviour_Language
         short code = pack.Code;
         switch (code)
         {
-            case -1107:    //_armyMember 开启
+            case MsgCode.SC_LEGION_MEMBER_INFO:    //_armyMember 开启
                 _armyMember.OpenWindow();
                 break;
-            case -1110:    //_armyMemberApply 开启
+            case MsgCode.SC_LEGION_APPLY_INFO:    //_armyMemberApply 开启
                 _armyMemberApply.OpenWindow();
                 break;
-            case -1108:     //军队解散被退出
+            case MsgCode.SC_LEGION_LEAVE:     //军队解散被退出
                 UIManager.Instance.CloseUi<UI_Army_Main>();
                 break;
-            case -1109:     //_armyMember 更新
+            case MsgCode.SC_LEGION_KICK_MEMBER:     //_armyMember 更新
                 // Update pushes only redraw a tab that is currently showing. Hidden tabs pick up
                 // the cached data the next time they open.
                 if (toggle__armyMember.isOn)
                     _armyMember.OpenWindow();
                 break;
-            case -1111:    //_armyList 更新
+            case MsgCode.SC_LEGION_LIST:    //_armyList 更新
                 if (toggle__armyList.isOn)
                     _armyArmyList.OpenWindow();
                 break;
-            case -1113:    //_armyMemberApply 更新
+            case MsgCode.SC_LEGION_APPLY_ALLOW:    //_armyMemberApply 更新
                 if (toggle__armyMemberApply.isOn)
                     _armyMemberApply.OpenWindow();
                 break;
-            case -1120:    //_armyMemberApply 更新 普通成员
+            case MsgCode.SC_LEGION_APPLY_REFUSE:    //_armyMemberApply 更新 普通成员
                 if (toggle__armyMemberApply.isOn)
                     _armyMemberApply.OpenWindow();
                 break;
-            case -1128:    //军团捐赠成功
+            case MsgCode.SC_LEGION_DONATE:    //军团捐赠成功
                 ArmyInfo.UpdateInfo();
                 _armyFunctionGroup.ArmyDonate.OpenWindow();
                 _armyFunctionGroup.ArmyDonate.ShowEffect();
                 AudioManager.Instance.Play__Sound(MusicEnum.ArmyDonate);
                 break;
-            case -1129:  //军团求助成功
+            case MsgCode.SC_LEGION_HELP:  //军团求助成功
                 ArmyInfo.UpdateInfo();
                 _armyFunctionGroup.ArmyHelp.MsgCallBack();
                 AudioManager.Instance.Play__Sound(MusicEnum.ArmyHelp);
                 break;
-            case -1136:  //军团发红包成功
+            case MsgCode.SC_LEGION_RED_PACK:  //军团发红包成功
                 ArmyInfo.UpdateInfo();
                 AudioManager.Instance.Play__Sound(MusicEnum.ArmyRed);
                 break;
-            case -1137:  //军团抢红包成功
+            case MsgCode.SC_LEGION_HANDLE_EVENT:  //军团抢红包成功
                 ArmyInfo.UpdateInfo();
                 break;
-            case -1140:  //军团建筑信息
+            case MsgCode.SC_LEGION_BUILDING_INFO:  //军团建筑信息
                 // If the building function panel is open, only that panel is refreshed. Otherwise
                 // the building tab is opened if its toggle is still on.
                 if (_armyBuilding_Function != null && _armyBuilding_Function.isActiveAndEnabled)
@@ -446,22 +446,22 @@ public class UI_Army_Main : UI_Behaviour_Language
                     _armyMain_Building.OpenWindow();
                 }
                     break;
-            case -1142:  //军团建筑升级
+            case MsgCode.SC_LEGION_BUILDING_POS:  //军团建筑升级
                 Pop__BulidingFunctionPanel(_armyMain_Building.BulidingType);               
                 _armyMain_Building.JudgePromote();
                 break;
-            case -1141:  //军团建筑降级
+            case MsgCode.SC_LEGION_BUILDING_UP:  //军团建筑降级
                 Pop__BulidingFunctionPanel(_armyMain_Building.BulidingType);
                 break;
-            case -1144:  //提拔操作成功
+            case MsgCode.S_LEGION_REQ_NOTICE:  //提拔操作成功
                 // Clearing this flag makes the apply list request fresh data the next time its tab
                 // opens.
                 bool__memeberApply = false;
                 break;
-            case -1138:  //军团被解散
+            case MsgCode.S_LEGION_KICK_NOTICE:  //军团被解散
                 UIManager.Instance.CloseUi<UI_Army_Main>();
                 break;
-            case -354:
+            case MsgCode.SC_RANK_INFO:
                 _armyFunctionGroup.OpenArmyRed();
                 break;
             default:

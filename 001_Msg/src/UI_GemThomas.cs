@@ -155,9 +155,7 @@ public class UI_GemThomas : UI_Behaviour_Language, IGuideIsUiReady
     }
     public override void MsgCallBack(Packet pack)
     {
-        short protocol = pack.Code;
-
-        switch (protocol)
+        switch (pack.Code)
         {
             case MsgCode.SC_GEM_THOMAS:
                 {

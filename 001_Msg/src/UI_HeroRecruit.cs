@@ -593,7 +593,7 @@ public class UI_HeroRecruit : UI_Behaviour_Language, IGuideIsUiReady, IShopCompo
 
         switch (msgCode)
         {
-            case -1289:
+            case MsgCode.SC_HERO_TAVERN_EXTRACT:
                 SC_TavernExtract protodata__tavernExtract = pack.ReadProtobuf<SC_TavernExtract>();
                 InvokecalculateTime();
                 PrepareToShow();
