@@ -557,14 +557,14 @@ public class UI_Main : UI_Behaviour_Language, IGuideIsUiReady, UI_Interface.IUiS
     }
 
     /// <summary>
-    /// Walks the player to the NPC and runs the dialog, whose callback sends protocol 1618 with the
+    /// Walks the player to the NPC and runs the dialog, whose callback sends CS_STORY_FIGHT with the
     /// node's section and node ids. If the player is in another scene, the map transfer runs first
     /// and the dialog runs after it.
     /// </summary>
     private void DoNpcStoryDialog(int npcId, int dialogId, UI_struct.Map result)
     {
         // The second argument is derived from the npc id, e.g. npcId 12 gives 7 + 12 = 19.
-        Action transferThenDialog = () => { Tool_Npc.GotoAndDoDialog(npcId, 7L + npcId, dialogId, () => { var protocol = (short)1618; var args = new CS_DuplicateFight { sectionId = result.Key, nodeId = result.Value }; Session.Send(protocol, args); }); };
+        Action transferThenDialog = () => { Tool_Npc.GotoAndDoDialog(npcId, 7L + npcId, dialogId, () => { var args = new CS_DuplicateFight { sectionId = result.Key, nodeId = result.Value }; Session.Send(MsgCode.CS_STORY_FIGHT, args); }); };
         if (System_MapTransfer.IsPlayerNotInNpcScence(npcId))
         {
             int transferid = ResMan.Instance.LoadCSV_NpcInfo(npcId).TransferId;

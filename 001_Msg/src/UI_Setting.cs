@@ -559,16 +559,16 @@ public class UI_Setting : UI_Behaviour_Language, IGuideIsUiReady
     }
     public override void MsgCallBack(Packet pack)
     {
-        Int16 tempCode = (Int16)pack.Code;
-        if (tempCode == -337)
+        Int16 tempCode = pack.Code;
+        if (tempCode == MsgCode.SC_RENAME)
         {
-            // The name is applied from whatever the input holds when -337 arrives, not from the
+            // The name is applied from whatever the input holds when the rename reply arrives, not from the
             // text that was sent.
             Session.Self.Name = input__name.text;
             ClientDateBase.Instance().PlayerInfoData.PlayerName = input__name.text;
             text__role_name.text = input__name.text;
         }
-        else if (tempCode == -258)
+        else if (tempCode == MsgCode.SC_RANDOM_NAME)
         {
             // The random name replaces the input text, but it is only sent when the player
             // confirms.

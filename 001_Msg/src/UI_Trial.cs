@@ -248,7 +248,7 @@ public class UI_Trial : UI_Behaviour_Language, IGuideIsUiReady, ITeamTransfer
     public override void MsgCallBack(Packet pack)
     {
         short Code = pack.Code;
-        if (Code == -354)
+        if (Code == MsgCode.SC_RANK_INFO)
         {
             // The rank window opens only after the server reply has arrived, so it reads fresh
             // rank data.
