@@ -42,6 +42,11 @@ public class BagRecruitTeamScreenTests
         Assert.True(EngineLoop.RunUntil(() => bag.isActiveAndEnabled
             && (cell = bag.transform.Find("ItemList/ScrollRect/Items/widget_UI_Bag_Inventoryitem/text__item_num")?.GetComponent<Text>()) != null
             && cell.text == "4", 5));
+        // A props-shop purchase while the bag is open shows the new count in its cell.
+        var bought = new SC_ShopBuy { shopId = Client_Define.ShopID_Props };
+        bought.item.Add(TestGame.Item(1, 21100001, 6));
+        server.Send(MsgCode.SC_SHOP_BUY, bought);
+        Assert.True(EngineLoop.RunUntil(() => cell.text == "6", 5));
 
         // The info panel's use button opens the batch use, whose confirm sends one of the item.
         TestGame.Tap(bag, "ItemList/ItemInfo_Directused/button__use");
@@ -109,15 +114,18 @@ public class BagRecruitTeamScreenTests
 
         TestGame.Tap(Logic_Main.Ui_main, "ActivityEntrance/ActivityMask/Grid_activity/Activity1/button__recruit");
         server.Receive(MsgCode.CS_HERO_TAVERN_INFO);
-        server.Send(MsgCode.SC_HERO_TAVERN_INFO, new SC_TavernInfo { orcCount = 3, freeTime = 0 });
+        // No tokens, and the free draw comes in two seconds.
+        server.Send(MsgCode.SC_HERO_TAVERN_INFO, new SC_TavernInfo { orcCount = 0, freeTime = 2 });
         UI_HeroRecruit recruit = null;
         Assert.True(EngineLoop.RunUntil(() => (recruit = Object.FindObjectOfType<UI_HeroRecruit>()) != null && recruit.isActiveAndEnabled, 5));
         // The tavern of the player's camp (orc, camp 1) stands in the scene.
         Transform tavern = ClientSystem.Instance.GetSystem<System_UIScence>().GetScence("Scene_Recruit").transform;
         Assert.True(EngineLoop.RunUntil(() => tavern.Find("Recruit/Orc/Hero10001005") != null, 5));
 
-        // The camp's free draw.
+        // The camp's free draw, once its countdown has run out.
+        EngineLoop.RunSeconds(3f);
         TestGame.Tap(recruit, "Recruit/RecruitInfo/button__one");
+        Assert.False(recruit.transform.Find("Purchase").gameObject.activeSelf);
         CS_TavernExtract draw = server.Receive(MsgCode.CS_HERO_TAVERN_EXTRACT).ReadProtobuf<CS_TavernExtract>();
         Assert.Equal(1, draw.camp);
         Assert.False(draw.isTen);

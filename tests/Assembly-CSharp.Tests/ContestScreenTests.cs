@@ -104,6 +104,26 @@ public class ContestScreenTests
     }
 
     [Fact]
+    public void LadderCountdownRunsOnPastTheEndOfItsHoursToTheNextOpening()
+    {
+        // The server's clock says a few seconds before the 11-13 hours end.
+        SC_Login login = Login();
+        login.serverTime = (long)(System.DateTime.Today.AddHours(13).AddSeconds(-6) - new System.DateTime(1970, 1, 1)).TotalSeconds;
+        using TestServer server = TestGame.EnterTown(login);
+        OpenHallEntry(11);
+        server.Receive(MsgCode.CS_LADDER_INFO);
+        server.Send(MsgCode.SC_LADDER_INFO, new SC_ArenaInfo { arenaCount = 0, arenaIntegral = 1500 });
+        UI_Ladder ladder = TestGame.Opened<UI_Ladder>();
+        Button matching = TestGame.Find<Button>(ladder, "Main/button__matching");
+        Assert.True(matching.enabled);
+
+        // At 13:00 the match button turns off and the countdown goes on to the 17:00 opening.
+        Assert.True(EngineLoop.RunUntil(() => !matching.enabled, 10));
+        EngineLoop.RunSeconds(1.5f, true);
+        Assert.Matches(@"^Opens in 03:59:5\d$", TestGame.Find<Text>(ladder, "Main/text__open_time").text);
+    }
+
+    [Fact]
     public void TrialShowsTheFloorsFirstClearAndItsChallengeAsksForTheFight()
     {
         using TestServer server = TestGame.EnterTown(Login());

@@ -111,10 +111,13 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal((4, 4, 1), (buy.shopId, buy.shopItemId, buy.num));
         var bought = new SC_ShopBuy { shopId = Client_Define.ShopID_Army };
         bought.item.Add(new ItemInfo { itemDataId = 40001, itemId = 9, itemNum = 1 });
+        bought.item.Add(new ItemInfo { itemDataId = 30001, itemId = 10, itemNum = 3 });
         bought.currency.Add(new IntMap { key = 18, value = 450 });
         server.Send(MsgCode.SC_SHOP_BUY, bought);
         Until(() => stock().SequenceEqual(new[] { "5", "2" }));
         Assert.Equal("450", Text(shop, "Currency/text__coin_num"));
+        // The popup shows each item the reply brought with its own gain.
+        Assert.Equal(new[] { "1", "3" }, TestGame.Opened<UI_GetItems>().GetComponentsInChildren<UI_GetItems_ItemController>().Select(c => Text(c, "text__item_num")));
 
         // The props shop, before the army shop, sells through the quick purchase: one or ten of
         // its first item (20001 at 20 diamonds), ten at a tenth off.
@@ -155,6 +158,8 @@ public class EconomyScreenTests : IDisposable
         TestGame.Tap(vip, "Activity_Vip/toggle_group/toggle__privilege");
         const string rights = "VipRights/ScrollRect_Right/Grid_right/text__right";
         Assert.Equal("Buy strength 1 times a day", Text(vip, rights + 8));
+        // Row 19 stands for no privilege: it stays hidden.
+        Assert.False(Shown(vip, rights + 19));
         // VIP 0 has no one-off gifts; VIP 1 (the arrow's next page) has four.
         Assert.False(Shown(vip, rights + 0));
         TestGame.Tap(vip, "VipRights/button__right");

@@ -192,6 +192,24 @@ public class HeroesTests : LaunchedTests
     }
 
     [Fact]
+    public void DecomposedHeroFallsBackToItsFourSkillsAtLevelOne()
+    {
+        var list = new SC_HeroList();
+        list.hero.Add(HeroInfo(Hero, 1));
+        list.hero[0].skill.ForEach(s => s.lv = 2);
+        Reply(MsgCode.SC_HERO_LIST, list, () => Data.HeroData.HaveHero(Hero));
+        Reply(MsgCode.SC_HERO_DECOMPOSE, new SC_DecomposeHero { heroId = Hero }, () => !Data.HeroData.HaveHero(Hero));
+
+        // Shown again as unowned: the table's four skills, each at level 1 and checkable for the
+        // hero screen's upgrade mark (1 of item 30001 each).
+        C_HeroInFo hero = Data.HeroData.GetHeroInfoFromHeroID(Hero);
+        Assert.Equal(new[] { 1, 1, 1, 1 }, hero.SkillInfoList.Select(s => s.SkillLv));
+        Bag(TestGame.Item(3, 30001, 1));
+        Controller_Hero_Skill skills = ClientControllerCenter.Instance().ClientControllerHero.GetSkillCanUpgradeController();
+        Assert.All(hero.SkillInfoList, s => Assert.True(skills.JudgeSkillCanPromote(s, hero.HeroLv)));
+    }
+
+    [Fact]
     public void RecruitRedDotFollowsTheCampTokenAndTheFreeDraw()
     {
         IUiSystemPromoteObserver recruit = Data.HeroRecruitData;

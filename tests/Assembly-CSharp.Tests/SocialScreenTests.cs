@@ -142,6 +142,25 @@ public class SocialScreenTests
         Assert.Equal("p41", TestGame.Find<Text>(Logic_Main.Ui_main, "PlayerTeam/container/Members/2/text__name").text);
     }
 
+    // A team reply with no team, while the player is in none, leaves the screen offering to create one.
+    [Fact]
+    public void PlayerTeamScreenOutOfATeamTakesATeamReplyWithNoTeam()
+    {
+        using TestServer server = TestGame.EnterTown();
+        Click(Logic_Main.Ui_main, "SystemButton/Grid_system/Button__group/button__group");
+        UI_PlayerTeam team = Screen<UI_PlayerTeam>();
+        string target = TestGame.Find<Text>(team, "MyTeam/text__target").text;
+        string errors = "";
+        System.Action<string, string, LogType> onLog = (text, trace, type) => { if (type == LogType.Exception) errors += text; };
+        Application.logMessageReceived += onLog;
+        server.Send(MsgCode.S_TEAM_INFO, new S_TeamInfo { type = 0 });
+        EngineLoop.RunSeconds(0.5f);
+        Application.logMessageReceived -= onLog;
+        Assert.Equal("", errors);
+        Assert.True(team.transform.Find("MyTeam/button__create").gameObject.activeSelf);
+        Assert.Equal(target, TestGame.Find<Text>(team, "MyTeam/text__target").text);
+    }
+
     [Fact]
     public void MailboxShowsAndOpeningAndClaimingAMailSendTheirRequestsAndTheReplyMarksIt()
     {

@@ -68,6 +68,8 @@ public class StartTests
         Msg.SC_Login login = TestGame.PlayerLogin();
         login.selfInfo.cityId = 3;
         using TestServer server = TestGame.EnterTown(login);
+        // The scene's loading screen has closed once the town is entered.
+        Assert.False(UINewManager.HasWindowOpened<UI_SceneLoading>());
         UI_Main main = Logic_Main.Ui_main;
         Assert.Equal("Aki", TestGame.Find<Text>(main, "RoleInfo/text__role_name").text);
         Assert.Equal("Lv.3", TestGame.Find<Text>(main, "RoleInfo/text__role_level").text);

@@ -186,6 +186,26 @@ public class StoryBattleScreenTests
         Assert.Equal("Lv.4", TestGame.Find<Text>(Logic_Main.Ui_main, "RoleInfo/text__role_level").text);
     }
 
+    // Auto-play switched on by the server before any hero has taken a turn shows as on.
+    [Fact]
+    public void AutoPlayTurnedOnBeforeTheFirstTurnShowsOnTheBattleScreen()
+    {
+        SC_Login login = Login();
+        login.selfInfo.fightAuto = false;
+        using TestServer server = TestGame.EnterTown(login);
+        UI_Battlefield hud = Battle(server);
+        Text trustee = TestGame.Find<Text>(hud, "BattleSetting/text__trustee");
+        Assert.Equal(ResMan.Instance.LoadCSV_Language("BattleUI1002"), trustee.text);
+        string errors = "";
+        System.Action<string, string, LogType> onLog = (text, trace, type) => { if (type == LogType.Exception) errors += text; };
+        Application.logMessageReceived += onLog;
+        server.Send(MsgCode.SC_FIGHT_TRUSTEE, new SC_Fight_Auto { state = true });
+        EngineLoop.RunSeconds(0.5f);
+        Application.logMessageReceived -= onLog;
+        Assert.Equal("", errors);
+        Assert.Equal(ResMan.Instance.LoadCSV_Language("BattleUI1001"), trustee.text);
+    }
+
     /// <summary>
     /// S_FIGHT_ENTER of the player's hero against a monster (and on map 2 its boss): the town goes,
     /// the battle loads its screen and fighters, tells the server it is ready, plays its opening

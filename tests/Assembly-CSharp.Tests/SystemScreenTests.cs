@@ -196,6 +196,24 @@ public class SystemScreenTests
         Assert.False(GuideMan.isInGuide);
     }
 
+    // Job 29: a level-up guide whose first step waits for UI_Main holds while the bottom button
+    // group is closed, and goes on to its function-opening screen once the group is opened again.
+    [Fact]
+    public void LevelUpGuideWaitsForTheClosedBottomGroupAndGoesOnWhenItOpens()
+    {
+        using TestServer server = TestGame.EnterTown();
+        GameObject menu = Logic_Main.Ui_main.transform.Find("FunctionButton/button__main_menu").gameObject;
+        EngineLoop.Click(menu);
+        EngineLoop.RunSeconds(0.5f);
+        server.Send(MsgCode.S_ROLE_LEVEL_UP, new Msg.S_RoleLevel { roleLv = 4 });
+        Assert.Equal(2001, GuideProgress(server));
+        EngineLoop.RunSeconds(1);
+        Assert.Null(Screen<UI_FunctionOpen>());
+
+        EngineLoop.Click(menu);
+        Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() != null, 5, false));
+    }
+
     // Job 29, function opening without a guide: a task's reward that lifts the player to the level
     // of a function's row opens that function's screen, once; closing it shows the function's button.
     [Fact]
