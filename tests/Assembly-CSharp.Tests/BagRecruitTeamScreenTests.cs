@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The bag, hero recruit and team formation (jobs 5, 7, 8), played from UI_Main's buttons through
+/// The bag, hero recruit and team formation, played from UI_Main's buttons through
 /// their screens against the TestServer.
 /// </summary>
 public class BagRecruitTeamScreenTests

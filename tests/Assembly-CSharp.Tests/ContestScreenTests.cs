@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Arena, ladder, trial, secret field, battle hall and rankings (jobs 11-15), played from UI_Main
+/// Arena, ladder, trial, secret field, battle hall and rankings, played from UI_Main
 /// through their screens against the TestServer. A challenge that starts a battle stops at its
 /// request: the battle is the battle job's.
 /// </summary>

@@ -37,7 +37,7 @@ public class EconomyScreenTests : IDisposable
 
     void Until(Func<bool> condition) { Assert.True(EngineLoop.RunUntil(condition, 5)); }
 
-    // Job 21: the task screen shows the quests the server pushes, and its buttons claim them.
+    // The task screen shows the quests the server pushes, and its buttons claim them.
     [Fact]
     public void TaskScreenShowsThePushedQuestsAndItsButtonsClaimThem()
     {
@@ -81,7 +81,7 @@ public class EconomyScreenTests : IDisposable
         Assert.False(TestGame.Find<Button>(chest, "Reward/button__receive").enabled);
     }
 
-    // Job 22: the army shop shows the stock the server lists; a buy through its dialog lowers it.
+    // The army shop shows the stock the server lists; a buy through its dialog lowers it.
     [Fact]
     public void ArmyShopShowsTheListedStockAndABuyLowersIt()
     {
@@ -129,7 +129,7 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal(("20", "180"), (Text(quick, "One/OneCost/text__coin_num"), Text(quick, "Ten/OneCost/text__coin_num")));
     }
 
-    // Job 23: the recharge screen lists its offers, and buying one pays nothing: no store answers,
+    // The recharge screen lists its offers, and buying one pays nothing: no store answers,
     // so nothing is sent or granted; the VIP screen shows the login's level and its privileges.
     [Fact]
     public void RechargeOffersGrantNothingAndTheVipScreenShowsLevelAndPrivileges()
@@ -167,7 +167,7 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal("Buy strength 2 times a day", Text(vip, rights + 8));
     }
 
-    // Job 24: the welfare hall's tabs each show their activity; a sign-in is sent and its reply marks it.
+    // The welfare hall's tabs each show their activity; a sign-in is sent and its reply marks it.
     [Fact]
     public void WelfareHallTabsShowTheirActivitiesAndASignInIsMarked()
     {
@@ -218,7 +218,7 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal(("1000", false, false), (Text(next, "text__item_num"), Shown(next, "Image_doublelabel"), next.GetComponent<Button>().enabled));
     }
 
-    // Job 25: a daily task leads to gem Thomas, which opens on its fetched state; a draw spins the
+    // A daily task leads to gem Thomas, which opens on its fetched state; a draw spins the
     // paid reel to the server's drop and opens the next reel.
     [Fact]
     public void GemThomasOpensOnItsFetchedStateAndADrawShowsTheDrop()
@@ -255,7 +255,7 @@ public class EconomyScreenTests : IDisposable
         Assert.Equal((true, false), (Shown(gem, "Thomas/Bg/Scroll1/image__mask"), Shown(gem, "Thomas/Bg/Scroll2/image__mask")));
     }
 
-    // Job 26: strength, silver and diamonds are bought from their buttons while VIP 0's daily
+    // Strength, silver and diamonds are bought from their buttons while VIP 0's daily
     // allowance lasts; each reply shows what was got.
     [Fact]
     public void StrengthSilverAndDiamondsAreBoughtWhileTheAllowanceLasts()

@@ -68,7 +68,7 @@ public class EconomyTests : IDisposable
         Assert.Null(vipPanel.Shown);
     }
 
-    // Job 23: only the server's confirmation makes a payment; it raises VIP and the recharge totals.
+    // Only the server's confirmation makes a payment; it raises VIP and the recharge totals.
     [Fact]
     public void ServerConfirmedPaymentRaisesVipAndTheRechargeTotals()
     {
@@ -141,7 +141,7 @@ public class EconomyTests : IDisposable
         Assert.False(welfare.WelfareVipGiftData.JudgeCanGetVipGift());
     }
 
-    // Job 32: the swirl that covers a map jump moves the player at full twist, then ends.
+    // The swirl that covers a map jump moves the player at full twist, then ends.
     [Fact]
     public void SwirlTransitionActsAtFullTwistThenEnds()
     {

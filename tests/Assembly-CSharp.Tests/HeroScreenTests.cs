@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Heroes and runes (job 6) as a player plays them: from UI_Main's hero button, through UI_Hero and
+/// Heroes and runes as a player plays them: from UI_Main's hero button, through UI_Hero and
 /// the panels its buttons open, against the TestServer. The hero's background scene and figure are
 /// art: the test supplies the scene's "Main Camera" and the figure's Animator and "model/Dummy5".
 /// </summary>

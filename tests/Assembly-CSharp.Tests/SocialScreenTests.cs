@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Army, friends, player team, mail and chat (jobs 16-20), played from UI_Main's buttons through
+/// Army, friends, player team, mail and chat, played from UI_Main's buttons through
 /// their screens against the TestServer (and the chat server that the login reply names).
 /// </summary>
 public class SocialScreenTests

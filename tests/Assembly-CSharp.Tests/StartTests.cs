@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The start, login, role creation and the town (jobs 1-4), played through their screens against
+/// The start, login, role creation and the town, played through their screens against
 /// the TestServer.
 /// </summary>
 public class StartTests

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Story and battle (jobs 9, 10; job 29's level up after a won fight), played from UI_Main through
+/// Story and battle (and the level up after a won fight), played from UI_Main through
 /// their screens against the TestServer; the battle's scene and models are art, of which BattleArt
 /// supplies the objects the code finds.
 /// </summary>
@@ -101,7 +101,7 @@ public class StoryBattleScreenTests
             Assert.Equal("Beast King", TestGame.Find<Text>(boss, "Scroll/BossInfo/text__boss_name").text);
             Assert.Equal("Type: Warrior", TestGame.Find<Text>(boss, "Scroll/BossInfo/text__boss_type").text);
         });
-        // The speed button switches the battle speed and stores it on the server (job 30).
+        // The speed button switches the battle speed and stores it on the server.
         EngineLoop.Click(hud.transform.Find("BattleSetting/button__speed").gameObject);
         Msg.StringKV speed = Assert.Single(server.Receive(MsgCode.CS_KV_SET).ReadProtobuf<Msg.CS_KV_Set>().value);
         Assert.Equal(("SpeedState", Session.SpeedState.ToString()), (speed.key, speed.value));
@@ -135,7 +135,7 @@ public class StoryBattleScreenTests
         Assert.True(EngineLoop.RunUntil(() => diamonds.text == "30", 5));
     }
 
-    // Job 10's hit and win settlement and job 29's level up: after a skill's hit, the won fight's
+    // The hit and win settlement and the level up: after a skill's hit, the won fight's
     // result raises the player to level 4, so the settlement shows the upgrade screen with the
     // level's reward and the function it opens (camp, RoleExp row 3); a tap shows the rewards and
     // goes home, where the function's opening screen follows.

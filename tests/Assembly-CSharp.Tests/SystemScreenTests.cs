@@ -5,12 +5,12 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Settings, notices, the guide and function opening, emergency tips and remote storage (jobs
-/// 27-30), played through their screens against the TestServer.
+/// Settings, notices, the guide and function opening, emergency tips and remote storage,
+/// played through their screens against the TestServer.
 /// </summary>
 public class SystemScreenTests
 {
-    // Job 28: the login screen's notice button opens the notice board with the Notice table's text.
+    // The login screen's notice button opens the notice board with the Notice table's text.
     [Fact]
     public void LoginNoticeButtonOpensTheNoticeBoardWithItsTableText()
     {
@@ -25,7 +25,7 @@ public class SystemScreenTests
         Assert.Equal("This is a local server.", TestGame.Find<Text>(notice, "Notice/ScrollRect/text__content").text);
     }
 
-    // Job 28: a CDN without its server list shows the server-list notice, whose confirm reads it
+    // A CDN without its server list shows the server-list notice, whose confirm reads it
     // again; a newer CDN version then opens the update notice and loading stops.
     [Fact]
     public void MissingServerListNoticeRetriesAndANewerVersionOpensTheUpdateNotice()
@@ -61,7 +61,7 @@ public class SystemScreenTests
         }
     }
 
-    // Job 28: the server's notices scroll across the town's announcement one after another.
+    // The server's notices scroll across the town's announcement one after another.
     [Fact]
     public void ServerNoticesScrollAcrossTheTownInTurn()
     {
@@ -78,7 +78,7 @@ public class SystemScreenTests
         Assert.True(EngineLoop.RunUntil(() => Screen<UI_Announce>() == null, 8, false));
     }
 
-    // Job 27: the settings screen from UI_Main shows the player; its music switch mutes the music
+    // The settings screen from UI_Main shows the player; its music switch mutes the music
     // and keeps the setting, and a second tap turns it on again; a language picked on its language
     // page changes the screens' texts and is kept; a GM command typed and sent reaches the server;
     // a hero picked on its image page is sent as the player's figure.
@@ -148,9 +148,9 @@ public class SystemScreenTests
         }
     }
 
-    // Job 29: a level-up reply starts the guide that the new level lists. Its first step opens the
+    // A level-up reply starts the guide that the new level lists. Its first step opens the
     // function-opening screen for the notice button; its next plays a dialogue, whose speaker is
-    // filmed into the render texture of its portrait (job 32); its third puts the guide's finger on
+    // filmed into the render texture of its portrait; its third puts the guide's finger on
     // the notice button's label, and the player's tap on the button moves the guide on to its last,
     // the progress towards the guides' reward, whose close ends it.
     [Fact]
@@ -196,7 +196,7 @@ public class SystemScreenTests
         Assert.False(GuideMan.isInGuide);
     }
 
-    // Job 29: a level-up guide whose first step waits for UI_Main holds while the bottom button
+    // A level-up guide whose first step waits for UI_Main holds while the bottom button
     // group is closed, and goes on to its function-opening screen once the group is opened again.
     [Fact]
     public void LevelUpGuideWaitsForTheClosedBottomGroupAndGoesOnWhenItOpens()
@@ -214,7 +214,7 @@ public class SystemScreenTests
         Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() != null, 5, false));
     }
 
-    // Job 29, function opening without a guide: a task's reward that lifts the player to the level
+    // Function opening without a guide: a task's reward that lifts the player to the level
     // of a function's row opens that function's screen, once; closing it shows the function's button.
     [Fact]
     public void LevelReachedByATaskRewardOpensTheNewFunctionOnce()
@@ -249,7 +249,7 @@ public class SystemScreenTests
         return server.Receive(MsgCode.CS_UPDATE_GUILDID).ReadProtobuf<Msg.CS_UpdateGuildId>().guildId;
     }
 
-    // Job 29: a fighting-power comparison asked by another player opens the emergency tip; its
+    // A fighting-power comparison asked by another player opens the emergency tip; its
     // confirm answers the request.
     [Fact]
     public void FightCompareRequestOpensTheEmergencyTipWhoseConfirmAnswersIt()
@@ -265,7 +265,7 @@ public class SystemScreenTests
         Assert.False(tips.gameObject.activeSelf);
     }
 
-    // Job 30: waking in the town, the program reads the battle speed that it stored on the server;
+    // Waking in the town, the program reads the battle speed that it stored on the server;
     // a speed that it stores goes back to the server.
     [Fact]
     public void TownReadsTheStoredSpeedFromTheServer()
