@@ -83,8 +83,8 @@ public class Session : MapManager<Session, int, Player>
             if (gameObject__smallLoading != null)
             {
                 gameObject__smallLoading.SetActive(false);
-                _recievedSevercallback = true;
             }
+            _recievedSevercallback = true;
         }
     }
 
