@@ -4,13 +4,15 @@ public class System_GuideIsUiReady : ISystem
     Dictionary<string, IGuideIsUiReady> guideUidic = new Dictionary<string, IGuideIsUiReady>();
 
     /// <summary>
-    /// A repeated name is logged, then Add throws on the duplicate key; a null entry is skipped
-    /// after that check.
+    /// A repeated name is logged and ignored, so the first entry stays; a null entry is skipped.
     /// </summary>
     public void Register(string name, IGuideIsUiReady isUiReady)
     {
         if (guideUidic.ContainsKey(name))
+        {
             Logger.LogError("【System_GuideIsUiReady】 Repeat Register GuideIsUiReady");
+            return;
+        }
         if (isUiReady == null)
             return;
         guideUidic.Add(name, isUiReady);

@@ -33,6 +33,24 @@ public class RuleTests
         Assert.Equal(new[] { 5, 6 }, gem._UseEffect1);
         Assert.Null(items.Get(1003));
     }
+
+    // A screen that registers its guide readiness again under the same name is ignored, and the
+    // first registration stays.
+    [Fact]
+    public void GuideReadinessKeepsTheFirstOfARepeatedName()
+    {
+        var guide = new System_GuideIsUiReady();
+        guide.Register("UI_Team", new Readiness(true));
+        guide.Register("UI_Team", new Readiness(false));
+        Assert.True(guide.IsGuideSystemReady("UI_Team"));
+    }
+
+    class Readiness : IGuideIsUiReady
+    {
+        readonly bool ready;
+        public Readiness(bool ready) { this.ready = ready; }
+        public bool IsGuideSystemReady(string name) { return ready; }
+    }
 }
 
 static class Tables
