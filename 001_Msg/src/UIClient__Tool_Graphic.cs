@@ -225,7 +225,7 @@ public class UIClient__Tool_Graphic : Image
     protected override void OnPopulateMesh(VertexHelper vh)
     {
        
-        // With no pending SetUpdateShow, the component draws as a plain Image.
+        // Until SetUpdateShow has run, the component draws as a plain Image.
         if (!SetVaule)
         {
             base.OnPopulateMesh(vh);
@@ -253,9 +253,5 @@ public class UIClient__Tool_Graphic : Image
         vh.AddTriangle(5, 6, 4);
         vh.AddTriangle(4, 6, 3);
         vh.AddTriangle(3, 6, 0);
-
-        // The flag is consumed here. A later rebuild not started by SetUpdateShow, for example
-        // from a layout change, falls back to the plain Image.
-        SetVaule = false;
     }
 }
