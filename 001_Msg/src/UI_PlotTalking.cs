@@ -446,27 +446,6 @@ public class UI_PlotTalking : MonoBehaviour {
             }
 
 
-            if (is_task)
-            {
-                // Progress is reported once per distinct Step. It is added to the local Progress
-                // and sent modulo 1000: for example, Progress 2003 plus step 2 becomes 2005, and 5
-                // is sent.
-                if (dialogCvo.Step != task_step)
-                {
-                    TaskInfo taskInfo = ClientDateBase.Instance().MainTaskData.GetGuildTaskInfo();
-                    if (taskInfo != null)
-                    {
-                        task_step = dialogCvo.Step;
-                        CS_QuestClientProgress info = new CS_QuestClientProgress();
-                        info.questId = taskInfo.ID;
-                        taskInfo.Progress += task_step;
-                        info.progress = taskInfo.Progress % 1000;
-                        Packet packet = new Packet(MsgCode.CS_QUEST_CLIENT_PROGRESS);
-                        packet.WriteProtobuf(info);
-                        Session.Send(packet);
-                    }
-                }
-            }
             //延迟显示头像  
             DelayHelper.DelayDo(0.2f, () =>
             {
@@ -480,6 +459,27 @@ public class UI_PlotTalking : MonoBehaviour {
                 else
                     text_npc.text = ResMan.Instance.LoadCSV_Language(dialogCvo.NameID);
             });
+        }
+        if (is_task)
+        {
+            // Progress is reported once per distinct Step. It is added to the local Progress
+            // and sent modulo 1000: for example, Progress 2003 plus step 2 becomes 2005, and 5
+            // is sent.
+            if (dialogCvo.Step != task_step)
+            {
+                TaskInfo taskInfo = ClientDateBase.Instance().MainTaskData.GetGuildTaskInfo();
+                if (taskInfo != null)
+                {
+                    task_step = dialogCvo.Step;
+                    CS_QuestClientProgress info = new CS_QuestClientProgress();
+                    info.questId = taskInfo.ID;
+                    taskInfo.Progress += task_step;
+                    info.progress = taskInfo.Progress % 1000;
+                    Packet packet = new Packet(MsgCode.CS_QUEST_CLIENT_PROGRESS);
+                    packet.WriteProtobuf(info);
+                    Session.Send(packet);
+                }
+            }
         }
         string content = string.Empty;
         switch (ClientDateBase.Instance().ClientLanguageEnum)

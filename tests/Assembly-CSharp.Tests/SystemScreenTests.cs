@@ -243,6 +243,22 @@ public class SystemScreenTests
         Assert.True(EngineLoop.RunUntil(() => Screen<UI_FunctionOpen>() == null, 5, false));
     }
 
+    // A task's dialogue, as the task's NPC starts it, reports the task's progress for each step,
+    // also when one speaker says both: dialogue 1's lines (steps 1 and 2) send 1, then 1 + 2.
+    [Fact]
+    public void TaskDialogueReportsEachStepOfOneSpeaker()
+    {
+        Msg.SC_Login login = TestGame.PlayerLogin();
+        login.selfInfo.mainQuest.Add(new Msg.QuestInfo { questId = 1, value = 0, completeValue = 1 });
+        using TestServer server = TestGame.EnterTown(login);
+        UI_PlotTalking dialogue = UI_PlotTalking.ShowMessage(1, 1, true);
+        Assert.Equal(1, server.Receive(MsgCode.CS_QUEST_CLIENT_PROGRESS).ReadProtobuf<Msg.CS_QuestClientProgress>().progress);
+        EngineLoop.Click(dialogue.transform.Find("button_mask").gameObject);
+        EngineLoop.RunSeconds(3);
+        Assert.Equal("Goodbye.", TestGame.Find<Text>(dialogue, "Talking/Left/text__talking").text);
+        Assert.Equal(3, server.Receive(MsgCode.CS_QUEST_CLIENT_PROGRESS).ReadProtobuf<Msg.CS_QuestClientProgress>().progress);
+    }
+
     /// <summary>The guide's progress that the client saves on the server: guide id * 1000 + step.</summary>
     static long GuideProgress(TestServer server)
     {
