@@ -114,8 +114,8 @@ public class UI_Story_Stars : UI_Behaviour_Language
     protected override void OnInitLanguageComponent()
     {
         base.OnInitLanguageComponent();
-        text_totalStar = transform.Find("text__star_totalnum").GetComponent<Text>();
-        text_current = transform.Find("text__star_num").GetComponent<Text>();
+        text_totalStar = transform.Find("text__star_totalnum_title").GetComponent<Text>();
+        text_current = transform.Find("text__star_num_title").GetComponent<Text>();
     }
     protected override void UpdateShowLanguage()
     {

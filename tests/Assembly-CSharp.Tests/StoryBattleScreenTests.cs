@@ -27,6 +27,9 @@ public class StoryBattleScreenTests
         Assert.True(EngineLoop.RunUntil(() => (story = UnityEngine.Object.FindObjectOfType<UI_Story>()) != null && story.isActiveAndEnabled, 5));
         // Chapter 1's stars: the reply's 3 of its two nodes' 6.
         Assert.Equal("3/6", TestGame.Find<Text>(story, "Story_Stars/text__star_num").text);
+        Assert.Equal("3", TestGame.Find<Text>(story, "Story_Stars/text__star_totalnum").text);
+        Assert.Equal("Chapter Stars", TestGame.Find<Text>(story, "Story_Stars/text__star_num_title").text);
+        Assert.Equal("Total Stars", TestGame.Find<Text>(story, "Story_Stars/text__star_totalnum_title").text);
         // The chapter's page is the scroll view's first copy of its template (child 0); its two
         // nodes show, the second (no stars yet) open to enter as the next.
         Transform point = story.transform.Find("ScrollRect/Content").GetChild(1).Find("Grid_Button/Point1");
