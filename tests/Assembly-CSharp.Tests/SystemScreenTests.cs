@@ -44,7 +44,9 @@ public class SystemScreenTests
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI_ServerListNotice") != null, 5));
             Assert.False(UINewManager.ContainWindow(typeof(UI_UpdateNotice).Name));
 
-            File.Copy(Path.Combine(Application.streamingAssetsPath, "cdn", "ServerList.csv"), Path.Combine(cdn, "ServerList.csv"));
+            // The list saved with plain line ends and no break after its last row.
+            string list = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "cdn", "ServerList.csv"));
+            File.WriteAllText(Path.Combine(cdn, "ServerList.csv"), list.Replace("\r\n", "\n").TrimEnd('\n'));
             EngineLoop.Click(GameObject.Find("UI_ServerListNotice").transform.Find("ButtonGroup/button__confirm").gameObject);
             Assert.True(EngineLoop.RunUntil(() => UINewManager.HasWindowOpened<UI_UpdateNotice>(), 5));
             Assert.Null(GameObject.Find("UI_ServerListNotice"));

@@ -234,8 +234,8 @@ namespace UnityEngine
 
         private void parse_csv_from_string(string csvText, string primaryKey)
         {
-            // Only CRLF line ends are recognised; a file with plain LF has no rows and no headers.
-            const string newLineChar = "\r\n";
+            // Rows end in CRLF, or in plain LF in a file that has no CRLF.
+            string newLineChar = csvText.Contains("\r\n") ? "\r\n" : "\n";
             int pos = 0;
 
             int index = csvText.IndexOf(newLineChar, pos);
@@ -247,7 +247,7 @@ namespace UnityEngine
             }
 
             string head = csvText.Substring(pos, index - pos);
-            pos = index + 2;
+            pos = index + newLineChar.Length;
             Heads = parseLine(head);
 			
 			for(int i=0;i<Heads.Length;i++){
@@ -263,19 +263,18 @@ namespace UnityEngine
 			}
 					
 			
-            while (true)
+            while (pos < csvText.Length)
             {
 
-                // Text after the last CRLF is ignored, so the last row needs a trailing line end
-                // to be loaded.
+                // The last row is read up to the end of the text when it has no line end.
                 index = csvText.IndexOf(newLineChar, pos);
                 if (index < 0)
                 {
-                    break;
+                    index = csvText.Length;
                 }
 
                 string rowData = csvText.Substring(pos, index - pos);
-                pos = index + 2;
+                pos = index + newLineChar.Length;
 
                 string[] data = parseLine(rowData);
                 var row = UnityEngine.CSVRow.New(this, data);
