@@ -455,7 +455,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
                                 if (!ClientDateBase.Instance().HeroData.HaveHero(m_itemCVO.NextID))
                                 {
                                     // The listener for the compound reply is added only here, just
-                                    // before the request is sent.
+                                    // before the request is sent, and removed when the reply comes.
                                     SingletonGeneric<MsgManager>.Instance.AddMsgCallBack(MsgCode.SC_ITEM_COMPOUND, this);
                                     BagData bagdata = ClientDateBase.Instance().BagData;
                                     int itemSeverid = bagdata.GetItemInfoByItemItemId(UIBagTypeEnum.HeroPieces, itemid).ItemSeverID;
@@ -483,6 +483,7 @@ public class UI_Story :UI_Behaviour, IGuideIsUiReady
             case MsgCode.SC_ITEM_COMPOUND:
                 {
                     Msg.SC_ItemCompound msg = pack.ReadProtobuf<Msg.SC_ItemCompound>();
+                    SingletonGeneric<MsgManager>.Instance.RemoveMsgCallBack(MsgCode.SC_ITEM_COMPOUND);
                     UIManager.Instance.OpenUi<UI_Bag_HeroComPound>(HeroCompoundOrginEnum.UIStory, msg.hero.heroId);
                     break;
                 }
