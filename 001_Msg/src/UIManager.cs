@@ -212,7 +212,7 @@ public class UIManager : MonoBehaviour
 
     /// <summary>
     /// Set while a jump is in progress; any further JumpUi calls are ignored until
-    /// CloseSourceUi_AfterJumpUi or a blocked open clears it.
+    /// CloseSourceUi_AfterJumpUi, a blocked open or a jump that opens nothing clears it.
     /// </summary>
     bool _isJumpUiTransfer = false;
     //clear after close back to source ui
@@ -233,8 +233,7 @@ public class UIManager : MonoBehaviour
         {
             index = (int)objects[0];
         }
-        // Set before the switch; if the case opens nothing (GachaStore, None, default), the flag
-        // stays set and blocks later jumps.
+        // Set before the switch; a case that opens nothing (GachaStore, None, default) clears it.
         _isJumpUiTransfer = true;
         switch (type)
         {
@@ -268,6 +267,7 @@ public class UIManager : MonoBehaviour
                 OpenUi<UI_Bag>(target);
                 break;
             case (int)UI_JumpConfig.UI_JumpTypeEnum.GachaStore:
+                _isJumpUiTransfer = false;
                 break;
             case (int)UI_JumpConfig.UI_JumpTypeEnum.Summon:
                 OpenUi<UI_HeroRecruit>(index == (int)PoolType.Friendship);
@@ -315,8 +315,10 @@ public class UIManager : MonoBehaviour
                 OpenUi<UI_SecretField>(index);
                 break;
             case (int)UI_JumpConfig.UI_JumpTypeEnum.None:
+                _isJumpUiTransfer = false;
                 break;
             default:
+                _isJumpUiTransfer = false;
                 break;
         }
     }
@@ -435,8 +437,10 @@ public class UIManager : MonoBehaviour
         }       
         else
         {
-            // No handler exists for this name, so clicks on the main screen are turned back on.
+            // No handler exists for this name, so clicks on the main screen are turned back on
+            // and a pending jump ends.
             Logic_Main.Ui_main.SetUiCanClick(true);
+            _isJumpUiTransfer = false;
         }
     }
 

@@ -17,7 +17,9 @@ public class ContestScreenTests
     public void ArenaShowsTheRankingAndTheOpponentsAndAChallengeAsksForTheFight()
     {
         using TestServer server = TestGame.EnterTown(Login());
-        OpenHallEntry(14);
+        // In the hall, a jump to the gacha store, which this client has no screen for, opens
+        // nothing and leaves the entry's jump working.
+        OpenHallEntry(14, () => UIManager.Instance.JumpUi((int)UI_JumpConfig.UI_JumpTypeEnum.GachaStore));
         Assert.Equal(1, server.Receive(MsgCode.CS_RANK_INFO).ReadProtobuf<CS_RankInfo>().rankId);
         Assert.Equal(MsgCode.CS_ARENA_LOCAL_INFO, server.Receive().Code);
         Assert.Equal(MsgCode.CS_ARENA_LOCAL_BATTLE_LOG, server.Receive().Code);
@@ -242,7 +244,7 @@ public class ContestScreenTests
     }
 
     /// <summary>UI_Main's battle hall button, then the hall's entry that jumps to the screen.</summary>
-    static void OpenHallEntry(int jumpUi)
+    static void OpenHallEntry(int jumpUi, System.Action inHall = null)
     {
         EngineLoop.Click(Logic_Main.Ui_main.transform.Find(FunctionButtons + "Button__playgame/button__playgame").gameObject);
         UI_BattleHall hall = TestGame.Opened<UI_BattleHall>();
@@ -250,6 +252,7 @@ public class ContestScreenTests
         var entries = hall.GetComponentsInChildren<UI_BattleHal_Widget>();
         Assert.Equal(new[] { "Arena", "Ladder", "Trial", "Secret field" }, entries.Select(e => TestGame.Find<Text>(e, "text__name").text));
         int index = LoaderManager.Instance.GetTable<BattleHallCTable>().GetAllData().OrderBy(e => e.SortId).ToList().FindIndex(e => e.JumpUi == jumpUi);
+        inHall?.Invoke();
         EngineLoop.Click(entries[index].GetButton().gameObject);
     }
 }
