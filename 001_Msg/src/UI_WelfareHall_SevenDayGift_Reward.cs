@@ -56,10 +56,11 @@ public class UI_WelfareHall_SevenDayGift_Reward : UI_Behaviour_Language
 
         for (int i = 0; i < _uiWelfareHallSevenDayGiftChildItemArrary.Length; i++)
         {
-            // The same table row is loaded on every pass; the grid must not have more slots than
-            // the row has rewards.
+            // The same table row is loaded on every pass; slots past the row's rewards are hidden.
             var welfare_SevenDayGiftInfo = SingletonGeneric<ResMan>.Instance.LoadCSV_Welfare_SevenDayGiftInfoById(_date);
-            
+            _uiWelfareHallSevenDayGiftChildItemArrary[i].gameObject.SetActive(i < welfare_SevenDayGiftInfo.Reward.Count);
+            if (i >= welfare_SevenDayGiftInfo.Reward.Count)
+                continue;
             var itemID = welfare_SevenDayGiftInfo.Reward[i].Key;
             var itemCount = welfare_SevenDayGiftInfo.Reward[i].Value;
           

@@ -105,8 +105,10 @@ public class Widgt_UI_WelfareHall_Carnival_DayReward_Item : UI_Behaviour_Languag
         for (int i = 0; i < this.Item_Grid_Arrary.Length; i++)
         {
 
-            // Reward must have at least as many entries as the reward grid has slots.
-            this.Item_Grid_Arrary[i].OpenWindow(this._cacheCWelfareCarnivalInfo.Reward[i].Key, this._cacheCWelfareCarnivalInfo.Reward[i].Value);
+            // Slots past the row's rewards are hidden.
+            this.Item_Grid_Arrary[i].gameObject.SetActive(i < this._cacheCWelfareCarnivalInfo.Reward.Count);
+            if (i < this._cacheCWelfareCarnivalInfo.Reward.Count)
+                this.Item_Grid_Arrary[i].OpenWindow(this._cacheCWelfareCarnivalInfo.Reward[i].Key, this._cacheCWelfareCarnivalInfo.Reward[i].Value);
         }
 
         // Progress is capped at the condition, so 150 against a goal of 100 shows 100/100.

@@ -184,12 +184,16 @@ public class EconomyScreenTests : IDisposable
         const string reward = "Activity_Carnival/Scroll View/Viewport/Content/DayReward(Clone)/Grid_reward/Reward1/";
         Assert.True(Shown(hall, reward + "button__receive"));
         Assert.True(TestGame.Find<Button>(hall, reward + "button__receive").enabled);
+        // The row's one reward fills the first of its two slots; the other is hidden.
+        Assert.True(Shown(hall, reward + "Grid_reward_item/Item1"));
+        Assert.False(Shown(hall, reward + "Grid_reward_item/Item2"));
         Assert.False(Shown(hall, "Activity_Login"));
 
         // The seven-day gift opens on day 1, the server's first day, ready to claim.
         TestGame.Tap(hall, "ScrollRect_activity/Grid_activity/Toggle_Login");
         Assert.False(Shown(hall, "Activity_Carnival"));
         Assert.True(TestGame.Find<Button>(hall, "Activity_Login/Reward/button__receive").enabled);
+        Assert.False(Shown(hall, "Activity_Login/Reward/Grid_reward_item/Item2"));
         Assert.Equal("1", Text(hall, "Activity_Login/slider_date/Date/text__date_num"));
 
         // The VIP gift of VIP 1 needs a recharge first; the day's total recharge needs 60.
