@@ -203,7 +203,7 @@ public class StoryBattleScreenTests
         System.Action<string, string, LogType> onLog = (text, trace, type) => { if (type == LogType.Exception) errors += text; };
         Application.logMessageReceived += onLog;
         server.Send(MsgCode.SC_FIGHT_TRUSTEE, new SC_Fight_Auto { state = true });
-        EngineLoop.RunSeconds(0.5f);
+        EngineLoop.RunSeconds(0.5f, true);
         Application.logMessageReceived -= onLog;
         Assert.Equal("", errors);
         Assert.Equal(ResMan.Instance.LoadCSV_Language("BattleUI1001"), trustee.text);
