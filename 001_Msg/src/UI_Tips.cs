@@ -133,11 +133,12 @@ public class UI_Tips : UI_Tips_NoOrigin
             }
 
             // UI id 16 checks detailType against CurrentMaxStory and stops with a tip when the
-            // player has not reached that story.
+            // player has not reached that story. Once every story is cleared, CurrentMaxStory is
+            // one less than the last story, as the story's guide reads it.
             if (index < tempJumpUIList.Count && tempJumpUIList[index] == 16)
             {
                 // 检查功能是否已经开启 没有开启跳转提示没有开启------------------------------
-                if (detailType > ClientDateBase.Instance().StoryData.CurrentMaxStory)
+                if (detailType > ClientDateBase.Instance().StoryData.CurrentMaxStory + (ClientDateBase.Instance().StoryData.IsMax ? 1 : 0))
                 {
                     ErrorDialog.ShowTips_Language("Story1017");
                     return;
